@@ -1,0 +1,12 @@
+namespace ILOG.Rules.Web.UI.WebControls
+{
+    /// <summary>
+    /// No values are given, so FullRuleEditor is 0 and is the default value of an unset field.
+    /// </summary>
+    enum RuleEditorMode
+    {
+        FullRuleEditor,
+        DecisionTable
+    }
+
+}

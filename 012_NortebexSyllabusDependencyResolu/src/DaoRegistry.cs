@@ -1,0 +1,38 @@
+using StructureMap.Configuration.DSL;
+using Nortebex.Syllabus.Framework.Dal;
+
+namespace Nortebex.Syllabus.DependencyResolution
+{
+    public class DaoRegistry : Registry
+    {
+        public DaoRegistry()
+        {
+            // This is the unnamed default, a plain database with no decoration.
+            For<IDatabase>().Use(
+                c => DatabaseFactory.CreateDatabase());
+
+
+            // The named instances below let callers choose the decoration by name, resolving to a
+            // new database each time.
+            For<IDatabase>()
+                .Use(c => new DecoratorDatabase(DatabaseFactory.CreateDatabase()))
+                .Named(GlobalConstant.OracleDatabaseInstanceName);
+
+
+            // Counts executions without the DecoratorDatabase layer.
+            For<IDatabase>()
+                .Use(c => new DecoratorDatabasePerformanceCounter(DatabaseFactory.CreateDatabase()))
+                .Named(GlobalConstant.OraclePerformanceCounterDatabaseInstanceName);
+
+
+            ////CONTADORES DE PERFORMANCE PARA 
+            /////FACADE DAO DE SYLLABUS DONDE SE REGISTRAN LOS PROCEDIMIENTOS Y FUNCIONES QUE SE EJECUTAN
+            For<IDatabase>()
+                .Use(c =>
+                    new DecoratorDatabasePerformanceCounter(
+                        new DecoratorDatabase(DatabaseFactory.CreateDatabase())))
+                .Named(GlobalConstant.OracleDatabasePerformanceCounterInstanceName);
+
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using StructureMap.Configuration.DSL;
+using Nortebex.Syllabus.ConfiguracionProceso.BL;
+using Nortebex.Syllabus.ModuloOfertaAcademica.BL;
+using Nortebex.Syllabus.Recursos.Web;
+using Nortebex.Syllabus.Framework.Web.UI;
+
+namespace Nortebex.Syllabus.DependencyResolution
+{
+    public class UIRegistry : Registry
+    {
+        public UIRegistry()
+        {
+            //REGISTRO EN LA UI DE LA CAPA DE PROCESO
+            For<IRequisitoServicio>().Use(
+                c => new GestorRequisitoServicio());
+
+            //REGISTRO EN LA UI DE LA CAPA DE OFERTA
+            For<IOfertaServicio>().
+                Use(c => new GestorOfertaServicio());
+
+
+            //MANEJADOR DE RECURSOS JAVASCRIPT , CSS , MANAGER
+            For<AbstractManejadorRecursos>().
+                Use(c => new NortebexSyllabusManager());
+
+            // Each of these lambdas builds a fresh instance per resolution rather than sharing
+            // one.
+            For<AbstractManejadorValidaciones>().
+                Use(c => new ManejadorValidaciones());
+
+            For<IManejadorMensajes>().
+                Use(c => new ManejadorMensajes());
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Nortebex.Syllabus.Framework
+{    
+    /// <summary>
+    /// Delivery channels; only Email exists.
+    /// </summary>
+    public enum MessageType
+    {
+        Email
+    }
+}
