@@ -78,7 +78,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.MongoDB
                 expriration = DateTime.Now.AddSeconds(expirationTime);
             }
 
-            var serializer = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Framework.ISerializer>();
+            var serializer = CommonServiceLocator.ServiceLocator.Current.GetInstance<Framework.ISerializer>();
 
             // Save upserts by Id, so adding an existing key replaces the entry, including its
             // group and expiration.
@@ -134,7 +134,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.MongoDB
                     return null;
                 }
 
-                var serializer = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Framework.ISerializer>();
+                var serializer = CommonServiceLocator.ServiceLocator.Current.GetInstance<Framework.ISerializer>();
 
                 return serializer.Deserialize(item.Item);
             }

@@ -1,5 +1,5 @@
 using System;
-using Ciloci.Flee;
+using Flee.PublicTypes;
 
 namespace Nortebex.Syllabus.Infrastructure.ExpressionSolver.Impl
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Csla;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;

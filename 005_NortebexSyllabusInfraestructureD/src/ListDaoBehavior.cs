@@ -3,7 +3,7 @@ using System.Data;
 using Csla;
 using Csla.Data;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;

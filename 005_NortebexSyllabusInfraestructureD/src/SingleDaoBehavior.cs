@@ -9,7 +9,7 @@ using Csla;
 using Csla.Core;
 using Csla.Serialization;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;

@@ -1,6 +1,6 @@
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Dal;
 using System.Transactions;
 

@@ -8,7 +8,7 @@ using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
 using Nortebex.Syllabus.Recursos.Dal;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.ConfiguracionSistema.DalAdo
 {

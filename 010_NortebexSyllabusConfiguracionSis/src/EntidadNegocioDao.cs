@@ -1,6 +1,6 @@
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Infrastructure.Logging;

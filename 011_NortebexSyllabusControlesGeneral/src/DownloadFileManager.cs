@@ -6,7 +6,7 @@ using System.IO;
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Infrastructure.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 

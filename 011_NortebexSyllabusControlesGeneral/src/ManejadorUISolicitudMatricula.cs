@@ -1,5 +1,5 @@
 using Ext.Net;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Recursos.Web;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Mapping;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web

@@ -15,7 +15,7 @@ using Ext.Net.Utilities;
 
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Nortebex.Syllabus.Nucleo.BL;
 using System.Web;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Web.UI;
 using Ext.Net;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.Framework.Web.UI.Controls;

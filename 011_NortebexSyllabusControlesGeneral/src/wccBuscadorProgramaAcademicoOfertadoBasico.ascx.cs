@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using Nortebex.Syllabus.Nucleo.BL;
 using System.Linq.Expressions;
 using Ext.Net;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Framework.Web.UI;
 using System.Diagnostics;

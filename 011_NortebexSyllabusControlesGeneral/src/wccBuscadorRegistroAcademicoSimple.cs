@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ext.Net;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.Evaluacion.BL;
 using Nortebex.Syllabus.Framework.Core;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Ext.Net;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;

@@ -1,4 +1,4 @@
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using Nortebex.Syllabus.Framework.Dal;
 
 namespace Nortebex.Syllabus.DependencyResolution

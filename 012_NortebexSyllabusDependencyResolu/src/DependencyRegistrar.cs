@@ -13,11 +13,10 @@ namespace Nortebex.Syllabus.DependencyResolution
 		private static void RegisterDependencies()
 		{
 			// The scan picks up every Registry in this assembly and every
-			// IRequiresConfigurationOnStartup implementation. Settings from the app config are
-			// merged in as well.
+			// IRequiresConfigurationOnStartup implementation. What the app config used to supply is
+			// registered by AppConfigRegistry.
 			ObjectFactory.Initialize(x => x.Scan(y =>
 			                                     {
-			                               			x.PullConfigurationFromAppConfig = true;
 													y.AssemblyContainingType<DependencyRegistry>();
 			                               			y.LookForRegistries();
 			                               			y.AddAllTypesOf<PRC.IRequiresConfigurationOnStartup>();			                               			

@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using Nortebex.Syllabus.Framework.Dal;
 
 namespace Nortebex.Syllabus.DependencyResolution

@@ -1,9 +1,7 @@
 using System.Web.Mvc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using StructureMap;
-using Nortebex.Syllabus.Recursos.Extension;
 using Nortebex.Syllabus.Framework.Common;
-using Nortebex.Syllabus.Recursos.Exceptions;
 
 namespace Nortebex.Syllabus.DependencyResolution
 {

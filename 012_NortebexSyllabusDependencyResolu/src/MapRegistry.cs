@@ -1,6 +1,6 @@
 using AutoMapper;
 using AutoMapper.Mappers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using StructureMap;
 using StructureMap.Configuration.DSL;
 using StructureMap.Configuration.DSL.Expressions;

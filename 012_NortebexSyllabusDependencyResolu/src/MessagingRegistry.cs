@@ -2,7 +2,7 @@ using System;
 using System.Configuration;
 using NServiceBus;
 using Nortebex.Syllabus.Nucleo.BL;
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using System.Web;
 
 namespace Nortebex.Syllabus.DependencyResolution

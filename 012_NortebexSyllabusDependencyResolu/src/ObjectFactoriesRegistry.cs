@@ -1,6 +1,6 @@
 using System.Configuration;
 
-using StructureMap.Configuration.DSL;
+using StructureMap;
 
 using Nortebex.Syllabus.ObjectFactories;
 

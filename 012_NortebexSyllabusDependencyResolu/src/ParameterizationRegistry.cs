@@ -1,4 +1,4 @@
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using Nortebex.Syllabus.Infrastructure.Parameterization;
 using Nortebex.Syllabus.Infrastructure.Bom.Parameterization;
 using Nortebex.Syllabus.Infrastructure.Bom;

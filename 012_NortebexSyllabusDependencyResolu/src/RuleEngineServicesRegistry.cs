@@ -1,4 +1,4 @@
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using Nortebex.Syllabus.Infrastructure.BusinessRules;
 using Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog;
 

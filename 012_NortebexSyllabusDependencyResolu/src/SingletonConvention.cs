@@ -1,8 +1,9 @@
 using System;
 using System.Linq;
 
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using StructureMap.Graph;
+using StructureMap.Graph.Scanning;
 using StructureMap.TypeRules;
 
 namespace Nortebex.Syllabus.DependencyResolution
@@ -13,6 +14,14 @@ namespace Nortebex.Syllabus.DependencyResolution
     /// </summary>
     internal class SingletonConvention<TPluginFamily> : IRegistrationConvention
     {
+        public void ScanTypes ( TypeSet types, Registry registry )
+        {
+            foreach ( Type type in types.AllTypes () )
+            {
+                Process ( type, registry );
+            }
+        }
+
         public void Process ( Type type, Registry registry )
         {
             // Skips abstract types, types StructureMap cannot construct, and types not

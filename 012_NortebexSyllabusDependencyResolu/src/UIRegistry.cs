@@ -1,4 +1,4 @@
-using StructureMap.Configuration.DSL;
+using StructureMap;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.ModuloOfertaAcademica.BL;
 using Nortebex.Syllabus.Recursos.Web;

@@ -3,7 +3,7 @@ namespace Nortebex.Syllabus.Framework
     using System.Diagnostics;
     using System.IO;
     using System.Runtime.Serialization.Formatters.Binary;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Nortebex.Syllabus.Infrastructure.Logging;
 
     /// <summary>

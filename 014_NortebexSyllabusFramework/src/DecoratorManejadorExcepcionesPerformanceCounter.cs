@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.Framework

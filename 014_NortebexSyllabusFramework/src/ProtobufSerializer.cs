@@ -1,5 +1,6 @@
 namespace Nortebex.Syllabus.Framework
 {
+    using System;
     using System.IO;
     using ProtoBuf;
 
@@ -12,7 +13,11 @@ namespace Nortebex.Syllabus.Framework
         {
             using (var result = new MemoryStream())
             {
-                Serializer.Serialize(result, entry);
+                // protobuf-net's payload carries no type, so the type name goes first.
+                var writer = new BinaryWriter(result);
+                writer.Write(entry.GetType().AssemblyQualifiedName);
+                writer.Flush();
+                Serializer.NonGeneric.Serialize(result, entry);
                 return result.ToArray();
             }
         }
@@ -24,7 +29,8 @@ namespace Nortebex.Syllabus.Framework
                 inputStream.Write(serializedEntry, 0, serializedEntry.Length);
                 inputStream.Position = 0;
 
-                return Serializer.Deserialize<object>(inputStream);
+                var type = Type.GetType(new BinaryReader(inputStream).ReadString(), true);
+                return Serializer.NonGeneric.Deserialize(type, inputStream);
             }
         }   
     }      

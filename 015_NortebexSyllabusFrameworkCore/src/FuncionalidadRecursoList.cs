@@ -4,7 +4,7 @@ using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Framework.Core
 {

@@ -1,4 +1,3 @@
-using Nortebex.Syllabus.Framework.Util;
 
 namespace Nortebex.Syllabus.Framework.Core
 {

@@ -5,7 +5,7 @@ using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Framework.Core.DalAdo
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;

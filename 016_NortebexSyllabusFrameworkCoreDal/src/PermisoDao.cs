@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Nortebex.Syllabus.Framework.Common.Util;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;
 using Csla;

@@ -4,7 +4,7 @@ using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Framework.Core.DalAdo
 {

@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common.Util;
-using Nortebex.Syllabus.Framework.Core.DataAccess.Interface;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Util;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 
 namespace Nortebex.Syllabus.Framework.Core.DalAdo

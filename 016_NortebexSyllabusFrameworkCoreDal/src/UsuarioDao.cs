@@ -3,7 +3,7 @@ using System.Data;
 using Csla;
 using Csla.Data;
 using Csla.Rules;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;

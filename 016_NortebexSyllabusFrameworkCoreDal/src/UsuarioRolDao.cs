@@ -3,11 +3,8 @@ using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Microsoft.Practices.ServiceLocation;
-using Nortebex.Syllabus.Framework.Core.BusinessEntities;
-using Nortebex.Syllabus.Framework.Core.BusinessEntities.Criteria;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Util;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 
 namespace Nortebex.Syllabus.Framework.Core.DalAdo

@@ -3,7 +3,7 @@ using System;
 using RabbitMQ.Client;
 using RabbitMQ.Client.Events;
 using Nortebex.Syllabus.Framework;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using RabbitMQ.Client;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Infrastructure.Caching;
 

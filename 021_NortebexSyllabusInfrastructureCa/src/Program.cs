@@ -1,6 +1,6 @@
 using System.Configuration;
 using Topshelf;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using StructureMap;
 using StructureMap.ServiceLocatorAdapter;

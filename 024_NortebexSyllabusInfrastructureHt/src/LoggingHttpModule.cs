@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Web;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.Infrastructure.HttpModule

@@ -8,7 +8,6 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Dal.NHibernate;
 using Nortebex.Syllabus.Framework.Exceptions;
-using Nortebex.Syllabus.Framework.Util;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -8,7 +8,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     using Framework;
     using Framework.Core;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Csla.Security;
 

@@ -3,7 +3,7 @@ using System.Security.Principal;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -9,7 +9,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     using Framework.Core;
     using Framework.Exceptions;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Csla.Security;
     using Framework.Csla.Base;
     using Nortebex.Syllabus.Infrastructure.Logging;

@@ -5,7 +5,7 @@ using System.Web.Security;
 using System.Web.SessionState;
 using System.Web.Routing;
 using System.Web.Mvc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.Nucleo.BL

@@ -11,7 +11,7 @@ using Csla.Rules.CommonRules;
 using Csla.Rules;
 using Nortebex.Syllabus.Framework.Common.Security;
 using Nortebex.Syllabus.Framework.Common.Permission;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Nucleo.DalAdo
 {
@@ -26,7 +26,7 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
         /// registered IDatabase under that name must exist before construction.
         /// </summary>
         public CanalDao()
-        : base(Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IDatabase>("SyllabusSecurity"))
+        : base(CommonServiceLocator.ServiceLocator.Current.GetInstance<IDatabase>("SyllabusSecurity"))
         {
 
             SetParameterPrefix("can_");

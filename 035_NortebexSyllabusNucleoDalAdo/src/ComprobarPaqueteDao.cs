@@ -4,7 +4,7 @@
 
 using System;
 using System.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common;
 using Nortebex.Syllabus.Framework.Common.BL.Contracts;
 using Nortebex.Syllabus.Framework.Common.Exceptions;

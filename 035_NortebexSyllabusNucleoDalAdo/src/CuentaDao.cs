@@ -16,7 +16,7 @@ using Nortebex.Syllabus.Infraestructure.DalAdo;
 using DbType=System.Data.DbType;
 using Nortebex.Syllabus.Nucleo.BL;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common.Util;
 
 #endregion

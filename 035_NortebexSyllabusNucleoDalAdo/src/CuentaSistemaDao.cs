@@ -3,7 +3,7 @@
 using System;
 using System.Data;
 using System.Text;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common;
 using Nortebex.Syllabus.Framework.Common.BL.Contracts;
 using Nortebex.Syllabus.Framework.Common.Exceptions;

@@ -5,7 +5,7 @@ using Nortebex.Syllabus.Framework.Dal;
 
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Nucleo.BL;
 using Csla.Data;
 using Csla;

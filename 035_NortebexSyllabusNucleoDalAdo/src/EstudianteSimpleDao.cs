@@ -8,7 +8,7 @@ using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Nucleo.BL;
 using Csla;
 

@@ -4,7 +4,7 @@ using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Nucleo.BL;
 using System.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Csla;
 using Nortebex.Syllabus.Nucleo.BL;
 using System.Data;

@@ -7,7 +7,7 @@ using Nortebex.Syllabus.Nucleo.BL;
 using Csla.Data;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Nucleo.DalAdo
 {

@@ -6,7 +6,7 @@ using Csla.Data;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Csla;
 using Nortebex.Syllabus.Nucleo.BL;
 

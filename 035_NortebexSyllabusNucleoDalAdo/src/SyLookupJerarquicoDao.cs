@@ -8,7 +8,7 @@ using System.Text;
 
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common.BL.Contracts;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla.Base;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Text;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Csla;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Framework.Common.Util;

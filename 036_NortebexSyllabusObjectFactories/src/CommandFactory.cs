@@ -1,6 +1,6 @@
 using System.Transactions;
 using Csla.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;
 

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Transactions;
 using Csla.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;

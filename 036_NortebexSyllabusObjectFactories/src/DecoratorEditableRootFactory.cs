@@ -1,6 +1,7 @@
 using System.Diagnostics;
+using System.Transactions;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
@@ -72,6 +73,38 @@ namespace Nortebex.Syllabus.ObjectFactories
             CheckRules(result);
             log.InfoFormat("Se obtiene una instancia de {0} con el criterio {1}", typeof(T).Name, criteria);
             return result;
+        }
+
+        /// <summary>
+        /// Like EditableRootFactory.Update, timed.
+        /// </summary>
+        public T Update(T entity)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            using (var scope = new TransactionScope())
+            {
+                T result = Dao.Save(entity);
+                ObjectFactoryCacheManager.Instance().Flush(result, Dao);
+                scope.Complete();
+                stopwatch.Stop();
+                log.InfoFormat("Tiempo del ObjectFactory {0}-{1} : {2}", "DecoratorEditableRootFactory.Update", typeof(T), stopwatch.Elapsed);
+                return result;
+            }
+        }
+
+        public void Delete(T obj)
+        {
+            ((global::Csla.Core.BusinessBase)(object)obj).Delete();
+            Update(obj);
+        }
+
+        public void Delete(SingleCriteria<T, int> criteria)
+        {
+            T entity = Fetch(criteria);
+            if (entity != null)
+            {
+                Delete(entity);
+            }
         }
     }
 }

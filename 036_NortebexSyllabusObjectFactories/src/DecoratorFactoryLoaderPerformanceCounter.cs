@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.ObjectFactories

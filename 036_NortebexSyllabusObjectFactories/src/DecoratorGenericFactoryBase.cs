@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using Csla.Core;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;

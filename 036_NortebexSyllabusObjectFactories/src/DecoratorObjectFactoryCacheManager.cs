@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Collections.Generic;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;

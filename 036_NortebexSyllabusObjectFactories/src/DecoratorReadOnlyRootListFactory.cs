@@ -1,5 +1,7 @@
 using Csla.Core;
-using Microsoft.Practices.ServiceLocation;
+using System.Diagnostics;
+using CommonServiceLocator;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;
@@ -19,6 +21,25 @@ namespace Nortebex.Syllabus.ObjectFactories
         public DecoratorReadOnlyRootListFactory(IGenericDao dao)
             : base(dao)
         {
+        }
+
+        /// <summary>
+        /// Like ReadOnlyRootListFactory.Fetch(IPagingCriteria), timed.
+        /// </summary>
+        public TL Fetch(IPagingCriteria criteria)
+        {
+            Guard.AgainstArgumentNull(criteria, "criteria");
+            var stopwatch = Stopwatch.StartNew();
+            IPagedList<TI> pagina = null;
+            TL lista = DoFetch(() => pagina = Dao.FindByPagingCriteria<TI>(criteria));
+            var paginada = lista as IPagedList<TI>;
+            if (paginada != null)
+            {
+                paginada.TotalResultSetCount = pagina.TotalResultSetCount;
+            }
+            stopwatch.Stop();
+            log.InfoFormat("Tiempo del ObjectFactory {0} - {1} : {2}", "ReadOnlyRootListFactory.Fetch(IPagingCriteria criteria)", typeof(TL).Name, stopwatch.Elapsed);
+            return lista;
         }
     }
 }

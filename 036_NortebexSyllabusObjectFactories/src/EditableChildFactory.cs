@@ -1,6 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
-using Nortebex.Syllabus.Infrastructure.DbProvider;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Framework.Csla.Base;

@@ -1,8 +1,8 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Infrastructure.DbProvider;
 using Nortebex.Syllabus.Infrastructure.Logging;
+using System.Transactions;
 using Csla;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 
@@ -69,6 +69,43 @@ namespace Nortebex.Syllabus.ObjectFactories
             CheckRules(entity);
             log.InfoFormat("Se obtiene una instancia de {0} con el criterio {1}", typeof(T).Name, criteria);
             return entity;
+        }
+
+        /// <summary>
+        /// Guarda la entidad con sus hijos: la inserta, actualiza o elimina según su estado, en una
+        /// transacción; luego descarta de la caché las listas del grupo de su DAO.
+        /// </summary>
+        public T Update(T entity)
+        {
+            using (var scope = new TransactionScope())
+            {
+                T result = Dao.Save(entity);
+                ObjectFactoryCacheManager.Instance().Flush(result, Dao);
+                scope.Complete();
+                log.InfoFormat("Se guarda una instancia de {0} : {1}", typeof(T).Name, result.Id);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Elimina la entidad, aunque no se haya marcado para eliminar.
+        /// </summary>
+        public void Delete(T obj)
+        {
+            ((global::Csla.Core.BusinessBase)(object)obj).Delete();
+            Update(obj);
+        }
+
+        /// <summary>
+        /// Elimina la entidad del id; si no existe no hace nada.
+        /// </summary>
+        public void Delete(SingleCriteria<T, int> criteria)
+        {
+            T entity = Fetch(criteria);
+            if (entity != null)
+            {
+                Delete(entity);
+            }
         }
     }
 }

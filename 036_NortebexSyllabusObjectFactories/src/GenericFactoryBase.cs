@@ -1,7 +1,7 @@
 using System;
 using Csla.Core;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;

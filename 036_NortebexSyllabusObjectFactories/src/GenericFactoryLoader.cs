@@ -1,6 +1,6 @@
 using System;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using StructureMap;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
@@ -31,7 +31,7 @@ namespace Nortebex.Syllabus.ObjectFactories
             // The DAO is a named instance chosen by entity name, then passed to the factory's
             // constructor through With(dao).
             var dao = ServiceLocator.Current.GetInstance<IGenericDao>(data.EntityName);
-            return ObjectFactory.With(dao).GetInstance(factoryType);
+            return StructureMap.ObjectFactory.With(dao).GetInstance(factoryType);
         }
 
         private Type GetFactoryTypeFromAttributeData(IObjectFactoryData data)

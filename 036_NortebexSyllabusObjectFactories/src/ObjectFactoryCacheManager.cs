@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using Csla;
 using Csla.Reflection;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Extensions;
 using Nortebex.Syllabus.Infraestructure.DalAdo;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using StructureMap;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
@@ -52,7 +52,7 @@ namespace Nortebex.Syllabus.ObjectFactories
 
             // With(dao) hands that DAO to the factory's constructor, which each concrete factory
             // requires.
-            return ObjectFactory.With(dao).GetInstance(factoryInfo.FactoryType);
+            return StructureMap.ObjectFactory.With(dao).GetInstance(factoryInfo.FactoryType);
         }
 
         private Type GetFactoryTypeFromAttributeData(IObjectFactoryData data)

@@ -1,8 +1,7 @@
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Infrastructure.DbProvider;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 

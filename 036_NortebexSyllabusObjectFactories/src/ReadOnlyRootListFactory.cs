@@ -1,4 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 
@@ -22,5 +23,23 @@ namespace Nortebex.Syllabus.ObjectFactories {
         /// Objeto Logger que servirá para registrar la trazabilidad de la aplicación
         ///</summary>
         private static readonly ILogger log = ServiceLocator.Current.GetInstance<ILoggerFactory>().Create(typeof(ReadOnlyRootListFactory<,>));
+
+        /// <summary>
+        /// Una página del resultado, sin pasar por la caché; una lista paginada lleva en
+        /// TotalResultSetCount el total de filas sin paginar.
+        /// </summary>
+        public TL Fetch(IPagingCriteria criteria)
+        {
+            Guard.AgainstArgumentNull(criteria, "criteria");
+            IPagedList<TI> pagina = null;
+            TL lista = DoFetch(() => pagina = Dao.FindByPagingCriteria<TI>(criteria));
+            var paginada = lista as IPagedList<TI>;
+            if (paginada != null)
+            {
+                paginada.TotalResultSetCount = pagina.TotalResultSetCount;
+            }
+            log.InfoFormat("Se obtiene la página de {0} desde {1}: {2} de {3}", typeof(TL).Name, criteria.start, lista.Count, pagina.TotalResultSetCount);
+            return lista;
+        }
 	}
 }

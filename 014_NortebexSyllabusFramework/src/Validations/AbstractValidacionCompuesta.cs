@@ -3,7 +3,6 @@ namespace Nortebex.Syllabus.Framework.Validations
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
-    using App_LocalResources;
     using xVal.RuleProviders;
     using xVal.Rules;
 

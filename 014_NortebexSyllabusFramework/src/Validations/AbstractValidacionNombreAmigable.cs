@@ -2,7 +2,6 @@ namespace Nortebex.Syllabus.Framework.Validations
 {
     using System;
     using System.ComponentModel.DataAnnotations;
-    using App_LocalResources;
     using Common.Util;
 
     /// <summary>

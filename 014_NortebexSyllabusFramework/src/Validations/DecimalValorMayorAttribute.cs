@@ -1,7 +1,6 @@
 namespace Nortebex.Syllabus.Framework.Validations
 {
     using System;
-    using App_LocalResources;
 
     /// <summary>
     /// Valida que el dato sea mayor a un numero decimal

@@ -1,7 +1,6 @@
 namespace Nortebex.Syllabus.Framework.Validations
 {
     using System;
-    using App_LocalResources;
 
     /// <summary>
     /// Atributo de validación que determina si el dato es un numero decimal

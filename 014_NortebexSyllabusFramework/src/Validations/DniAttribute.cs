@@ -1,7 +1,6 @@
 namespace Nortebex.Syllabus.Framework.Validations
 {
     using System;
-    using App_LocalResources;
     using xVal.RuleProviders;
     using xVal.Rules;
 

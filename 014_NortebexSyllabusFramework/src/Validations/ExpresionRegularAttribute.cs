@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Nortebex.Syllabus.Framework.Validations.Resources;
 using xVal.RuleProviders;
 using xVal.Rules;
 

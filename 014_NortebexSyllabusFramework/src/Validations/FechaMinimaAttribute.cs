@@ -1,6 +1,5 @@
 using System;
 using xVal.Rules;
-using Nortebex.Syllabus.Framework.Validations.Resources;
 
 namespace Nortebex.Syllabus.Framework.Validations
 {

@@ -1,5 +1,4 @@
 using System;
-using Nortebex.Syllabus.Framework.Validations.Resources;
 
 namespace Nortebex.Syllabus.Framework.Validations
 {

@@ -1,6 +1,5 @@
 using System;
 using Csla.Core;
-using Nortebex.Syllabus.Framework.Validations.Resources;
 
 namespace Nortebex.Syllabus.Framework.Validations
 {

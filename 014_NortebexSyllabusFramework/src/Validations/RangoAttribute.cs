@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using xVal.Rules;
-using Nortebex.Syllabus.Framework.Validations.Resources;
 using xVal.RuleProviders;
 
 namespace Nortebex.Syllabus.Framework.Validations

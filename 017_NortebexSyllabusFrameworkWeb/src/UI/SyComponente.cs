@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ext.Net;
 
 namespace Nortebex.Syllabus.Framework.Web.UI

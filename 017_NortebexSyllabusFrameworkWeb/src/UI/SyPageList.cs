@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using Csla.Linq;
 using Ext.Net;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Nucleo.BL;

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Nucleo.BL;
 using Ext.Net;
 

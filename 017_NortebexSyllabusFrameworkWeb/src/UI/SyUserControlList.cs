@@ -2,7 +2,7 @@ using System;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using csla = global::Csla.Linq;
 using System.Web.UI;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ext.Net;
 using Nortebex.Syllabus.Nucleo.BL.Sesiones;
 using System.Web;

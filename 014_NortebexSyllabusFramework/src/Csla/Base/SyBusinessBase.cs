@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Csla;
 using Csla.Validation;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Extensions;
 
 namespace Nortebex.Syllabus.Framework.Csla.Base

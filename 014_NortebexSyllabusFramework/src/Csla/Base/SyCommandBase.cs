@@ -1,7 +1,7 @@
 using System;
 using Csla;
 using Csla.Serialization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Framework.Csla.Base
 {

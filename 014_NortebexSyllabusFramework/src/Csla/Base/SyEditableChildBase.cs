@@ -11,7 +11,7 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
     /// == and Equals(object) delegate to Equals(T).
     /// </summary>
     [Serializable()]
-    public abstract class SyEditableChildBase<T> : SyBusinessBase<T>, IEditableChild, IEntity where T : SyBusinessBase<T>, IEntity
+    public abstract class SyEditableChildBase<T> : SyBusinessBase<T>, IEditableChild, IEntity, IInternalEntity where T : SyBusinessBase<T>, IEntity
     {
         protected static PropertyInfo<Int32> IdProperty = RegisterProperty<Int32>(c => c.Id);
         [DataObjectField(true, true)]

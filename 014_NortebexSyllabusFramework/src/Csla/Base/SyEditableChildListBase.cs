@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Core;
 
 namespace Nortebex.Syllabus.Framework.Csla.Base
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Extensions;
 
 namespace Nortebex.Syllabus.Framework.Csla.Base
@@ -12,15 +12,15 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
     /// </summary>
     /// <typeparam name="T">Tipo de Objeto</typeparam>
     [Serializable]
-    public abstract class SyEditableRootBase<T> : SyBusinessBase<T>, IEditableRoot
+    public abstract class SyEditableRootBase<T> : SyBusinessBase<T>, IEditableRoot, IInternalEntity
         where T : SyBusinessBase<T>, IEntity
     {
         #region Implemented Properties
 
         /// <summary>
-        /// Static and not registered here; each derived type must register it before Id is used.
+        /// Registered once for every editable root, like the Id of the editable children.
         /// </summary>
-        protected static PropertyInfo<int> IdProperty;
+        protected static PropertyInfo<int> IdProperty = RegisterProperty<int>(c => c.Id);
 
         [DataObjectField(true, true)]
         public int Id

@@ -1,7 +1,7 @@
 using System;
 using Csla;
 using Csla.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Exceptions;
 
 namespace Nortebex.Syllabus.Framework.Csla.Base

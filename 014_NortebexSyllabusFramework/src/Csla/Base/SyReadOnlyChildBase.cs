@@ -7,7 +7,7 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
     /// de una clase SyReadOnlyChildBase
     /// </summary>
     [Serializable]
-    public class SyReadOnlyChildBase<T> : SyReadOnlyBase<T>, IReadOnlyChild
+    public class SyReadOnlyChildBase<T> : SyReadOnlyBase<T>, IReadOnlyChild, IInternalEntity
         where T : SyReadOnlyChildBase<T> //Generic passed to Parent class is same type
     {
         /// <summary>

@@ -4,7 +4,7 @@ using System;
 namespace Nortebex.Syllabus.Framework.Csla.Base
 {
     [Serializable()]
-    public class SyReadOnlyRootBase<T> : SyReadOnlyBase<T>, IReadOnlyRoot, IEntity where T : global::Csla.ReadOnlyBase<T>, IEntity
+    public class SyReadOnlyRootBase<T> : SyReadOnlyBase<T>, IReadOnlyRoot, IEntity, IInternalEntity where T : global::Csla.ReadOnlyBase<T>, IEntity
     {
         /// <summary>
         /// Id is a plain auto-property, not a registered CSLA property.

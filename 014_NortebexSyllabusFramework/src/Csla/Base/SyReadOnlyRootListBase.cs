@@ -16,7 +16,7 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
         /// </summary>
         protected static void AddObjectAuthorizationRules()
         {
-            var aplicarReglas = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IAplicarReglasAutorizacion>();
+            var aplicarReglas = CommonServiceLocator.ServiceLocator.Current.GetInstance<IAplicarReglasAutorizacion>();
             aplicarReglas.Aplicar<L>();
         }
     }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Nortebex.Syllabus.ControlesGenerales.Web.Global" Language="C#" %>

@@ -1,0 +1,9 @@
+namespace Nortebex.Syllabus.Framework.Csla.Base
+{
+    /// <summary>
+    /// Estereotipo: entidad de solo lectura raíz.
+    /// </summary>
+    public interface IReadOnlyRoot : IEntity
+    {
+    }
+}

@@ -1,0 +1,73 @@
+-- Datos iniciales: catálogos, personas, sedes y un edificio de ejemplo con dos aulas.
+
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('TIPOSEDE', 'Tipos de sede'),
+    ('TIPOCENTRO', 'Tipos de centro'),
+    ('ESTAULA', 'Estados de las aulas'),
+    ('TIPOAULAS', 'Tipos de aulas'),
+    ('AULARECUR', 'Recursos de aulas');
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('TIPOSEDE', 'ND', 'No definido'),
+    ('TIPOSEDE', 'MATRIZ', 'Matriz'),
+    ('TIPOSEDE', 'EXTENSION', 'Extensión'),
+    ('TIPOCENTRO', 'CAMPUS', 'Campus'),
+    ('TIPOCENTRO', 'CENTROAPOYO', 'Centro de apoyo'),
+    ('ESTAULA', 'DISPONIBLE', 'Disponible'),
+    ('ESTAULA', 'MANTENIMIENTO', 'En mantenimiento'),
+    ('TIPOAULAS', 'TEORICA', 'Teórica'),
+    ('TIPOAULAS', 'LABORATORIO', 'Laboratorio'),
+    ('TIPOAULAS', 'AUDITORIO', 'Auditorio'),
+    ('AULARECUR', 'PROYECTOR', 'Proyector'),
+    ('AULARECUR', 'COMPUTADOR', 'Computador'),
+    ('AULARECUR', 'PIZARRA', 'Pizarra')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
+INSERT INTO tsga_persona (per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido) VALUES
+    ('María', 'José', 'Andrade', 'Vera'),
+    ('Carlos', 'Luis', 'Paredes', 'Mora');
+
+INSERT INTO tsga_centro_universitario (cen_codigo, cen_nombre, cen_descripcion, cen_direccion, cen_tipo_centro,
+                                       cen_tipo_sede)
+SELECT centro.codigo, centro.nombre, centro.nombre, centro.direccion, tce.itc_id, tse.itc_id
+FROM (VALUES
+    ('QUITO', 'Sede Quito', 'Av. 12 de Octubre', 'MATRIZ'),
+    ('GUAYAQUIL', 'Sede Guayaquil', 'Av. 9 de Octubre', 'EXTENSION'),
+    ('CUENCA', 'Sede Cuenca', 'Calle Larga', 'EXTENSION')) AS centro (codigo, nombre, direccion, sede)
+JOIN tadm_catalogo cse ON cse.cat_codigo = 'TIPOSEDE'
+JOIN tadm_item_catalogo tse ON tse.itc_cat_id = cse.cat_id AND tse.itc_codigo = centro.sede
+JOIN tadm_catalogo cce ON cce.cat_codigo = 'TIPOCENTRO'
+JOIN tadm_item_catalogo tce ON tce.itc_cat_id = cce.cat_id AND tce.itc_codigo = 'CAMPUS';
+
+-- Edificio 1 de la sede Quito, con códigos como los que genera la aplicación (EDIFICIO_n y _n).
+INSERT INTO tsga_edificio (edi_id, edi_codigo, edi_nombre, edi_cen_id, edi_numero, edi_num_pisos, edi_num_aulas,
+                           edi_ent_id)
+SELECT id, 'EDIFICIO_' || id, 'Edificio Central', cen.cen_id, 1, 3, 10, per.ent_id
+FROM nextval('ssga_edificio') AS id
+JOIN tsga_centro_universitario cen ON cen.cen_codigo = 'QUITO'
+JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+
+INSERT INTO tsga_aula (aul_id, aul_edi_id, aul_tipo_id, aul_codigo, aul_nombre, aul_capacidad, aul_piso, aul_numero,
+                       aul_estado)
+SELECT aula.id, edi.edi_id, tip.itc_id, '_' || aula.id, aula.nombre, aula.capacidad, aula.piso, aula.numero, est.itc_id
+FROM (SELECT nextval('ssga_aula') AS id, valores.*
+      FROM (VALUES
+          ('Aula 101', 40, 1, 1, 'TEORICA'),
+          ('Laboratorio 201', 25, 2, 2, 'LABORATORIO')) AS valores (nombre, capacidad, piso, numero, tipo)) AS aula
+JOIN tsga_edificio edi ON edi.edi_nombre = 'Edificio Central'
+JOIN tadm_item_catalogo tip ON tip.itc_codigo = aula.tipo
+    AND tip.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAULAS')
+JOIN tadm_item_catalogo est ON est.itc_codigo = 'DISPONIBLE'
+    AND est.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ESTAULA');
+
+INSERT INTO tsga_aula_recurso (are_aul_id, are_recurso, are_cantidad)
+SELECT aul.aul_id, rec.itc_id, recurso.cantidad
+FROM (VALUES
+    ('Aula 101', 'PROYECTOR', 1),
+    ('Aula 101', 'PIZARRA', 2),
+    ('Laboratorio 201', 'COMPUTADOR', 25)) AS recurso (aula, codigo, cantidad)
+JOIN tsga_aula aul ON aul.aul_nombre = recurso.aula
+JOIN tadm_item_catalogo rec ON rec.itc_codigo = recurso.codigo
+    AND rec.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'AULARECUR');
