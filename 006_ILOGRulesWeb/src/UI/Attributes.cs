@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using ILOG.Rules.Web.UI.Design;
 using ILOG.Rules.Web.UI.Resources;
 
 namespace ILOG.Rules.Web.UI

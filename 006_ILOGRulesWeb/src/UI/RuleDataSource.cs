@@ -13,15 +13,12 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Permissions;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Xml;
 using System.Xml.Schema;
 using ILOG.Rules.BusinessModel;
-using ILOG.Rules.Data;
 using ILOG.Rules.Model;
-using ILOG.Rules.Ruleset.Design;
-using ILOG.Rules.Ruleset.Design.Resources;
-using ILOG.Rules.Web.Ruleset.Design;
 using Debug = System.Diagnostics.Debug;
 using System.Web.Caching;
 
@@ -718,6 +715,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting
     using ILOG.Rules.Dtx.Commands;
     using ILOG.Rules.Dtx.Forms;
     using ILOG.Rules.Dtx.RuleTeamServer;
+    using ILOG.Rules.Dt.Model.Common;
     using System.Web.UI;
 
     internal class EditBarSaveCommand : WebDTCommand
@@ -985,7 +983,6 @@ namespace ILOG.Rules.Web.Dtx.WebForms
     using ILOG.Rules.Dtx;
 	using System.Xml;
 
-    using ILOG.Rules.Dt.Support;
     using ILOG.Rules.Dt.Model.Expression;
 
     using ILOG.Rules.Dtx.Forms;
@@ -994,11 +991,8 @@ namespace ILOG.Rules.Web.Dtx.WebForms
     using ILOG.Rules.Dt.Expression;
 
 	using System.Runtime.Serialization;
-	using Utilities = ILOG.Rules.Dtx.WebForms.Utilities;
 
     using ILOG.Rules.Brl.Syntaxtree;
-    using ILOG.Rules.Res;
-    using ILOG.Rules.Core;
     using ILOG.Rules.Web.Dtx.WebForms;
 
 	[KnownType(typeof(ExtToolBarTextField))]

@@ -1,8 +1,6 @@
 using System;
 using System.Web;
 using ILOG.Rules.Dt.Model.Common;
-using ILOG.Rules.Shared.Model;
-using ILOG.Rules.Shared.Collections.Generic;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Collections.Specialized;

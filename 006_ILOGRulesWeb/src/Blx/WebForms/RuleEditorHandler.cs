@@ -4,10 +4,8 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Runtime.Serialization.Json;
-using ILOG.Rules.Shell;
-using ILOG.Rules.Web.UI.Utilities;
+using static ILOG.Rules.Web.UI.Utilities;
 using ILOG.Rules.Blx.Forms;
-using ILOG.Rules.Repository;
 
 namespace ILOG.Rules.Web.Blx.WebForms
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
-using ILOG.Rules.Web.Utils;
 
 namespace ILOG.Rules.Web.Blx.WebForms
 {

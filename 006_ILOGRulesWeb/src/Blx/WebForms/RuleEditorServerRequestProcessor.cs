@@ -11,7 +11,6 @@ using System.Web.UI;
 using ILOG.J2CsMapping.Collections;
 using ILOG.Rules.BusinessModel;
 using ILOG.Rules.BusinessModel.Value;
-using ILOG.Rules.Vocabulary.Conversions;
 using ILOG.Rules.Vocabulary.Model;
 using ILOG.Rules.Brl;
 using ILOG.Rules.Brl.Brldf;
@@ -25,7 +24,6 @@ using ILOG.Rules.Web.UI;
 using ILOG.Rules.Web.UI.WebControls;
 using System.Diagnostics;
 using System.Runtime.Serialization.Json;
-using ILOG.Rules.Brl.Bal60.Parsing;
 
 #endregion
 
@@ -378,7 +376,7 @@ namespace ILOG.Rules.Web.Blx.WebForms
                     ruleModel = dtContext.RuleModel;
                     bomModel = dtContext.BomModel;
                     brlDef = parserAsObject.BrlParser.GetDefinition();
-                    String artifactId = dtContext.ArtifactId;
+                    String artifactId = dtContext.ArtifactId.ToString();
                     if (dtContext.Environment.RuleModel != null && dtContext.Environment.RuleModel.AllArtifacts != null && dtContext.Environment.RuleModel.AllArtifacts[dtContext.ArtifactId] != null)
                     {
                         categories = dtContext.Environment.RuleModel.AllArtifacts[dtContext.ArtifactId].Properties["Categories"] as String[];
@@ -388,7 +386,7 @@ namespace ILOG.Rules.Web.Blx.WebForms
                 {
                     // If dataContext isn't provided, try to get it from the cache.
                     if (dataContext == null)
-                        dataContext = Utilities.GetObjectFromWebCache("DataContext_" + artifactUid, request.DataCacheEnabled) as RuleEditorDataContext;
+                        dataContext = ILOG.Rules.Web.UI.Utilities.GetObjectFromWebCache("DataContext_" + artifactUid, request.DataCacheEnabled) as RuleEditorDataContext;
 
                     if (dataContext == null)
                         throw new Exception("Rule editor cache was lost");
@@ -659,7 +657,7 @@ namespace ILOG.Rules.Web.Blx.WebForms
                     ruleModel = dh.RuleModel;
                     bomModel = dh.BomModel;
                     brlDef = parserAsObject.BrlParser.GetDefinition();
-                    String artifactId = dh.ArtifactId;
+                    String artifactId = dh.ArtifactId.ToString();
                     if (dh.Environment.RuleModel != null && dh.Environment.RuleModel.AllArtifacts != null && dh.Environment.RuleModel.AllArtifacts[dh.ArtifactId] != null)
                     {
                         // Categories are read only on the DTContext path; on the cached path they
@@ -671,7 +669,7 @@ namespace ILOG.Rules.Web.Blx.WebForms
                 else
                 {
                     if (dataContext == null)
-                        dataContext = Utilities.GetObjectFromWebCache("DataContext_" + artifactUid, request.DataCacheEnabled) as RuleEditorDataContext;
+                        dataContext = ILOG.Rules.Web.UI.Utilities.GetObjectFromWebCache("DataContext_" + artifactUid, request.DataCacheEnabled) as RuleEditorDataContext;
 
                     if (dataContext == null)
                         throw new Exception("Rule editor cache was lost");

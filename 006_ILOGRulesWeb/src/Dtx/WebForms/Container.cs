@@ -1,18 +1,7 @@
 using System;
-using ILOG.Rules.Data;
-using ILOG.Rules.Data.Util;
-using ILOG.Rules.DecisionTable;
-using ILOG.Rules.DecisionTable.Edit;
-using ILOG.Rules.DecisionTable.Exec;
-using ILOG.Rules.Lerule.Project;
-using ILOG.Rules.Session;
 using ILOG.Rules.Web;
 using ILOG.Rules.Web.Dtx.WebForms.Commands;
 using ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting;
-using ILOG.Rules.Web.Dtx.WebForms.Expressions;
-using ILOG.Rules.Web.ElementLocations;
-using ILOG.Rules.Web.i18n;
-using ILOG.Rules.Web.Utils;
 using ILOG.Rules.Web.UI.WebControls;
 
 namespace ILOG.Rules.Web.Dtx.WebForms
@@ -121,6 +110,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms
         /// Unknown action id.
         /// </summary>
         Unknown = 0,
+        None = Unknown, // "not parsed yet" marker of ContextMenuClickCommmand
         /// <summary>
         /// Adds a row above the selected row.
         /// </summary>

@@ -10,7 +10,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms
     using ILOG.Rules.Web.Dtx.WebForms.Commands;
     using ILOG.Rules.Web.Dtx.WebForms.Commands.ContextReading;
     using ILOG.Rules.Web.UI;
-    using ILOG.Rules.Web.UI.Utilities;
+    using static ILOG.Rules.Web.UI.Utilities;
     using ILOG.Rules.Web.UI.WebControls;
 
     internal class Handler : Page, IHttpHandler

@@ -5,9 +5,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
-using ILOG.Rules.Shell.Properties;
 using System.Xml.Serialization;
-using ILOG.Rules.Web.UI.Utilities;
+using static ILOG.Rules.Web.UI.Utilities;
 using System.ComponentModel.Design;
 using ILOG.Rules.Dtx.Forms;
 

@@ -5,10 +5,8 @@ using System.Linq;
 using ILOG.Rules.ComponentModel;
 using ILOG.Rules.Dtx;
 using ILOG.Rules.Dtx.Forms;
-using ILOG.Rules.Dtx.Forms.Design;
 using ILOG.Rules.Dtx.RuleTeamServer;
 using ILOG.Rules.Web.Dtx.WebForms.Architecture;
-using ILOG.Rules.Web.Dtx.WebForms.Utility;
 using HttpUtility = System.Web.HttpUtility;
 namespace ILOG.Rules.Web.Dtx.WebForms
 {

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using ILOG.Rules.ComponentModel;
 using ILOG.Rules.BusinessView;
 using ILOG.Rules.Dtx.Forms;
-using ILOG.Rules.Dtx.Forms.Design;
+using ILOG.Rules.Dtx.RuleTeamServer;
 
 namespace ILOG.Rules.Web.Dtx.WebForms
 {

@@ -7,28 +7,19 @@ using System.Web.UI;
 using ILOG.Rules.Model;
 using ILOG.Rules.Dtx;
 using ILOG.Rules.Parser;
-using ILOG.Rules.Shell.Descriptors;
-using ILOG.Rules.Shell.Serializers;
 using ILOG.Rules.Web.UI;
 using ILOG.Rules.Xml;
 using ILOG.Rules.Dt.Expression;
 using ILOG.Rules.Dt.Model.Expression;
 using ILOG.Rules.Dt.Model.DataTable;
 using ILOG.Rules.Brl;
-using ILOG.Rules.Brl.Domain.Concrete;
 using ILOG.Rules.Brl.Parsing;
-using ILOG.Rules.Brl.Ast;
 using ILOG.Rules.Brl.Brldf;
 using ILOG.Rules.Dt.Model.Common;
 using ILOG.Rules.Dtx.RuleTeamServer;
-using ILOG.Rules.Model.Brl;
 using ILOG.Rules.Blx;
 using ILOG.Rules.Blx.Forms;
 using ILOG.Rules.BusinessModel;
-using ILOG.Rules.Repository.Services;
-using ILOG.Rules.Dtx.Repository;
-using ILOG.Rules.Web.Util;
-using ILOG.Rules.Brl.Ast.Brldf;
 using ILOG.Rules.Web.Dtx.WebForms.Commands;
 
 namespace ILOG.Rules.Web.Dtx.WebForms {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using ILOG.Rules.Dtx.RuleTeamServer;
 using ILOG.Rules.Dtx;
-using ILOG.Rules.Utils;
 using ILOG.Rules.Dt.Model.DataTable;
-using ILOG.Rules.Exception;
 using System.Globalization;
 
 namespace ILOG.Rules.Web.Dtx.WebForms

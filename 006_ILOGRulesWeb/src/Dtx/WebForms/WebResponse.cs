@@ -1,7 +1,7 @@
 using ILOG.Rules.Dtx.Forms;
 using ILOG.Rules.Web.Dtx.WebForms.Commands.ContextReading;
 using ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting;
-using ILOG.Rules.Web.UI.Utilities;
+using static ILOG.Rules.Web.UI.Utilities;
 using ILOG.Rules.Dtx.RuleTeamServer;
 using System;
 using System.Collections.Generic;

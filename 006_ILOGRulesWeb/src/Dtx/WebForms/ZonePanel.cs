@@ -3,8 +3,6 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 
-using ILOG.Rules.Session;
-using ILOG.Rules.Session.Dtx;
 
 namespace ILOG.Rules.Web.Dtx.WebForms
 {

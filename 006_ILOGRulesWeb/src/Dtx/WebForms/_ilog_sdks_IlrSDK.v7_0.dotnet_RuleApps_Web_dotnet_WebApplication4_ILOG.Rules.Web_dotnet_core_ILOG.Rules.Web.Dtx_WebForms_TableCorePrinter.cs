@@ -2,17 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Resources;
-using ILOG.Rules.Collections.Generic;
 using ILOG.Rules.ComponentModel;
 using ILOG.Rules.Dt.Model.DataTable;
+using ILOG.Rules.Dt.Model.Common;
 using ILOG.Rules.Dt.Model.Expression;
 using ILOG.Rules.Dt.Model.Html;
 using ILOG.Rules.Dt.Model.Services;
 using ILOG.Rules.Dtx;
-using ILOG.Rules.Dtx.Forms.Design;
 using ILOG.Rules.Dtx.RuleTeamServer;
 using ILOG.Rules.Vocabulary.Model;
-using ILOG.Rules.Web.Dtx.WebForms.Resources;
 using System.Drawing;
 
 namespace ILOG.Rules.Web.Dtx.WebForms

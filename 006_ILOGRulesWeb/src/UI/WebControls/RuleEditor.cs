@@ -24,17 +24,13 @@ using ILOG.Rules.Brl.Web;
 using ILOG.Rules.Parser;
 using ILOG.Rules.Brl.Parsing;
 using ILOG.Rules.Brl.Brldf;
-using ILOG.Rules.Brl.Web.Completion;
 using ILOG.Rules.Xml;
 using ILOG.J2CsMapping.Collections;
-using ILOG.J2CsMapping.Extensions;
 using ILOG.Rules.BusinessModel;
 using ILOG.Rules.Model;
-using ILOG.Rules.Brl.Web.Problem;
 using ILOG.Rules.Web.Blx.WebForms;
 using ILOG.Rules.Web.Dtx.WebForms;
 using ILOG.Rules.Web.UI.WebControls.Resources;
-using ILOG.Rules.Web.ExtJs.WebForms;
 using ILOG.Rules.Blx.Forms;
 
 namespace ILOG.Rules.Web.UI.WebControls
@@ -1079,7 +1075,7 @@ namespace ILOG.Rules.Web.UI.WebControls
 					{
 						_environment = new LoaderEnvironment(bom, ruleModel, this._culture);
 						_environment.EnableCaching = true;
-						ruleParser = _environment.GetRuleParser();
+						ruleParser = _environment.GetRuleParser(this._culture, null);
 					}
 
                     // initialize auto completion engine

@@ -6,6 +6,7 @@ namespace ILOG.Rules.Web.UI.WebControls
     enum RuleEditorMode
     {
         FullRuleEditor,
+        StandAlone = FullRuleEditor, // the non-decision-table mode RuleEditor checks for
         DecisionTable
     }
 

@@ -1,4 +1,3 @@
-using ILOG.Rules.DecisionTable.Edit;
 using ILOG.Rules.Web.Dtx.WebForms;
 
 namespace ILOG.Rules.Web.Dtx.WebForms.Commands

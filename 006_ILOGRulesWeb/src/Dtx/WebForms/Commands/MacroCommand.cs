@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
-using ILOG.J2CsMapping.Util;
 using ILOG.J2CsMapping.Collections;
 
 namespace ILOG.Rules.Web.Dtx.WebForms.Commands

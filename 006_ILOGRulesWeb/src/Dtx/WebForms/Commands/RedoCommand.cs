@@ -1,4 +1,3 @@
-using ILOG.Rules.Client.Util;
 using ILOG.Rules.Dtx.RuleTeamServer;
 using System.Web.UI;
 

@@ -1,5 +1,4 @@
 using System.Web.UI;
-using ILOG.J2CsMapping.Util;
 using ILOG.J2CsMapping.Collections;
 
 namespace ILOG.Rules.Web.Dtx.WebForms.Commands

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ILOG.Rules.Web.Dtx.Model;
 
 namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextReading
 {

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Web.UI;
 using ILOG.Rules.Dtx;
 using ILOG.Rules.Dtx.RuleTeamServer;
-using ILOG.Rules.Web.Utils;
 
 namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting
 {

@@ -83,7 +83,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting {
             bool result;
             // The Enabled flag is removed with XOR; this assumes affects carries it, since without
             // it XOR would add the flag and no case would match.
-            switch (((affects ^ UIEnum.Enabled))) {
+            switch (((affects ^ UIEnum.ToolBar))) {
                 case UIEnum.PreConditions:
                     result = dtContext.IsPreConditionsCollapse;
                     dtContext.IsPreConditionsCollapse = value;
@@ -111,7 +111,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting {
         }
 
         private static void UndoCollapse(UIEnum affects, DTContext dtContext, bool value) {
-            switch (((affects ^ UIEnum.Enabled))) {
+            switch (((affects ^ UIEnum.ToolBar))) {
                 case UIEnum.PreConditions:
                     dtContext.IsPreConditionsCollapse = value;
                     break;
@@ -134,7 +134,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting {
         }
 
         private static void SetPanelVisibility(UIEnum affects, DTContext dtContext, bool value) {
-            UIEnum zone = affects ^ UIEnum.Enabled;
+            UIEnum zone = affects ^ UIEnum.ToolBar;
             // The client response is queued before the context changes, and an unknown zone still
             // throws after queuing.
             ZoneModelUpdateResponse response = new ZoneModelUpdateResponse();
