@@ -226,7 +226,7 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
         {
             public Type ObjectType
             {
-                get { return typeof(TablaColumnaCriteria); }
+                get { return typeof(AtributoConfiguracion); }
             }
 
             public string NombreTabla { get; set; }

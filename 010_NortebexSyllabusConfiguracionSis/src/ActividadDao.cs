@@ -5,7 +5,6 @@ using System.Data;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
-using Nortebex.Syllabus.Recursos.Dal;
 
 namespace Nortebex.Syllabus.ConfiguracionSistema.DalAdo
 {

@@ -5,7 +5,7 @@ using System.Data;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
-using Nortebex.Syllabus.Recursos.Dal;
+using Nortebex.Syllabus.Framework.Common.Util;
 
 namespace Nortebex.Syllabus.ConfiguracionSistema.DalAdo
 {

@@ -1,8 +1,13 @@
 using System.Configuration;
 using StructureMap;
 using Nortebex.Syllabus.Framework;
+using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Csla.Base;
+using Nortebex.Syllabus.Framework.Dal;
+using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;
+using Nortebex.Syllabus.Infrastructure.Caching;
+using Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier;
 
 namespace Nortebex.Syllabus.DependencyResolution
 {
@@ -12,6 +17,15 @@ namespace Nortebex.Syllabus.DependencyResolution
     /// </summary>
     public class AppConfigRegistry : Registry
     {
+        /// <summary>
+        /// The assemblies whose DAOs the scan registers.
+        /// </summary>
+        private static readonly string[] EnsambladosDao =
+        {
+            "Nortebex.Syllabus.Framework.Core.DalAdo",
+            "Nortebex.Syllabus.ConfiguracionSistema.DalAdo"
+        };
+
         public AppConfigRegistry()
         {
             bool apply;
@@ -20,6 +34,20 @@ namespace Nortebex.Syllabus.DependencyResolution
             For<ILoggerFactory>().Singleton().Use<NLogLoggerFactory>();
             For<ICreateObject>().Singleton().Use<ActivatorCreateObjet>();
             For<IAplicarReglasAutorizacion>().Singleton().Use<AplicarReglasAutorizacion>();
+            For<ISyllabusApplication>().Use(() => SyllabusApplication.Instance());
+
+            // Every DAO is a singleton named after its class without "Dao" (EdificioDao is
+            // "Edificio"), the entity name under which the object factories ask for it.
+            Scan(x =>
+            {
+                foreach (string ensamblado in EnsambladosDao)
+                {
+                    x.Assembly(ensamblado);
+                }
+                x.Convention<SingletonConvention<IGenericDao>>();
+            });
+            // The security DAOs and the role provider use their own connection.
+            For<IDatabase>().Add(c => DatabaseFactory.CreateDatabase("SyllabusSecurity")).Named("SyllabusSecurity");
 
             // The exception filters run in this order: the error log first, then the friendly
             // message.
@@ -37,6 +65,18 @@ namespace Nortebex.Syllabus.DependencyResolution
                 For<ISerializer>().Singleton().Use<BinarySerializer>();
                 For<IManejadorExcepciones>().Use<ManejadorExcepciones>();
             }
+
+            // The local cache (021): its removals are published through RabbitMQ to the other
+            // instances and the LocalNotifier service; its keys are kept by group in the repository.
+            bool durable;
+            bool.TryParse(ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.Durable"], out durable);
+            For<IRepositoryGroupCache>().Singleton().Use(() => new MongoDbRepositoryGroupCache(
+                ConfigurationManager.AppSettings["Syllabus.RepositoryGroupCache.ConnectionString"],
+                ConfigurationManager.AppSettings["Syllabus.RepositoryGroupCache.DataBase"]));
+            For<INotifierCache>().Singleton().Use(() => new NotifierCacheRabbitmq(
+                ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.HostName"],
+                ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.Exchange"], durable));
+            For<ICacheManager>().Singleton().Use<SyLocalNotifierCacheManager>();
         }
     }
 }

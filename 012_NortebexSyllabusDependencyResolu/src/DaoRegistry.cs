@@ -15,20 +15,20 @@ namespace Nortebex.Syllabus.DependencyResolution
             // The named instances below let callers choose the decoration by name, resolving to a
             // new database each time.
             For<IDatabase>()
-                .Use(c => new DecoratorDatabase(DatabaseFactory.CreateDatabase()))
+                .Add(c => new DecoratorDatabase(DatabaseFactory.CreateDatabase()))
                 .Named(GlobalConstant.OracleDatabaseInstanceName);
 
 
             // Counts executions without the DecoratorDatabase layer.
             For<IDatabase>()
-                .Use(c => new DecoratorDatabasePerformanceCounter(DatabaseFactory.CreateDatabase()))
+                .Add(c => new DecoratorDatabasePerformanceCounter(DatabaseFactory.CreateDatabase()))
                 .Named(GlobalConstant.OraclePerformanceCounterDatabaseInstanceName);
 
 
             ////CONTADORES DE PERFORMANCE PARA 
             /////FACADE DAO DE SYLLABUS DONDE SE REGISTRAN LOS PROCEDIMIENTOS Y FUNCIONES QUE SE EJECUTAN
             For<IDatabase>()
-                .Use(c =>
+                .Add(c =>
                     new DecoratorDatabasePerformanceCounter(
                         new DecoratorDatabase(DatabaseFactory.CreateDatabase())))
                 .Named(GlobalConstant.OracleDatabasePerformanceCounterInstanceName);

@@ -1,6 +1,7 @@
 using StructureMap;
 
 using Nortebex.Syllabus.Framework;
+using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Infrastructure.Security;
 using Nortebex.Syllabus.Nucleo.BL;
 

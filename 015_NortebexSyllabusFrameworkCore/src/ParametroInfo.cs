@@ -44,11 +44,19 @@ namespace Nortebex.Syllabus.Framework.Core
             {
                 throw new ParametroNoExistenteException(string.Format("No existe el parámetro {0}", codigo), codigo);
             }
+            return parametro.GetValor<T>();
+        }
+
+        /// <summary>
+        /// El valor del parámetro convertido al tipo pedido, como en GetParametro.
+        /// </summary>
+        public T GetValor<T>()
+        {
             if (typeof(T) == typeof(bool))
             {
-                return (T)(object)UtilConvert.ToBool(parametro._valor);
+                return (T)(object)UtilConvert.ToBool(_valor);
             }
-            return (T)Convert.ChangeType(parametro._valor, typeof(T), CultureInfo.InvariantCulture);
+            return (T)Convert.ChangeType(_valor, typeof(T), CultureInfo.InvariantCulture);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog
         /// One RuleEngine serves the whole instance. Each Execute replaces its RuleSet, so state
         /// carries over between calls.
         /// </summary>
-        private readonly RuleEngine _ruleEngine;
+        private readonly ILOG.Rules.RuleEngine _ruleEngine;
         private readonly RepositorioIlog repositorio; 
         public ILOGRuleEngineService()
         {

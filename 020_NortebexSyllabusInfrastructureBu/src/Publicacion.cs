@@ -2,9 +2,7 @@ using System;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Recursos.Utilitarios;
 using Csla.Rules;
-using Nortebex.Syllabus.Framework.Csla.Rules;
 
 
 

@@ -12,7 +12,7 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog
     /// so the class declares no Child_ methods.
     /// </summary>
     [Serializable]
-    [Csla.Server.ObjectFactory("Stereotype=EditableChild;Entity=Publicacion;Item=PublicacionFlujo;Assembly=Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog")]
+    [Csla.Server.ObjectFactory("Object=PublicacionFlujo;Entity=Publicacion;Assembly=Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog")]
     public class PublicacionFlujo:
         SyEditableChildBase<PublicacionFlujo>
     {
@@ -43,6 +43,19 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog
         {
           
           
+        }
+
+        /// <summary>
+        /// A publication holds each flow once: two flows are the same when their names are.
+        /// </summary>
+        public override bool Equals(PublicacionFlujo other)
+        {
+            return other != null && string.Equals(Nombre, other.Nombre);
+        }
+
+        public override int GetHashCode()
+        {
+            return (Nombre ?? string.Empty).GetHashCode();
         }
 
 

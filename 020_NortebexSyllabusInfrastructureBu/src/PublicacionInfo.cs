@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla;
+using Csla.Data;
 using Nortebex.Syllabus.Framework.Dal;
 using System.Data;
 using Nortebex.Syllabus.Framework.Validations;

@@ -61,9 +61,8 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
 
         public void Remove(string key, string group)
         {
-            // The query field is the lowercase "key", while items are saved with Key and queried
-            // by "Group", so the match depends on how the driver maps the property name.
-            var query = new QueryDocument { { "key", key } };
+            // The field is Key, as the items are saved (and as "Group" is queried above).
+            var query = new QueryDocument { { "Key", key } };
             collection.FindAndRemove(query, SortBy.Ascending("_id"));
         }
     }

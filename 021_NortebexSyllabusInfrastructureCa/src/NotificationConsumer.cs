@@ -116,7 +116,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
 
         private static BasicDeliverEventArgs DequeueMessage(QueueingBasicConsumer consumer)
         {
-            object message;
+            BasicDeliverEventArgs message;
 
             // this makes it responsive to kill.
             consumer.Queue.Dequeue(400, out message);

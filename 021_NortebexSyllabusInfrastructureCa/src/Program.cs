@@ -32,7 +32,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
         {
             ObjectFactory.Initialize(container =>
             {
-                container.PullConfigurationFromAppConfig = true;
+                container.AddRegistry<LocalNotifierRegistry>();
             });
 
             // Each lookup through ServiceLocator.Current resolves against ObjectFactory.Container,

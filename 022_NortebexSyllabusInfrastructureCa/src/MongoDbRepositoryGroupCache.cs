@@ -52,7 +52,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.Memcached
 
         public void Remove(string key, string group)
         {
-            var querie = new QueryDocument { { "key", key } };
+            var querie = new QueryDocument { { "Key", key } };
             // Removes at most one matching document, the first by ascending _id.
             collection.FindAndRemove(querie, SortBy.Ascending("_id"));
         }

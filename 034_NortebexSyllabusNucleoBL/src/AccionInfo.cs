@@ -3,7 +3,6 @@ using System;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla;
 using Csla.Server;
-using Nortebex.Syllabus.Framework.Csla.ObjectFactory;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

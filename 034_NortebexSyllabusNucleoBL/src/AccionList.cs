@@ -1,7 +1,6 @@
 using System;
 
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Csla.ObjectFactory;
 using Csla;
 using Csla.Server;
 

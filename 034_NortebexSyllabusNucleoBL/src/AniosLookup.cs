@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using Csla;
 using Csla.Security;
-using Nortebex.Syllabus.Framework.Logging;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Attributes;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Data;
 using Csla.Rules.CommonRules;
 using Csla.Server;
@@ -10,7 +8,6 @@ using System.Xml.Serialization;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Data.ServiceLibrary;
 using Nortebex.Syllabus.Framework.Dal;
 
 namespace Nortebex.Syllabus.Nucleo.BL

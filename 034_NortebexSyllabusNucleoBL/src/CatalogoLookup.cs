@@ -5,7 +5,6 @@ using Csla.Data;
 using Csla.Serialization;
 using Nortebex.Syllabus.Framework.Exceptions;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Logging;
 
 
 namespace Nortebex.Syllabus.Nucleo.BL

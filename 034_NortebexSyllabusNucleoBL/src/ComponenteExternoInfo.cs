@@ -4,7 +4,6 @@ using Csla.Server;
 using Nortebex.Syllabus.Framework;
 using Csla.Data;
 using System.Data.Common;
-using Nortebex.Syllabus.Framework.Auditoria;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
 

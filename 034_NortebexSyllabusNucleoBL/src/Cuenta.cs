@@ -1,6 +1,5 @@
 using System;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.CommonTypes;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Recursos.BL;

@@ -15,12 +15,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
     {
         #region Propiedades
 
-        private static PropertyInfo<string> IdentificacionProperty;
-        private static PropertyInfo<string> PrimerApellidoProperty;
-        private static PropertyInfo<string> SegundoApellidoProperty;
-        private static PropertyInfo<string> PrimerNombreProperty;
-        private static PropertyInfo<string> SegundoNombreProperty;
-        private static PropertyInfo<int> SistemaIdProperty;
+        private static PropertyInfo<string> IdentificacionProperty = RegisterProperty<string>(p => p.Identificacion);
+        private static PropertyInfo<string> PrimerApellidoProperty = RegisterProperty<string>(p => p.PrimerApellido);
+        private static PropertyInfo<string> SegundoApellidoProperty = RegisterProperty<string>(p => p.SegundoApellido);
+        private static PropertyInfo<string> PrimerNombreProperty = RegisterProperty<string>(p => p.PrimerNombre);
+        private static PropertyInfo<string> SegundoNombreProperty = RegisterProperty<string>(p => p.SegundoNombre);
+        private static PropertyInfo<int> SistemaIdProperty = RegisterProperty<int>(p => p.SistemaId);
 
         /// <summary>
         /// Numero de Identificación de la Persona

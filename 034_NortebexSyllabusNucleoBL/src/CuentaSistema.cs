@@ -3,7 +3,6 @@ using Csla;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Exceptions;
-using Nortebex.Syllabus.Framework.Csla.Base.CrudStore;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Validations;
 using Csla.Validation;

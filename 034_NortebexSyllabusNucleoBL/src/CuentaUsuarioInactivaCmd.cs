@@ -3,10 +3,8 @@ using System;
 using Csla;
 using Csla.Security;
 
-using Nortebex.Syllabus.Framework.Types;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Logging;
 using Nortebex.Syllabus.Framework.Dal;
 using Csla.Data;
 

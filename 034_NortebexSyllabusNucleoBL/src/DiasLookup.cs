@@ -4,7 +4,6 @@ using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 using Csla.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

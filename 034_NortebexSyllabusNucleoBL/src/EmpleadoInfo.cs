@@ -15,30 +15,30 @@ namespace Nortebex.Syllabus.Nucleo.BL
     {
         #region Propiedades
 
-        private static PropertyInfo<int> IdProperty;
-        private static PropertyInfo<int> IdNacionalidadProperty;
-        private static PropertyInfo<int> IdTipoIdentificacionProperty;
-        private static PropertyInfo<int> IdEnteTipoProperty;
-        private static PropertyInfo<string> ExtensionSecundarioTelefonoProperty;
-        private static PropertyInfo<int> IdOperadoraSecundarioTelefonoProperty;
-        private static PropertyInfo<string> TelefonoSecundarioProperty;
-        private static PropertyInfo<int> IdTipoSecundarioTelefonoProperty;
-        private static PropertyInfo<string> ExtensionPrincipalTelefonoProperty;
-        private static PropertyInfo<int> IdOperadoraPrincipalTelefonoProperty;
-        private static PropertyInfo<string> TelefonoPrincipalProperty;
-        private static PropertyInfo<int> IdTipoPrincipalTelefonoProperty;
-        private static PropertyInfo<string> EmailSecundarioProperty;
-        private static PropertyInfo<string> EmailPrincipalProperty;
-        private static PropertyInfo<string> PrimerNombreProperty;
-        private static PropertyInfo<string> SegundoNombreProperty;
-        private static PropertyInfo<string> PrimerApellidoProperty;
-        private static PropertyInfo<string> SegundoApellidoProperty;
-        private static PropertyInfo<string> TipoPrincipalTelefonoProperty;
-        private static PropertyInfo<string> TipoSecundarioTelefonoProperty;
-        private static PropertyInfo<string> OperadoraSecundarioTelefonoProperty;
-        private static PropertyInfo<string> NacionalidadProperty;
-        private static PropertyInfo<string> OperadoraPrincipalTelefonoProperty;
-        private static PropertyInfo<string> IdentificacionProperty;
+        private static PropertyInfo<int> IdProperty = RegisterProperty<int>(p => p.Id);
+        private static PropertyInfo<int> IdNacionalidadProperty = RegisterProperty<int>(p => p.IdNacionalidad);
+        private static PropertyInfo<int> IdTipoIdentificacionProperty = RegisterProperty<int>(p => p.IdTipoIdentificacion);
+        private static PropertyInfo<int> IdEnteTipoProperty = RegisterProperty<int>(p => p.IdEnteTipo);
+        private static PropertyInfo<string> ExtensionSecundarioTelefonoProperty = RegisterProperty<string>(p => p.ExtensionSecundarioTelefono);
+        private static PropertyInfo<int> IdOperadoraSecundarioTelefonoProperty = RegisterProperty<int>(p => p.IdOperadoraSecundarioTelefono);
+        private static PropertyInfo<string> TelefonoSecundarioProperty = RegisterProperty<string>(p => p.TelefonoSecundario);
+        private static PropertyInfo<int> IdTipoSecundarioTelefonoProperty = RegisterProperty<int>(p => p.IdTipoSecundarioTelefono);
+        private static PropertyInfo<string> ExtensionPrincipalTelefonoProperty = RegisterProperty<string>(p => p.ExtensionPrincipalTelefono);
+        private static PropertyInfo<int> IdOperadoraPrincipalTelefonoProperty = RegisterProperty<int>(p => p.IdOperadoraPrincipalTelefono);
+        private static PropertyInfo<string> TelefonoPrincipalProperty = RegisterProperty<string>(p => p.TelefonoPrincipal);
+        private static PropertyInfo<int> IdTipoPrincipalTelefonoProperty = RegisterProperty<int>(p => p.IdTipoPrincipalTelefono);
+        private static PropertyInfo<string> EmailSecundarioProperty = RegisterProperty<string>(p => p.EmailSecundario);
+        private static PropertyInfo<string> EmailPrincipalProperty = RegisterProperty<string>(p => p.EmailPrincipal);
+        private static PropertyInfo<string> PrimerNombreProperty = RegisterProperty<string>(p => p.PrimerNombre);
+        private static PropertyInfo<string> SegundoNombreProperty = RegisterProperty<string>(p => p.SegundoNombre);
+        private static PropertyInfo<string> PrimerApellidoProperty = RegisterProperty<string>(p => p.PrimerApellido);
+        private static PropertyInfo<string> SegundoApellidoProperty = RegisterProperty<string>(p => p.SegundoApellido);
+        private static PropertyInfo<string> TipoPrincipalTelefonoProperty = RegisterProperty<string>(p => p.TipoPrincipalTelefono);
+        private static PropertyInfo<string> TipoSecundarioTelefonoProperty = RegisterProperty<string>(p => p.TipoSecundarioTelefono);
+        private static PropertyInfo<string> OperadoraSecundarioTelefonoProperty = RegisterProperty<string>(p => p.OperadoraSecundarioTelefono);
+        private static PropertyInfo<string> NacionalidadProperty = RegisterProperty<string>(p => p.Nacionalidad);
+        private static PropertyInfo<string> OperadoraPrincipalTelefonoProperty = RegisterProperty<string>(p => p.OperadoraPrincipalTelefono);
+        private static PropertyInfo<string> IdentificacionProperty = RegisterProperty<string>(p => p.Identificacion);
 
         /// <summary>
         /// Identificador del empleado

@@ -1,15 +1,11 @@
 using System;
 using System.Data;
 using Csla;
-using Nortebex.Syllabus.Framework.Logging;
-using Nortebex.Syllabus.Framework.CustomTypes;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Nucleo.DAL;
 using System.Data.Common;
 using Csla.Data;
 using Nortebex.Syllabus.Recursos.BL;
-using Nortebex.Syllabus.Framework.Contexto;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -4,6 +4,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 {
 using System;
 using Csla;
+using Nortebex.Syllabus.Nucleo.BL.Entes;
 
     /// <summary>
     /// EnteDireccionList (read only list).<br/>

@@ -6,6 +6,7 @@ using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Validations;
+using Nortebex.Syllabus.Nucleo.BL.Entes;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {
@@ -85,7 +86,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ValidationRules.AddRule<EnteIdentificacion>(ValidarIdentificacion<EnteIdentificacion>, IdentificacionProperty);
             // Changing the document type re-validates the number, so a number that was valid for
             // the old type is flagged under the new one.
-            ValidationRules.AddDependentProperty(IdentificacionProperty, TipoIdentificacionIDProperty, false);
+            ValidationRules.AddDependentProperty(TipoIdentificacionIDProperty, IdentificacionProperty, false);
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Serialization;
 
 namespace Nortebex.Syllabus.Nucleo.BL

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Csla;
-using Nortebex.Syllabus.Framework.Logging;
-using Nortebex.Syllabus.Framework.CustomTypes;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -4,6 +4,7 @@ using Csla.Core;
 using Csla.Data;
 using System.Data.SqlClient;
 using Nortebex.Syllabus.Framework;
+using Nortebex.Syllabus.Nucleo.BL.Entes;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -4,10 +4,11 @@ using Nortebex.Syllabus.Recursos.BL;
 namespace Nortebex.Syllabus.Nucleo.BL
 {
     /// <summary>
-    /// Names of containers; SolicitudTramites is its only member.
+    /// Names of containers.
     /// </summary>
     public enum EnumeracionContenedores
     {
-        SolicitudTramites
+        SolicitudTramites,
+        SolicitudTramitesArchivos
     }
 }

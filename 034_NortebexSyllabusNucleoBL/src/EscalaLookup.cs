@@ -6,7 +6,6 @@ using Csla.Server;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Dal.NHibernate;
 using Nortebex.Syllabus.Framework.Exceptions;
 
 namespace Nortebex.Syllabus.Nucleo.BL

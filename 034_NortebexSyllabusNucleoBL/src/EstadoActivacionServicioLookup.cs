@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;
-using Nortebex.Syllabus.Nucleo.Dal;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 using Csla.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -4,7 +4,6 @@ using Csla;
 using Csla.Data;
 using Csla.Serialization;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Utilidades;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.Nucleo.BL

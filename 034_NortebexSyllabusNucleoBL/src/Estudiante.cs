@@ -401,9 +401,9 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		protected override void AddBusinessRules()
 		{
 			base.AddBusinessRules();
-			ValidationRules.AddRule(ValidarOperacionesTipoIdentificacion, TipoIdentificacionProperty);
+			ValidationRules.AddRule<Estudiante>(ValidarOperacionesTipoIdentificacion, TipoIdentificacionProperty);
 			ValidationRules.AddDependentProperty(TipoIdentificacionProperty, IdentificacionProperty);
-			ValidationRules.AddRule(CorreosValidacion, CorreosProperty);
+			ValidationRules.AddRule<Estudiante>(CorreosValidacion, CorreosProperty);
 		}
 
 		#region Reglas de Validación

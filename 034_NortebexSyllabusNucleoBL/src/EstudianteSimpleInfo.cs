@@ -8,6 +8,7 @@ using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework.Core;
+using Nortebex.Syllabus.Nucleo.BL.Entes;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {
@@ -105,8 +106,8 @@ namespace Nortebex.Syllabus.Nucleo.BL
             if (criteria == null)
                 throw new ArgumentNullException(Nortebex.Syllabus.Recursos.BL.Mensajes.CriteriaNula);
 
-            if (!((PersonaCriterioBasico)criteria).IsValid)
-                throw new ArgumentException(((PersonaCriterioBasico)criteria).BrokenRulesCollection.ToString());
+            if (!criteria.IsValid)
+                throw new ArgumentException(criteria.BrokenRulesCollection.ToString());
 
             return DataPortal.Fetch<EstudianteSimpleInfo>(criteria);
         }

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using Nortebex.Syllabus.Framework.Common;
-using Nortebex.Syllabus.Framework.Attributes;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Serialization;
 using Csla.Validation;
 using Csla.Server;

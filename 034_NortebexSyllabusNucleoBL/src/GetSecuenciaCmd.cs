@@ -3,9 +3,7 @@ using System;
 using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Logging;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.ExtensionMethods;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

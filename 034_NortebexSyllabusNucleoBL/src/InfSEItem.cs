@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Exceptions;
-using Nortebex.Syllabus.Framework.Csla.Base.CrudStore;
 using Nortebex.Syllabus.Framework.Dal;
 using Csla.Validation;
 using Csla.Data;

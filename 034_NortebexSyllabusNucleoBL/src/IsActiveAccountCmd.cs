@@ -14,7 +14,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// Result.
     /// </summary>
     [Serializable()]
-    [Csla.Server.ObjectFactory("Stereotype=Command;Entity=IsActiveAccountCmd;Assembly=Nortebex.Syllabus.Infrastructure.Security")]
+    [Csla.Server.ObjectFactory("Object=IsActiveAccountCmd;Assembly=Nortebex.Syllabus.Nucleo.BL")]
     public class IsActiveAccountCmd : SyCommandBase<IsActiveAccountCmd>
     {
 

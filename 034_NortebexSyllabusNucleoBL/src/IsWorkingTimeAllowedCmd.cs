@@ -13,7 +13,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// gets the username and role id and fills Result.
     /// </summary>
     [Serializable()]
-    [Csla.Server.ObjectFactory("Stereotype=Command;Entity=IsWorkingTimeAllowedCmd;Assembly=Nortebex.Syllabus.Infrastructure.Security")]
+    [Csla.Server.ObjectFactory("Object=IsWorkingTimeAllowedCmd;Assembly=Nortebex.Syllabus.Nucleo.BL")]
     public class IsWorkingTimeAllowedCmd : SyCommandBase<IsWorkingTimeAllowedCmd>
     {
         public static bool CanExecuteCommand()

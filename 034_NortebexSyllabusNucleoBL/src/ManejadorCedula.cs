@@ -3,7 +3,6 @@ using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework;
 using System.ComponentModel.DataAnnotations;
-using Resources;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -2,6 +2,7 @@ using System;
 using System.Security;
 using Csla;
 using Csla.Server;
+using Nortebex.Syllabus.Framework.Csla.Base;
 
 
 namespace Nortebex.Syllabus.Nucleo.BL
@@ -11,7 +12,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// </summary>
     [Serializable()]
     [ObjectFactory("Object=ObtenerIdentificacionCmd;Assembly=Nortebex.Syllabus.Nucleo.BL")]
-    public class ObtenerIdentificacionCmd: CommandBase
+    public class ObtenerIdentificacionCmd: SyCommandBase<ObtenerIdentificacionCmd>
     {
         /// <summary>
         /// Public so the object factory can read the inputs and write the result on the server.

@@ -740,7 +740,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
             // Zero main e-mails is allowed; only two or more fail. Example: three e-mails with two
             // of them main gives x = 2, so the rule is broken.
-            var x = target.Correos.Count(n => n.CorreoTipo.Equals(tipoPrincipal));
+            var x = target.Correos.Count(n => n.CorreoTipo == tipoPrincipal.Id);
 
             if (x > 1)
             {
@@ -782,7 +782,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             {
                 // ReadProperty reads the raw value without property-level authorization. The
                 // command reports true when the identification is already stored.
-                bool resultado = Persona.IdentificacionExisteCmd.Execute(target.ReadProperty(IdentificacionProperty));
+                bool resultado = IdentificacionExisteCmd.Execute(target.ReadProperty(IdentificacionProperty));
                 if (resultado)
                 {
                     e.Description = Textos.IdentificacionYaExiste;

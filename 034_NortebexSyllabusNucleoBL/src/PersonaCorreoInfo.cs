@@ -50,11 +50,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
         #endregion
               
         /// <summary>
-        /// Explicit write-only implementation that forwards to the base Id, so the interface can
+        /// Explicit implementation that forwards to the base Id, so the interface can
         /// set the id without a public setter on this class.
         /// </summary>
         int IPersonaCorreoInfo.Id
         {
+            get { return base.Id; }
             set { base.Id = value; }
         }
 

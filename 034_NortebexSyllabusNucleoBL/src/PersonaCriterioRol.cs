@@ -17,9 +17,7 @@ using Csla.Serialization;
 using Csla.Validation;
 using System.Xml.Serialization;
 using Nortebex.Syllabus.Framework.Validations;
-using Resources;
 using Nortebex.Syllabus.Recursos.BL;
-using Seguridades.Reglas;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -55,7 +55,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		/// None of the PropertyInfo fields in this class is initialised in the shown code;
 		/// GetProperty and SetProperty need them registered first.
 		/// </summary>
-		private static PropertyInfo<Int32> TipoProperty;
+		private static PropertyInfo<Int32> TipoProperty = RegisterProperty<Int32>(p => p.Tipo);
 		[IdentificadorEnteroValido]
 		[Requerido]
 		public Int32 Tipo
@@ -64,7 +64,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( TipoProperty, value ); }
 		}
 
-		private static PropertyInfo<Int32> PaisIdProperty;
+		private static PropertyInfo<Int32> PaisIdProperty = RegisterProperty<Int32>(p => p.PaisId);
 		[Requerido]
 		public Int32 PaisId
 		{
@@ -72,7 +72,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( PaisIdProperty, value ); }
 		}
 
-		private static PropertyInfo<String> PaisNombreProperty;
+		private static PropertyInfo<String> PaisNombreProperty = RegisterProperty<String>(p => p.PaisNombre);
 		public String PaisNombre
 		{
 			get { return GetProperty( PaisNombreProperty ); }
@@ -82,7 +82,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		/// <summary>
 		/// Province, canton and parish are required ids, chained below the country id.
 		/// </summary>
-		private static PropertyInfo<Int32> ProvinciaIdProperty;
+		private static PropertyInfo<Int32> ProvinciaIdProperty = RegisterProperty<Int32>(p => p.ProvinciaId);
 		[Requerido]
 		public Int32 ProvinciaId
 		{
@@ -90,14 +90,14 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( ProvinciaIdProperty, value ); }
 		}
 
-		private static PropertyInfo<String> ProvinciaNombreProperty;
+		private static PropertyInfo<String> ProvinciaNombreProperty = RegisterProperty<String>(p => p.ProvinciaNombre);
 		public String ProvinciaNombre
 		{
 			get { return GetProperty( ProvinciaNombreProperty ); }
 			set { SetProperty( ProvinciaNombreProperty, value ); }
 		}
 
-		private static PropertyInfo<Int32> CantonIdProperty;
+		private static PropertyInfo<Int32> CantonIdProperty = RegisterProperty<Int32>(p => p.CantonId);
 		[Requerido]
 		public Int32 CantonId
 		{
@@ -105,14 +105,14 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( CantonIdProperty, value ); }
 		}
 
-		private static PropertyInfo<String> CantonNombreProperty;
+		private static PropertyInfo<String> CantonNombreProperty = RegisterProperty<String>(p => p.CantonNombre);
 		public String CantonNombre
 		{
 			get { return GetProperty( CantonNombreProperty ); }
 			set { SetProperty( CantonNombreProperty, value ); }
 		}
 
-		private static PropertyInfo<Int32> ParroquiaIdProperty;
+		private static PropertyInfo<Int32> ParroquiaIdProperty = RegisterProperty<Int32>(p => p.ParroquiaId);
 		[Requerido]
 		public Int32 ParroquiaId
 		{
@@ -120,21 +120,21 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( ParroquiaIdProperty, value ); }
 		}
 
-		private static PropertyInfo<String> ParroquiaNombreProperty;
+		private static PropertyInfo<String> ParroquiaNombreProperty = RegisterProperty<String>(p => p.ParroquiaNombre);
 		public String ParroquiaNombre
 		{
 			get { return GetProperty( ParroquiaNombreProperty ); }
 			set { SetProperty( ParroquiaNombreProperty, value ); }
 		}
 
-		private static PropertyInfo<String> ZonaNombreProperty;
+		private static PropertyInfo<String> ZonaNombreProperty = RegisterProperty<String>(p => p.ZonaNombre);
 		public String ZonaNombre
 		{
 			get { return GetProperty( ZonaNombreProperty ); }
 			set { SetProperty( ZonaNombreProperty, value ); }
 		}
 
-		private static PropertyInfo<Int32> ZonaResidenciaIdProperty;
+		private static PropertyInfo<Int32> ZonaResidenciaIdProperty = RegisterProperty<Int32>(p => p.ZonaResidenciaId);
 		[Requerido]
 		public Int32 ZonaResidenciaId
 		{
@@ -142,7 +142,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( ZonaResidenciaIdProperty, value ); }
 		}
 
-		private static PropertyInfo<String> BarrioProperty;
+		private static PropertyInfo<String> BarrioProperty = RegisterProperty<String>(p => p.Barrio);
 		[NombreCalle]
 		[MaximaLongitudCadena( 80 )]
 		public String Barrio
@@ -151,7 +151,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( BarrioProperty, value ); }
 		}
 
-		private static PropertyInfo<String> CallePrincipalProperty;
+		private static PropertyInfo<String> CallePrincipalProperty = RegisterProperty<String>(p => p.CallePrincipal);
 		/// <summary>
 		/// Required and checked with the street name rules: at most 80 characters and a fixed
 		/// character set.
@@ -164,7 +164,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( CallePrincipalProperty, value ); }
 		}
 
-		private static PropertyInfo<String> NumeroCasaProperty;
+		private static PropertyInfo<String> NumeroCasaProperty = RegisterProperty<String>(p => p.NumeroCasa);
 		[NumeroCasa]
 		public String NumeroCasa
 		{
@@ -172,7 +172,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( NumeroCasaProperty, value ); }
 		}
 
-		private static PropertyInfo<String> CalleTransversalProperty;
+		private static PropertyInfo<String> CalleTransversalProperty = RegisterProperty<String>(p => p.CalleTransversal);
 		[NombreCalle]
 		public String CalleTransversal
 		{
@@ -180,7 +180,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 			set { SetProperty( CalleTransversalProperty, value ); }
 		}
 
-		private static PropertyInfo<String> ReferenciaProperty;
+		private static PropertyInfo<String> ReferenciaProperty = RegisterProperty<String>(p => p.Referencia);
 		/// <summary>
 		/// Required, with at most 255 characters and no '&lt;', '&gt;' or '^'.
 		/// </summary>
@@ -195,7 +195,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		/// <summary>
 		/// Record version kept for the IVersionable contract and required on every save.
 		/// </summary>
-		private static PropertyInfo<Int32> VersionRegistroProperty;
+		private static PropertyInfo<Int32> VersionRegistroProperty = RegisterProperty<Int32>(p => p.VersionRegistro);
 		[Requerido]
 		public Int32 VersionRegistro
 		{

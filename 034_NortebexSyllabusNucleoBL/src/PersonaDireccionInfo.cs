@@ -11,7 +11,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// parish and residence zone.
     /// </summary>
     [System.Serializable]
-    [ObjectFactory("Object=PersonaDireccionInfo;Assembly=Nortebex.Syllabus.Nucleo.BL.Ente.Persona")]
+    [ObjectFactory("Object=PersonaDireccionInfo;Assembly=Nortebex.Syllabus.Nucleo.BL")]
     public class PersonaDireccionInfo : SyReadOnlyChildBase<PersonaDireccionInfo>, IPersonaDireccionInfo
     {
         #region propiedades
@@ -72,11 +72,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
         }
 
         /// <summary>
-        /// Explicit write-only implementation of the interface, so a factory can set the base Id
+        /// Explicit implementation of the interface, so a factory can set the base Id
         /// while it stays hidden from the public surface.
         /// </summary>
         int IPersonaDireccionInfo.Id
         {
+            get { return base.Id; }
             set { base.Id = value; }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Attributes;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Data;
 using Csla.Validation;
@@ -9,13 +8,11 @@ using Csla.Server;
 using Csla.Serialization;
 using System.Xml.Serialization;
 using Nortebex.Syllabus.Framework.Validations;
-using Nortebex.Syllabus.Nucleo.Dal;
 using System.Security.Principal;
 using Csla.Rules;
 using Nortebex.Syllabus.Framework;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Resources;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {
@@ -42,11 +39,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
         }
 
         /// <summary>
-        /// This explicit, write-only implementation lets code working through the interface set the
+        /// This explicit implementation lets code working through the interface set the
         /// Id without exposing a public setter.
         /// </summary>
         int IPersonaRolInfo.Id
         {
+            get { return this.Id; }
             set
             {
                 this.Id = value;

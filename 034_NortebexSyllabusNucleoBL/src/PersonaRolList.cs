@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Attributes;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Data;
 using Csla.Validation;
 using Csla.Rules.CommonRules;
@@ -11,9 +9,7 @@ using Csla.Serialization;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Data.ServiceLibrary;
 using Nortebex.Syllabus.Framework;
-using Resources;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -7,7 +7,6 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using Csla.Serialization;
 using System.Collections.Generic;
-using Nortebex.Syllabus.Framework.Csla.Data.Cmd;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {
@@ -137,7 +136,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 {
                     // Each contact list is fetched once by Id on first access and kept as a List
                     // snapshot. Later database changes are not seen by this instance.
-                    LoadProperty(TelefonosProperty, PersonaTelefonoList.Get(Id).ToList());
+                    LoadProperty(TelefonosProperty, PersonaTelefonoList.Get(Id).ToList<IPersonaTelefonoInfo>());
                 }
 
                 return GetProperty(TelefonosProperty);
@@ -153,7 +152,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             {
                 if (!FieldManager.FieldExists(CorreosProperty))
                 {
-                    LoadProperty(CorreosProperty, PersonaCorreoList.Get(Id).ToList());
+                    LoadProperty(CorreosProperty, PersonaCorreoList.Get(Id).ToList<IPersonaCorreoInfo>());
                 }
 
                 return GetProperty(CorreosProperty);
@@ -169,7 +168,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             {
                 if (!FieldManager.FieldExists(DireccionesProperty))
                 {
-                    LoadProperty(DireccionesProperty, PersonaDireccionList.Get(Id).ToList());
+                    LoadProperty(DireccionesProperty, PersonaDireccionList.Get(Id).ToList<IPersonaDireccionInfo>());
                 }
 
                 return GetProperty(DireccionesProperty);
@@ -185,7 +184,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             {
                 if (!FieldManager.FieldExists(RolesProperty))
                 {
-                    LoadProperty(RolesProperty, PersonaRolList.Get(Id).ToList());
+                    LoadProperty(RolesProperty, PersonaRolList.Get(Id).ToList<IPersonaRolInfo>());
                 }
 
                 return GetProperty(RolesProperty);

@@ -7,11 +7,8 @@ using Csla.Serialization;
 using Csla.Data;
 using Csla.Server;
 using Nortebex.Syllabus.Framework;
-using Nortebex.Syllabus.Framework.Attributes;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Resources;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

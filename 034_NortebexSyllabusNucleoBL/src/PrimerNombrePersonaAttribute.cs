@@ -1,6 +1,5 @@
 using System;
 using Nortebex.Syllabus.Framework.Validations;
-using Nortebex.Syllabus.Recursos.Framework;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.Nucleo.BL

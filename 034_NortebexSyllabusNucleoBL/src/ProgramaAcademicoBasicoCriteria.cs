@@ -1,7 +1,7 @@
 using System;
+using Csla;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
-using Nortebex.Syllabus.Nucleo.BL.Validations;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using Csla.Validation;

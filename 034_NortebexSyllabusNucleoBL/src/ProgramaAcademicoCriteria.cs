@@ -1,16 +1,13 @@
 using System;
 using Csla;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Serialization;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 using Csla.Validation;
 using Nortebex.Syllabus.Framework.Validations;
-using Resources;
 using System.Xml.Serialization;
 using Nortebex.Syllabus.Framework;
-using Nortebex.Syllabus.Framework.Attributes;
 
 
 namespace Nortebex.Syllabus.Nucleo.BL

@@ -10,7 +10,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// ProgramaAcademicoInternoInfo (dynamic child read only).<br/>
     /// </summary>
     [Serializable]
-    [Csla.Server.ObjectFactory("Object=ProgramaAcademicoInternoList;Assembly=Nortebex.Syllabus.Nucleo.BL")]
+    [Csla.Server.ObjectFactory("Object=ProgramaAcademicoInternoInfo;Assembly=Nortebex.Syllabus.Nucleo.BL")]
     public class ProgramaAcademicoInternoInfo : SyReadOnlyChildBase<ProgramaAcademicoInternoInfo>
     {
         #region Propiedades

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Data;
 using Csla.Serialization;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Utilidades;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -5,8 +5,6 @@ using Csla;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Dal.NHibernate;
-using Nortebex.Syllabus.Framework.Dominio;
 using Nortebex.Syllabus.Framework.Exceptions;
 
 namespace Nortebex.Syllabus.Nucleo.BL
@@ -218,12 +216,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		  base.AddBusinessRules();
 		  // The same rule is attached separately to each of six properties, so each one can carry
 		  // its own broken-rule entry.
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, ProgramaAcademicoNombreProperty);
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, ProgramaAcademicoCodigoProperty);
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, UnidadAcademicaIdProperty);
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, VariacionNombreProperty);
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, ModalidadIdProperty);
-		  ValidationRules.AddRule(ValidaObligaSeleccionarUnCriterio<ProgramaAcademicoOfertadoMatOnlineCriteria>, EnteIdProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, ProgramaAcademicoNombreProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, ProgramaAcademicoCodigoProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, UnidadAcademicaIdProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, VariacionNombreProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, ModalidadIdProperty);
+		  ValidationRules.AddRule<ProgramaAcademicoOfertadoMatOnlineCriteria>(ValidaObligaSeleccionarUnCriterio, EnteIdProperty);
 		}
 		/// <summary>
 		/// Regla de validación de los criterios de búsqueda

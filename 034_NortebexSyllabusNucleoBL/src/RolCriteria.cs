@@ -5,7 +5,6 @@ using System.ComponentModel.DataAnnotations;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla;
-using System.Data.Linq;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

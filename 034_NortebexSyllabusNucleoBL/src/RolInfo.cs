@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Server;
-using Nortebex.Syllabus.Framework.Auditoria;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
 namespace Nortebex.Syllabus.Nucleo.BL

@@ -36,7 +36,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
         /// <returns>Objeto RolList.</returns>
         public static RolList Get(Int32 sistemaId)
         {
-            return DataPortal.Fetch<RolList>(new SingleCriteria<MenuItemList, Int32>(sistemaId));
+            return DataPortal.Fetch<RolList>(new SingleCriteria<RolList, Int32>(sistemaId));
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Core;
-using Nortebex.Syllabus.Recursos.Framework;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.Nucleo.BL

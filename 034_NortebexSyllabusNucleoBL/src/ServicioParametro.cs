@@ -1,6 +1,5 @@
 using Csla;
 using System;
-using Nortebex.Syllabus.Framework.Adapters;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Recursos.BL;

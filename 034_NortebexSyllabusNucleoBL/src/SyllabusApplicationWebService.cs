@@ -3,7 +3,6 @@ using System.Linq;
 using Nortebex.Syllabus.Framework.Core;
 using System.Configuration;
 using System.Reflection;
-using CustomIdentity;
 using System.Security.Principal;
 using System.Web;
 using Nortebex.Syllabus.Framework;

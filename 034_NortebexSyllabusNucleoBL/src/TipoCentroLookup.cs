@@ -8,7 +8,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 {
 	[Serializable()]
 	#region ObjectFactory
-	[ObjectFactory( "Object==TipoCentroLookup;Assembly=Nortebex.Syllabus.Nucleo.BL" )]
+	[ObjectFactory( "Object=TipoCentroLookup;Assembly=Nortebex.Syllabus.Nucleo.BL" )]
 	#endregion
 	public class TipoCentroLookup : SyCatalogoLookupBase<TipoCentroLookup>
 	{

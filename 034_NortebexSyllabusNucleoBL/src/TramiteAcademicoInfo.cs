@@ -5,7 +5,6 @@ using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework.Core;
 

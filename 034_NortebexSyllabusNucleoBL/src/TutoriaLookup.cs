@@ -1,6 +1,6 @@
 using System;
 
-using Framework.Csla.Base;
+using Nortebex.Syllabus.Framework.Csla.Base;
 
 using Csla.Server;
 

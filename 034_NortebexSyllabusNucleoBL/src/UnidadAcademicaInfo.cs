@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Attributes;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Data;
 using Csla.Validation;
@@ -8,7 +7,6 @@ using Csla.Rules.CommonRules;
 using Csla.Server;
 using Csla.Serialization;
 using System.Xml.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 using System.Data.SqlClient;
 using System.Data.Common;
 

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Nortebex.Syllabus.Framework.Attributes;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Data;
 using Csla.Validation;
 using Csla.Rules.CommonRules;
@@ -11,7 +9,6 @@ using Csla.Serialization;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Data.ServiceLibrary;
 
 namespace Nortebex.Syllabus.Nucleo.BL
 {

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Csla.Serialization;
 using Nortebex.Syllabus.Recursos.BL;
 

@@ -11,7 +11,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// Objeto utilizado para la seccion de Consulta de un Usuario de acuerdo a filtros.
     /// </summary>
     [Serializable]
-    [Csla.Server.ObjectFactory("Object=UsuarioConsultaInfo;Assembly=Nortebex.Syllabus.Nucleo.BL")]
+    [Csla.Server.ObjectFactory("Object=UsuarioConsultaaInfo;Entity=UsuarioConsulta;Assembly=Nortebex.Syllabus.Nucleo.BL")]
     public class UsuarioConsultaaInfo : SyReadOnlyChildBase<UsuarioConsultaaInfo>
     {
         #region Propiedades

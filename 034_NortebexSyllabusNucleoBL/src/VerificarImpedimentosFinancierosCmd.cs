@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Csla.Server;
 using Csla.Serialization;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 

@@ -60,6 +60,17 @@ namespace Nortebex.Syllabus.Framework.Dal
             command.Parameters.Add(parameter);
         }
 
+        public void AddParameterWithValue(IDbCommand command, string name, DbType dbType, object value)
+        {
+            AddParameterWithValue(command, name, dbType, ParameterDirection.Input, value);
+        }
+
+        public void AddParameterWithValue(IDbCommand command, string name, DbType dbType, ParameterDirection direction, object value)
+        {
+            AddParameter(command, name, dbType, direction);
+            ((IDataParameter)command.Parameters[name]).Value = value ?? DBNull.Value;
+        }
+
         public void AddParameter(IDbCommand command, string name, DbType dbType, ParameterDirection direction)
         {
             var parameter = new NpgsqlParameter(name, dbType) { Direction = direction };

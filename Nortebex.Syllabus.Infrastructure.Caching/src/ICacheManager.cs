@@ -27,5 +27,10 @@ namespace Nortebex.Syllabus.Infrastructure.Caching
         /// El objeto de la clave, o null si no está en la caché.
         /// </summary>
         object GetData(string key, string group);
+
+        /// <summary>
+        /// Número de objetos en la caché, o en el grupo cuando se indica.
+        /// </summary>
+        long GetTotalOfItems(string group);
     }
 }

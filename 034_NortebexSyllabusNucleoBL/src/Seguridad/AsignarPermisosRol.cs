@@ -12,7 +12,7 @@ namespace Nortebex.Syllabus.Nucleo.BL.Seguridad
     /// version.
     /// </summary>
     [Serializable]
-    [Csla.Server.ObjectFactory("Object=AsignarPermisosRol;Assembly=Nortebex.Syllabus.Nucleo.BL.Seguridad")]
+    [Csla.Server.ObjectFactory("Object=AsignarPermisosRol;Assembly=Nortebex.Syllabus.Nucleo.BL;Namespace=Nortebex.Syllabus.Nucleo.BL.Seguridad")]
     public class AsignarPermisosRol : SyEditableRootBase<AsignarPermisosRol>, IVersionable
     {
         private static PropertyInfo<Rol> RolProperty = RegisterProperty<Rol>(c => c.Rol);
