@@ -79,3 +79,10 @@ CREATE TABLE tsga_aula_recurso (
     are_cantidad         integer NOT NULL,
     are_version_registro integer NOT NULL DEFAULT 1
 );
+
+-- Tipos de contenido que se pueden adjuntar a un trámite (PKG_SGA_TIPO_CONTENIDO): la extensión
+-- del archivo, sin el punto.
+CREATE TABLE tsga_tipo_contenido (
+    tca_id   serial PRIMARY KEY,
+    tca_tipo text NOT NULL UNIQUE
+);

@@ -108,7 +108,7 @@ CREATE FUNCTION pkg_sga_aula.prc_list_aulas(
     en_cen_id integer DEFAULT NULL,
     en_sede_id integer DEFAULT NULL,
     em_recurso_id text[] DEFAULT NULL,
-    "en_estados_Id" integer DEFAULT NULL,
+    en_estados_id integer DEFAULT NULL,
     en_desde integer DEFAULT NULL,
     en_hasta integer DEFAULT NULL,
     OUT sn_total_registros integer,
@@ -129,7 +129,7 @@ BEGIN
       AND (coalesce(en_aul_capacidad, 0) = 0 OR aul.aul_capacidad >= en_aul_capacidad)
       AND (coalesce(en_cen_id, 0) = 0 OR edi.edi_cen_id = en_cen_id)
       AND (coalesce(en_sede_id, 0) = 0 OR cen.cen_tipo_sede = en_sede_id)
-      AND (coalesce("en_estados_Id", 0) = 0 OR aul.aul_estado = "en_estados_Id")
+      AND (coalesce(en_estados_id, 0) = 0 OR aul.aul_estado = en_estados_id)
       AND NOT EXISTS (SELECT 1 FROM unnest(em_recurso_id) AS recurso (tipo)
                       WHERE recurso.tipo ~ '^[0-9]+$'
                         AND NOT EXISTS (SELECT 1 FROM tsga_aula_recurso are

@@ -44,7 +44,7 @@ JOIN tadm_item_catalogo tce ON tce.itc_cat_id = cce.cat_id AND tce.itc_codigo = 
 -- Edificio 1 de la sede Quito, con códigos como los que genera la aplicación (EDIFICIO_n y _n).
 INSERT INTO tsga_edificio (edi_id, edi_codigo, edi_nombre, edi_cen_id, edi_numero, edi_num_pisos, edi_num_aulas,
                            edi_ent_id)
-SELECT id, 'EDIFICIO_' || id, 'Edificio Central', cen.cen_id, 1, 3, 10, per.ent_id
+SELECT id, 'EDIFICIO_' || id, 'EDIFICIO CENTRAL', cen.cen_id, 1, 3, 10, per.ent_id
 FROM nextval('ssga_edificio') AS id
 JOIN tsga_centro_universitario cen ON cen.cen_codigo = 'QUITO'
 JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
@@ -54,9 +54,9 @@ INSERT INTO tsga_aula (aul_id, aul_edi_id, aul_tipo_id, aul_codigo, aul_nombre, 
 SELECT aula.id, edi.edi_id, tip.itc_id, '_' || aula.id, aula.nombre, aula.capacidad, aula.piso, aula.numero, est.itc_id
 FROM (SELECT nextval('ssga_aula') AS id, valores.*
       FROM (VALUES
-          ('Aula 101', 40, 1, 1, 'TEORICA'),
-          ('Laboratorio 201', 25, 2, 2, 'LABORATORIO')) AS valores (nombre, capacidad, piso, numero, tipo)) AS aula
-JOIN tsga_edificio edi ON edi.edi_nombre = 'Edificio Central'
+          ('AULA 101', 40, 1, 1, 'TEORICA'),
+          ('LABORATORIO 201', 25, 2, 2, 'LABORATORIO')) AS valores (nombre, capacidad, piso, numero, tipo)) AS aula
+JOIN tsga_edificio edi ON edi.edi_nombre = 'EDIFICIO CENTRAL'
 JOIN tadm_item_catalogo tip ON tip.itc_codigo = aula.tipo
     AND tip.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAULAS')
 JOIN tadm_item_catalogo est ON est.itc_codigo = 'DISPONIBLE'
@@ -71,3 +71,10 @@ FROM (VALUES
 JOIN tsga_aula aul ON aul.aul_nombre = recurso.aula
 JOIN tadm_item_catalogo rec ON rec.itc_codigo = recurso.codigo
     AND rec.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'AULARECUR');
+
+INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
+    ('pdf'),
+    ('doc'),
+    ('docx'),
+    ('jpg'),
+    ('png');

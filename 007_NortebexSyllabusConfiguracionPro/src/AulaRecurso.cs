@@ -1,7 +1,9 @@
 using System;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using Csla.Validation;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Nucleo.BL;

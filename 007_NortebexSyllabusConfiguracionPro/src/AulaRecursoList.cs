@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL

@@ -1,6 +1,7 @@
 using System;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using Csla.Validation;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;

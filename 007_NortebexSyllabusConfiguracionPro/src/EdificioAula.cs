@@ -8,12 +8,10 @@ using Csla.Reflection;
 using Csla.Server;
 using Csla.Validation;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Guards;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
-using Nortebex.Syllabus.Framework.logging;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Recursos.BL;
-using Nortebex.Syllabus.Framework.Linq;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 {

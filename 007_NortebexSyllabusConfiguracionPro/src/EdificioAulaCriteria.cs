@@ -2,6 +2,7 @@ using System;
 using Csla;
 using Csla.Data;
 using Csla.Serialization;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Validation;
 using Nortebex.Syllabus.Nucleo.BL;
@@ -123,8 +124,6 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         /// </summary>
         public string Recurso
         {
-            // The getter reads Recurso, but the setter writes only Recursos, so Recurso itself is
-            // never set here.
             get { return GetProperty(RecursoProperty); }
             set 
             {
@@ -133,6 +132,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
                 string cadena =value;
                 string[] datos = cadena.Split(',');
                 SetProperty(RecursosProperty, datos);
+                SetProperty(RecursoProperty, value);
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using Nortebex.Syllabus.Framework.Guards;
 using Csla;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Server;

@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Nucleo.BL;

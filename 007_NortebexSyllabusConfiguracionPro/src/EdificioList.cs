@@ -1,5 +1,5 @@
 using System;
-using Nortebex.Syllabus.Framework.Guards;
+using Nortebex.Syllabus.Framework;
 using Csla;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Data;

@@ -3,6 +3,7 @@ using System;
 using Csla;
 using Csla.Data;
 using Csla.Server;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Nucleo.BL;
 

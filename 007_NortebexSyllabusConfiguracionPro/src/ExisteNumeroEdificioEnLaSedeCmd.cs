@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Csla.Data;
 using Csla.Server;
-using Nortebex.Syllabus.Framework.Dal.Ado;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Csla;
 

@@ -3,10 +3,10 @@ using Csla;
 using Csla.Data;
 using System.Data.SqlClient;
 using System.Reflection;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Framework.Security;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 {

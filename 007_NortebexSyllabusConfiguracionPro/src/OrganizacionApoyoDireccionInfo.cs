@@ -4,7 +4,6 @@ using Csla.Data;
 using Csla.Server;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Resource.Message;
 
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL

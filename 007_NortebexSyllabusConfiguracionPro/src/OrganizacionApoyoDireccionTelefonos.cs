@@ -8,7 +8,6 @@ using Csla.Server;
 using Csla.Validation;
 
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Framework.Dal.Enterprise;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL

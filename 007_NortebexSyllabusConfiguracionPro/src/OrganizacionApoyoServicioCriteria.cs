@@ -4,8 +4,6 @@ using Csla.Data;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework;
-using Nortebex.Syllabus.Framework.Builder;
-using Nortebex.Syllabus.Framework.Resource.Message;
 using Nortebex.Syllabus.Framework.Validations;
 
 

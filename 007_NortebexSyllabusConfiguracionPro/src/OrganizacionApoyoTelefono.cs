@@ -7,7 +7,7 @@ using Csla.Server;
 using Csla.Validation;
 
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Framework.Dal.Enterprise;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;
 

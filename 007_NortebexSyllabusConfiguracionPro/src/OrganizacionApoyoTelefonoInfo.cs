@@ -3,7 +3,6 @@ using Csla;
 using Csla.Data;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Resource.Message;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 {

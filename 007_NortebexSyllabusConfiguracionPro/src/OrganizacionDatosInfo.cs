@@ -2,9 +2,7 @@ using System;
 using Csla;
 using Csla.Data;
 using Csla.Server;
-using Nortebex.Syllabus.Nucleo.Dal;
 using Nortebex.Syllabus.Framework;
-using Nortebex.Syllabus.Framework.Dal.Enterprise;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 

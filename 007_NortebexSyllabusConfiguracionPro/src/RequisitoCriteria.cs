@@ -2,6 +2,7 @@ using System;
 using Csla;
 using Csla.Data;
 using Csla.Serialization;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla.Validation;
 using Nortebex.Syllabus.Nucleo.BL;

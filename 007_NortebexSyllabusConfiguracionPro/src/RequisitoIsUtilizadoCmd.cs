@@ -3,6 +3,7 @@ using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using Csla.Validation;
 using Nortebex.Syllabus.Recursos.BL;
 

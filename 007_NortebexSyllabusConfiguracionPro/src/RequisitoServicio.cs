@@ -1,8 +1,10 @@
 using System;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using Csla.Serialization;
 using Csla.Validation;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;

@@ -5,7 +5,6 @@ using Csla.Data;
 using System.Data.SqlClient;
 using System.Reflection;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Security;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL

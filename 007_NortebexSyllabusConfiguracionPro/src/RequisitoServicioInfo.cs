@@ -1,6 +1,7 @@
 using System;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using System.Data.SqlClient;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
@@ -28,10 +29,11 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         public string ProcesoValidacionNombre { get; internal set; }
 
         /// <summary>
-        /// Explicit write-only Id lets shared loading code set the base Id through the interface.
+        /// Explicit Id lets shared loading code set the base Id through the interface.
         /// </summary>
         int IServicioRequisitoInfo.Id
         {
+            get { return base.Id; }
             set { base.Id = value; }
         }
         #endregion

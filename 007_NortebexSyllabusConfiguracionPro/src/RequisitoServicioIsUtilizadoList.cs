@@ -4,9 +4,9 @@ using Csla.Security;
 using System.Security.Permissions;
 using Csla.DataPortalClient;
 using Csla.Data;
+using Csla.Server;
 using System.Data.SqlClient;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Security;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
@@ -38,12 +38,8 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
     }
 
 
-    /// <summary>
-    /// The factory attribute names the list class, so this item is built by the same factory as its
-    /// list.
-    /// </summary>
     [Serializable]
-    [ObjectFactory("Object=RequisitoServicioIsUtilizadoList;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL")]
+    [ObjectFactory("Object=RequisitoServicioIsUtilizadoInfo;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL")]
     public class RequisitoServicioIsUtilizadoInfo : SyReadOnlyChildBase<RequisitoServicioIsUtilizadoInfo>
     {
         #region Propiedades

@@ -4,9 +4,9 @@ using Csla.Security;
 using System.Security.Permissions;
 using Csla.DataPortalClient;
 using Csla.Data;
+using Csla.Server;
 using System.Data.SqlClient;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Security;
 using Nortebex.Syllabus.Recursos.BL;
 
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL

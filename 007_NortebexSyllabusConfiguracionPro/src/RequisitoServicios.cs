@@ -1,6 +1,7 @@
 using System;
 using Csla;
 using Csla.Data;
+using Csla.Server;
 using System.Data.SqlClient;
 using System.Reflection;
 using Nortebex.Syllabus.Framework.Csla.Base;

@@ -1,6 +1,7 @@
 using System;
 using Csla;
 using Csla.Data;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Nucleo.BL;

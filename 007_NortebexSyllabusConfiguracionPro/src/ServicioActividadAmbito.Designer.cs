@@ -6,7 +6,7 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 {
     [Serializable]
-	[Csla.Server.ObjectFactory("Object=ServicioActividadAmbito;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL.Servicio")]
+	[Csla.Server.ObjectFactory("Object=ServicioActividadAmbito;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL")]
     public class ServicioActividadAmbito : SyEditableChildBase<ServicioActividadAmbito>, IVersionable
     {
         #region Business Properties

@@ -7,7 +7,7 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 {
     [Serializable]
-	[ObjectFactory("Object=ServicioActividadAmbitos;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL.Servicio")]
+	[ObjectFactory("Object=ServicioActividadAmbitos;Assembly=Nortebex.Syllabus.ConfiguracionProceso.BL")]
     public class ServicioActividadAmbitos : SyEditableChildListBase<ServicioActividadAmbitos, ServicioActividadAmbito>
     {
         #region CSLA Factory Methods

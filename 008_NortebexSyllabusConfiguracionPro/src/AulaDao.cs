@@ -115,8 +115,6 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.DalAdo
             // one serves both code lookups; the registered type decides which parameter binder and
             // loader run.
             RegisterQuery<EdificioAulaCriteria>("PKG_SGA_AULA.PRC_LIST_AULAS");
-            // No AddCriteriaParameters overload takes SingleCriteria<EdificioAulaInfo, int>; the
-            // only "en_id" binder here takes SingleCriteria<EdificioAula, int>.
             RegisterQuery<SingleCriteria<EdificioAulaInfo, int>>("PKG_SGA_AULA.PRC_OBT_AULA_POR_ID");
             RegisterQuery<EdificioAulaInfo>("PKG_SGA_AULA.PRC_OBT_AULA_POR_ID");
             RegisterQuery<SingleCriteria<EdificioAulaList, string>>("PKG_SGA_AULA.PRC_OBT_AULA");
@@ -165,7 +163,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.DalAdo
 
         }
         
-         protected void AddCriteriaParameters(SingleCriteria<EdificioAula, int> criteria, IDbCommand comando)
+         protected void AddCriteriaParameters(SingleCriteria<EdificioAulaInfo, int> criteria, IDbCommand comando)
          {
              _db.AddParameterWithValue(comando, "en_id", criteria.Value);
          }
@@ -212,6 +210,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.DalAdo
             SetAddProcedureName("PKG_SGA_EDIFICIO.PRC_INS_EDIFICIO");
             SetUpdateProcedureName("PKG_SGA_EDIFICIO.PRC_ACT_EDIFICIO");
             SetDeleteProcedureName("PKG_SGA_EDIFICIO.PRC_ELI_EDIFICIO");
+            RegisterQuery("PKG_SGA_EDIFICIO.PRC_OBT_EDIFICIO");
             RegisterQuery<Edificio>("PKG_SGA_EDIFICIO.PRC_OBT_EDIFICIO");
             RegisterQuery<EdificioCriteria>("PKG_SGA_EDIFICIO.PRC_LIST_EDIFICIO");
             // Lookup by campus and building name reuses the same procedure as the single-building

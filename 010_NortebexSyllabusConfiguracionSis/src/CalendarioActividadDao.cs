@@ -6,7 +6,6 @@ using System.Data;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
-using Nortebex.Syllabus.Recursos.Dal;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using CommonServiceLocator;
 

@@ -1,4 +1,6 @@
+using System;
 using System.Configuration;
+using System.IO;
 using StructureMap;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Core;
@@ -8,6 +10,7 @@ using Nortebex.Syllabus.Infraestructure.DalAdo.Dao;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Infrastructure.Caching;
 using Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier;
+using Nortebex.Syllabus.Infrastructure.Services;
 
 namespace Nortebex.Syllabus.DependencyResolution
 {
@@ -23,7 +26,12 @@ namespace Nortebex.Syllabus.DependencyResolution
         private static readonly string[] EnsambladosDao =
         {
             "Nortebex.Syllabus.Framework.Core.DalAdo",
-            "Nortebex.Syllabus.ConfiguracionSistema.DalAdo"
+            "Nortebex.Syllabus.ConfiguracionSistema.DalAdo",
+            "Nortebex.Syllabus.ConfiguracionProceso.DalAdo",
+            "Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo",
+            "Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo",
+            "Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo",
+            "Nortebex.Syllabus.Nucleo.DalAdo"
         };
 
         public AppConfigRegistry()
@@ -77,6 +85,21 @@ namespace Nortebex.Syllabus.DependencyResolution
                 ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.HostName"],
                 ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.Exchange"], durable));
             For<ICacheManager>().Singleton().Use<SyLocalNotifierCacheManager>();
+
+            // The attachments' storage (027), permanent and temporary, each under its own root
+            // folder; a new one on every request, since each user sets its own upload rules on it.
+            For<IStorageService>().Use(() => new NasService(RutaAlmacenamiento("Nortebex.Syllabus.Almacenamiento.ContenedorGlobal")));
+            For<ITemporalNasService>().Use(() => new TemporalNasService(RutaAlmacenamiento("Nortebex.Syllabus.Almacenamiento.ContenedorTemporal")));
+        }
+
+        /// <summary>
+        /// The folder that the setting names; a relative one is taken from the application's base
+        /// folder (the site root, or the program's folder).
+        /// </summary>
+        private static string RutaAlmacenamiento(string clave)
+        {
+            string ruta = ConfigurationManager.AppSettings[clave];
+            return string.IsNullOrEmpty(ruta) ? ruta : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ruta);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Web;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Exceptions;
 using Csla.Linq;
-using Nortebex.Syllabus.Framework.Web.Misc;
 
 /// <summary>
 /// Typed session store keyed by the name of enum T and its member, plus an optional "Copia_" key

@@ -129,9 +129,9 @@ public class ParametrizacionServicio : ParametrizacionServicioBase, IParametriza
             }
 
             var solicitudesAnteriores = parametros[VariablesParametrizacion.SOLICITUDES_MATRICULA_ANTERIORES] as List<ISolicitudMatricula>;
-            // The current request is appended to the caller's own list. The caller sees it there
-            // afterwards, and a second call with the same list adds it again.
-            solicitudesAnteriores.Add(solicitud);
+            // The current request joins a copy of the caller's list, so the caller's list stays as
+            // it was and a second validation with the same parameters does not count it twice.
+            solicitudesAnteriores = new List<ISolicitudMatricula>(solicitudesAnteriores) { solicitud };
             
             var componentesEducativos = new List<IComponenteEducativo>();
             foreach (var item in solicitudesAnteriores.Where(solicitudAnterior => 
@@ -157,19 +157,20 @@ public class ParametrizacionServicio : ParametrizacionServicioBase, IParametriza
                     foreach (var horario in componenteEducativo.Horarios)
                     {
                         foreach (var otherHorario in otheComponenteEducativo.Horarios.Where(otherHorario => otherHorario.Dia == horario.Dia).
-                            Where(otherHorario => otherHorario.HoraInicio >= horario.HoraInicio || horario.HoraInicio >= otherHorario.HoraFin))
+                            Where(otherHorario => otherHorario.HoraInicio <= horario.HoraFin))
                         {
 
-                            // A pair reaching either date test returns false at the first clash
-                            // VerificarCruce reports. Pairs that fail both tests fall through to
+                            // Each date test takes one order of the two periods, so a pair whose
+                            // periods overlap reaches one of them and returns false at the first
+                            // clash VerificarCruce reports. Pairs in periods apart fall through to
                             // the next schedule.
-                            if (horario.FechaHasta <= otherHorario.FechaDesde)
+                            if (horario.FechaDesde <= otherHorario.FechaDesde && otherHorario.FechaDesde <= horario.FechaHasta)
                                 if (!VerificarCruce(horario, otherHorario, componenteEducativo, otheComponenteEducativo, out mensaje))
                                     return GenerarRespuesta(false);
                                 else
                                     continue;
 
-                            if (otherHorario.FechaHasta <= horario.FechaDesde)
+                            if (otherHorario.FechaDesde <= horario.FechaDesde && horario.FechaDesde <= otherHorario.FechaHasta)
                                 if (!VerificarCruce(horario, otherHorario, componenteEducativo, otheComponenteEducativo, out mensaje))
                                     return GenerarRespuesta(false);
                                 else
@@ -213,11 +214,12 @@ public class ParametrizacionServicio : ParametrizacionServicioBase, IParametriza
         }
 
         /// <summary>
-        /// The constructor is private, so instances come only from code in this class or its base.
+        /// The constructor is protected, so instances come only from subclasses such as
+        /// DbParametrizacionServicio, the one the container builds.
         /// Each lookup is fetched only while its static field is still null, so the first instance
         /// loads it and later instances reuse it.
         /// </summary>
-        private ParametrizacionServicio()
+        protected ParametrizacionServicio()
         {
             if (sistemaLookup == null)
             {
@@ -406,8 +408,8 @@ public class ParametrizacionServicio : ParametrizacionServicioBase, IParametriza
                 return GenerarRespuesta(false);
             }
 
-            // Like the clash check, this appends the current request to the caller's list.
-            solicitudesAnteriores.Add(solicitudActuals);
+            // Like the clash check, this joins the current request to a copy of the caller's list.
+            solicitudesAnteriores = new List<ISolicitudMatricula>(solicitudesAnteriores) { solicitudActuals };
 
             // Requests are grouped by mode, then by level within each mode. A group fails when it
             // holds more than one distinct ProgramaAcademicoId. Repeats of the same program in one

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 namespace Nortebex.Syllabus.Infrastructure.Services
 {
     /// <summary>
-    /// Limits looked up by procedure type id.
+    /// Limits of the uploads: allowed types, number of files and bytes.
     /// </summary>
     public interface IStorageRules
     {
         List<string> FileTypesAllowed { get; }
-        int FilesAllowed(int id);
-        long MaxAllowedSize(int id);
+        int FilesAllowed();
+        long MaxAllowedSize();
     }
 }

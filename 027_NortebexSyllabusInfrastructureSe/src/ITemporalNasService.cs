@@ -32,9 +32,11 @@ namespace Nortebex.Syllabus.Infrastructure.Services
         /// from the GetMimeType method</param>
         /// <param name="validateRules">Flag that indicates if you should apply the storage rules 
         /// to the file. If set to True, the rule set previously setup is used.</param>
+        /// <param name="overwriteFile">If False, a file of the same name already in the container
+        /// is not replaced and an IOException is thrown.</param>
         /// <returns>The validation result; the file and a Container will be
         /// created if they not exists.</returns>
-        ResultadoValidacion UploadFile(string containerName, string filename, MemoryStream fileContents, string contentType, bool validateRules = true);
+        ResultadoValidacion UploadFile(string containerName, string filename, MemoryStream fileContents, string contentType, bool validateRules = true, bool overwriteFile = true);
 
         /// <summary>
         /// Wrapper method for upload multiple files
@@ -99,7 +101,7 @@ namespace Nortebex.Syllabus.Infrastructure.Services
 
         #region Misc
         /// <summary>
-        /// Returns a MIME type looked up from the extension, or "application/octetstream" when none
+        /// Returns a MIME type looked up from the extension, or "application/octet-stream" when none
         /// is registered.
         /// </summary>
         string GetMimeType(string filename);

@@ -82,7 +82,7 @@ namespace Nortebex.Syllabus.Infrastructure.Services
         /// </summary>
         private string GetMimeType(string filename)
         {
-            string mimeType = "application/octetstream";
+            string mimeType = "application/octet-stream";
             string extension = Path.GetExtension(filename).ToLower();
             RegistryKey regKey = Registry.ClassesRoot.OpenSubKey(extension);
             if ((regKey != null) && (regKey.GetValue("Content Type") != null))
@@ -116,12 +116,12 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             }
             // The limit applies to the whole container: bytes already stored plus this file,
             // counted recursively.
-            if(!_storageRules.CheckForSize(fileContents, GetDirectorySize(containerPath), id))
+            if(!_storageRules.CheckForSize(fileContents, GetDirectorySize(containerPath)))
             {
                 throw new System.Exception("tamano de archivo no permitido");
             }
             // Always checks a count of 1, not the number of files already in the container.
-            if (!_storageRules.CheckForNumberOfFiles(1, id))
+            if (!_storageRules.CheckForNumberOfFiles(1))
             {
                 throw new System.Exception("numero de archivos no permitido");
             }
@@ -175,11 +175,11 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             {
                 throw new System.Exception("tipo de archivo no permitido");
             }
-            if (!_storageRules.CheckForSize(files, GetDirectorySize(containerPath), id))
+            if (!_storageRules.CheckForSize(files, GetDirectorySize(containerPath)))
             {
                 throw new System.Exception("tamano de archivo no permitido");
             }
-            if (!_storageRules.CheckForNumberOfFiles(files.Count, id))
+            if (!_storageRules.CheckForNumberOfFiles(files.Count))
             {
                 throw new System.Exception("numero de archivos no permitido");
             }

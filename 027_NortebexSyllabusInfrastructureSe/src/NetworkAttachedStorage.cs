@@ -74,7 +74,7 @@ namespace Nortebex.Syllabus.Infrastructure.Services
         /// <returns>A mime type like application/pdf</returns>
         public string GetMimeType(string filename)
         {
-            string mimeType = "application/octetstream";
+            string mimeType = "application/octet-stream";
             // GetExtension returns an empty string for a name with no extension, and OpenSubKey on
             // that yields no usable key, so the default type is returned.
             string ext = System.IO.Path.GetExtension(filename).ToLower();
@@ -102,12 +102,14 @@ namespace Nortebex.Syllabus.Infrastructure.Services
         /// from the GetMimeType method</param>
         /// <param name="validateRules">Flag that indicates if you should apply the storage rules 
         /// to the file. If set to True, the rule set previously setup is used.</param>
+        /// <param name="overwriteFile">If False, a file of the same name already in the container
+        /// is not replaced and an IOException is thrown.</param>
         /// <returns>The validation result; the file and a Container will be
         /// created if they not exists.</returns>
 
-        public ResultadoValidacion UploadFile(string containerName, string filename, MemoryStream fileContents, string contentType, bool validateRules = true)
+        public ResultadoValidacion UploadFile(string containerName, string filename, MemoryStream fileContents, string contentType, bool validateRules = true, bool overwriteFile = true)
         {
-            ResultadoValidacion resVal = new ResultadoValidacion();
+            ResultadoValidacion resVal = new ResultadoValidacion { esValido = true };
             #region validacion de parametros
 
             if (string.IsNullOrEmpty(containerName))
@@ -161,8 +163,9 @@ namespace Nortebex.Syllabus.Infrastructure.Services
                 // accepted as the target.
                 EnsurePathInside(containerPath, verifiedSafePath, false);
 
-                // An existing file of the same name is overwritten in place without warning.
-                using (FileStream file = File.Open(verifiedSafePath, File.Exists(verifiedSafePath) ? FileMode.Truncate : FileMode.Create))
+                // An existing file of the same name is overwritten in place, unless overwriteFile
+                // is false.
+                using (FileStream file = File.Open(verifiedSafePath, overwriteFile ? FileMode.Create : FileMode.CreateNew))
                 {
                     // ToArray copies the whole buffer regardless of the stream's current Position.
                     byte[] bytes = fileContents.ToArray();
@@ -383,7 +386,10 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             // Checked against the storage root, not the container, so any file under the root can
             // be read.
             EnsurePathInside(_storagePath, verifiedSafePath, false);
-            return StorageHelper.ConvertStreamToMemoryStream(File.Open(verifiedSafePath, FileMode.Open, FileAccess.Read, FileShare.Read));
+            using (FileStream fileStream = File.Open(verifiedSafePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                return StorageHelper.ConvertStreamToMemoryStream(fileStream);
+            }
         }
 
         /// <summary>

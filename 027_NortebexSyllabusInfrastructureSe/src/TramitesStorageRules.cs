@@ -1,20 +1,19 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Nortebex.Syllabus.Nucleo.BL;
+using Nortebex.Syllabus.Framework.Core;
 
 namespace Nortebex.Syllabus.Infrastructure.Services
 {
     /// <summary>
-    /// Shared checks for uploads; subclasses supply the per-id limits, and _fileTypesAllowed must
+    /// Shared checks for uploads; subclasses supply the limits, and _fileTypesAllowed must
     /// be set before any extension check runs.
     /// </summary>
     public abstract class StorageRulesBase : IStorageRules
     {
         protected List<string> _fileTypesAllowed;
         public List<string> FileTypesAllowed { get { return _fileTypesAllowed; } }
-        public abstract int FilesAllowed(int id);
-        public abstract long MaxAllowedSize(int id);
+        public abstract int FilesAllowed();
+        public abstract long MaxAllowedSize();
 
         /// <summary>
         /// Every extension must pass; an empty list returns true.
@@ -35,39 +34,46 @@ namespace Nortebex.Syllabus.Infrastructure.Services
         }
 
         /// <summary>
-        /// Each file is checked on its own against spaceUsed plus its own length, so files that
-        /// each fit can together exceed the limit; an empty list returns true.
+        /// Each file is checked against spaceUsed plus the files before it in the list, so the
+        /// batch as a whole must fit; an empty list returns true.
         /// </summary>
-        public virtual bool CheckForSize(List<UploadFileInfo> files, long spaceUsed, int id)
+        public virtual bool CheckForSize(List<UploadFileInfo> files, long spaceUsed)
         {
             bool result = true;
             foreach (var item in files)
             {
-                result = result && CheckForSize(item.Content, spaceUsed, id);
+                result = result && CheckForSize(item.Content, spaceUsed);
+                spaceUsed += item.Content.Length;
             }
             return result;
         }
 
-        public virtual bool CheckForSize(System.IO.Stream file, long spaceUsed, int id)
+        public virtual bool CheckForSize(System.IO.Stream file, long spaceUsed)
         {
             // Example: spaceUsed 900, file 200, limit 1000 gives 1100 > 1000, so false. Length
             // throws on streams that cannot seek.
-            return file.Length + spaceUsed <= MaxAllowedSize(id);
+            return file.Length + spaceUsed <= MaxAllowedSize();
         }
 
-        public virtual bool CheckForNumberOfFiles(int count, int id)
+        public virtual bool CheckForNumberOfFiles(int count)
         {
-            return count <= FilesAllowed(id);
+            return count <= FilesAllowed();
         }
     }
 
     /// <summary>
-    /// Rules taken from the procedure type lookup: the allowed types are the content type names,
-    /// and the limits come from the procedure type whose Id matches.
+    /// Rules of a procedure request: the allowed types are the content type names, the limits are
+    /// those of the procedure type, and the files already attached to the request count against
+    /// them on every check.
     /// </summary>
     public class TramitesStorageRules : StorageRulesBase
     {
-        public TramitesStorageRules()
+        private readonly int _numeroArchivos;
+        private readonly long _tamanoArchivos;
+        private readonly int _archivosCargados;
+        private readonly long _espacioUsado;
+
+        public TramitesStorageRules(int numeroArchivos, long tamanoArchivos, int archivosCargados, long espacioUsado)
             : base()
         {
             var list = TipoContenidoLookup.Get();
@@ -75,41 +81,39 @@ namespace Nortebex.Syllabus.Infrastructure.Services
                 .Select(tc => tc.Nombre)
                 .ToList();
             _fileTypesAllowed = allowed;
+            _numeroArchivos = numeroArchivos;
+            _tamanoArchivos = tamanoArchivos;
+            _archivosCargados = archivosCargados;
+            _espacioUsado = espacioUsado;
+        }
+
+        public override int FilesAllowed()
+        {
+            return _numeroArchivos;
+        }
+
+        public override long MaxAllowedSize()
+        {
+            return _tamanoArchivos;
+        }
+
+        public override bool CheckForSize(System.IO.Stream file, long spaceUsed)
+        {
+            return base.CheckForSize(file, spaceUsed + _espacioUsado);
+        }
+
+        public override bool CheckForNumberOfFiles(int count)
+        {
+            return base.CheckForNumberOfFiles(count + _archivosCargados);
         }
 
         /// <summary>
-        /// SingleOrDefault also throws if two procedure types share the same Id.
-        /// </summary>
-        private static TramiteAcademicoInfo ObtenerTramiteAcademicoInfo(int id)
-        {
-            var items = TramiteAcademicoList.Get();
-            var item = items.SingleOrDefault(x => x.Id == id);
-            if (item == null)
-            {
-                throw new Exception(string.Format("no se encontro el tipo de tramite con ID {0}", id));
-            }
-            return item;
-        }
-
-        public override int FilesAllowed(int id)
-        {
-            var tramiteInfo = ObtenerTramiteAcademicoInfo(id);
-            return tramiteInfo.NumeroArchivos;
-        }
-
-        public override long MaxAllowedSize(int id)
-        {
-            var tramiteInfo = ObtenerTramiteAcademicoInfo(id);
-            return tramiteInfo.TamanoArchivos;
-        }
-
-        /// <summary>
-        /// Substring(1) strips the leading dot, so ".pdf" is compared as "pdf"; an empty extension
-        /// throws here.
+        /// The leading dot is stripped, so ".pdf" is compared as "pdf"; a name with no extension
+        /// is not allowed.
         /// </summary>
         public override bool CheckForExtensions(string extension)
         {
-            return FileTypesAllowed.Contains(extension.Substring(1));
+            return FileTypesAllowed.Contains(extension.TrimStart('.'));
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using Csla;
+using Csla.Server;
 using Csla.Data;
-using Entity = Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;

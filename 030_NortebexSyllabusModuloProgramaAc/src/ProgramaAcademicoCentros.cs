@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using System.Data.Objects.SqlClient;
 using Csla;
+using Csla.Server;
 using Csla.Data;
-using Entity = Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 

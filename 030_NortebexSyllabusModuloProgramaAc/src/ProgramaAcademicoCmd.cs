@@ -2,7 +2,7 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 {
     using System;
     using Csla;
-    using Entity = Framework.Data;
+    using Csla.Server;
     using System.Data.Objects.SqlClient;
     using Nortebex.Syllabus.Framework.Csla.Base;
 

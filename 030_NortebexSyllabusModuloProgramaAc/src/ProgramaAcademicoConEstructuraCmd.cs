@@ -1,7 +1,7 @@
 using System;
 using System.Data.Objects.SqlClient;
-using System.Linq.Dynamic;
 using Csla;
+using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
 namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL

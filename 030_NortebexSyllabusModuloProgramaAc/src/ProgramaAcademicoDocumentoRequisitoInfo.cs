@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Server;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework;

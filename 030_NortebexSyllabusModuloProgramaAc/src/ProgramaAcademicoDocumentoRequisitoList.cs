@@ -1,9 +1,9 @@
 using System;
 using Csla;
+using Csla.Server;
 using Csla.Data;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
-using Entity = Nortebex.Syllabus.Framework.Data;
 
 namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 {

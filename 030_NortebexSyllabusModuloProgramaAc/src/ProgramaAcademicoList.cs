@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using System.Linq;

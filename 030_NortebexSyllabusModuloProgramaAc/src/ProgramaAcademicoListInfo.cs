@@ -2,7 +2,6 @@ using System;
 using System.Data.Objects.SqlClient;
 using Csla;
 using Csla.Data;
-using Entity = Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
@@ -99,6 +98,7 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
         /// </summary>
         int IProgramaAcademicoListInfo.Id
         {
+            get { return base.Id; }
             set { base.Id = value; }
         }
 

@@ -1,9 +1,9 @@
 using System;
 using System.Data.Objects.SqlClient;
 using Csla;
+using Csla.Server;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Entity = Nortebex.Syllabus.Framework.Data;
 
 namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 {    

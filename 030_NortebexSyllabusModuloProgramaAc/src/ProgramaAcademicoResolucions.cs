@@ -1,8 +1,8 @@
 using System;
 using System.Data.Objects.SqlClient;
 using Csla;
+using Csla.Server;
 using Csla.Data;
-using Entity = Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Recursos.BL;
 using Nortebex.Syllabus.Framework.Csla.Base;
 

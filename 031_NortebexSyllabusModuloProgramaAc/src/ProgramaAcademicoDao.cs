@@ -6,7 +6,6 @@ using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ModuloProgramaAcademico.BL;
-using Nortebex.Syllabus.Recursos.Dal;
 
 namespace Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo
 {

@@ -2,7 +2,6 @@ using Csla.Data;
 using System;
 using System.Data;
 using Nortebex.Syllabus.Framework.Common;
-using Nortebex.Syllabus.Framework.Converters;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.ModuloProgramaAcademico.BL;

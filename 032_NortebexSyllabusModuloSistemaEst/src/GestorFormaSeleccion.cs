@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Nortebex.Syllabus.Framework.Base;
 using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
@@ -11,7 +10,6 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
 using System.Transactions;
 using Nortebex.Syllabus.Framework.Exceptions;
-using Nortebex.Syllabus.Framework.SessionContext;
 
 namespace Nortebex.Syllabus.ModuloSistemaEstudios.BL
 {

@@ -3,14 +3,11 @@ using System.Data;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Infraestructure.Cache;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Csla.Data;
 
 using Csla.Rules.CommonRules;
 using Csla.Rules;
-using Nortebex.Syllabus.Framework.Common.Security;
-using Nortebex.Syllabus.Framework.Common.Permission;
 using CommonServiceLocator;
 
 namespace Nortebex.Syllabus.Nucleo.DalAdo

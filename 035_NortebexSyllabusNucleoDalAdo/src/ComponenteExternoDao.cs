@@ -7,7 +7,6 @@ using Csla.Data;
 using Nortebex.Syllabus.Nucleo.BL;
 
 using Csla;
-using Nortebex.Syllabus.Framework.Common.Permission;
 
 
 namespace Nortebex.Syllabus.Nucleo.DalAdo

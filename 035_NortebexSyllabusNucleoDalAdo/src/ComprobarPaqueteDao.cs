@@ -6,20 +6,11 @@ using System;
 using System.Data;
 using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Common;
-using Nortebex.Syllabus.Framework.Common.BL.Contracts;
-using Nortebex.Syllabus.Framework.Common.Exceptions;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Routing;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Csla;
 using Csla.Data;
-using Nortebex.Syllabus.Framework.Infraestructura.Attributes;
-using Nortebex.Syllabus.Framework.Infraestructura.Consts;
-using Nortebex.Syllabus.Framework.Recursos.Comun;
-using Nortebex.Syllabus.Framework.Recursos.Consts;
-using Nortebex.Syllabus.Framework.Recursos.Mensajes;
-using Nortebex.Syllabus.Framework.Recursos.Paginador;
 using Nortebex.Syllabus.Nucleo.BL;
 
 #endregion

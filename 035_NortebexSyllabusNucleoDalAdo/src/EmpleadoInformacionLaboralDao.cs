@@ -1,5 +1,6 @@
 using System.Text;
 using System.Data;
+using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;

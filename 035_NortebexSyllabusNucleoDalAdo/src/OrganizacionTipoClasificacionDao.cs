@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;
+using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Nucleo.BL;
 

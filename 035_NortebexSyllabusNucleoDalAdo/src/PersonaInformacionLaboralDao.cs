@@ -4,7 +4,6 @@ using System.Data.Common;
 using Csla;
 using Csla.Data;
 
-using Nortebex.Syllabus.Framework.Resources;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla;

@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Framework.Dal;
+using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Nucleo.BL;
 
@@ -21,11 +22,9 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             
             SetAddProcedureName("PKG_SGA_PERSONA_ROL.PRC_INS_PERSONA_ROL");
             SetUpdateProcedureName("PKG_SGA_PERSONA_ROL.PRC_ACT_PERSONA_ROL");
-            // This delete name is replaced two lines later. Only the last SetDeleteProcedureName
-            // call takes effect.
             SetDeleteProcedureName("PKG_SGA_PERSONA_ROL.PRC_ELI_PERSONA_ROL");
 
-            SetDeleteProcedureName("PKG_SGA_PERSONA_ROL.PRC_OBT_PERSONA_ROLS");            
+            RegisterQuery<PersonaRol>("PKG_SGA_PERSONA_ROL.PRC_OBT_PERSONA_ROLS");            
             
 
 

@@ -7,7 +7,7 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Recursos.Dal;
+using Nortebex.Syllabus.Framework.Common.Util;
 
 namespace Nortebex.Syllabus.Nucleo.DalAdo
 {

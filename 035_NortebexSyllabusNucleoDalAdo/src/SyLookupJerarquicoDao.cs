@@ -9,12 +9,9 @@ using System.Text;
 using Csla;
 using Csla.Data;
 using CommonServiceLocator;
-using Nortebex.Syllabus.Framework.Common.BL.Contracts;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Dal;
-using Nortebex.Syllabus.Framework.Infraestructura.Attributes;
-using Nortebex.Syllabus.Framework.Infraestructura.Consts;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
 
 using Nortebex.Syllabus.Nucleo.BL;

@@ -5,7 +5,6 @@ using Csla;
 
 using Csla.Data;
 using Nortebex.Syllabus.Framework.Csla.Base;
-using Nortebex.Syllabus.Framework.Resources;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Csla;

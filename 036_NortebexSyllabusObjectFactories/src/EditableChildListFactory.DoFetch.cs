@@ -9,7 +9,8 @@ namespace Nortebex.Syllabus.ObjectFactories
     {
         /// <summary>
         /// Crea la lista hija y la llena con los elementos de la consulta, como hijos ya guardados
-        /// (ni nuevos ni modificados), de modo que la lista queda sin cambios.
+        /// (ni nuevos ni modificados) con sus reglas verificadas sobre los valores leídos, de modo
+        /// que la lista queda sin cambios.
         /// </summary>
         protected TL DoFetch(Func<IList<TI>> findFunc)
         {
@@ -24,6 +25,7 @@ namespace Nortebex.Syllabus.ObjectFactories
             {
                 MarkAsChild(entity);
                 MarkOld(entity);
+                CheckRules(entity);
                 list.Add(entity);
             }
             list.RaiseListChangedEvents = raiseListChangedEvents;

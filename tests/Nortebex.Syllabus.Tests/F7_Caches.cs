@@ -1,6 +1,7 @@
 using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Caching;
 using Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier;
+using Nortebex.Syllabus.Nucleo.BL;
 using Xunit;
 
 namespace Nortebex.Syllabus.Tests
@@ -31,6 +32,25 @@ namespace Nortebex.Syllabus.Tests
             Assert.Null(cache.GetData("F7.b", "F7.grupo"));
             Assert.Empty(grupos.GetListKey("F7.grupo"));
             Assert.Equal("tres", cache.GetData("F7.c", "F7.otro"));
+        }
+
+        [Fact]
+        public void LasListasDeCatalogosSeGuardanEnLaCacheDelPrograma()
+        {
+            var cache = ServiceLocator.Current.GetInstance<ICacheManager>();
+            cache.Flush("Catalogos");
+
+            TipoSedeLookup primera = TipoSedeLookup.GetTipoSedeLookup();
+            TipoSedeLookup segunda = TipoSedeLookup.GetTipoSedeLookup();
+
+            Assert.NotEmpty(primera);
+            Assert.Same(primera, segunda);
+            Assert.True(cache.Contains("CatalogoLookupDao_ItemInfo_Fetch_Criteria_LookupCriteria`1_TIPOSEDE", "Catalogos"));
+
+            cache.Flush("Catalogos");
+            TipoSedeLookup tercera = TipoSedeLookup.GetTipoSedeLookup();
+            Assert.NotSame(primera, tercera);
+            Assert.Equal(primera.Count, tercera.Count);
         }
     }
 }

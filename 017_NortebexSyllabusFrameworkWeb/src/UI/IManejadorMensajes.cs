@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Csla;
 
 using Ext.Net;
-using Nortebex.Syllabus.Framework.Logging;
 
 namespace Nortebex.Syllabus.Framework.Web.UI
 {

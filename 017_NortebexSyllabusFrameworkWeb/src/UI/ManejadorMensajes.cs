@@ -24,15 +24,12 @@ namespace Nortebex.Syllabus.Framework.Web.UI
 
         public void Excepcion(HandleExceptionResult handleExceptionResult)
         {
-            // Any result other than Information or NotRequired keeps the INFO icon.
+            // Any result other than Information keeps the INFO icon.
             MessageBox.Icon icono= MessageBox.Icon.INFO;
             switch (handleExceptionResult.TypeResult)
             {
                 case TypeResult.Information:
                     icono = MessageBox.Icon.WARNING; 
-                    break;
-                case TypeResult.NotRequired:
-                    icono = MessageBox.Icon.NONE; 
                     break;
                 default:
                     break;

@@ -5,8 +5,6 @@ using Ext.Net;
 using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Nucleo.BL.Sesiones;
 
 namespace Nortebex.Syllabus.Framework.Web.UI
 {

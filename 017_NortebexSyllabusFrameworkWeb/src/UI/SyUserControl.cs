@@ -2,7 +2,7 @@ using System;
 using System.Web.UI;
 using Csla;
 using CommonServiceLocator;
-using Nortebex.Syllabus.Nucleo.BL;
+using Nortebex.Syllabus.Framework.Core;
 using Ext.Net;
 
 namespace Nortebex.Syllabus.Framework.Web.UI

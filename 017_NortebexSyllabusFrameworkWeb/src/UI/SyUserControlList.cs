@@ -4,10 +4,9 @@ using csla = global::Csla.Linq;
 using System.Web.UI;
 using CommonServiceLocator;
 using Ext.Net;
-using Nortebex.Syllabus.Nucleo.BL.Sesiones;
 using System.Web;
 using Nortebex.Syllabus.Framework.Common;
-using Nortebex.Syllabus.Nucleo.BL;
+using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.Framework.Web.UI
@@ -85,7 +84,7 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             SessionGuard.AgainstNullSession("sesioncreada");
 
             // Throws if "sesionid" is missing or not an int; it runs outside the try.
-            Nortebex.Syllabus.Nucleo.BL.Sesion.ActualizarTiempoSesion((int)HttpContext.Current.Session["sesionid"], HttpContext.Current.Session.Timeout);
+            Nortebex.Syllabus.Framework.Core.Sesion.ActualizarTiempoSesion((int)HttpContext.Current.Session["sesionid"], HttpContext.Current.Session.Timeout);
             
             try
             {            

@@ -8,7 +8,6 @@ namespace Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo
     using Nortebex.Syllabus.ModuloSistemaEstudios.BL;
     using Nortebex.Syllabus.Infraestructure.DalAdo;
     using Nortebex.Syllabus.Framework.Dal;
-    using Nortebex.Syllabus.Framework.Common.Exceptions;
 
     /// <summary>
     /// Clase que implementa todas las funcionalidades míninas para el acceso a los datos

@@ -1,14 +1,11 @@
-using System;
-
 namespace Nortebex.Syllabus.Framework.Csla.Base
 {
     /// <summary>
-    /// Criterio de negocio con sus propias reglas de validación.
+    /// Criterio de negocio con sus propias reglas de validación; el portal lo entrega a la fábrica
+    /// del tipo que nombra ObjectType.
     /// </summary>
-    public interface IBusinessCriteria
+    public interface IBusinessCriteria : global::Csla.ICriteria
     {
         bool IsValid { get; }
-
-        Type ObjectType { get; }
     }
 }

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Security;
 using System.Security.Permissions;
 using System.Web;
-using Nortebex.Syllabus.Framework.Web;
 using Ext.Net;
 using System.IO.Compression;
 using System.Web.UI;

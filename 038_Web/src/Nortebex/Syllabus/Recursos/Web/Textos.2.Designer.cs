@@ -1455,5 +1455,65 @@ namespace Nortebex.Syllabus.Recursos.Web {
                 return ResourceManager.GetString("RazonParaElimnar", resourceCulture);
             }
         }
+        
+        public static string Referencia {
+            get {
+                return ResourceManager.GetString("Referencia", resourceCulture);
+            }
+        }
+        
+        public static string ResponsableOferta {
+            get {
+                return ResourceManager.GetString("ResponsableOferta", resourceCulture);
+            }
+        }
+        
+        public static string Sede {
+            get {
+                return ResourceManager.GetString("Sede", resourceCulture);
+            }
+        }
+        
+        public static string SegundoNombre {
+            get {
+                return ResourceManager.GetString("SegundoNombre", resourceCulture);
+            }
+        }
+        
+        public static string SeleccioneItems {
+            get {
+                return ResourceManager.GetString("SeleccioneItems", resourceCulture);
+            }
+        }
+        
+        public static string Si {
+            get {
+                return ResourceManager.GetString("Si", resourceCulture);
+            }
+        }
+        
+        public static string SistemaEstudio {
+            get {
+                return ResourceManager.GetString("SistemaEstudio", resourceCulture);
+            }
+        }
+        
+        public static string Telefono {
+            get {
+                return ResourceManager.GetString("Telefono", resourceCulture);
+            }
+        }
+        
+        public static string Tipo {
+            get {
+                return ResourceManager.GetString("Tipo", resourceCulture);
+            }
+        }
+        
+        public static string TipoEmpleo {
+            get {
+                return ResourceManager.GetString("TipoEmpleo", resourceCulture);
+            }
+        }
     }
 }

@@ -1497,5 +1497,377 @@ namespace Nortebex.Syllabus.Recursos.Web {
                 return ResourceManager.GetString("Cifras", resourceCulture);
             }
         }
+        
+        public static string Codigo {
+            get {
+                return ResourceManager.GetString("Codigo", resourceCulture);
+            }
+        }
+        
+        public static string CodigoArea {
+            get {
+                return ResourceManager.GetString("CodigoArea", resourceCulture);
+            }
+        }
+        
+        public static string CodigoPais {
+            get {
+                return ResourceManager.GetString("CodigoPais", resourceCulture);
+            }
+        }
+        
+        public static string ComponenteEducativo {
+            get {
+                return ResourceManager.GetString("ComponenteEducativo", resourceCulture);
+            }
+        }
+        
+        public static string Creditos {
+            get {
+                return ResourceManager.GetString("Creditos", resourceCulture);
+            }
+        }
+        
+        public static string CreditosAcademicos {
+            get {
+                return ResourceManager.GetString("CreditosAcademicos", resourceCulture);
+            }
+        }
+        
+        public static string Discapacidad {
+            get {
+                return ResourceManager.GetString("Discapacidad", resourceCulture);
+            }
+        }
+        
+        public static string Docente {
+            get {
+                return ResourceManager.GetString("Docente", resourceCulture);
+            }
+        }
+        
+        public static string Edificio {
+            get {
+                return ResourceManager.GetString("Edificio", resourceCulture);
+            }
+        }
+        
+        public static string Editar {
+            get {
+                return ResourceManager.GetString("Editar", resourceCulture);
+            }
+        }
+        
+        public static string Eliminar {
+            get {
+                return ResourceManager.GetString("Eliminar", resourceCulture);
+            }
+        }
+        
+        public static string Email {
+            get {
+                return ResourceManager.GetString("Email", resourceCulture);
+            }
+        }
+        
+        public static string Empleado {
+            get {
+                return ResourceManager.GetString("Empleado", resourceCulture);
+            }
+        }
+        
+        public static string EmpresaoInstitucion {
+            get {
+                return ResourceManager.GetString("EmpresaoInstitucion", resourceCulture);
+            }
+        }
+        
+        public static string EmptyMsg {
+            get {
+                return ResourceManager.GetString("EmptyMsg", resourceCulture);
+            }
+        }
+        
+        public static string EmptyText {
+            get {
+                return ResourceManager.GetString("EmptyText", resourceCulture);
+            }
+        }
+        
+        public static string Especialidad {
+            get {
+                return ResourceManager.GetString("Especialidad", resourceCulture);
+            }
+        }
+        
+        public static string Esresidente {
+            get {
+                return ResourceManager.GetString("Esresidente", resourceCulture);
+            }
+        }
+        
+        public static string Estado {
+            get {
+                return ResourceManager.GetString("Estado", resourceCulture);
+            }
+        }
+        
+        public static string EstructuraCurricular {
+            get {
+                return ResourceManager.GetString("EstructuraCurricular", resourceCulture);
+            }
+        }
+        
+        public static string Estudiante {
+            get {
+                return ResourceManager.GetString("Estudiante", resourceCulture);
+            }
+        }
+        
+        public static string EstudianteApellidosEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudianteApellidosEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudianteIdentificadorEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudianteIdentificadorEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudianteNombresEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudianteNombresEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudiantePrimerApellidoEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudiantePrimerApellidoEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudiantePrimerNombreEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudiantePrimerNombreEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudianteSegundoApellidoEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudianteSegundoApellidoEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string EstudianteSegundoNombreEtiqueta {
+            get {
+                return ResourceManager.GetString("EstudianteSegundoNombreEtiqueta", resourceCulture);
+            }
+        }
+        
+        public static string Etiqueta {
+            get {
+                return ResourceManager.GetString("Etiqueta", resourceCulture);
+            }
+        }
+        
+        public static string Ext {
+            get {
+                return ResourceManager.GetString("Ext", resourceCulture);
+            }
+        }
+        
+        public static string Extension {
+            get {
+                return ResourceManager.GetString("Extension", resourceCulture);
+            }
+        }
+        
+        public static string FechaCaducidad {
+            get {
+                return ResourceManager.GetString("FechaCaducidad", resourceCulture);
+            }
+        }
+        
+        public static string FechaCreacion {
+            get {
+                return ResourceManager.GetString("FechaCreacion", resourceCulture);
+            }
+        }
+        
+        public static string FechaNacimiento {
+            get {
+                return ResourceManager.GetString("FechaNacimiento", resourceCulture);
+            }
+        }
+        
+        public static string FinanciamientoEstudioActuales {
+            get {
+                return ResourceManager.GetString("FinanciamientoEstudioActuales", resourceCulture);
+            }
+        }
+        
+        public static string Finlabores {
+            get {
+                return ResourceManager.GetString("Finlabores", resourceCulture);
+            }
+        }
+        
+        public static string FormatoCadenaLogs {
+            get {
+                return ResourceManager.GetString("FormatoCadenaLogs", resourceCulture);
+            }
+        }
+        
+        public static string Genero {
+            get {
+                return ResourceManager.GetString("Genero", resourceCulture);
+            }
+        }
+        
+        public static string GradoAcademico {
+            get {
+                return ResourceManager.GetString("GradoAcademico", resourceCulture);
+            }
+        }
+        
+        public static string Grupo {
+            get {
+                return ResourceManager.GetString("Grupo", resourceCulture);
+            }
+        }
+        
+        public static string Guardar {
+            get {
+                return ResourceManager.GetString("Guardar", resourceCulture);
+            }
+        }
+        
+        public static string Horario {
+            get {
+                return ResourceManager.GetString("Horario", resourceCulture);
+            }
+        }
+        
+        public static string Id {
+            get {
+                return ResourceManager.GetString("Id", resourceCulture);
+            }
+        }
+        
+        public static string Identificacion {
+            get {
+                return ResourceManager.GetString("Identificacion", resourceCulture);
+            }
+        }
+        
+        public static string Identificador {
+            get {
+                return ResourceManager.GetString("Identificador", resourceCulture);
+            }
+        }
+        
+        public static string IdModalidad {
+            get {
+                return ResourceManager.GetString("IdModalidad", resourceCulture);
+            }
+        }
+        
+        public static string InformacionNucleoFamiliar {
+            get {
+                return ResourceManager.GetString("InformacionNucleoFamiliar", resourceCulture);
+            }
+        }
+        
+        public static string InformacionTarjetaCredito {
+            get {
+                return ResourceManager.GetString("InformacionTarjetaCredito", resourceCulture);
+            }
+        }
+        
+        public static string InformacionVehiculo {
+            get {
+                return ResourceManager.GetString("InformacionVehiculo", resourceCulture);
+            }
+        }
+        
+        public static string IngresosMensuales {
+            get {
+                return ResourceManager.GetString("IngresosMensuales", resourceCulture);
+            }
+        }
+        
+        public static string Iniciolabores {
+            get {
+                return ResourceManager.GetString("Iniciolabores", resourceCulture);
+            }
+        }
+        
+        public static string InstitucionEducativa {
+            get {
+                return ResourceManager.GetString("InstitucionEducativa", resourceCulture);
+            }
+        }
+        
+        public static string Integrador {
+            get {
+                return ResourceManager.GetString("Integrador", resourceCulture);
+            }
+        }
+        
+        public static string Limpiar {
+            get {
+                return ResourceManager.GetString("Limpiar", resourceCulture);
+            }
+        }
+        
+        public static string Localidad {
+            get {
+                return ResourceManager.GetString("Localidad", resourceCulture);
+            }
+        }
+        
+        public static string Modalidad {
+            get {
+                return ResourceManager.GetString("Modalidad", resourceCulture);
+            }
+        }
+        
+        public static string Nacionalidad {
+            get {
+                return ResourceManager.GetString("Nacionalidad", resourceCulture);
+            }
+        }
+        
+        public static string Nivel {
+            get {
+                return ResourceManager.GetString("Nivel", resourceCulture);
+            }
+        }
+        
+        public static string NivelAcademico {
+            get {
+                return ResourceManager.GetString("NivelAcademico", resourceCulture);
+            }
+        }
+        
+        public static string No {
+            get {
+                return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        public static string Nombre {
+            get {
+                return ResourceManager.GetString("Nombre", resourceCulture);
+            }
+        }
+        
+        public static string NombreTitulo {
+            get {
+                return ResourceManager.GetString("NombreTitulo", resourceCulture);
+            }
+        }
     }
 }

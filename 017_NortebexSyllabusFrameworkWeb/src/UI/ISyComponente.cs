@@ -1,0 +1,10 @@
+namespace Nortebex.Syllabus.Framework.Web.UI
+{
+    /// <summary>
+    /// Marca los componentes de Syllabus, que obtienen sus manejadores del
+    /// localizador de servicios.
+    /// </summary>
+    public interface ISyComponente
+    {
+    }
+}

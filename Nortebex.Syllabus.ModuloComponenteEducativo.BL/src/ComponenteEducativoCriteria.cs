@@ -1,0 +1,85 @@
+using System;
+using Csla;
+using Nortebex.Syllabus.Framework;
+using Nortebex.Syllabus.Framework.Csla.Base;
+
+namespace Nortebex.Syllabus.ModuloComponenteEducativo.BL
+{
+    /// <summary>
+    /// Criterio de búsqueda de componentes educativos (<see cref="ComponenteEducativoList"/>). Los
+    /// identificadores en null no filtran.
+    /// </summary>
+    [Serializable]
+    public class ComponenteEducativoCriteria : SyCriteriaBase<ComponenteEducativoCriteria>
+    {
+        #region Propiedades
+
+        private static readonly PropertyInfo<int?> AreaFormacionIdProperty = RegisterProperty<int?>(p => p.AreaFormacionId);
+        public int? AreaFormacionId
+        {
+            get { return GetProperty(AreaFormacionIdProperty); }
+            set { SetProperty(AreaFormacionIdProperty, value); }
+        }
+
+        private static readonly PropertyInfo<int?> UnidadAcademicaIdProperty = RegisterProperty<int?>(p => p.UnidadAcademicaId);
+        public int? UnidadAcademicaId
+        {
+            get { return GetProperty(UnidadAcademicaIdProperty); }
+            set { SetProperty(UnidadAcademicaIdProperty, value); }
+        }
+
+        private static readonly PropertyInfo<int?> NivelAcademicoIdProperty = RegisterProperty<int?>(p => p.NivelAcademicoId);
+        public int? NivelAcademicoId
+        {
+            get { return GetProperty(NivelAcademicoIdProperty); }
+            set { SetProperty(NivelAcademicoIdProperty, value); }
+        }
+
+        private static readonly PropertyInfo<int?> ComponenteTipoIdProperty = RegisterProperty<int?>(p => p.ComponenteTipoId);
+        public int? ComponenteTipoId
+        {
+            get { return GetProperty(ComponenteTipoIdProperty); }
+            set { SetProperty(ComponenteTipoIdProperty, value); }
+        }
+
+        private static readonly PropertyInfo<string> CodigoProperty = RegisterProperty<string>(p => p.Codigo);
+        [CodigoEntidad]
+        public string Codigo
+        {
+            get { return GetProperty(CodigoProperty); }
+            set { SetProperty(CodigoProperty, value); }
+        }
+
+        private static readonly PropertyInfo<string> NombreProperty = RegisterProperty<string>(p => p.Nombre);
+        [NombreEntidad]
+        public string Nombre
+        {
+            get { return GetProperty(NombreProperty); }
+            set { SetProperty(NombreProperty, value); }
+        }
+
+        private static readonly PropertyInfo<bool> ConConfiguracionesProperty = RegisterProperty<bool>(p => p.ConConfiguraciones);
+        /// <summary>
+        /// Solo los componentes que tienen configuraciones.
+        /// </summary>
+        public bool ConConfiguraciones
+        {
+            get { return GetProperty(ConConfiguracionesProperty); }
+            set { SetProperty(ConConfiguracionesProperty, value); }
+        }
+
+        #endregion
+
+        #region Factory Methods
+
+        public static ComponenteEducativoCriteria New()
+        {
+            return DataPortal.Create<ComponenteEducativoCriteria>();
+        }
+
+        private ComponenteEducativoCriteria()
+        { /* Require use of factory methods */ }
+
+        #endregion
+    }
+}
