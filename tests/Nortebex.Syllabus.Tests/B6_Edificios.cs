@@ -78,6 +78,7 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal(1, pagina.TotalResultSetCount);
             Assert.Equal(edificio.Id, Assert.Single(pagina).Id);
             Assert.Contains(EdificioLookup.GetEdificioLookup(), e => e.Id == edificio.Id);
+            Assert.False(leido.EstaUtilizado());
 
             leido.Delete();
             leido.Save();
