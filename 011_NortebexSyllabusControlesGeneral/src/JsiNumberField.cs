@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
 using Ext.Net;
-using Nortebex.Syllabus.Recursos.Web.ExtJS;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 {

@@ -3,7 +3,6 @@ using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Exceptions;
 using Nortebex.Syllabus.Framework.Core;
 using System.Collections.Generic;
-using Nortebex.Syllabus.Framework.Web.UI.Datos;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using System.Web;
 using Nortebex.Syllabus.Framework.Web.UI;

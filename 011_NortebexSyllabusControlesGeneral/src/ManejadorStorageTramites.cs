@@ -159,9 +159,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 httpPostedFile.InputStream.CopyTo(memStream);
 
                 // overwriteFile is true, so re-uploading a file with the same name replaces the
-                // temporary copy instead of failing.
-                Storage.UploadFile(GetContainer(solicitudTramiteId.ToString()), NombreArchivo, memStream, TipoContenido,
-                    overwriteFile: true);
+                // temporary copy instead of failing. A file the storage rules refuse leaves
+                // IsUploadFile false.
+                if (!Storage.UploadFile(GetContainer(solicitudTramiteId.ToString()), NombreArchivo, memStream, TipoContenido,
+                    overwriteFile: true).esValido)
+                {
+                    return;
+                }
             }
 
             _isUploadFiles = true;
@@ -361,13 +365,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             string containerTmp = manejadorTemporal.GetContainer(solicitudTramite.Numero.ToString());
             // The file is copied to the permanent store and then deleted from temporary storage;
             // overwriteFile false makes a name clash in the permanent store fail instead of
-            // replacing the file.
+            // replacing the file. The rules are not checked again: the list already counts these
+            // files, which were checked on their way into temporary storage.
             foreach (SolicitudTramiteArchivo fileNew in solicitudTramite.SolicitudTramiteArchivos.Where(whr => whr.IsNew))
             {
                 StoredFile file = manejadorTemporal.Storage.GetFile(containerTmp, fileNew.NombreArchivo);
                 // The temporary container name is reused as the target, which holds because both
                 // handlers derive the name the same way.
-                manejadorDefinitivo.Storage.UploadFile(containerTmp, file.Name, file.GetContent(), file.ContentType, overwriteFile: false);
+                manejadorDefinitivo.Storage.UploadFile(containerTmp, file.Name, file.GetContent(), file.ContentType, validateRules: false, overwriteFile: false);
                 manejadorTemporal.Storage.DeleteFile(containerTmp, file.Name);
             }
 

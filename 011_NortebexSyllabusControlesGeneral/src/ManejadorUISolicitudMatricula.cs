@@ -9,7 +9,7 @@ using System.Web.UI;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Core;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
+using Acciones = Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones;
 using Nortebex.Syllabus.Matricula.BL;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
 using Nortebex.Syllabus.ModuloEstructuraCurricular.BL;

@@ -7,7 +7,6 @@ using Nortebex.Syllabus.Framework.Csla.Base;
 using System.Web.UI.WebControls;
 using Ext.Net;
 using Nortebex.Syllabus.Recursos.Web;
-using Nortebex.Syllabus.Framework.Logging;
 using Nortebex.Syllabus.Nucleo.BL;
 using System.ComponentModel;
 using Nortebex.Syllabus.Framework.Csla;

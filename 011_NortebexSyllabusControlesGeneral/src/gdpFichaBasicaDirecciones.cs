@@ -8,9 +8,8 @@ using System.Web.UI.HtmlControls;
 using Nortebex.Syllabus.Nucleo.BL;
 using System.Linq.Expressions;
 using Ext.Net;
-using Nortebex.Syllabus.Framework.Core.Util;
 using Nortebex.Syllabus.Recursos.Web;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
+using Acciones = Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 {

@@ -6,10 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Ext.Net;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
+using Acciones = Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones;
 using Nortebex.Syllabus.Recursos.Web;
-using Nortebex.Syllabus.Framework.Web.UI.Mensajes;
-using Nortebex.Syllabus.Framework.Core.Formularios.Contratos;
 using Nortebex.Syllabus.Nucleo.BL;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
@@ -383,7 +381,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             {
                 stoGradoAcademico.DataSource = GradoAcademicoLookup.GetGradoAcademicoLookup();
                 stoGradoAcademico.DataBind();
-                stoInstitucionEducativa.DataSource = OrganizacionLookup.GetOrganizacionLookup(GrupoOrganizacion.Educativa);
+                stoInstitucionEducativa.DataSource = OrganizacionLookup.GetOrganizacionLookup(CodigosItems.ITEM_ORGANIZACION_AGRUPACION_EUCATIVA);
                 stoInstitucionEducativa.DataBind();
                 stoEspecialidad.DataSource = TipoEspecialidadLookup.GetTipoEspecialidadLookup();
                 stoEspecialidad.DataBind();
@@ -437,7 +435,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 // resolved once per full load and written as a literal into the generated script,
                 // so ControlEspecialidadBachillerato, ValidateEdit and isValid all compare against
                 // the same number.
-                int idItemTubGradoAcademico = GetIdItemCmd.Execute(Comun.ItemTobBachillerato, Comun.ParametrosPersonaFormacionAcademica.GradoAcademico);
+                int idItemTubGradoAcademico = GetIdItemCmd.Execute(CodigosItems.ITEM_GRADO_ACADEMICO_BACHILLERATO, CodigosCatalogos.CATALOGO_GRADO_ACADEMICO);
                 src.Append(string.Format("\n{0}.Select = function(combo, record, index){{", this.ClientID));
                 src.Append(string.Format("\n       {0}.ControlEspecialidadBachillerato(record.get('Id'));", this.ClientID));
                 src.Append(string.Format("\n}}"));

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Nortebex.Syllabus.Infrastructure.Logging;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
+using Acciones = Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Nucleo.BL;
 
@@ -466,13 +466,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             {
                 Icon = Ext.Net.Icon.Pencil,
                 Text = Recursos.Web.Textos.Editar,
-                CommandName = Enum.GetName(typeof(Acciones), Acciones.Update)
+                CommandName = Enum.GetName(typeof(Acciones), Acciones.Editar)
             };
             Ext.Net.MenuCommand mcEliminar = new Ext.Net.MenuCommand()
             {
                 Icon = Ext.Net.Icon.Delete,
                 Text = Recursos.Web.Textos.Eliminar,
-                CommandName = Enum.GetName(typeof(Acciones), Acciones.Delete)
+                CommandName = Enum.GetName(typeof(Acciones), Acciones.Eliminar)
             };
             gcBurbujaMenu.Menu.Items.Add(mcEditar);
             gcBurbujaMenu.Menu.Items.Add(mcEliminar);
@@ -626,11 +626,11 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 sbScript.Append(string.Format("\n}};")); //Fin - ControlOtroTipo
                 //
                 sbScript.Append(string.Format("\n{0}.RecordSelected = null;", this.ClientID)); //Variable RecordSelectedt
-                // Any command other than Update falls through to the delete confirmation.
+                // Any command other than Editar falls through to the delete confirmation.
                 // Returning false there stops further handling of the command.
                 sbScript.Append(string.Format("\n{0}.ListenerCommand = function(cmd, record, Index){{", this.ClientID)); //Inicio - ListenerCommand
                 sbScript.Append(string.Format("\n     {0}.RecordSelected = record;", this.ClientID));
-                sbScript.Append(string.Format("\n     if (cmd == '{0}') {{", Enum.GetName(typeof(Acciones), Acciones.Update)));
+                sbScript.Append(string.Format("\n     if (cmd == '{0}') {{", Enum.GetName(typeof(Acciones), Acciones.Editar)));
                 sbScript.Append(string.Format("\n         {0}.EditarRecord(record);", this.ClientID));
                 sbScript.Append(string.Format("\n     }}else{{"));
                 sbScript.Append(string.Format("\n         Sy.confirmarAceptarCancelarAlerta(Sy.Recursos.Mensajes.EstaSeguroEliminar, {0}.EjecutaEliminacion);", this.ClientID));

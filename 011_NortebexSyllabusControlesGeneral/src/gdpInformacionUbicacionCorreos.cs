@@ -9,7 +9,6 @@ using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Web.UI;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 {

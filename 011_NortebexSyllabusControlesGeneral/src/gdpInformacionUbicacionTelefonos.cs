@@ -8,20 +8,20 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Nucleo.BL;
-using Nortebex.Syllabus.Framework.Web.UI.Formularios;
+using Acciones = Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 {
     [ToolboxData("<{0}:gdpInformacionUbicacionTelefonos runat=server></{0}:gdpInformacionUbicacionTelefonos>")]
     public class gdpInformacionUbicacionTelefonos : GridPanel
     {
-        private Button btnNuevo = new Button();
+        private Ext.Net.Button btnNuevo = new Ext.Net.Button();
         private Toolbar tlbMenu = new Toolbar();
         private Store stoDatos = new Store();
         private RowSelectionModel selFilasGrillas = new RowSelectionModel();
         private RowEditor rweRowEditorTelefono = new RowEditor();
-        private GridView rdvGridView = new GridView();
-        private Label lblTitulo = new Label();
+        private Ext.Net.GridView rdvGridView = new Ext.Net.GridView();
+        private Ext.Net.Label lblTitulo = new Ext.Net.Label();
         //Informcion de la ventana
 
         private TextField nfdNumero = new TextField();

@@ -46,8 +46,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             // them.
             if (!ExtNet.IsAjaxRequest)
             {
-                if (this.GeneraValidacion) this.Controls.Add(this.ManejadorValidacion);
-                this.ClienteConfiguracionInicial(this.ManejadorValidacion);
+                if (this.GeneraValidacion) this.Controls.Add(this._mValidaciones);
+                this.ClienteConfiguracionInicial(this._mValidaciones);
             }
             // This must run before ConfiguraJavaScript, which reads ExtraParams to build
             // baseParams and the client setDisabled function. Parameters added later would be
@@ -417,19 +417,19 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         {
             // IDs are derived from the member names through setID, so client references built from
             // ID and ClientID stay consistent for each instance.
-            this.winBusquedaAvanazada.ID = setID(Syllabus.Js.Utilidades.GetName(() => winBusquedaAvanazada));
-            this.stoResultados.ID = setID(Syllabus.Js.Utilidades.GetName(() => stoResultados));
-            this.pgtResultados.ID = setID(Syllabus.Js.Utilidades.GetName(() => pgtResultados));
-            this.btnBuscar.ID = setID(Syllabus.Js.Utilidades.GetName(() => btnBuscar));
-            this.gdpResultados.ID = setID(Syllabus.Js.Utilidades.GetName(() => gdpResultados));
-            this.frpCriteria.ID = setID(Syllabus.Js.Utilidades.GetName(() => frpCriteria));
-            this.pnlContenedorCriteria.ID = setID(Syllabus.Js.Utilidades.GetName(() => pnlContenedorCriteria));
-            this.btnAceptar.ID = setID(Syllabus.Js.Utilidades.GetName(() => btnAceptar));
-            this.btnCancelar.ID = setID(Syllabus.Js.Utilidades.GetName(() => btnCancelar));
-            this.btnNuevo.ID = setID(Syllabus.Js.Utilidades.GetName(() => btnNuevo));
-            this.tlbBotonNuevo.ID = setID(Syllabus.Js.Utilidades.GetName(() => tlbBotonNuevo));
-            this.tbfAjustable.ID = setID(Syllabus.Js.Utilidades.GetName(() => tbfAjustable));
-            this.lblTexto.ID = setID(Syllabus.Js.Utilidades.GetName(() => lblTexto));
+            this.winBusquedaAvanazada.ID = setID(UtilidadesGenerales.GetName(() => winBusquedaAvanazada));
+            this.stoResultados.ID = setID(UtilidadesGenerales.GetName(() => stoResultados));
+            this.pgtResultados.ID = setID(UtilidadesGenerales.GetName(() => pgtResultados));
+            this.btnBuscar.ID = setID(UtilidadesGenerales.GetName(() => btnBuscar));
+            this.gdpResultados.ID = setID(UtilidadesGenerales.GetName(() => gdpResultados));
+            this.frpCriteria.ID = setID(UtilidadesGenerales.GetName(() => frpCriteria));
+            this.pnlContenedorCriteria.ID = setID(UtilidadesGenerales.GetName(() => pnlContenedorCriteria));
+            this.btnAceptar.ID = setID(UtilidadesGenerales.GetName(() => btnAceptar));
+            this.btnCancelar.ID = setID(UtilidadesGenerales.GetName(() => btnCancelar));
+            this.btnNuevo.ID = setID(UtilidadesGenerales.GetName(() => btnNuevo));
+            this.tlbBotonNuevo.ID = setID(UtilidadesGenerales.GetName(() => tlbBotonNuevo));
+            this.tbfAjustable.ID = setID(UtilidadesGenerales.GetName(() => tbfAjustable));
+            this.lblTexto.ID = setID(UtilidadesGenerales.GetName(() => lblTexto));
         }
         #region Busqueda Avanzada Combos 
         /// <summary>

@@ -4,19 +4,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web.UI;
 using Ext.Net;
-using Nortebex.Syllabus.Framework.Web.Comunication;
-using Nortebex.Syllabus.Framework.Web.Utilidades;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Framework.Web;
-using Nortebex.Syllabus.Framework.Utilidades;
-using Nortebex.Syllabus.Framework.Web.Paging;
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.ModuloOfertaAcademicaV2.BL;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Infrastructure.Mapping;
-using Nortebex.Syllabus.ImpedimentosAutorizaciones.BL;
 using Nortebex.Syllabus.ConfiguracionSistema.BL;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web

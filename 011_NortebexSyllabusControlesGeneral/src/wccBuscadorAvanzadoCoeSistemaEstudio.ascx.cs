@@ -7,11 +7,12 @@ using Ext.Net;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
 using Nortebex.Syllabus.Nucleo.BL;
-using Recursos = Nortebex.Syllabus.Recursos.Web;
 using System.Linq.Expressions;
 
 namespace Nortebex.Syllabus.ControlesGenerales.Web
 {
+    using Recursos = Nortebex.Syllabus.Recursos.Web;
+
     [ToolboxData("<{0}:wccBuscadorAvanzadoCoeSistemaEstudio runat=server></{0}:wccBuscadorAvanzadoCoeSistemaEstudio>")]
     public class wccBuscadorAvanzadoCoeSistemaEstudio : wccBuscadorAvanzadoBase
     {

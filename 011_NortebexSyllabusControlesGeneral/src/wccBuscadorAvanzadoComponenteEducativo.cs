@@ -428,14 +428,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteDefinicionIds()
         {
-            this.stoUnidadAcademica.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.stoUnidadAcademica));
-            this.stoTipoComponente.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.stoTipoComponente));
-            this.stoNivelAcademico.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.stoNivelAcademico));
-            this.stoAreaFormacion.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.stoAreaFormacion));
-            this.cbbAreaFormacion.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.cbbAreaFormacion));
-            this.cbbNivelAcademico.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.cbbNivelAcademico));
-            this.cbbTipoComponente.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.cbbTipoComponente));
-            this.cbbUnidadAcademica.ID = setID(Nortebex.Syllabus.Framework.UtilidadesGenerales.GetName(() => this.cbbUnidadAcademica));
+            this.stoUnidadAcademica.ID = setID(UtilidadesGenerales.GetName(() => this.stoUnidadAcademica));
+            this.stoTipoComponente.ID = setID(UtilidadesGenerales.GetName(() => this.stoTipoComponente));
+            this.stoNivelAcademico.ID = setID(UtilidadesGenerales.GetName(() => this.stoNivelAcademico));
+            this.stoAreaFormacion.ID = setID(UtilidadesGenerales.GetName(() => this.stoAreaFormacion));
+            this.cbbAreaFormacion.ID = setID(UtilidadesGenerales.GetName(() => this.cbbAreaFormacion));
+            this.cbbNivelAcademico.ID = setID(UtilidadesGenerales.GetName(() => this.cbbNivelAcademico));
+            this.cbbTipoComponente.ID = setID(UtilidadesGenerales.GetName(() => this.cbbTipoComponente));
+            this.cbbUnidadAcademica.ID = setID(UtilidadesGenerales.GetName(() => this.cbbUnidadAcademica));
         }
 
         public override void ClienteGridColumnas(List<BusquedaAvanzadaColumn> columnas)

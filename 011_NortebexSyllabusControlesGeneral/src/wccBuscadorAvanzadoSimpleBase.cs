@@ -72,9 +72,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             if (!ExtNet.IsAjaxRequest)
             {
                 if (this.GeneraValidacion)
-                    this.Controls.Add(ao);
+                    this.Controls.Add(_mValidaciones);
 
-                this.ClienteConfiguracionInicial(ao);
+                this.ClienteConfiguracionInicial(_mValidaciones);
             }
 
             // Parameters must be collected before ConfiguraJavaScript, because that method writes

@@ -9,13 +9,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web;
 using Nortebex.Syllabus.Framework.Web.UI;
-using Nortebex.Syllabus.Framework.Web.UI.WebControls;
 using Ext.Net.Utilities;
-using Nortebex.Syllabus.Framework.Web.UI.CommandParameters.LookUp.Basica;
 using Nortebex.Syllabus.Recursos.Web;
-using Nortebex.Syllabus.Framework.Web.UI.Events;
 using System.Xml.Serialization;
-using Nortebex.Syllabus.Framework.Web.UI.WebControls.Buscadores;
 
 
 
@@ -183,12 +179,12 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             if (!ExtNet.IsAjaxRequest)
             {
                 if (GeneraValidacion)
-                    this.Controls.Add(CRM.Javascript);
+                    this.Controls.Add(_mValidaciones);
 
                 // A control with no height set gets 25 so the column layout has a fixed row
                 // height.
                 this.Height = (this.Height.Value == 0 ? 25 : this.Height);
-                ClienteConfiguracionInicial(CRM.Javascript);
+                ClienteConfiguracionInicial(_mValidaciones);
             }
 
             // These hooks run on every request, including Ajax ones, so the server side sees the

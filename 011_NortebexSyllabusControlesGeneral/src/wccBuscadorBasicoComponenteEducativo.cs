@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Web;
-using Nortebex.Syllabus.Framework.Csla.Library;
 using Ext.Net;
 using Csla.Server;
 using Csla.Data;
@@ -114,14 +113,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteDefinicionIds()
         {
-            hddId.ID = setID(GetName(() => hddId));
-            hddCodigo.ID = setID(GetName(() => hddCodigo));
-            hddNombre.ID = setID(GetName(() => hddNombre));
-            hddCoeID.ID = setID(GetName(() => hddCoeID));
-            txfNombre.ID = setID(GetName(() => txfNombre));
-            txfCodigo.ID = setID(GetName(() => txfCodigo));
-            pnlCodigo.ID = setID(GetName(() => pnlCodigo));
-            pnlNombre.ID = setID(GetName(() => pnlNombre));
+            hddId.ID = setID(UtilidadesGenerales.GetName(() => hddId));
+            hddCodigo.ID = setID(UtilidadesGenerales.GetName(() => hddCodigo));
+            hddNombre.ID = setID(UtilidadesGenerales.GetName(() => hddNombre));
+            hddCoeID.ID = setID(UtilidadesGenerales.GetName(() => hddCoeID));
+            txfNombre.ID = setID(UtilidadesGenerales.GetName(() => txfNombre));
+            txfCodigo.ID = setID(UtilidadesGenerales.GetName(() => txfCodigo));
+            pnlCodigo.ID = setID(UtilidadesGenerales.GetName(() => pnlCodigo));
+            pnlNombre.ID = setID(UtilidadesGenerales.GetName(() => pnlNombre));
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using Ext.Net;
 using System.Collections.Generic;
-using Nortebex.Syllabus.Framework.Core.Utilidades;
-using Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
 using Nortebex.Syllabus.Recursos.Web;

@@ -7,8 +7,6 @@ using Ext.Net;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Web.UI;
 
-using Nortebex.Syllabus.Nucleo.Acceso.BL;
-using Nortebex.Syllabus.Framework.Web.UI.Mapping;
 using System.Diagnostics.CodeAnalysis;
 
 using Ext.Net.Utilities;
@@ -411,7 +409,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 // clear the restored values.
                 if (this.Rol != Roles.Todos)
                 {
-                    ManejadorMensajesHelper.ShowMessage(TypeResult.Info, string.Format("La identificación no corresponde a un {0} registrado en el sistema" , this.Rol.ToString()));
+                    ManejadorMensajesHelper.ShowMessage(TypeResult.Information, string.Format("La identificación no corresponde a un {0} registrado en el sistema" , this.Rol.ToString()));
 
                     // "#{...}" is resolved to the client component, and the doubled braces escape
                     // string.Format. For example ID "abc" and type 3 give "#{abc}.setValue(3);".
@@ -427,7 +425,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 }
                 else
                 {
-                    ManejadorMensajesHelper.ShowMessage(TypeResult.Info, Nortebex.Syllabus.Recursos.Web.Mensajes.Laidentificacionnocorrespondeunapersonaregistradasistema);
+                    ManejadorMensajesHelper.ShowMessage(TypeResult.Information, Nortebex.Syllabus.Recursos.Web.Mensajes.Laidentificacionnocorrespondeunapersonaregistradasistema);
 
                     string setValueTipoIdentificacionControlJS = string.Format("#{{{0}}}.setValue({1});", cbbIdentificacionTipos.ID, criterioBasico.TipoIdentificacionId);
                     string setValueIdentificacionControlJS = string.Format("#{{{0}}}.setValue({1});", txfIdentificacion.ID, JSON.Serialize(criterioBasico.Identificacion));
@@ -441,7 +439,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             }
             else
             {
-                ManejadorExcepcionesHelper.SetFailureDirectCustom(TypeResult.Ninguno, (criterioBasico.BrokenRulesCollection).ToString());
+                ManejadorExcepcionesHelper.SetFailureDirectCustom(TypeResult.Error, (criterioBasico.BrokenRulesCollection).ToString());
             }
         }
 

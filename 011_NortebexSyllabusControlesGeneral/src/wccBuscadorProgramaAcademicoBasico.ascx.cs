@@ -1,8 +1,6 @@
 using Ext.Net;
 using System;
 using System.Collections.Generic;
-using Nortebex.Syllabus.Framework.Core.Excepciones;
-using Nortebex.Syllabus.Framework.Data;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Recursos.Web;

@@ -6,7 +6,6 @@ using Ext.Net;
 using CommonServiceLocator;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Web.UI;
-using Nortebex.Syllabus.Framework.Web.UI.Controls;
 using Nortebex.Syllabus.Infrastructure.Logging;
 using Nortebex.Syllabus.Nucleo.BL;
 using Nortebex.Syllabus.Recursos.Web;
@@ -290,26 +289,26 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteDefinicionIds()
         {
-            this.stoModalidad.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.stoModalidad));
-            this.stoUnidadAcademica.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.stoUnidadAcademica));
-            this.stoNivelAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.stoNivelAcademico));
-            this.stoCentro.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.stoCentro));
-            this.stoPeriodoAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.stoPeriodoAcademico));
-            this.pnlCentro.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlCentro));
-            this.pnlPeriodoAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlPeriodoAcademico));
-            this.pnlCentroPeriodoAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlCentroPeriodoAcademico));
-            this.pnlNivelAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlNivelAcademico));
-            this.pnlNivelAcademicoModalidad.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlNivelAcademicoModalidad));
-            this.pnlModalidad.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlModalidad));
-            this.cfdCodigoNombre.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cfdCodigoNombre));
-            this.txfCodigo.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.txfCodigo));
-            this.txfNombe.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.txfNombe));
-            this.pnlSeparador.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.pnlSeparador));
-            this.cbbNivelAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cbbNivelAcademico));
-            this.cbbModalidad.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cbbModalidad));
-            this.cbbUnidadAcademica.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cbbUnidadAcademica));
-            this.cbbCentro.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cbbCentro));
-            this.cbbPeriodoAcademico.ID = this.setID(Utilidades.UtilidadesGenerales.GetName(() => this.cbbPeriodoAcademico));
+            this.stoModalidad.ID = this.setID(UtilidadesGenerales.GetName(() => this.stoModalidad));
+            this.stoUnidadAcademica.ID = this.setID(UtilidadesGenerales.GetName(() => this.stoUnidadAcademica));
+            this.stoNivelAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.stoNivelAcademico));
+            this.stoCentro.ID = this.setID(UtilidadesGenerales.GetName(() => this.stoCentro));
+            this.stoPeriodoAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.stoPeriodoAcademico));
+            this.pnlCentro.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlCentro));
+            this.pnlPeriodoAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlPeriodoAcademico));
+            this.pnlCentroPeriodoAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlCentroPeriodoAcademico));
+            this.pnlNivelAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlNivelAcademico));
+            this.pnlNivelAcademicoModalidad.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlNivelAcademicoModalidad));
+            this.pnlModalidad.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlModalidad));
+            this.cfdCodigoNombre.ID = this.setID(UtilidadesGenerales.GetName(() => this.cfdCodigoNombre));
+            this.txfCodigo.ID = this.setID(UtilidadesGenerales.GetName(() => this.txfCodigo));
+            this.txfNombe.ID = this.setID(UtilidadesGenerales.GetName(() => this.txfNombe));
+            this.pnlSeparador.ID = this.setID(UtilidadesGenerales.GetName(() => this.pnlSeparador));
+            this.cbbNivelAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.cbbNivelAcademico));
+            this.cbbModalidad.ID = this.setID(UtilidadesGenerales.GetName(() => this.cbbModalidad));
+            this.cbbUnidadAcademica.ID = this.setID(UtilidadesGenerales.GetName(() => this.cbbUnidadAcademica));
+            this.cbbCentro.ID = this.setID(UtilidadesGenerales.GetName(() => this.cbbCentro));
+            this.cbbPeriodoAcademico.ID = this.setID(UtilidadesGenerales.GetName(() => this.cbbPeriodoAcademico));
         }
 
         public override void ClienteGridColumnas(List<BusquedaAvanzadaColumn> columnas)

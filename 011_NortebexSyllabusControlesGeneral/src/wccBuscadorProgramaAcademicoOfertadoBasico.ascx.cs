@@ -8,6 +8,7 @@ using System.Linq.Expressions;
 using Ext.Net;
 using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Logging;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Web.UI;
 using System.Diagnostics;
 
@@ -135,11 +136,11 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
         public override void ClienteDefinicionIds()
         {
-            hddIdentificador.ID = setID(GetName(() => hddIdentificador));
-            txfCodigo.ID = setID(GetName(() => txfCodigo));
-            txfProgramaAcademico.ID = setID(GetName(() => txfProgramaAcademico));
-            pnlCodigo.ID = setID(GetName(() => pnlCodigo));
-            pnlNombre.ID = setID(GetName(() => pnlNombre));
+            hddIdentificador.ID = setID(UtilidadesGenerales.GetName(() => hddIdentificador));
+            txfCodigo.ID = setID(UtilidadesGenerales.GetName(() => txfCodigo));
+            txfProgramaAcademico.ID = setID(UtilidadesGenerales.GetName(() => txfProgramaAcademico));
+            pnlCodigo.ID = setID(UtilidadesGenerales.GetName(() => pnlCodigo));
+            pnlNombre.ID = setID(UtilidadesGenerales.GetName(() => pnlNombre));
         }
 
         public override void ClienteMappingColumnasControles(List<MappingBasicaAvanzada> mapeo)
@@ -204,7 +205,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 }
                 // Reached only when nothing is found. The fields are cleared by Reset first, and
                 // the message is informative rather than an error.
-                ManejadorExcepcionesHelper.SetFailureDirectCustom(TypeResult.Informativo, Mensajes.NoExisteDatosBusqueda);
+                ManejadorExcepcionesHelper.SetFailureDirectCustom(TypeResult.Information, Mensajes.NoExisteDatosBusqueda);
             }
             else
             {

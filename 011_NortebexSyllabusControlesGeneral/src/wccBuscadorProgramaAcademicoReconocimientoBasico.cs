@@ -168,13 +168,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         {
             // IDs come from the field names through setID, so renaming a field changes its client
             // ID.
-            hddIdentificador.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => hddIdentificador)));
-            hddModalidadId.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => hddModalidadId)));
-            hddNivelAcademicoId.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => hddNivelAcademicoId)));
-            txfCodigo.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => txfCodigo)));
-            txfProgramaAcademico.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => txfProgramaAcademico)));
-            pnlCodigo.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => pnlCodigo)));
-            pnlNombre.ID = setID((UtilidadesGenerales.GetName<System.Object>(() => pnlNombre)));
+            hddIdentificador.ID = setID((UtilidadesGenerales.GetName(() => hddIdentificador)));
+            hddModalidadId.ID = setID((UtilidadesGenerales.GetName(() => hddModalidadId)));
+            hddNivelAcademicoId.ID = setID((UtilidadesGenerales.GetName(() => hddNivelAcademicoId)));
+            txfCodigo.ID = setID((UtilidadesGenerales.GetName(() => txfCodigo)));
+            txfProgramaAcademico.ID = setID((UtilidadesGenerales.GetName(() => txfProgramaAcademico)));
+            pnlCodigo.ID = setID((UtilidadesGenerales.GetName(() => pnlCodigo)));
+            pnlNombre.ID = setID((UtilidadesGenerales.GetName(() => pnlNombre)));
         }
 
         public override void ClienteMappingColumnasControles(List<MappingBasicaAvanzada> mapeo)

@@ -8,7 +8,6 @@ using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.Evaluacion.BL;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Web.UI;
-using Nortebex.Syllabus.Framework.Web.UI.Validadores;
 using Nortebex.Syllabus.ModuloComponenteEducativo.BL;
 using Nortebex.Syllabus.ModuloOfertaAcademicaV2.BL;
 

@@ -3,6 +3,8 @@ using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.ModuloOfertaAcademica.BL;
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.Framework.Web.UI;
+using Nortebex.Syllabus.Infrastructure.Mapping;
+using Nortebex.Syllabus.Infrastructure.Mapping.Impl;
 
 namespace Nortebex.Syllabus.DependencyResolution
 {
@@ -30,6 +32,10 @@ namespace Nortebex.Syllabus.DependencyResolution
 
             For<IManejadorMensajes>().
                 Use(c => new ManejadorMensajes());
+
+            //FILAS JSON DE LAS GRILLAS A OBJETOS
+            For<IMapperJson>().
+                Use(c => new MapperJson());
 
         }
     }

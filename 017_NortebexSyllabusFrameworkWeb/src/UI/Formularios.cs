@@ -51,6 +51,7 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             VisualizaTramiteCambioEstado=31,
             VisualizarSolicitudMatricula=32,
             Cancelar=33, 
+            Renovar=34,
         }
     }
 }

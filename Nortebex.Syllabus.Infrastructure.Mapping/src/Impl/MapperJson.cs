@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+
+namespace Nortebex.Syllabus.Infrastructure.Mapping.Impl
+{
+    /// <summary>
+    /// IMapperJson sobre Newtonsoft.Json: cada propiedad de la fila se asigna a la propiedad pública
+    /// escribible del mismo nombre, convertida a su tipo.
+    /// </summary>
+    public class MapperJson : IMapperJson
+    {
+        private const string PropiedadId = "Id";
+
+        public void StoreToList<TLista, TItem>(string json, TLista lista, string metodoNuevo, object[] parametros)
+            where TLista : IList<TItem>
+        {
+            JArray filas = string.IsNullOrWhiteSpace(json) ? new JArray() : JArray.Parse(json);
+            PropertyInfo id = typeof(TItem).GetProperty(PropiedadId);
+            MethodInfo nuevo = typeof(TLista).GetMethod(metodoNuevo, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+            var conservados = new List<TItem>();
+
+            foreach (JObject fila in filas)
+            {
+                // Un elemento ya unido a otra fila no se reutiliza: las filas nuevas (Id 0) crean
+                // cada una su elemento.
+                JToken valorId = fila[PropiedadId];
+                object clave = id == null || valorId == null || valorId.Type == JTokenType.Null ? null : valorId.ToObject(id.PropertyType);
+                TItem item = lista.FirstOrDefault(i => clave != null && !conservados.Contains(i) && Equals(id.GetValue(i), clave));
+                if (item == null)
+                {
+                    item = (TItem)nuevo.Invoke(nuevo.IsStatic ? null : (object)lista, parametros);
+                    lista.Add(item);
+                }
+                Asignar(item, fila);
+                conservados.Add(item);
+            }
+
+            foreach (TItem item in lista.Where(i => !conservados.Contains(i)).ToList())
+            {
+                lista.Remove(item);
+            }
+        }
+
+        private static void Asignar(object item, JObject fila)
+        {
+            foreach (JProperty campo in fila.Properties())
+            {
+                PropertyInfo propiedad = item.GetType().GetProperty(campo.Name, BindingFlags.Public | BindingFlags.Instance);
+                if (propiedad == null || propiedad.GetSetMethod() == null)
+                {
+                    continue;
+                }
+                if (campo.Value.Type == JTokenType.Null && propiedad.PropertyType.IsValueType && System.Nullable.GetUnderlyingType(propiedad.PropertyType) == null)
+                {
+                    continue;
+                }
+                propiedad.SetValue(item, campo.Value.ToObject(propiedad.PropertyType), null);
+            }
+        }
+    }
+}
