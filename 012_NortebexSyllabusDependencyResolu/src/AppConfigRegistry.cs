@@ -39,6 +39,9 @@ namespace Nortebex.Syllabus.DependencyResolution
             bool apply;
             bool.TryParse(ConfigurationManager.AppSettings["Syllabus.PerformanceCounter.Apply"], out apply);
 
+            // Included first, so the serializer chosen below stays the default.
+            IncludeRegistry<LocalNotifierRegistry>();
+
             For<ILoggerFactory>().Singleton().Use<NLogLoggerFactory>();
             For<ICreateObject>().Singleton().Use<ActivatorCreateObjet>();
             For<IAplicarReglasAutorizacion>().Singleton().Use<AplicarReglasAutorizacion>();
@@ -75,15 +78,8 @@ namespace Nortebex.Syllabus.DependencyResolution
             }
 
             // The local cache (021): its removals are published through RabbitMQ to the other
-            // instances and the LocalNotifier service; its keys are kept by group in the repository.
-            bool durable;
-            bool.TryParse(ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.Durable"], out durable);
-            For<IRepositoryGroupCache>().Singleton().Use(() => new MongoDbRepositoryGroupCache(
-                ConfigurationManager.AppSettings["Syllabus.RepositoryGroupCache.ConnectionString"],
-                ConfigurationManager.AppSettings["Syllabus.RepositoryGroupCache.DataBase"]));
-            For<INotifierCache>().Singleton().Use(() => new NotifierCacheRabbitmq(
-                ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.HostName"],
-                ConfigurationManager.AppSettings["Syllabus.NotifierCacheRabbitmq.Exchange"], durable));
+            // instances and the LocalNotifier service, whose registry gives the notifier and the
+            // group repository from the same settings; its keys are kept by group there.
             For<ICacheManager>().Singleton().Use<SyLocalNotifierCacheManager>();
 
             // The attachments' storage (027), permanent and temporary, each under its own root
