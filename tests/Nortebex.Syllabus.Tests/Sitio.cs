@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Nortebex.Syllabus.Tests
+{
+    /// <summary>
+    /// The web application as scripts/start serves it (nginx + fastcgi-mono-server4), started once for
+    /// every test class of the collection "Sitio" and stopped after them.
+    /// </summary>
+    public class Sitio : IDisposable
+    {
+        public const string Puerto = "8091";
+
+        public Sitio()
+        {
+            Script("start");
+        }
+
+        public void Dispose()
+        {
+            Script("stop");
+        }
+
+        public static string Direccion(string pagina)
+        {
+            return "http://127.0.0.1:" + Puerto + "/" + pagina;
+        }
+
+        public static string Raiz()
+        {
+            var carpeta = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(carpeta.FullName, "Nortebex.Syllabus.sln")))
+            {
+                carpeta = carpeta.Parent;
+            }
+            return carpeta.FullName;
+        }
+
+        private static void Script(string nombre)
+        {
+            var inicio = new ProcessStartInfo("bash", Path.Combine("scripts", nombre))
+            {
+                WorkingDirectory = Raiz(),
+                UseShellExecute = false
+            };
+            inicio.EnvironmentVariables["SYLLABUS_NO_BUILD"] = "1";
+            inicio.EnvironmentVariables["SYLLABUS_HTTP_PORT"] = Puerto;
+            inicio.EnvironmentVariables["SYLLABUS_FCGI_PORT"] = "9091";
+            using (var proceso = Process.Start(inicio))
+            {
+                proceso.WaitForExit();
+                Assert.Equal(0, proceso.ExitCode);
+            }
+        }
+    }
+
+    [CollectionDefinition("Sitio")]
+    public class ColeccionSitio : ICollectionFixture<Sitio>
+    {
+    }
+
+    /// <summary>
+    /// A browser of the started site: keeps its cookies, follows no redirect by itself, and posts a
+    /// page's form back with the page's hidden fields (view state) as a browser would.
+    /// </summary>
+    public class Navegador
+    {
+        public CookieContainer Cookies = new CookieContainer();
+        public int Estado;
+        public string Ubicacion;
+        public string ContenidoTipo;
+
+        public string Get(string pagina, NameValueCollection encabezados = null)
+        {
+            return Pedir("GET", pagina, null, encabezados);
+        }
+
+        /// <summary>
+        /// Posts the fields, plus the hidden fields of the page that was answered before (the
+        /// form of <paramref name="anterior"/>), to the page.
+        /// </summary>
+        public string Post(string pagina, string anterior, NameValueCollection campos, NameValueCollection encabezados = null)
+        {
+            var todos = new NameValueCollection();
+            if (anterior != null)
+            {
+                foreach (Match oculto in Regex.Matches(anterior, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                {
+                    todos[oculto.Groups[1].Value] = WebUtility.HtmlDecode(oculto.Groups[2].Value);
+                }
+            }
+            todos.Add(campos);
+            var cuerpo = new StringBuilder();
+            foreach (string clave in todos.AllKeys)
+            {
+                if (cuerpo.Length > 0)
+                {
+                    cuerpo.Append('&');
+                }
+                cuerpo.Append(Uri.EscapeDataString(clave)).Append('=').Append(Uri.EscapeDataString(todos[clave] ?? ""));
+            }
+            return Pedir("POST", pagina, cuerpo.ToString(), encabezados);
+        }
+
+        private string Pedir(string metodo, string pagina, string cuerpo, NameValueCollection encabezados)
+        {
+            var pedido = (HttpWebRequest)WebRequest.Create(pagina.StartsWith("http") ? pagina : Sitio.Direccion(pagina.TrimStart('/')));
+            pedido.Method = metodo;
+            pedido.AllowAutoRedirect = false;
+            pedido.CookieContainer = Cookies;
+            if (encabezados != null)
+            {
+                pedido.Headers.Add(encabezados);
+            }
+            if (cuerpo != null)
+            {
+                pedido.ContentType = "application/x-www-form-urlencoded";
+                byte[] datos = Encoding.UTF8.GetBytes(cuerpo);
+                using (Stream salida = pedido.GetRequestStream())
+                {
+                    salida.Write(datos, 0, datos.Length);
+                }
+            }
+            HttpWebResponse respuesta;
+            try
+            {
+                respuesta = (HttpWebResponse)pedido.GetResponse();
+            }
+            catch (WebException error)
+            {
+                respuesta = (HttpWebResponse)error.Response;
+                if (respuesta == null)
+                {
+                    throw;
+                }
+            }
+            using (respuesta)
+            using (var lector = new StreamReader(respuesta.GetResponseStream(), Encoding.UTF8))
+            {
+                Estado = (int)respuesta.StatusCode;
+                Ubicacion = respuesta.Headers["Location"];
+                ContenidoTipo = respuesta.ContentType;
+                return lector.ReadToEnd();
+            }
+        }
+    }
+}
