@@ -86,3 +86,38 @@ CREATE TABLE tsga_tipo_contenido (
     tca_id   serial PRIMARY KEY,
     tca_tipo text NOT NULL UNIQUE
 );
+
+-- Matrícula y trámites académicos
+-- Trámites académicos: tac_num_archivos y tac_tam_archivos (bytes) limitan los adjuntos de sus
+-- solicitudes; el tipo es un ítem del catálogo TIPOTRAMITE.
+CREATE TABLE tsga_tramite_academico (
+    tac_id             serial PRIMARY KEY,
+    tac_codigo         text NOT NULL UNIQUE,
+    tac_nombre         text NOT NULL,
+    tac_descripcion    text,
+    tac_tipo_tramite   integer NOT NULL REFERENCES tadm_item_catalogo,
+    tac_tiempo_gestion integer NOT NULL DEFAULT 0,
+    tac_mensaje        text,
+    tac_num_archivos   integer NOT NULL DEFAULT 0,
+    tac_tam_archivos   integer NOT NULL DEFAULT 0,
+    tac_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Solicitudes de trámite; sot_numero da nombre al contenedor de sus archivos.
+CREATE SEQUENCE ssga_solicitud_tramite;
+CREATE TABLE tsga_solicitud_tramite (
+    sot_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_tramite'),
+    sot_numero integer NOT NULL UNIQUE,
+    sot_tac_id integer NOT NULL REFERENCES tsga_tramite_academico
+);
+
+-- Archivos adjuntos de una solicitud; sta_url queda vacía mientras el archivo está solo en el
+-- almacenamiento temporal.
+CREATE TABLE tsga_sol_tramite_archivo (
+    sta_id             serial PRIMARY KEY,
+    sta_sot_id         integer NOT NULL REFERENCES tsga_solicitud_tramite,
+    sta_nombre_archivo text NOT NULL,
+    sta_longitud       bigint NOT NULL,
+    sta_url            text,
+    UNIQUE (sta_sot_id, sta_nombre_archivo)
+);

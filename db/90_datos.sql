@@ -78,3 +78,17 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('docx'),
     ('jpg'),
     ('png');
+
+-- Matrícula y trámites académicos
+-- Un trámite que admite hasta 3 adjuntos de 100 KB en total, y una solicitud suya sin archivos.
+INSERT INTO tsga_tramite_academico (tac_codigo, tac_nombre, tac_descripcion, tac_tipo_tramite, tac_tiempo_gestion,
+                                    tac_mensaje, tac_num_archivos, tac_tam_archivos)
+SELECT 'CERTMAT', 'Certificado de matrícula', 'Certificado de matrícula del período', tip.itc_id, 3,
+       'Adjunte la copia de su cédula', 3, 102400
+FROM tadm_item_catalogo tip
+JOIN tadm_catalogo cat ON cat.cat_id = tip.itc_cat_id AND cat.cat_codigo = 'TIPOTRAMITE'
+ORDER BY tip.itc_id
+LIMIT 1;
+
+INSERT INTO tsga_solicitud_tramite (sot_numero, sot_tac_id)
+SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';

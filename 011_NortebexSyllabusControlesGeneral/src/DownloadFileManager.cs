@@ -59,10 +59,10 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                     response.BinaryWrite(ms.ReadBytes(1024));
                     response.Flush();
                 }
-                resultado.Mensaje = Mensajes.NoTransferCompletoBloques;
-                // True only when all blocks were sent; the message is set the same way whether or
-                // not the transfer completed.
+                // True only when all blocks were sent; the message tells only of an incomplete
+                // transfer.
                 resultado.esValido = (i >= blockBound);
+                resultado.Mensaje = resultado.esValido ? string.Empty : Mensajes.NoTransferCompletoBloques;
 
                 // End stops the rest of the request, so code placed after it in a caller may never
                 // run.

@@ -161,7 +161,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 // overwriteFile is true, so re-uploading a file with the same name replaces the
                 // temporary copy instead of failing. A file the storage rules refuse leaves
                 // IsUploadFile false.
-                if (!Storage.UploadFile(GetContainer(solicitudTramiteId.ToString()), NombreArchivo, memStream, TipoContenido,
+                if (!Storage.UploadFile(GetContainer(_solicitudTramite.Numero.ToString()), NombreArchivo, memStream, TipoContenido,
                     overwriteFile: true).esValido)
                 {
                     return;
@@ -284,8 +284,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 // Only the permanent store is affected here; the temporary copy is removed by
                 // DeleteTemporal.
                 ManejadorStorageTramites manejador = ManejadorStorageTramites.New(solicitudTramite, (NetworkAttachedStorage)ServiceLocator.Current.GetInstance<IStorageService>());
-                // Container names use the request Numero here, while UploadFile builds them from
-                // the id passed in, so both must hold the same value for uploads to be found.
                 manejador.Storage.DeleteContainer(manejador.GetContainer(solicitudTramite.Numero.ToString()));
             }
         }

@@ -31,7 +31,8 @@ namespace Nortebex.Syllabus.DependencyResolution
             "Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo",
             "Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo",
             "Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo",
-            "Nortebex.Syllabus.Nucleo.DalAdo"
+            "Nortebex.Syllabus.Nucleo.DalAdo",
+            "Nortebex.Syllabus.Tramites.DalAdo"
         };
 
         public AppConfigRegistry()

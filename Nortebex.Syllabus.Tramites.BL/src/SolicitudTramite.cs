@@ -36,10 +36,33 @@ namespace Nortebex.Syllabus.Tramites.BL
         }
 
         private static readonly PropertyInfo<SolicitudTramiteArchivos> SolicitudTramiteArchivosProperty = RegisterProperty<SolicitudTramiteArchivos>(p => p.SolicitudTramiteArchivos);
+        /// <summary>
+        /// Una solicitud nueva recibe una lista vacía, una guardada carga sus archivos al primer
+        /// acceso.
+        /// </summary>
         public SolicitudTramiteArchivos SolicitudTramiteArchivos
         {
-            get { return GetProperty(SolicitudTramiteArchivosProperty); }
+            get
+            {
+                if (!FieldManager.FieldExists(SolicitudTramiteArchivosProperty))
+                    LoadProperty(SolicitudTramiteArchivosProperty, IsNew ? SolicitudTramiteArchivos.NewSolicitudTramiteArchivos() : SolicitudTramiteArchivos.GetSolicitudTramiteArchivos(this));
+                return GetProperty(SolicitudTramiteArchivosProperty);
+            }
             internal set { LoadProperty(SolicitudTramiteArchivosProperty, value); }
+        }
+
+        #endregion
+
+        #region Factory Methods
+
+        public static SolicitudTramite NewSolicitudTramite()
+        {
+            return DataPortal.Create<SolicitudTramite>();
+        }
+
+        public static SolicitudTramite GetSolicitudTramite(int id)
+        {
+            return DataPortal.Fetch<SolicitudTramite>(new SingleCriteria<SolicitudTramite, int>(id));
         }
 
         #endregion

@@ -58,6 +58,11 @@ namespace Nortebex.Syllabus.Tramites.BL
             return NombreArchivo == null ? 0 : NombreArchivo.GetHashCode();
         }
 
+        public static SolicitudTramiteArchivo NewSolicitudTramiteArchivo()
+        {
+            return DataPortal.Create<SolicitudTramiteArchivo>();
+        }
+
         private SolicitudTramiteArchivo()
         { /* Require use of factory methods */ }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
@@ -27,6 +28,16 @@ namespace Nortebex.Syllabus.Tramites.BL
         {
             _eliminados.Add(this[index]);
             base.RemoveItem(index);
+        }
+
+        public static SolicitudTramiteArchivos NewSolicitudTramiteArchivos()
+        {
+            return DataPortal.CreateChild<SolicitudTramiteArchivos>();
+        }
+
+        public static SolicitudTramiteArchivos GetSolicitudTramiteArchivos(SolicitudTramite padre)
+        {
+            return DataPortal.Fetch<SolicitudTramiteArchivos>(new SingleCriteria<SolicitudTramiteArchivos, int>(padre.Id));
         }
 
         private SolicitudTramiteArchivos()
