@@ -47,6 +47,11 @@ namespace Ext.Net
 
         internal bool ValorCargado { get; set; }
 
+        /// <summary>
+        /// Texto del valor tras cargar lo enviado: lo que el navegador tiene.
+        /// </summary>
+        internal string TextoCargado { get; set; }
+
         internal virtual object Normalizar(object valor)
         {
             return valor;

@@ -229,15 +229,16 @@ namespace Ext.Net
     public class ExtNet
     {
         /// <summary>
-        /// Solo la petición de recarga de un store (__ExtNetStore) es Ajax; un evento directo llega
-        /// como envío del formulario y la página se vuelve a construir y renderizar entera.
+        /// La recarga de un store (__ExtNetStore) y el envío de un evento directo (__ExtNetEvent) son
+        /// peticiones Ajax.
         /// </summary>
         public static bool IsAjaxRequest
         {
             get
             {
                 HttpContext contexto = HttpContext.Current;
-                return contexto != null && contexto.Request[ResourceManager.CampoStore] != null;
+                return contexto != null && (contexto.Request[ResourceManager.CampoStore] != null
+                    || (contexto.Request.HttpMethod == "POST" && !string.IsNullOrEmpty(contexto.Request.Form[ResourceManager.CampoEvento])));
             }
         }
 

@@ -18,6 +18,9 @@ namespace Ext.Net
     /// <item>Envío con __ExtNetEvent=ClientID:Evento: tras Load invoca los manejadores de
     /// DirectEvents.Evento de ese componente; ExtraParams[nombre] es el campo enviado con ese nombre
     /// o, si no llegó, el Value del parámetro.</item>
+    /// <item>El envío de un evento directo es Ajax: no se renderiza la página; tras PreRender responde
+    /// {"success":..,"script":"..","values":{ClientID:valor}} con los scripts encolados y los valores
+    /// que el servidor dejó en los campos distintos de los enviados.</item>
     /// <item>Petición con __ExtNetStore=ClientID del store (y start, limit, sort, dir y otros
     /// parámetros): invoca RefreshData y responde {"total":N,"data":[...]}.</item>
     /// </list>
@@ -81,6 +84,7 @@ namespace Ext.Net
             Page.PreLoad += CargarValoresPosteados;
             Page.LoadComplete += Despachar;
             Page.PreRenderComplete += RecogerEscuchas;
+            Page.PreRenderComplete += ResponderEvento;
         }
 
         #region Valores enviados
@@ -102,6 +106,7 @@ namespace Ext.Net
             }
             campo.ValorCargado = true;
             campo.CargarPosteado(peticion.Form);
+            campo.TextoCargado = campo.TextoValor;
         }
 
         private void CargarValoresPosteados(object sender, EventArgs e)
@@ -215,6 +220,38 @@ namespace Ext.Net
             salida.Clear();
             salida.ContentType = "application/json";
             salida.Write(JsonConvert.SerializeObject(respuesta, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore }));
+            salida.End();
+        }
+
+        /// <summary>
+        /// Respuesta Ajax del evento directo: scripts encolados y valores que el servidor cambió.
+        /// </summary>
+        private void ResponderEvento(object sender, EventArgs e)
+        {
+            if (!ExtNet.IsAjaxRequest)
+            {
+                return;
+            }
+            var valores = new Dictionary<string, string>();
+            foreach (Field campo in Recorrido.Descendientes(Page).OfType<Field>())
+            {
+                if (campo.TextoValor != (campo.TextoCargado ?? ""))
+                {
+                    valores[campo.ClientID] = campo.TextoValor;
+                }
+            }
+            var respuesta = new Dictionary<string, object>();
+            respuesta["success"] = _error == null;
+            if (_error != null)
+            {
+                respuesta["errorMessage"] = _error;
+            }
+            respuesta["script"] = string.Join("\n", ColaScripts.Actual.Select(ResolverIds).ToArray());
+            respuesta["values"] = valores;
+            HttpResponse salida = Context.Response;
+            salida.Clear();
+            salida.ContentType = "application/json";
+            salida.Write(JsonConvert.SerializeObject(respuesta));
             salida.End();
         }
 
