@@ -86,3 +86,35 @@ CREATE TABLE tsga_tipo_contenido (
     tca_id   serial PRIMARY KEY,
     tca_tipo text NOT NULL UNIQUE
 );
+
+-- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
+-- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
+-- (país -> provincia -> cantón -> ciudad -> parroquia).
+ALTER TABLE tadm_catalogo
+    ADD COLUMN cat_editable      text NOT NULL DEFAULT 'S',
+    ADD COLUMN cat_empresa       integer NOT NULL DEFAULT 1,
+    ADD COLUMN cat_padre         integer REFERENCES tadm_catalogo,
+    ADD COLUMN cat_cache_timeout integer NOT NULL DEFAULT 0;
+
+ALTER TABLE tadm_item_catalogo
+    ADD COLUMN itc_id_padre  integer REFERENCES tadm_item_catalogo,
+    ADD COLUMN itc_localidad text;
+
+-- Escalas (PKG_SGA_ESCALA), tutorías (PKG_SGA_TUTORIA) y estados de las solicitudes de trámites
+-- académicos (PKG_SGA_TAC_ESTADO), leídas por sus listas de consulta.
+CREATE TABLE tsga_escala (
+    esc_id     serial PRIMARY KEY,
+    esc_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tsga_tutoria (
+    tut_id     serial PRIMARY KEY,
+    tut_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tsga_tac_estado (
+    tae_id          serial PRIMARY KEY,
+    tae_codigo      text NOT NULL UNIQUE,
+    tae_nombre      text NOT NULL,
+    tae_descripcion text
+);
