@@ -135,7 +135,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             {
                 var cmd = ctx.CreateSPCommand("PKG_ADM_CATALOGO.PRC_OBT_ITEMS_CATALOGO");
                 ctx.AddParameterWithValue(cmd, "ec_cat_codigo", "CANTON");
-                ctx.AddParameter(cmd, "sq_items", DbType.Object, ParameterDirection.Output);
+                ctx.AddParameter(cmd, "sq_resultados", DbType.Object, ParameterDirection.Output);
                 ctx.ExecuteNonQuery(cmd);
                 using (var dr = ctx.ExecuteSafeDataReader(cmd))
                 {

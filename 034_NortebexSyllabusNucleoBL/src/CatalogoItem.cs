@@ -208,5 +208,35 @@ namespace Nortebex.Syllabus.Nucleo.BL
         {
         }
         #endregion
+
+        #region Data Access
+
+        private void Child_Create(string nombre, string codigo, string descripcion)
+        {
+            LoadProperty(NombreProperty, nombre);
+            LoadProperty(CodigoProperty, codigo);
+            LoadProperty(DescripcionProperty, descripcion);
+            LoadProperty(EstadoProperty, "ACTIVO");
+        }
+
+        private void Child_Create(string nombre, string codigo, string descripcion, int idPadre)
+        {
+            Child_Create(nombre, codigo, descripcion);
+            LoadProperty(IdPadreProperty, idPadre);
+        }
+
+        private void Child_Create(string nombre, string codigo, string descripcion, int idPadre, bool esActivo)
+        {
+            Child_Create(nombre, codigo, descripcion, idPadre);
+            LoadProperty(EstadoProperty, esActivo ? "ACTIVO" : "INACTIVO");
+        }
+
+        private void Child_Create(string nombre, string codigo, string descripcion, int idPadre, bool esActivo, string localidad)
+        {
+            Child_Create(nombre, codigo, descripcion, idPadre, esActivo);
+            LoadProperty(LocalidadProperty, localidad);
+        }
+
+        #endregion
     }
 }

@@ -105,7 +105,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		/// <returns>Devuelve un conjunto de items para un catalogo determinado</returns>
 		internal static CatalogoItems GetCatalogoItems(Catalogo catalogo)
 		{
-			return DataPortal.FetchChild<CatalogoItems>(catalogo);
+			return DataPortal.Fetch<CatalogoItems>(new SingleCriteria<CatalogoItems, int>(catalogo.Id));
 		}
 		internal static CatalogoItems GetCatalogoItems(object childData)
 		{

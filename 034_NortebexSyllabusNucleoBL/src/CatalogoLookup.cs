@@ -106,7 +106,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 // The code is upper-cased before being sent, so lookups ignore the caller's
                 // casing; a null code throws here before any database call.
                 db.AddParameterWithValue(cmd, "ec_cat_codigo", codigo.Value.ToUpper());
-                db.AddParameter(cmd, "sq_items", DbType.Object, ParameterDirection.Output);
+                db.AddParameter(cmd, "sq_resultados", DbType.Object, ParameterDirection.Output);
 
                 // The procedure is executed once here and again by ExecuteSafeDataReader below, so
                 // it runs twice per fetch.

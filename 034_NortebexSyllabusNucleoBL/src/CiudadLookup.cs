@@ -145,7 +145,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 // returned.
                 var comando = ctx.CreateSPCommand("PKG_ADM_CATALOGO.PRC_OBT_ITEMS_CATALOGO");
                 ctx.AddParameterWithValue(comando, "ec_cat_codigo", "CIUDAD");
-                ctx.AddParameter(comando, "sq_items", DbType.Object, ParameterDirection.Output);
+                ctx.AddParameter(comando, "sq_resultados", DbType.Object, ParameterDirection.Output);
                 ctx.ExecuteNonQuery(comando);
 
                 using (var dr = ctx.ExecuteSafeDataReader(comando))

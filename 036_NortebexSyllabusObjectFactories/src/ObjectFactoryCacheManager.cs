@@ -184,7 +184,7 @@ namespace Nortebex.Syllabus.ObjectFactories
                         // findFunc.
                         if (theCriteria.Codigo != null)
                         {
-                            var theValue = criteria.GetType().Name + "_" + theCriteria.Codigo;
+                            var theValue = typeof(L).Name + "_" + criteria.GetType().Name + "_" + theCriteria.Codigo + "_" + theCriteria.SinNoDefinido;
                             var key = string.Format("{0}_{1}_{2}_{3}", dao.GetType().Name, typeof(I).Name, "Fetch_Criteria", theValue);
 
                             var group = Group(dao);

@@ -45,7 +45,7 @@ namespace Nortebex.Syllabus.Tests
 
             Assert.NotEmpty(primera);
             Assert.Same(primera, segunda);
-            Assert.True(cache.Contains("CatalogoLookupDao_ItemInfo_Fetch_Criteria_LookupCriteria`1_TIPOSEDE", "Catalogos"));
+            Assert.True(cache.Contains("CatalogoLookupDao_ItemInfo_Fetch_Criteria_TipoSedeLookup_LookupCriteria`1_TIPOSEDE_True", "Catalogos"));
 
             cache.Flush("Catalogos");
             TipoSedeLookup tercera = TipoSedeLookup.GetTipoSedeLookup();

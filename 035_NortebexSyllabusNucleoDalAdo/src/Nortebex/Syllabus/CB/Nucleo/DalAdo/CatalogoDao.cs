@@ -26,6 +26,7 @@ namespace Nortebex.Syllabus.CB.Nucleo.DalAdo
             SetUpdateProcedureName("PKG_ADM_CATALOGO.PRC_ACT_CATALOGO");
             SetDeleteProcedureName("PKG_ADM_CATALOGO.PRC_ELI_CATALOGO");
             RegisterQuery<Catalogo>("PKG_ADM_CATALOGO.PRC_OBT_CATALOGO");
+            RegisterQuery<SingleCriteria<Catalogo, string>>("PKG_ADM_CATALOGO.PRC_OBT_CATALOGO");
             RegisterQuery<CatalogoInfo>("PKG_ADM_CATALOGO.PRC_OBT_CATALOGOS_CRITERIA");
         }
 
@@ -49,7 +50,7 @@ namespace Nortebex.Syllabus.CB.Nucleo.DalAdo
             // A null parent leaves IdPadre null, so the catalog is top-level. Otherwise the value
             // is converted to an int id.
             object padre = sdr.GetValue("cat_padre");
-            if (padre == null)
+            if (padre == null || padre == DBNull.Value)
                 obj.IdPadre = null;
             else
                 obj.IdPadre = Convert.ToInt32(padre);
@@ -77,11 +78,15 @@ namespace Nortebex.Syllabus.CB.Nucleo.DalAdo
 
         }
 
+        private void AddCriteriaParameters(SingleCriteria<Catalogo, string> criteria, IDbCommand comando)
+        {
+            _db.AddParameterWithValue(comando, "ec_codigo", criteria.Value);
+        }
+
         private void LoadFields(SafeDataReader sdr, CatalogoInfo obj)
         {
-            // Unlike the Catalogo load, this has no null check, so a row without a parent makes
-            // Convert.ToInt32 throw.
-            obj.IdPadre = Convert.ToInt32(sdr.GetValue("cat_padre"));         
+            // A row without a parent gives 0.
+            obj.IdPadre = sdr.GetValue("cat_padre") == DBNull.Value ? 0 : Convert.ToInt32(sdr.GetValue("cat_padre"));
             obj.Codigo = sdr.GetString("cat_codigo");
             obj.Nombre = sdr.GetString("cat_nombre");
             obj.Descripcion = sdr.GetString("cat_descripcion");
