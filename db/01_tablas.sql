@@ -86,3 +86,96 @@ CREATE TABLE tsga_tipo_contenido (
     tca_id   serial PRIMARY KEY,
     tca_tipo text NOT NULL UNIQUE
 );
+
+-- Programas académicos, estructuras curriculares y componentes educativos
+-- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
+CREATE TABLE tsga_modalidad (
+    mod_id             serial PRIMARY KEY,
+    mod_codigo         text NOT NULL UNIQUE,
+    mod_nombre         text NOT NULL,
+    mod_descripcion    text,
+    mod_fecha_creacion date NOT NULL DEFAULT current_date,
+    mod_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_nivel_academico (
+    nac_id          serial PRIMARY KEY,
+    nac_codigo      text NOT NULL UNIQUE,
+    nac_nombre      text NOT NULL,
+    nac_descripcion text,
+    nac_nivel       text,
+    nac_guid        text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_forma_aprobacion (
+    fap_id     serial PRIMARY KEY,
+    fap_codigo text NOT NULL UNIQUE,
+    fap_nombre text NOT NULL
+);
+
+CREATE TABLE tsga_sistema_estudio (
+    sie_id              serial PRIMARY KEY,
+    sie_codigo          text NOT NULL UNIQUE,
+    sie_nombre          text NOT NULL,
+    sie_fecha_creacion  date NOT NULL DEFAULT current_date,
+    sie_fecha_caducidad date,
+    sie_fap_id          integer NOT NULL REFERENCES tsga_forma_aprobacion,
+    sie_mod_id          integer REFERENCES tsga_modalidad,
+    sie_tipo_grupo      integer,
+    sie_guid            text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Unidades operativas (unidades académicas); el área de formación es un ítem del catálogo AREA.
+CREATE TABLE tsga_unidad_operativa (
+    uop_id             serial PRIMARY KEY,
+    uop_nombre         text NOT NULL UNIQUE,
+    uop_descr          text,
+    uop_tipo           integer,
+    uop_area_formacion integer REFERENCES tadm_item_catalogo,
+    uop_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Períodos académicos; pac_vigente 'S' = período activo.
+CREATE SEQUENCE ssga_periodo_academico;
+CREATE TABLE tsga_periodo_academico (
+    pac_id               integer PRIMARY KEY DEFAULT nextval('ssga_periodo_academico'),
+    pac_codigo           text NOT NULL UNIQUE,
+    pac_nombre           text NOT NULL,
+    pac_descripcion      text,
+    pac_fecha_inicio     date NOT NULL,
+    pac_fecha_fin        date NOT NULL,
+    pac_estado           integer REFERENCES tadm_item_catalogo,
+    pac_vigente          text NOT NULL DEFAULT 'N',
+    pac_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pac_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Programas académicos. pra_responsable es el ente emisor (ent_id); pra_periodo_pra_acad es el
+-- tipo de período (ítem de catálogo); pra_estado, un ítem de ESTADOSPROGACAD.
+CREATE SEQUENCE ssga_programa_academico;
+CREATE TABLE tsga_programa_academico (
+    pra_id                   integer PRIMARY KEY DEFAULT nextval('ssga_programa_academico'),
+    pra_codigo               text NOT NULL UNIQUE,
+    pra_nombre               text NOT NULL,
+    pra_titulo               text NOT NULL,
+    pra_uop_id               integer NOT NULL REFERENCES tsga_unidad_operativa,
+    pra_sie_id               integer NOT NULL REFERENCES tsga_sistema_estudio,
+    pra_mod_id               integer NOT NULL REFERENCES tsga_modalidad,
+    pra_nac_id               integer NOT NULL REFERENCES tsga_nivel_academico,
+    pra_fecha_aprobacion     date NOT NULL,
+    pra_fecha_caducidad      date NOT NULL,
+    pra_fecha_ini_activ      date,
+    pra_periodo_pra_acad     integer REFERENCES tadm_item_catalogo,
+    pra_tot_uni_apr          integer,
+    pra_perfil               text,
+    pra_competencias         text,
+    pra_responsable          integer,
+    pra_por_min_asistencia   numeric NOT NULL DEFAULT 0,
+    pra_por_min_cuantitativa numeric NOT NULL DEFAULT 0,
+    pra_numero_periodo       integer NOT NULL,
+    pra_vigente              text NOT NULL DEFAULT 'S',
+    pra_estado               integer REFERENCES tadm_item_catalogo,
+    pra_reconocimiento       text NOT NULL DEFAULT 'N',
+    pra_guid                 text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pra_version_registro     integer NOT NULL DEFAULT 1
+);

@@ -78,3 +78,62 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('docx'),
     ('jpg'),
     ('png');
+
+-- Programas académicos, estructuras curriculares y componentes educativos
+INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
+    ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
+    ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
+
+INSERT INTO tsga_nivel_academico (nac_codigo, nac_nombre, nac_descripcion, nac_nivel) VALUES
+    ('PRE01', 'Pregrado', 'Tercer nivel', '3'),
+    ('POST01', 'Postgrado', 'Cuarto nivel', '4');
+
+INSERT INTO tsga_forma_aprobacion (fap_codigo, fap_nombre) VALUES
+    ('FA001', 'Por créditos'),
+    ('FA002', 'Por componentes');
+
+INSERT INTO tsga_sistema_estudio (sie_codigo, sie_nombre, sie_fecha_creacion, sie_fap_id, sie_mod_id)
+SELECT sistema.codigo, sistema.nombre, DATE '2020-01-01', fap.fap_id, moda.mod_id
+FROM (VALUES
+    ('PRE001', 'Sistema de créditos', 'FA001', 'PRESENCIAL'),
+    ('DIS002', 'Sistema por componentes', 'FA002', 'DISTANCIA'),
+    ('POS001', 'Sistema de postgrado', 'FA001', 'PRESENCIAL')) AS sistema (codigo, nombre, forma, modalidad)
+JOIN tsga_forma_aprobacion fap ON fap.fap_codigo = sistema.forma
+JOIN tsga_modalidad moda ON moda.mod_codigo = sistema.modalidad;
+
+-- El área de formación (catálogo AREA) queda nula si el catálogo aún no tiene el ítem.
+INSERT INTO tsga_unidad_operativa (uop_nombre, uop_descr, uop_area_formacion)
+SELECT unidad.nombre, unidad.nombre,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'AREA' AND itc.itc_codigo = unidad.area)
+FROM (VALUES
+    ('Facultad de Ingeniería', 'TECNICA'),
+    ('Facultad de Ciencias Administrativas', 'ADMINISTRATIVA')) AS unidad (nombre, area);
+
+INSERT INTO tsga_periodo_academico (pac_codigo, pac_nombre, pac_descripcion, pac_fecha_inicio, pac_fecha_fin, pac_vigente)
+VALUES
+    ('2025-2', 'Octubre 2025 - Febrero 2026', 'Período anterior', DATE '2025-10-01', DATE '2026-02-28', 'N'),
+    ('2026-1', 'Abril 2026 - Agosto 2026', 'Período activo', DATE '2026-04-01', DATE '2026-08-31', 'S');
+
+-- PROG001 se oferta en el período activo; PROG002 es un programa reconocido.
+INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop_id, pra_sie_id, pra_mod_id,
+                                     pra_nac_id, pra_fecha_aprobacion, pra_fecha_caducidad, pra_fecha_ini_activ,
+                                     pra_tot_uni_apr, pra_perfil, pra_competencias, pra_responsable,
+                                     pra_por_min_asistencia, pra_por_min_cuantitativa, pra_numero_periodo,
+                                     pra_reconocimiento, pra_estado)
+SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
+       DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
+       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO')
+FROM (VALUES
+    ('PROG001', 'Ingeniería de Sistemas', 'Ingeniero de Sistemas', 'Facultad de Ingeniería', 'PRE001', 'PRESENCIAL',
+     'PRE01', 240, 10, 'N'),
+    ('PROG002', 'Maestría en Administración', 'Magíster en Administración', 'Facultad de Ciencias Administrativas',
+     'POS001', 'DISTANCIA', 'POST01', 60, 4, 'S'))
+    AS programa (codigo, nombre, titulo, unidad, sistema, modalidad, nivel, creditos, periodos, reconocimiento)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
+JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
+LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
