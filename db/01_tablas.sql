@@ -179,3 +179,72 @@ CREATE TABLE tsga_programa_academico (
     pra_guid                 text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
     pra_version_registro     integer NOT NULL DEFAULT 1
 );
+
+-- Centros donde se ejecuta un programa, sus requisitos (requisitos de servicio) y resoluciones.
+CREATE SEQUENCE ssga_centro_stu_ejecucion;
+CREATE TABLE tsga_centro_stu_ejecucion (
+    cee_id               integer PRIMARY KEY DEFAULT nextval('ssga_centro_stu_ejecucion'),
+    cee_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    cee_cen_id           integer NOT NULL REFERENCES tsga_centro_universitario,
+    cee_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    cee_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_requi_progra_academico;
+CREATE TABLE tsga_requi_progra_academico (
+    par_id               integer PRIMARY KEY DEFAULT nextval('ssga_requi_progra_academico'),
+    par_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    par_srq_id           integer NOT NULL,
+    par_obligatorio      text NOT NULL DEFAULT 'N',
+    par_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_resolucion;
+CREATE TABLE tsga_resolucion (
+    res_id                integer PRIMARY KEY DEFAULT nextval('ssga_resolucion'),
+    res_pra_id            integer NOT NULL REFERENCES tsga_programa_academico,
+    res_numero_resolucion text NOT NULL,
+    res_ent_id            integer NOT NULL,
+    res_guid              text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    res_version_registro  integer NOT NULL DEFAULT 1
+);
+
+-- Estructura curricular de un programa y sus variaciones.
+CREATE SEQUENCE ssga_estructura_curricular;
+CREATE TABLE tsga_estructura_curricular (
+    ecu_id               integer PRIMARY KEY DEFAULT nextval('ssga_estructura_curricular'),
+    ecu_pra_id           integer NOT NULL UNIQUE REFERENCES tsga_programa_academico,
+    ecu_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ecu_variacion;
+CREATE TABLE tsga_ecu_variacion (
+    ecv_id               integer PRIMARY KEY DEFAULT nextval('ssga_ecu_variacion'),
+    ecv_ecu_id           integer NOT NULL REFERENCES tsga_estructura_curricular,
+    ecv_nombre           text NOT NULL,
+    ecv_descripcion      text,
+    ecv_fecha_desde      date NOT NULL,
+    ecv_fecha_hasta      date,
+    ecv_total_creditos   integer NOT NULL DEFAULT 0,
+    ecv_ent_id           integer,
+    ecv_vigente          text NOT NULL DEFAULT 'S',
+    ecv_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ecv_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Oferta de programas por período: etiquetas de oferta y variaciones ofertadas en un centro.
+CREATE TABLE tsga_oferta_etiqueta (
+    oet_id     serial PRIMARY KEY,
+    oet_pac_id integer NOT NULL REFERENCES tsga_periodo_academico,
+    oet_nombre text NOT NULL
+);
+
+CREATE SEQUENCE ssga_oferta_variacion;
+CREATE TABLE tsga_oferta_variacion (
+    ofv_id               integer PRIMARY KEY DEFAULT nextval('ssga_oferta_variacion'),
+    ofv_pac_id           integer NOT NULL REFERENCES tsga_periodo_academico,
+    ofv_ecv_id           integer NOT NULL REFERENCES tsga_ecu_variacion,
+    ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
+    ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
+    ofv_version_registro integer NOT NULL DEFAULT 1
+);

@@ -26,11 +26,10 @@ LANGUAGE sql AS $$
     SELECT pkg_sga_periodo_general.prc_obt_periodos();
 $$;
 
--- Los períodos vigentes (ec_vigente verdadero) o no vigentes (PeriodoAcademicoList.GetPeriodosAcademicosActivos
--- envía un booleano).
+-- Los períodos vigentes (ec_vigente 'S') o no vigentes ('N') (PeriodoAcademicoList.GetPeriodosAcademicosActivos).
 CREATE FUNCTION pkg_sga_periodo_general.prc_obt_periodos_vigentes(
-    ec_vigente boolean DEFAULT NULL,
+    ec_vigente text DEFAULT NULL,
     OUT sq_resultados refcursor)
 LANGUAGE sql AS $$
-    SELECT pkg_sga_periodo_general.prc_obt_periodos(CASE WHEN ec_vigente IS FALSE THEN 'N' ELSE 'S' END);
+    SELECT pkg_sga_periodo_general.prc_obt_periodos(coalesce(ec_vigente, 'S'));
 $$;

@@ -120,12 +120,14 @@ INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop
                                      pra_nac_id, pra_fecha_aprobacion, pra_fecha_caducidad, pra_fecha_ini_activ,
                                      pra_tot_uni_apr, pra_perfil, pra_competencias, pra_responsable,
                                      pra_por_min_asistencia, pra_por_min_cuantitativa, pra_numero_periodo,
-                                     pra_reconocimiento, pra_estado)
+                                     pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
 SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
        DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
        'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
-        WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO')
+        WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOPERIODO' AND itc.itc_codigo = 'SEMESTRE')
 FROM (VALUES
     ('PROG001', 'Ingeniería de Sistemas', 'Ingeniero de Sistemas', 'Facultad de Ingeniería', 'PRE001', 'PRESENCIAL',
      'PRE01', 240, 10, 'N'),
@@ -137,3 +139,41 @@ JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
 JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
 JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
 LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+
+-- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
+-- el período activo con la etiqueta "Oferta regular".
+INSERT INTO tsga_centro_stu_ejecucion (cee_pra_id, cee_cen_id)
+SELECT pra.pra_id, cen.cen_id
+FROM tsga_programa_academico pra
+JOIN tsga_centro_universitario cen ON cen.cen_codigo = 'QUITO';
+
+INSERT INTO tsga_resolucion (res_pra_id, res_numero_resolucion, res_ent_id)
+SELECT pra.pra_id, 'RPC-SO-10-2020', coalesce(pra.pra_responsable, 0)
+FROM tsga_programa_academico pra;
+
+INSERT INTO tsga_requi_progra_academico (par_pra_id, par_srq_id, par_obligatorio)
+SELECT pra.pra_id, (SELECT min(srq_id) FROM tsga_ser_requisito), 'S'
+FROM tsga_programa_academico pra
+WHERE EXISTS (SELECT 1 FROM tsga_ser_requisito);
+
+INSERT INTO tsga_estructura_curricular (ecu_pra_id)
+SELECT pra_id FROM tsga_programa_academico;
+
+INSERT INTO tsga_ecu_variacion (ecv_ecu_id, ecv_nombre, ecv_descripcion, ecv_fecha_desde, ecv_total_creditos,
+                                ecv_ent_id)
+SELECT ecu.ecu_id, 'Malla 2020', 'Malla vigente de ' || pra.pra_nombre, DATE '2020-04-01', pra.pra_tot_uni_apr,
+       pra.pra_responsable
+FROM tsga_estructura_curricular ecu
+JOIN tsga_programa_academico pra ON pra.pra_id = ecu.ecu_pra_id;
+
+INSERT INTO tsga_oferta_etiqueta (oet_pac_id, oet_nombre)
+SELECT pac_id, 'Oferta regular' FROM tsga_periodo_academico WHERE pac_codigo = '2026-1';
+
+INSERT INTO tsga_oferta_variacion (ofv_pac_id, ofv_ecv_id, ofv_cee_id, ofv_oet_id)
+SELECT oet.oet_pac_id, ecv.ecv_id, cee.cee_id, oet.oet_id
+FROM tsga_programa_academico pra
+JOIN tsga_estructura_curricular ecu ON ecu.ecu_pra_id = pra.pra_id
+JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
+JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+WHERE pra.pra_codigo = 'PROG001';

@@ -48,7 +48,10 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
             if (!criteria.IsValid)
                 throw new ArgumentException(criteria.BrokenRulesCollection.ToString());
 
-            return DataPortal.Fetch<ProgramaOfertadoEtiquetaPeriodoList>(criteria);
+            // The list is fetched whole, so its total is its own count.
+            var lista = DataPortal.Fetch<ProgramaOfertadoEtiquetaPeriodoList>(criteria);
+            lista.TotalResultSetCount = lista.Count;
+            return lista;
         }
 
       /// <summary>
@@ -63,7 +66,10 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
             if (!criteria.IsValid)
                 throw new ArgumentException(criteria.BrokenRulesCollection.ToString());
 
-            return DataPortal.Fetch<ProgramaOfertadoEtiquetaPeriodoList>(criteria);
+            // The list is fetched whole, so its total is its own count.
+            var lista = DataPortal.Fetch<ProgramaOfertadoEtiquetaPeriodoList>(criteria);
+            lista.TotalResultSetCount = lista.Count;
+            return lista;
         }
 
         private ProgramaOfertadoEtiquetaPeriodoList()
