@@ -40,3 +40,63 @@ BEGIN
     RETURN total;
 END
 $$;
+
+-- Cuántas filas de ec_tabla, salvo la de clave en_id en la columna ec_columna_pk, tienen el valor
+-- ec_valor en ec_columna (VerificaCampoDuplicadoDao; sin distinguir mayúsculas ni espacios a los lados).
+CREATE FUNCTION pkg_sga_util.prc_obt_verificar_codigo(
+    ec_tabla text DEFAULT NULL,
+    ec_columna_pk text DEFAULT NULL,
+    ec_columna text DEFAULT NULL,
+    en_id integer DEFAULT NULL,
+    ec_valor text DEFAULT NULL,
+    OUT sn_resultado integer)
+LANGUAGE plpgsql AS $$
+BEGIN
+    EXECUTE format('SELECT count(*) FROM %I WHERE upper(trim(%I::text)) = upper(trim($1)) AND %I <> $2',
+                   lower(ec_tabla), lower(ec_columna), lower(ec_columna_pk))
+        INTO sn_resultado USING ec_valor, coalesce(en_id, 0);
+END
+$$;
+
+-- 1 si existe el procedimiento ec_nombre_procedimiento (PAQUETE.PROCEDIMIENTO), si no 0
+-- (ComProcedimientoDao).
+CREATE FUNCTION pkg_sga_util.prc_com_procedimiento(
+    ec_nombre_procedimiento text DEFAULT NULL,
+    OUT sn_resultado integer)
+LANGUAGE plpgsql AS $$
+BEGIN
+    SELECT least(count(*), 1) INTO sn_resultado
+    FROM pg_proc pro
+    JOIN pg_namespace esq ON esq.oid = pro.pronamespace
+    WHERE esq.nspname || '.' || pro.proname = lower(ec_nombre_procedimiento);
+END
+$$;
+
+-- 1 si existe el paquete ec_nombre_paquete, si no 0 (ComprobarPaqueteDao).
+CREATE FUNCTION pkg_sga_util.prc_com_paquete(
+    ec_nombre_paquete text DEFAULT NULL,
+    OUT sn_resultado integer)
+LANGUAGE plpgsql AS $$
+BEGIN
+    SELECT least(count(*), 1) INTO sn_resultado FROM pg_namespace WHERE nspname = lower(ec_nombre_paquete);
+END
+$$;
+
+-- Cuántas filas de otras tablas apuntan a la fila en_id de la tabla de la clase ec_clase (la
+-- tabla T<área>_<clase> del esquema ec_esquema, o del esquema público si es nulo).
+CREATE FUNCTION pkg_sga_util.prc_obt_usado(
+    en_id integer DEFAULT NULL,
+    ec_clase text DEFAULT NULL,
+    ec_esquema text DEFAULT NULL,
+    OUT sn_usado integer)
+LANGUAGE plpgsql AS $$
+DECLARE
+    tabla text;
+BEGIN
+    SELECT format('%I.%I', schemaname, tablename) INTO tabla
+    FROM pg_tables
+    WHERE schemaname = lower(coalesce(ec_esquema, 'public')) AND tablename LIKE 't___\_' || lower(ec_clase);
+    sn_usado := CASE WHEN tabla IS NULL THEN 0
+                     ELSE pkg_sga_util.fn_contar_referencias(tabla, en_id, ARRAY[]::text[]) END;
+END
+$$;

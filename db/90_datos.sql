@@ -78,3 +78,98 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('docx'),
     ('jpg'),
     ('png');
+
+-- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
+INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
+    ('SYLLABUS', 'Nortebex Syllabus', 'Gestión académica', '1.0');
+
+INSERT INTO tseg_canal (can_codigo, can_nombre, can_descripcion) VALUES
+    ('WEB', 'Web', 'Aplicación web');
+
+-- El administrador: su persona, usuario, cuenta (login administrador), activa en SYLLABUS, con los
+-- roles ADMIN y ESTUDIANTE. Su contraseña la comprueba el sustituto del ingreso (App_Data/usuarios.txt).
+INSERT INTO tsga_persona (per_primer_nombre, per_primer_apellido) VALUES ('Administrador', 'Syllabus');
+
+INSERT INTO tseg_usuario (ent_id)
+SELECT ent_id FROM tsga_persona WHERE per_primer_nombre = 'Administrador' AND per_primer_apellido = 'Syllabus';
+
+INSERT INTO tseg_cuenta (cta_login, ent_id)
+SELECT 'administrador', ent_id FROM tseg_usuario;
+
+INSERT INTO tseg_cuenta_sistema (cta_id, sis_id, cts_estado_id)
+SELECT cta.cta_id, sis.sis_id, est.itc_id
+FROM tseg_cuenta cta
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS'
+JOIN tadm_item_catalogo est ON est.itc_codigo = 'CUEACTIVA'
+    AND est.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ESTADOCUENTA')
+WHERE cta.cta_login = 'administrador';
+
+INSERT INTO tseg_rol (sis_id, rol_codigo, rol_nombre, rol_descripcion, rol_eliminacion)
+SELECT sis.sis_id, rol.codigo, rol.nombre, rol.nombre, 'N'
+FROM (VALUES
+    ('ADMIN', 'Administrador'),
+    ('ESTUDIANTE', 'Estudiante'),
+    ('ASPIRANTE', 'Aspirante')) AS rol (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_usuario_rol (ent_id, rol_id)
+SELECT cta.ent_id, rol.rol_id
+FROM tseg_cuenta cta
+JOIN tseg_rol rol ON rol.rol_codigo IN ('ADMIN', 'ESTUDIANTE')
+WHERE cta.cta_login = 'administrador';
+
+-- Acciones: la letra de cada IAction.
+INSERT INTO tseg_accion (acc_codigo, acc_nombre) VALUES
+    ('C', 'Crear'),
+    ('O', 'Obtener'),
+    ('A', 'Actualizar'),
+    ('E', 'Eliminar'),
+    ('X', 'Ejecutar');
+
+-- Módulos y funcionalidades con los recursos que el código verifica: las clases de negocio (sus
+-- reglas de tipo "Clase.Letra") y los recursos con nombre de las páginas.
+INSERT INTO tseg_modulo (sis_id, mdl_codigo, mdl_nombre, mdl_descripcion)
+SELECT sis.sis_id, modulo.codigo, modulo.nombre, modulo.nombre
+FROM (VALUES
+    ('ADMINISTRACION', 'Administración'),
+    ('INFRAESTRUCTURA', 'Infraestructura')) AS modulo (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_funcionalidad (sis_id, mdl_id, trx_codigo_funcionalidad, trx_nombre, trx_descripcion, trx_url)
+SELECT mdl.sis_id, mdl.mdl_id, fun.codigo, fun.nombre, fun.nombre, fun.url
+FROM (VALUES
+    ('ADMINISTRACION', 'ADMPERSONAS', 'Administración de personas', NULL),
+    ('INFRAESTRUCTURA', 'EDIFICIOS', 'Edificios', 'Edificios.aspx')) AS fun (modulo, codigo, nombre, url)
+JOIN tseg_modulo mdl ON mdl.mdl_codigo = fun.modulo;
+
+INSERT INTO tseg_funcionalidad_recurso (trx_id, rfu_nombre)
+SELECT trx.trx_id, recurso.nombre
+FROM (VALUES
+    ('ADMPERSONAS', 'Funcionalidad.AdministracionPersona'),
+    ('ADMPERSONAS', 'Persona'),
+    ('EDIFICIOS', 'Edificios.aspx'),
+    ('EDIFICIOS', 'EdificioList'),
+    ('EDIFICIOS', 'Edificio')) AS recurso (funcionalidad, nombre)
+JOIN tseg_funcionalidad trx ON trx.trx_codigo_funcionalidad = recurso.funcionalidad;
+
+INSERT INTO tseg_funcionalidad_accion (trx_id, acc_id)
+SELECT trx.trx_id, acc.acc_id FROM tseg_funcionalidad trx CROSS JOIN tseg_accion acc;
+
+-- El rol ADMIN puede todo en sus funcionalidades; ESTUDIANTE, nada.
+INSERT INTO tseg_permiso (rol_id, tra_id, prm_nombre)
+SELECT rol.rol_id, tra.tra_id, trx.trx_nombre || ' - ' || acc.acc_nombre
+FROM tseg_funcionalidad_accion tra
+JOIN tseg_funcionalidad trx ON trx.trx_id = tra.trx_id
+JOIN tseg_accion acc ON acc.acc_id = tra.acc_id
+JOIN tseg_rol rol ON rol.rol_codigo = 'ADMIN';
+
+INSERT INTO tseg_menu_item (mit_codigo, mit_nombre, mit_descripcion, trx_id)
+SELECT 'PRINCIPAL', trx.trx_nombre, trx.trx_descripcion, trx.trx_id
+FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
+
+-- Parámetros: tamaño de página de las grillas y de dónde salen los permisos (S = del rol elegido
+-- en la sesión web, N = los del usuario).
+INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
+    ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
+    ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
