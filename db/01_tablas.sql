@@ -87,39 +87,6 @@ CREATE TABLE tsga_tipo_contenido (
     tca_tipo text NOT NULL UNIQUE
 );
 
--- Matrícula y trámites académicos
--- Trámites académicos: tac_num_archivos y tac_tam_archivos (bytes) limitan los adjuntos de sus
--- solicitudes; el tipo es un ítem del catálogo TIPOTRAMITE.
-CREATE TABLE tsga_tramite_academico (
-    tac_id             serial PRIMARY KEY,
-    tac_codigo         text NOT NULL UNIQUE,
-    tac_nombre         text NOT NULL,
-    tac_descripcion    text,
-    tac_tipo_tramite   integer NOT NULL REFERENCES tadm_item_catalogo,
-    tac_tiempo_gestion integer NOT NULL DEFAULT 0,
-    tac_mensaje        text,
-    tac_num_archivos   integer NOT NULL DEFAULT 0,
-    tac_tam_archivos   integer NOT NULL DEFAULT 0,
-    tac_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
-);
-
--- Solicitudes de trámite; sot_numero da nombre al contenedor de sus archivos.
-CREATE SEQUENCE ssga_solicitud_tramite;
-CREATE TABLE tsga_solicitud_tramite (
-    sot_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_tramite'),
-    sot_numero integer NOT NULL UNIQUE,
-    sot_tac_id integer NOT NULL REFERENCES tsga_tramite_academico
-);
-
--- Archivos adjuntos de una solicitud; sta_url queda vacía mientras el archivo está solo en el
--- almacenamiento temporal.
-CREATE TABLE tsga_sol_tramite_archivo (
-    sta_id             serial PRIMARY KEY,
-    sta_sot_id         integer NOT NULL REFERENCES tsga_solicitud_tramite,
-    sta_nombre_archivo text NOT NULL,
-    sta_longitud       bigint NOT NULL,
-    sta_url            text,
-    UNIQUE (sta_sot_id, sta_nombre_archivo)
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
 -- (país -> provincia -> cantón -> ciudad -> parroquia).
@@ -150,6 +117,8 @@ CREATE TABLE tsga_tac_estado (
     tae_codigo      text NOT NULL UNIQUE,
     tae_nombre      text NOT NULL,
     tae_descripcion text
+);
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
 CREATE TABLE tsga_modalidad (
@@ -310,6 +279,8 @@ CREATE TABLE tsga_oferta_variacion (
     ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
     ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
     ofv_version_registro integer NOT NULL DEFAULT 1
+);
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
 CREATE TABLE tsga_sistema (
@@ -474,4 +445,39 @@ CREATE TABLE tadm_parametro (
     par_tipo_dato_id integer REFERENCES tadm_item_catalogo,
     par_editable     text NOT NULL DEFAULT 'S',
     par_categoria_id integer REFERENCES tadm_item_catalogo
+);
+
+-- Matrícula y trámites académicos
+-- Trámites académicos: tac_num_archivos y tac_tam_archivos (bytes) limitan los adjuntos de sus
+-- solicitudes; el tipo es un ítem del catálogo TIPOTRAMITE.
+CREATE TABLE tsga_tramite_academico (
+    tac_id             serial PRIMARY KEY,
+    tac_codigo         text NOT NULL UNIQUE,
+    tac_nombre         text NOT NULL,
+    tac_descripcion    text,
+    tac_tipo_tramite   integer NOT NULL REFERENCES tadm_item_catalogo,
+    tac_tiempo_gestion integer NOT NULL DEFAULT 0,
+    tac_mensaje        text,
+    tac_num_archivos   integer NOT NULL DEFAULT 0,
+    tac_tam_archivos   integer NOT NULL DEFAULT 0,
+    tac_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Solicitudes de trámite; sot_numero da nombre al contenedor de sus archivos.
+CREATE SEQUENCE ssga_solicitud_tramite;
+CREATE TABLE tsga_solicitud_tramite (
+    sot_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_tramite'),
+    sot_numero integer NOT NULL UNIQUE,
+    sot_tac_id integer NOT NULL REFERENCES tsga_tramite_academico
+);
+
+-- Archivos adjuntos de una solicitud; sta_url queda vacía mientras el archivo está solo en el
+-- almacenamiento temporal.
+CREATE TABLE tsga_sol_tramite_archivo (
+    sta_id             serial PRIMARY KEY,
+    sta_sot_id         integer NOT NULL REFERENCES tsga_solicitud_tramite,
+    sta_nombre_archivo text NOT NULL,
+    sta_longitud       bigint NOT NULL,
+    sta_url            text,
+    UNIQUE (sta_sot_id, sta_nombre_archivo)
 );

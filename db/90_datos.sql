@@ -79,19 +79,6 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('jpg'),
     ('png');
 
--- Matrícula y trámites académicos
--- Un trámite que admite hasta 3 adjuntos de 100 KB en total, y una solicitud suya sin archivos.
-INSERT INTO tsga_tramite_academico (tac_codigo, tac_nombre, tac_descripcion, tac_tipo_tramite, tac_tiempo_gestion,
-                                    tac_mensaje, tac_num_archivos, tac_tam_archivos)
-SELECT 'CERTMAT', 'Certificado de matrícula', 'Certificado de matrícula del período', tip.itc_id, 3,
-       'Adjunte la copia de su cédula', 3, 102400
-FROM tadm_item_catalogo tip
-JOIN tadm_catalogo cat ON cat.cat_id = tip.itc_cat_id AND cat.cat_codigo = 'TIPOTRAMITE'
-ORDER BY tip.itc_id
-LIMIT 1;
-
-INSERT INTO tsga_solicitud_tramite (sot_numero, sot_tac_id)
-SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Un catálogo por cada código que nombra el código, con unos ítems y los que se buscan por código;
 -- la jerarquía geográfica país -> provincia -> cantón -> ciudad -> parroquia con lugares reales.
@@ -363,7 +350,19 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('EVALUANDOSE', 'Evaluándose', 'Solicitud en evaluación'),
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
+
 -- Programas académicos, estructuras curriculares y componentes educativos
+-- Tipos de período de un programa (pra_periodo_pra_acad).
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('TIPOPERIODO', 'Tipos de período de los programas');
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('TIPOPERIODO', 'SEMESTRE', 'Semestre'),
+    ('TIPOPERIODO', 'ANIO', 'Año')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
 INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
     ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
     ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
@@ -461,6 +460,7 @@ JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
 JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
 JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
 WHERE pra.pra_codigo = 'PROG001';
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
 INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
@@ -555,3 +555,16 @@ FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
 INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
     ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
     ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
+
+-- Matrícula y trámites académicos
+-- Un trámite que admite hasta 3 adjuntos de 100 KB en total, y una solicitud suya sin archivos.
+INSERT INTO tsga_tramite_academico (tac_codigo, tac_nombre, tac_descripcion, tac_tipo_tramite, tac_tiempo_gestion,
+                                    tac_mensaje, tac_num_archivos, tac_tam_archivos)
+SELECT 'CERTMAT', 'Certificado de matrícula', 'Certificado de matrícula del período', tip.itc_id, 3,
+       'Adjunte la copia de su cédula', 3, 102400
+FROM tadm_item_catalogo tip
+JOIN tadm_catalogo cat ON cat.cat_id = tip.itc_cat_id AND cat.cat_codigo = 'TIPOTRAMITE'
+WHERE tip.itc_codigo = 'CERTIFICADO';
+
+INSERT INTO tsga_solicitud_tramite (sot_numero, sot_tac_id)
+SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';
