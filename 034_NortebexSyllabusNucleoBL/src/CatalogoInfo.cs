@@ -35,6 +35,19 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		private CatalogoInfo()
         { /* Require use of factory methods */ }
 		#endregion
+
+		#region Data Access
+		private void Child_Fetch(SafeDataReader sdr)
+		{
+			Id = Convert.ToInt32(sdr.GetValue("cat_id"));
+			IdPadre = sdr.GetValue("cat_padre") == DBNull.Value ? 0 : Convert.ToInt32(sdr.GetValue("cat_padre"));
+			Codigo = sdr.GetString("cat_codigo");
+			Nombre = sdr.GetString("cat_nombre");
+			Descripcion = sdr.GetString("cat_descripcion");
+			EsEditable = Nortebex.Syllabus.Framework.Common.Util.UtilConvert.ToBool(sdr.GetString("cat_editable"));
+			Activo = Nortebex.Syllabus.Framework.Common.Util.UtilConvert.ToBoolFromStateActivoInactive(sdr.GetString("cat_estado"));
+		}
+		#endregion
 	}
 }
 

@@ -122,7 +122,7 @@ namespace Nortebex.Syllabus.Tests
             string codigo = "PRUEBA" + DateTime.Now.Ticks % 100000000;
             var catalogo = Catalogo.NewCatalogo();
             catalogo.Codigo = codigo;
-            catalogo.Nombre = "Catálogo de prueba";
+            catalogo.Nombre = "Catálogo " + codigo;
             catalogo.Descripcion = "Catálogo de prueba";
             catalogo.Estado = "ACTIVO";
             catalogo.EsEditable = true;
@@ -136,6 +136,9 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal("Uno", item.Nombre);
             Assert.Equal(codigo, item.CatCodigo);
             Assert.Equal("Uno", Assert.Single(CatalogoLookup.GetCatalogoLookup(codigo)).Value);
+            var criterio = new CatalogoCriteria();
+            criterio.Nombre = codigo;
+            Assert.Equal(codigo, Assert.Single(CatalogoList.GetCatalogoList(criterio)).Codigo);
             Assert.Throws<InvalidOperationException>(() => leido.Items.AgregarItem("Otro", "UNO", "Repetido"));
 
             Catalogo.DeleteCatalogo(catalogo.Id);
