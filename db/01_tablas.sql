@@ -117,6 +117,8 @@ CREATE TABLE tsga_tac_estado (
     tae_codigo      text NOT NULL UNIQUE,
     tae_nombre      text NOT NULL,
     tae_descripcion text
+);
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
 CREATE TABLE tsga_modalidad (
@@ -277,6 +279,8 @@ CREATE TABLE tsga_oferta_variacion (
     ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
     ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
     ofv_version_registro integer NOT NULL DEFAULT 1
+);
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
 CREATE TABLE tsga_sistema (

@@ -350,7 +350,19 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('EVALUANDOSE', 'Evaluándose', 'Solicitud en evaluación'),
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
+
 -- Programas académicos, estructuras curriculares y componentes educativos
+-- Tipos de período de un programa (pra_periodo_pra_acad).
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('TIPOPERIODO', 'Tipos de período de los programas');
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('TIPOPERIODO', 'SEMESTRE', 'Semestre'),
+    ('TIPOPERIODO', 'ANIO', 'Año')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
 INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
     ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
     ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
@@ -448,6 +460,7 @@ JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
 JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
 JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
 WHERE pra.pra_codigo = 'PROG001';
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
 INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
