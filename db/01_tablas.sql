@@ -118,3 +118,331 @@ CREATE TABLE tsga_tac_estado (
     tae_nombre      text NOT NULL,
     tae_descripcion text
 );
+
+-- Programas académicos, estructuras curriculares y componentes educativos
+-- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
+CREATE TABLE tsga_modalidad (
+    mod_id             serial PRIMARY KEY,
+    mod_codigo         text NOT NULL UNIQUE,
+    mod_nombre         text NOT NULL,
+    mod_descripcion    text,
+    mod_fecha_creacion date NOT NULL DEFAULT current_date,
+    mod_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_nivel_academico (
+    nac_id          serial PRIMARY KEY,
+    nac_codigo      text NOT NULL UNIQUE,
+    nac_nombre      text NOT NULL,
+    nac_descripcion text,
+    nac_nivel       text,
+    nac_guid        text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_forma_aprobacion (
+    fap_id     serial PRIMARY KEY,
+    fap_codigo text NOT NULL UNIQUE,
+    fap_nombre text NOT NULL
+);
+
+CREATE TABLE tsga_sistema_estudio (
+    sie_id              serial PRIMARY KEY,
+    sie_codigo          text NOT NULL UNIQUE,
+    sie_nombre          text NOT NULL,
+    sie_fecha_creacion  date NOT NULL DEFAULT current_date,
+    sie_fecha_caducidad date,
+    sie_fap_id          integer NOT NULL REFERENCES tsga_forma_aprobacion,
+    sie_mod_id          integer REFERENCES tsga_modalidad,
+    sie_tipo_grupo      integer,
+    sie_guid            text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Unidades operativas (unidades académicas); el área de formación es un ítem del catálogo AREA.
+CREATE TABLE tsga_unidad_operativa (
+    uop_id             serial PRIMARY KEY,
+    uop_nombre         text NOT NULL UNIQUE,
+    uop_descr          text,
+    uop_tipo           integer,
+    uop_area_formacion integer REFERENCES tadm_item_catalogo,
+    uop_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Períodos académicos; pac_vigente 'S' = período activo.
+CREATE SEQUENCE ssga_periodo_academico;
+CREATE TABLE tsga_periodo_academico (
+    pac_id               integer PRIMARY KEY DEFAULT nextval('ssga_periodo_academico'),
+    pac_codigo           text NOT NULL UNIQUE,
+    pac_nombre           text NOT NULL,
+    pac_descripcion      text,
+    pac_fecha_inicio     date NOT NULL,
+    pac_fecha_fin        date NOT NULL,
+    pac_estado           integer REFERENCES tadm_item_catalogo,
+    pac_vigente          text NOT NULL DEFAULT 'N',
+    pac_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pac_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Programas académicos. pra_responsable es el ente emisor (ent_id); pra_periodo_pra_acad es el
+-- tipo de período (ítem de catálogo); pra_estado, un ítem de ESTADOSPROGACAD.
+CREATE SEQUENCE ssga_programa_academico;
+CREATE TABLE tsga_programa_academico (
+    pra_id                   integer PRIMARY KEY DEFAULT nextval('ssga_programa_academico'),
+    pra_codigo               text NOT NULL UNIQUE,
+    pra_nombre               text NOT NULL,
+    pra_titulo               text NOT NULL,
+    pra_uop_id               integer NOT NULL REFERENCES tsga_unidad_operativa,
+    pra_sie_id               integer NOT NULL REFERENCES tsga_sistema_estudio,
+    pra_mod_id               integer NOT NULL REFERENCES tsga_modalidad,
+    pra_nac_id               integer NOT NULL REFERENCES tsga_nivel_academico,
+    pra_fecha_aprobacion     date NOT NULL,
+    pra_fecha_caducidad      date NOT NULL,
+    pra_fecha_ini_activ      date,
+    pra_periodo_pra_acad     integer REFERENCES tadm_item_catalogo,
+    pra_tot_uni_apr          integer,
+    pra_perfil               text,
+    pra_competencias         text,
+    pra_responsable          integer,
+    pra_por_min_asistencia   numeric NOT NULL DEFAULT 0,
+    pra_por_min_cuantitativa numeric NOT NULL DEFAULT 0,
+    pra_numero_periodo       integer NOT NULL,
+    pra_vigente              text NOT NULL DEFAULT 'S',
+    pra_estado               integer REFERENCES tadm_item_catalogo,
+    pra_reconocimiento       text NOT NULL DEFAULT 'N',
+    pra_guid                 text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pra_version_registro     integer NOT NULL DEFAULT 1
+);
+
+-- Centros donde se ejecuta un programa, sus requisitos (requisitos de servicio) y resoluciones.
+CREATE SEQUENCE ssga_centro_stu_ejecucion;
+CREATE TABLE tsga_centro_stu_ejecucion (
+    cee_id               integer PRIMARY KEY DEFAULT nextval('ssga_centro_stu_ejecucion'),
+    cee_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    cee_cen_id           integer NOT NULL REFERENCES tsga_centro_universitario,
+    cee_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    cee_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_requi_progra_academico;
+CREATE TABLE tsga_requi_progra_academico (
+    par_id               integer PRIMARY KEY DEFAULT nextval('ssga_requi_progra_academico'),
+    par_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    par_srq_id           integer NOT NULL,
+    par_obligatorio      text NOT NULL DEFAULT 'N',
+    par_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_resolucion;
+CREATE TABLE tsga_resolucion (
+    res_id                integer PRIMARY KEY DEFAULT nextval('ssga_resolucion'),
+    res_pra_id            integer NOT NULL REFERENCES tsga_programa_academico,
+    res_numero_resolucion text NOT NULL,
+    res_ent_id            integer NOT NULL,
+    res_guid              text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    res_version_registro  integer NOT NULL DEFAULT 1
+);
+
+-- Estructura curricular de un programa y sus variaciones.
+CREATE SEQUENCE ssga_estructura_curricular;
+CREATE TABLE tsga_estructura_curricular (
+    ecu_id               integer PRIMARY KEY DEFAULT nextval('ssga_estructura_curricular'),
+    ecu_pra_id           integer NOT NULL UNIQUE REFERENCES tsga_programa_academico,
+    ecu_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ecu_variacion;
+CREATE TABLE tsga_ecu_variacion (
+    ecv_id               integer PRIMARY KEY DEFAULT nextval('ssga_ecu_variacion'),
+    ecv_ecu_id           integer NOT NULL REFERENCES tsga_estructura_curricular,
+    ecv_nombre           text NOT NULL,
+    ecv_descripcion      text,
+    ecv_fecha_desde      date NOT NULL,
+    ecv_fecha_hasta      date,
+    ecv_total_creditos   integer NOT NULL DEFAULT 0,
+    ecv_ent_id           integer,
+    ecv_vigente          text NOT NULL DEFAULT 'S',
+    ecv_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ecv_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Oferta de programas por período: etiquetas de oferta y variaciones ofertadas en un centro.
+CREATE TABLE tsga_oferta_etiqueta (
+    oet_id     serial PRIMARY KEY,
+    oet_pac_id integer NOT NULL REFERENCES tsga_periodo_academico,
+    oet_nombre text NOT NULL
+);
+
+CREATE SEQUENCE ssga_oferta_variacion;
+CREATE TABLE tsga_oferta_variacion (
+    ofv_id               integer PRIMARY KEY DEFAULT nextval('ssga_oferta_variacion'),
+    ofv_pac_id           integer NOT NULL REFERENCES tsga_periodo_academico,
+    ofv_ecv_id           integer NOT NULL REFERENCES tsga_ecu_variacion,
+    ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
+    ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
+    ofv_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
+CREATE TABLE tsga_sistema (
+    sis_id               serial PRIMARY KEY,
+    sis_codigo           text NOT NULL UNIQUE,
+    sis_nombre           text NOT NULL,
+    sis_descripcion      text,
+    sis_version_software text,
+    sis_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tseg_canal (
+    can_id          serial PRIMARY KEY,
+    can_codigo      text NOT NULL UNIQUE,
+    can_nombre      text NOT NULL,
+    can_descripcion text,
+    can_guid        text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Usuarios (un ente con cuenta), cuentas de ingreso y su estado en cada sistema.
+CREATE TABLE tseg_usuario (
+    ent_id   integer PRIMARY KEY REFERENCES tsga_persona,
+    usr_guid text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tseg_cuenta (
+    cta_id               serial PRIMARY KEY,
+    cta_login            text NOT NULL UNIQUE,
+    cta_fecha_creacion   timestamp NOT NULL DEFAULT localtimestamp,
+    ent_id               integer NOT NULL REFERENCES tseg_usuario,
+    cta_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    cta_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE TABLE tseg_cuenta_sistema (
+    cts_id               serial PRIMARY KEY,
+    cta_id               integer NOT NULL REFERENCES tseg_cuenta,
+    sis_id               integer NOT NULL REFERENCES tsga_sistema,
+    cts_estado_id        integer NOT NULL REFERENCES tadm_item_catalogo,
+    cts_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    cts_version_registro integer NOT NULL DEFAULT 1,
+    UNIQUE (cta_id, sis_id)
+);
+
+-- Sesiones de una cuenta en un canal; ses_fecha_fin es el cierre o, activa, su vencimiento.
+CREATE TABLE tseg_sesion (
+    ses_id           serial PRIMARY KEY,
+    cta_id           integer NOT NULL REFERENCES tseg_cuenta,
+    can_id           integer NOT NULL REFERENCES tseg_canal,
+    ses_login        text NOT NULL,
+    ses_estado       integer NOT NULL REFERENCES tadm_item_catalogo,
+    ses_fecha_inicio timestamp NOT NULL,
+    ses_fecha_fin    timestamp
+);
+
+-- Roles de un sistema (con su horario de trabajo, nulo = todo el día) y los de cada usuario.
+CREATE TABLE tseg_rol (
+    rol_id               serial PRIMARY KEY,
+    sis_id               integer NOT NULL REFERENCES tsga_sistema,
+    rol_codigo           text NOT NULL,
+    rol_nombre           text NOT NULL,
+    rol_descripcion      text,
+    rol_activo           text NOT NULL DEFAULT 'S',
+    rol_eliminacion      text NOT NULL DEFAULT 'S',
+    rol_hora_inicio      time,
+    rol_hora_fin         time,
+    rol_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    rol_version_registro integer NOT NULL DEFAULT 1,
+    UNIQUE (sis_id, rol_codigo)
+);
+
+CREATE TABLE tseg_usuario_rol (
+    uro_id                integer PRIMARY KEY GENERATED BY DEFAULT AS IDENTITY,
+    ent_id                integer NOT NULL REFERENCES tseg_usuario,
+    rol_id                integer NOT NULL REFERENCES tseg_rol,
+    uro_fecha_asignacion  timestamp NOT NULL DEFAULT localtimestamp,
+    uro_fecha_vencimiento timestamp,
+    uro_guid              text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Módulos, funcionalidades (transacciones) con sus recursos y acciones, permisos y menús.
+CREATE TABLE tseg_modulo (
+    mdl_id          serial PRIMARY KEY,
+    sis_id          integer NOT NULL REFERENCES tsga_sistema,
+    mdl_codigo      text NOT NULL UNIQUE,
+    mdl_nombre      text NOT NULL,
+    mdl_descripcion text,
+    mdl_activo      text NOT NULL DEFAULT 'S',
+    mdl_guid        text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tseg_funcionalidad (
+    trx_id                   serial PRIMARY KEY,
+    sis_id                   integer NOT NULL REFERENCES tsga_sistema,
+    mdl_id                   integer NOT NULL REFERENCES tseg_modulo,
+    trx_codigo_funcionalidad text NOT NULL UNIQUE,
+    trx_nombre               text NOT NULL,
+    trx_descripcion          text,
+    trx_url                  text,
+    trx_url_ayuda            text,
+    trx_estado               text NOT NULL DEFAULT 'A',
+    trx_guid                 text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Recursos de una funcionalidad: el nombre de una clase o de un permiso de página; rfu_tipo es
+-- un ítem de catálogo opcional.
+CREATE TABLE tseg_funcionalidad_recurso (
+    trf_id      serial PRIMARY KEY,
+    trx_id      integer NOT NULL REFERENCES tseg_funcionalidad,
+    rfu_nombre  text NOT NULL,
+    rfu_tipo    integer REFERENCES tadm_item_catalogo,
+    trf_guid    text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Acciones (el código es la letra de IAction: C, O, E, X, A).
+CREATE TABLE tseg_accion (
+    acc_id     serial PRIMARY KEY,
+    acc_codigo text NOT NULL UNIQUE,
+    acc_nombre text NOT NULL,
+    acc_guid   text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tseg_funcionalidad_accion (
+    tra_id integer PRIMARY KEY GENERATED BY DEFAULT AS IDENTITY,
+    trx_id integer NOT NULL REFERENCES tseg_funcionalidad,
+    acc_id integer NOT NULL REFERENCES tseg_accion,
+    UNIQUE (trx_id, acc_id)
+);
+
+-- Permiso de un rol (o de un usuario, ent_id) sobre una acción de una funcionalidad.
+CREATE TABLE tseg_permiso (
+    prm_id             serial PRIMARY KEY,
+    rol_id             integer REFERENCES tseg_rol,
+    ent_id             integer REFERENCES tseg_usuario,
+    tra_id             integer NOT NULL REFERENCES tseg_funcionalidad_accion,
+    prm_nombre         text,
+    prm_autorizado     text NOT NULL DEFAULT 'S',
+    prm_fecha_creacion timestamp NOT NULL DEFAULT localtimestamp,
+    prm_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tseg_menu_item (
+    mit_id           serial PRIMARY KEY,
+    mit_codigo       text NOT NULL,
+    mit_nombre       text NOT NULL,
+    mit_padre_id     integer REFERENCES tseg_menu_item,
+    mit_tipo         integer REFERENCES tadm_item_catalogo,
+    mit_men_id       integer,
+    mit_nombre_icono text,
+    mit_descripcion  text,
+    mit_parametro    text,
+    trx_id           integer REFERENCES tseg_funcionalidad
+);
+
+-- Parámetros del sistema (PKG_ADM_PARAMETRO); categoría y tipo de dato son ítems de catálogo.
+CREATE TABLE tadm_parametro (
+    par_id           serial PRIMARY KEY,
+    par_codigo       text NOT NULL UNIQUE,
+    par_nombre       text NOT NULL,
+    par_descripcion  text,
+    par_valor        text,
+    par_tipo_dato_id integer REFERENCES tadm_item_catalogo,
+    par_editable     text NOT NULL DEFAULT 'S',
+    par_categoria_id integer REFERENCES tadm_item_catalogo
+);

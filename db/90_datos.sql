@@ -350,3 +350,208 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('EVALUANDOSE', 'Evaluándose', 'Solicitud en evaluación'),
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
+
+-- Programas académicos, estructuras curriculares y componentes educativos
+-- Tipos de período de un programa (pra_periodo_pra_acad).
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('TIPOPERIODO', 'Tipos de período de los programas');
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('TIPOPERIODO', 'SEMESTRE', 'Semestre'),
+    ('TIPOPERIODO', 'ANIO', 'Año')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
+INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
+    ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
+    ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
+
+INSERT INTO tsga_nivel_academico (nac_codigo, nac_nombre, nac_descripcion, nac_nivel) VALUES
+    ('PRE01', 'Pregrado', 'Tercer nivel', '3'),
+    ('POST01', 'Postgrado', 'Cuarto nivel', '4');
+
+INSERT INTO tsga_forma_aprobacion (fap_codigo, fap_nombre) VALUES
+    ('FA001', 'Por créditos'),
+    ('FA002', 'Por componentes');
+
+INSERT INTO tsga_sistema_estudio (sie_codigo, sie_nombre, sie_fecha_creacion, sie_fap_id, sie_mod_id)
+SELECT sistema.codigo, sistema.nombre, DATE '2020-01-01', fap.fap_id, moda.mod_id
+FROM (VALUES
+    ('PRE001', 'Sistema de créditos', 'FA001', 'PRESENCIAL'),
+    ('DIS002', 'Sistema por componentes', 'FA002', 'DISTANCIA'),
+    ('POS001', 'Sistema de postgrado', 'FA001', 'PRESENCIAL')) AS sistema (codigo, nombre, forma, modalidad)
+JOIN tsga_forma_aprobacion fap ON fap.fap_codigo = sistema.forma
+JOIN tsga_modalidad moda ON moda.mod_codigo = sistema.modalidad;
+
+-- El área de formación (catálogo AREA) queda nula si el catálogo aún no tiene el ítem.
+INSERT INTO tsga_unidad_operativa (uop_nombre, uop_descr, uop_area_formacion)
+SELECT unidad.nombre, unidad.nombre,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'AREA' AND itc.itc_codigo = unidad.area)
+FROM (VALUES
+    ('Facultad de Ingeniería', 'TECNICA'),
+    ('Facultad de Ciencias Administrativas', 'ADMINISTRATIVA')) AS unidad (nombre, area);
+
+INSERT INTO tsga_periodo_academico (pac_codigo, pac_nombre, pac_descripcion, pac_fecha_inicio, pac_fecha_fin, pac_vigente)
+VALUES
+    ('2025-2', 'Octubre 2025 - Febrero 2026', 'Período anterior', DATE '2025-10-01', DATE '2026-02-28', 'N'),
+    ('2026-1', 'Abril 2026 - Agosto 2026', 'Período activo', DATE '2026-04-01', DATE '2026-08-31', 'S');
+
+-- PROG001 se oferta en el período activo; PROG002 es un programa reconocido.
+INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop_id, pra_sie_id, pra_mod_id,
+                                     pra_nac_id, pra_fecha_aprobacion, pra_fecha_caducidad, pra_fecha_ini_activ,
+                                     pra_tot_uni_apr, pra_perfil, pra_competencias, pra_responsable,
+                                     pra_por_min_asistencia, pra_por_min_cuantitativa, pra_numero_periodo,
+                                     pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
+SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
+       DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
+       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOPERIODO' AND itc.itc_codigo = 'SEMESTRE')
+FROM (VALUES
+    ('PROG001', 'Ingeniería de Sistemas', 'Ingeniero de Sistemas', 'Facultad de Ingeniería', 'PRE001', 'PRESENCIAL',
+     'PRE01', 240, 10, 'N'),
+    ('PROG002', 'Maestría en Administración', 'Magíster en Administración', 'Facultad de Ciencias Administrativas',
+     'POS001', 'DISTANCIA', 'POST01', 60, 4, 'S'))
+    AS programa (codigo, nombre, titulo, unidad, sistema, modalidad, nivel, creditos, periodos, reconocimiento)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
+JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
+LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+
+-- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
+-- el período activo con la etiqueta "Oferta regular".
+INSERT INTO tsga_centro_stu_ejecucion (cee_pra_id, cee_cen_id)
+SELECT pra.pra_id, cen.cen_id
+FROM tsga_programa_academico pra
+JOIN tsga_centro_universitario cen ON cen.cen_codigo = 'QUITO';
+
+INSERT INTO tsga_resolucion (res_pra_id, res_numero_resolucion, res_ent_id)
+SELECT pra.pra_id, 'RPC-SO-10-2020', coalesce(pra.pra_responsable, 0)
+FROM tsga_programa_academico pra;
+
+INSERT INTO tsga_requi_progra_academico (par_pra_id, par_srq_id, par_obligatorio)
+SELECT pra.pra_id, (SELECT min(srq_id) FROM tsga_ser_requisito), 'S'
+FROM tsga_programa_academico pra
+WHERE EXISTS (SELECT 1 FROM tsga_ser_requisito);
+
+INSERT INTO tsga_estructura_curricular (ecu_pra_id)
+SELECT pra_id FROM tsga_programa_academico;
+
+INSERT INTO tsga_ecu_variacion (ecv_ecu_id, ecv_nombre, ecv_descripcion, ecv_fecha_desde, ecv_total_creditos,
+                                ecv_ent_id)
+SELECT ecu.ecu_id, 'Malla 2020', 'Malla vigente de ' || pra.pra_nombre, DATE '2020-04-01', pra.pra_tot_uni_apr,
+       pra.pra_responsable
+FROM tsga_estructura_curricular ecu
+JOIN tsga_programa_academico pra ON pra.pra_id = ecu.ecu_pra_id;
+
+INSERT INTO tsga_oferta_etiqueta (oet_pac_id, oet_nombre)
+SELECT pac_id, 'Oferta regular' FROM tsga_periodo_academico WHERE pac_codigo = '2026-1';
+
+INSERT INTO tsga_oferta_variacion (ofv_pac_id, ofv_ecv_id, ofv_cee_id, ofv_oet_id)
+SELECT oet.oet_pac_id, ecv.ecv_id, cee.cee_id, oet.oet_id
+FROM tsga_programa_academico pra
+JOIN tsga_estructura_curricular ecu ON ecu.ecu_pra_id = pra.pra_id
+JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
+JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+WHERE pra.pra_codigo = 'PROG001';
+
+-- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
+INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
+    ('SYLLABUS', 'Nortebex Syllabus', 'Gestión académica', '1.0');
+
+INSERT INTO tseg_canal (can_codigo, can_nombre, can_descripcion) VALUES
+    ('WEB', 'Web', 'Aplicación web');
+
+-- El administrador: su persona, usuario, cuenta (login administrador), activa en SYLLABUS, con los
+-- roles ADMIN y ESTUDIANTE. Su contraseña la comprueba el sustituto del ingreso (App_Data/usuarios.txt).
+INSERT INTO tsga_persona (per_primer_nombre, per_primer_apellido) VALUES ('Administrador', 'Syllabus');
+
+INSERT INTO tseg_usuario (ent_id)
+SELECT ent_id FROM tsga_persona WHERE per_primer_nombre = 'Administrador' AND per_primer_apellido = 'Syllabus';
+
+INSERT INTO tseg_cuenta (cta_login, ent_id)
+SELECT 'administrador', ent_id FROM tseg_usuario;
+
+INSERT INTO tseg_cuenta_sistema (cta_id, sis_id, cts_estado_id)
+SELECT cta.cta_id, sis.sis_id, est.itc_id
+FROM tseg_cuenta cta
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS'
+JOIN tadm_item_catalogo est ON est.itc_codigo = 'CUEACTIVA'
+    AND est.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ESTADOCUENTA')
+WHERE cta.cta_login = 'administrador';
+
+INSERT INTO tseg_rol (sis_id, rol_codigo, rol_nombre, rol_descripcion, rol_eliminacion)
+SELECT sis.sis_id, rol.codigo, rol.nombre, rol.nombre, 'N'
+FROM (VALUES
+    ('ADMIN', 'Administrador'),
+    ('ESTUDIANTE', 'Estudiante'),
+    ('ASPIRANTE', 'Aspirante')) AS rol (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_usuario_rol (ent_id, rol_id)
+SELECT cta.ent_id, rol.rol_id
+FROM tseg_cuenta cta
+JOIN tseg_rol rol ON rol.rol_codigo IN ('ADMIN', 'ESTUDIANTE')
+WHERE cta.cta_login = 'administrador';
+
+-- Acciones: la letra de cada IAction.
+INSERT INTO tseg_accion (acc_codigo, acc_nombre) VALUES
+    ('C', 'Crear'),
+    ('O', 'Obtener'),
+    ('A', 'Actualizar'),
+    ('E', 'Eliminar'),
+    ('X', 'Ejecutar');
+
+-- Módulos y funcionalidades con los recursos que el código verifica: las clases de negocio (sus
+-- reglas de tipo "Clase.Letra") y los recursos con nombre de las páginas.
+INSERT INTO tseg_modulo (sis_id, mdl_codigo, mdl_nombre, mdl_descripcion)
+SELECT sis.sis_id, modulo.codigo, modulo.nombre, modulo.nombre
+FROM (VALUES
+    ('ADMINISTRACION', 'Administración'),
+    ('INFRAESTRUCTURA', 'Infraestructura')) AS modulo (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_funcionalidad (sis_id, mdl_id, trx_codigo_funcionalidad, trx_nombre, trx_descripcion, trx_url)
+SELECT mdl.sis_id, mdl.mdl_id, fun.codigo, fun.nombre, fun.nombre, fun.url
+FROM (VALUES
+    ('ADMINISTRACION', 'ADMPERSONAS', 'Administración de personas', NULL),
+    ('INFRAESTRUCTURA', 'EDIFICIOS', 'Edificios', 'Edificios.aspx')) AS fun (modulo, codigo, nombre, url)
+JOIN tseg_modulo mdl ON mdl.mdl_codigo = fun.modulo;
+
+INSERT INTO tseg_funcionalidad_recurso (trx_id, rfu_nombre)
+SELECT trx.trx_id, recurso.nombre
+FROM (VALUES
+    ('ADMPERSONAS', 'Funcionalidad.AdministracionPersona'),
+    ('ADMPERSONAS', 'Persona'),
+    ('EDIFICIOS', 'Edificios.aspx'),
+    ('EDIFICIOS', 'EdificioList'),
+    ('EDIFICIOS', 'Edificio')) AS recurso (funcionalidad, nombre)
+JOIN tseg_funcionalidad trx ON trx.trx_codigo_funcionalidad = recurso.funcionalidad;
+
+INSERT INTO tseg_funcionalidad_accion (trx_id, acc_id)
+SELECT trx.trx_id, acc.acc_id FROM tseg_funcionalidad trx CROSS JOIN tseg_accion acc;
+
+-- El rol ADMIN puede todo en sus funcionalidades; ESTUDIANTE, nada.
+INSERT INTO tseg_permiso (rol_id, tra_id, prm_nombre)
+SELECT rol.rol_id, tra.tra_id, trx.trx_nombre || ' - ' || acc.acc_nombre
+FROM tseg_funcionalidad_accion tra
+JOIN tseg_funcionalidad trx ON trx.trx_id = tra.trx_id
+JOIN tseg_accion acc ON acc.acc_id = tra.acc_id
+JOIN tseg_rol rol ON rol.rol_codigo = 'ADMIN';
+
+INSERT INTO tseg_menu_item (mit_codigo, mit_nombre, mit_descripcion, trx_id)
+SELECT 'PRINCIPAL', trx.trx_nombre, trx.trx_descripcion, trx.trx_id
+FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
+
+-- Parámetros: tamaño de página de las grillas y de dónde salen los permisos (S = del rol elegido
+-- en la sesión web, N = los del usuario).
+INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
+    ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
+    ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
