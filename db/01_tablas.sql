@@ -481,3 +481,52 @@ CREATE TABLE tsga_sol_tramite_archivo (
     sta_url            text,
     UNIQUE (sta_sot_id, sta_nombre_archivo)
 );
+
+-- Solicitudes de matrícula de un estudiante (ent_id de tsga_persona) en un programa académico.
+CREATE SEQUENCE ssga_solicitud_matricula;
+CREATE TABLE tsga_solicitud_matricula (
+    smt_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_matricula'),
+    smt_ent_id integer NOT NULL REFERENCES tsga_persona,
+    smt_pra_id integer NOT NULL REFERENCES tsga_programa_academico,
+    smt_fecha  date NOT NULL DEFAULT current_date
+);
+
+-- Componentes obligatorios (coe_id) que el estudiante de la solicitud no puede matricular por sus
+-- impedimentos.
+CREATE TABLE tsga_smt_componente_impedido (
+    smi_id     serial PRIMARY KEY,
+    smi_smt_id integer NOT NULL REFERENCES tsga_solicitud_matricula,
+    smi_coe_id integer NOT NULL,
+    UNIQUE (smi_smt_id, smi_coe_id)
+);
+
+-- Paralelos de la oferta de un componente educativo (coe_id) en un período; sus partes (teoría,
+-- práctica...) con el docente y el aula que les asignó la gestión académica, y los días y horas de
+-- cada parte.
+CREATE SEQUENCE ssga_oferta_comp_paralelo;
+CREATE TABLE tsga_oferta_comp_paralelo (
+    ocp_id       integer PRIMARY KEY DEFAULT nextval('ssga_oferta_comp_paralelo'),
+    ocp_coe_id   integer NOT NULL,
+    ocp_pac_id   integer NOT NULL REFERENCES tsga_periodo_academico,
+    ocp_paralelo integer NOT NULL
+);
+
+CREATE TABLE tsga_paralelo_parte (
+    ppa_id         serial PRIMARY KEY,
+    ppa_ocp_id     integer NOT NULL REFERENCES tsga_oferta_comp_paralelo,
+    ppa_nombre     text NOT NULL,
+    ppa_docente_id integer REFERENCES tsga_persona,
+    ppa_aul_id     integer REFERENCES tsga_aula,
+    ppa_vigente    text NOT NULL DEFAULT 'S'
+);
+
+CREATE TABLE tsga_parte_horario (
+    pho_id           serial PRIMARY KEY,
+    pho_ppa_id       integer NOT NULL REFERENCES tsga_paralelo_parte,
+    pho_dia          text NOT NULL,
+    pho_fecha_inicio date,
+    pho_fecha_fin    date,
+    pho_hora_inicio  time,
+    pho_hora_fin     time,
+    pho_vigente      text NOT NULL DEFAULT 'S'
+);

@@ -568,3 +568,36 @@ WHERE tip.itc_codigo = 'CERTIFICADO';
 
 INSERT INTO tsga_solicitud_tramite (sot_numero, sot_tac_id)
 SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';
+
+-- La solicitud de matrícula del estudiante 1710034065 en PROG001, con COE003 bloqueado por un
+-- impedimento, y el paralelo 1 de COE001 en el período 2026-1: teoría (dos días) y práctica (un día).
+INSERT INTO tsga_solicitud_matricula (smt_ent_id, smt_pra_id)
+SELECT (SELECT min(ent_id) FROM tsga_persona WHERE ent_identificacion = '1710034065'), pra.pra_id
+FROM tsga_programa_academico pra WHERE pra.pra_codigo = 'PROG001';
+
+INSERT INTO tsga_smt_componente_impedido (smi_smt_id, smi_coe_id)
+SELECT smt.smt_id, coe.coe_id
+FROM tsga_solicitud_matricula smt
+JOIN tsga_componente_educativo coe ON coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_oferta_comp_paralelo (ocp_coe_id, ocp_pac_id, ocp_paralelo)
+SELECT coe.coe_id, pac.pac_id, 1
+FROM tsga_componente_educativo coe
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2026-1'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_paralelo_parte (ppa_ocp_id, ppa_nombre, ppa_docente_id, ppa_aul_id)
+SELECT ocp.ocp_id, parte.nombre, per.ent_id, aul.aul_id
+FROM (VALUES ('Teoría', 'AULA 101'), ('Práctica', 'LABORATORIO 201')) AS parte (nombre, aula)
+JOIN tsga_aula aul ON aul.aul_nombre = parte.aula
+JOIN tsga_persona per ON per.per_primer_apellido = 'Paredes'
+CROSS JOIN tsga_oferta_comp_paralelo ocp;
+
+INSERT INTO tsga_parte_horario (pho_ppa_id, pho_dia, pho_fecha_inicio, pho_fecha_fin, pho_hora_inicio, pho_hora_fin)
+SELECT ppa.ppa_id, horario.dia, pac.pac_fecha_inicio, pac.pac_fecha_fin, horario.inicio, horario.fin
+FROM (VALUES ('Teoría', 'Lunes', time '07:00', time '09:00'),
+             ('Teoría', 'Miércoles', time '07:00', time '09:00'),
+             ('Práctica', 'Viernes', time '10:00', time '12:00')) AS horario (parte, dia, inicio, fin)
+JOIN tsga_paralelo_parte ppa ON ppa.ppa_nombre = horario.parte
+JOIN tsga_oferta_comp_paralelo ocp ON ocp.ocp_id = ppa.ppa_ocp_id
+JOIN tsga_periodo_academico pac ON pac.pac_id = ocp.ocp_pac_id;

@@ -32,7 +32,9 @@ namespace Nortebex.Syllabus.DependencyResolution
             "Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo",
             "Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo",
             "Nortebex.Syllabus.Nucleo.DalAdo",
-            "Nortebex.Syllabus.Tramites.DalAdo"
+            "Nortebex.Syllabus.Tramites.DalAdo",
+            "Nortebex.Syllabus.ModuloOfertaAcademicaV2.DalAdo",
+            "Nortebex.Syllabus.Matricula.DalAdo"
         };
 
         public AppConfigRegistry()

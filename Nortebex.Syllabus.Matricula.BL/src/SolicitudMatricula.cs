@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.ModuloSistemaEstudios.BL;
@@ -24,6 +25,14 @@ namespace Nortebex.Syllabus.Matricula.BL
         /// matricular por tener impedimentos.
         /// </summary>
         public List<int> ComponentesConImpedimentos { get; internal set; }
+
+        /// <summary>
+        /// Obtiene una solicitud de matrícula por su Id.
+        /// </summary>
+        public static SolicitudMatricula GetSolicitudMatricula(int id)
+        {
+            return DataPortal.Fetch<SolicitudMatricula>(new SingleCriteria<SolicitudMatricula, int>(id));
+        }
 
         private SolicitudMatricula()
         {

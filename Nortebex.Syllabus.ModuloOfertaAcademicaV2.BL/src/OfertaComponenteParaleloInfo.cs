@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
@@ -21,6 +22,14 @@ namespace Nortebex.Syllabus.ModuloOfertaAcademicaV2.BL
         /// Partes del componente en el paralelo, una por horario.
         /// </summary>
         public List<ComponenteParaleloParteInfo> Partes { get; internal set; }
+
+        /// <summary>
+        /// Obtiene un paralelo con sus partes y horarios por su Id.
+        /// </summary>
+        public static OfertaComponenteParaleloInfo Get(int id)
+        {
+            return DataPortal.Fetch<OfertaComponenteParaleloInfo>(new SingleCriteria<OfertaComponenteParaleloInfo, int>(id));
+        }
 
         private OfertaComponenteParaleloInfo()
         {
