@@ -86,3 +86,13 @@ CREATE TABLE tsga_tipo_contenido (
     tca_id   serial PRIMARY KEY,
     tca_tipo text NOT NULL UNIQUE
 );
+
+-- Ejes de formación, requisitos, servicios y configuración del sistema (issue 15).
+CREATE SEQUENCE ssga_eje_formacion;
+CREATE TABLE tsga_eje_formacion (
+    eje_id               integer PRIMARY KEY DEFAULT nextval('ssga_eje_formacion'),
+    eje_codigo           text NOT NULL UNIQUE,
+    eje_nombre           text NOT NULL,
+    eje_descripcion      text,
+    eje_version_registro integer NOT NULL DEFAULT 1
+);
