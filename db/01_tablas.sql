@@ -96,3 +96,91 @@ CREATE TABLE tsga_eje_formacion (
     eje_descripcion      text,
     eje_version_registro integer NOT NULL DEFAULT 1
 );
+
+-- Servicios, sus actividades y los ámbitos (variables de negocio) de cada actividad.
+CREATE SEQUENCE ssga_servicio;
+CREATE TABLE tsga_servicio (
+    ser_id               integer PRIMARY KEY DEFAULT nextval('ssga_servicio'),
+    ser_codigo           text NOT NULL UNIQUE,
+    ser_nombre           text NOT NULL,
+    ser_descripcion      text,
+    ser_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ser_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ser_actividad;
+CREATE TABLE tsga_ser_actividad (
+    ase_id               integer PRIMARY KEY DEFAULT nextval('ssga_ser_actividad'),
+    ase_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    ase_codigo           text NOT NULL UNIQUE,
+    ase_nombre           text NOT NULL,
+    ase_aplica           text,
+    ase_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Controles de usuario con que se edita un ámbito (CMBSIMPLE, CMBSELMUL, CHEBOX, TXTBOX, NMBFIELD).
+CREATE TABLE tsga_control_usuario (
+    cui_id     serial PRIMARY KEY,
+    cui_codigo text NOT NULL UNIQUE,
+    cui_nombre text NOT NULL
+);
+
+-- Variables de negocio; vne_origen_dato nombra la tabla o el catálogo de donde salen sus valores.
+CREATE SEQUENCE ssga_variable_negocio;
+CREATE TABLE tsga_variable_negocio (
+    vne_id          integer PRIMARY KEY DEFAULT nextval('ssga_variable_negocio'),
+    vne_codigo      text NOT NULL UNIQUE,
+    vne_nombre      text NOT NULL,
+    vne_origen_dato text,
+    vne_cui_id      integer NOT NULL REFERENCES tsga_control_usuario
+);
+
+-- Ámbitos de una actividad de servicio: la variable y su tipo (catálogo TIPOAMBITO).
+CREATE SEQUENCE ssga_ambito_sistema;
+CREATE TABLE tsga_ambito_sistema (
+    asi_id          integer PRIMARY KEY DEFAULT nextval('ssga_ambito_sistema'),
+    asi_ase_id      integer NOT NULL REFERENCES tsga_ser_actividad,
+    asi_vne_id      integer NOT NULL REFERENCES tsga_variable_negocio,
+    asi_tipo_ambito integer NOT NULL REFERENCES tadm_item_catalogo
+);
+
+-- Procesos de validación, requisitos y a qué servicios, géneros y tipos de estudiante aplican.
+CREATE TABLE tsga_proceso_validacion (
+    pva_id     serial PRIMARY KEY,
+    pva_nombre text NOT NULL UNIQUE
+);
+
+CREATE SEQUENCE ssga_requisito;
+CREATE TABLE tsga_requisito (
+    req_id               integer PRIMARY KEY DEFAULT nextval('ssga_requisito'),
+    req_codigo           text NOT NULL UNIQUE,
+    req_nombre           text NOT NULL UNIQUE,
+    req_tipo_validacion  integer NOT NULL REFERENCES tadm_item_catalogo,
+    req_tipo_entrega     integer NOT NULL REFERENCES tadm_item_catalogo,
+    req_pva_id           integer REFERENCES tsga_proceso_validacion,
+    req_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ser_requisito;
+CREATE TABLE tsga_ser_requisito (
+    srq_id               integer PRIMARY KEY DEFAULT nextval('ssga_ser_requisito'),
+    srq_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    srq_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    srq_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_req_genero;
+CREATE TABLE tsga_req_genero (
+    rge_id               integer PRIMARY KEY DEFAULT nextval('ssga_req_genero'),
+    rge_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    rge_genero           integer NOT NULL REFERENCES tadm_item_catalogo,
+    rge_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_req_aplica;
+CREATE TABLE tsga_req_aplica (
+    rqa_id               integer PRIMARY KEY DEFAULT nextval('ssga_req_aplica'),
+    rqa_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    rqa_tipo_estudiante  integer NOT NULL REFERENCES tadm_item_catalogo,
+    rqa_version_registro integer NOT NULL DEFAULT 1
+);

@@ -78,3 +78,69 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('docx'),
     ('jpg'),
     ('png');
+
+-- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
+-- de la validación automática (sedes y créditos) y un requisito de matrícula.
+INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
+    ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
+
+INSERT INTO tsga_ser_actividad (ase_ser_id, ase_codigo, ase_nombre)
+SELECT ser.ser_id, actividad.codigo, actividad.nombre
+FROM (VALUES
+    ('VALAUTOMATICA', 'Validación automática'),
+    ('TIPOVAL', 'Tipo de validación'),
+    ('NUMATPROACAMOD', 'Programas por modalidad y nivel'),
+    ('CRUCEHORARIO', 'Cruce de horarios'),
+    ('ADMISIONEST', 'Admisión del estudiante')) AS actividad (codigo, nombre)
+JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA';
+
+INSERT INTO tsga_control_usuario (cui_codigo, cui_nombre) VALUES
+    ('CMBSIMPLE', 'Lista simple'),
+    ('CMBSELMUL', 'Lista de selección múltiple'),
+    ('CHEBOX', 'Casilla'),
+    ('TXTBOX', 'Texto'),
+    ('NMBFIELD', 'Número');
+
+INSERT INTO tsga_variable_negocio (vne_codigo, vne_nombre, vne_origen_dato, vne_cui_id)
+SELECT variable.codigo, variable.nombre, variable.origen, cui.cui_id
+FROM (VALUES
+    ('SEDE', 'Sedes', 'TSGA_CENTRO_UNIVERSITARIO', 'CMBSELMUL'),
+    ('CREDITOS', 'Créditos máximos', NULL, 'NMBFIELD')) AS variable (codigo, nombre, origen, control)
+JOIN tsga_control_usuario cui ON cui.cui_codigo = variable.control;
+
+INSERT INTO tsga_ambito_sistema (asi_ase_id, asi_vne_id, asi_tipo_ambito)
+SELECT ase.ase_id, vne.vne_id, tam.itc_id
+FROM (VALUES ('SEDE', 'ENTRADA'), ('CREDITOS', 'SALIDA')) AS ambito (variable, tipo)
+JOIN tsga_ser_actividad ase ON ase.ase_codigo = 'VALAUTOMATICA'
+JOIN tsga_variable_negocio vne ON vne.vne_codigo = ambito.variable
+JOIN tadm_item_catalogo tam ON tam.itc_codigo = ambito.tipo
+    AND tam.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAMBITO')
+ORDER BY vne.vne_id;
+
+INSERT INTO tsga_proceso_validacion (pva_nombre) VALUES ('Validación de documentos');
+
+INSERT INTO tsga_requisito (req_codigo, req_nombre, req_tipo_validacion, req_tipo_entrega, req_pva_id)
+SELECT 'REQ001', 'Copia de la cédula', tva.itc_id, ten.itc_id, pva.pva_id
+FROM tadm_item_catalogo tva
+JOIN tadm_item_catalogo ten ON ten.itc_codigo = 'UNICA'
+    AND ten.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOENTREGA')
+JOIN tsga_proceso_validacion pva ON pva.pva_nombre = 'Validación de documentos'
+WHERE tva.itc_codigo = 'MANUAL' AND tva.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOVALREQ');
+
+INSERT INTO tsga_ser_requisito (srq_req_id, srq_ser_id)
+SELECT req.req_id, ser.ser_id
+FROM tsga_requisito req JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA'
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_genero (rge_req_id, rge_genero)
+SELECT req.req_id, gen.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo gen ON gen.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'GENERO')
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_aplica (rqa_req_id, rqa_tipo_estudiante)
+SELECT req.req_id, tes.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
+    AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
+WHERE req.req_codigo = 'REQ001';

@@ -33,7 +33,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
             // Total of all matching rows, so a caller can page; for example 45 rows with pages of
             // 20 give 3 pages.
             total = lRequisitos.TotalResultSetCount;
-            var result = lRequisitos.Select(info => new RequisitoDTO() { Id = info.Id, Nombre = info.RequisitoNombre }).ToList();
+            var result = lRequisitos.Select(info => new RequisitoDTO() { Id = (int)info.RequisitoId, Nombre = info.RequisitoNombre }).ToList();
             return result;
         }
 
@@ -44,7 +44,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         {
             // Unpaged: returns every requirement of the service.
             RequisitoServicioList lRequisitos = RequisitoServicioList.Get(codigo);
-            var result = lRequisitos.Select(info => new RequisitoDTO() { Id = info.Id, Nombre = info.RequisitoNombre }).ToList();
+            var result = lRequisitos.Select(info => new RequisitoDTO() { Id = (int)info.RequisitoId, Nombre = info.RequisitoNombre }).ToList();
             return result;   
         }
     }
