@@ -184,3 +184,95 @@ CREATE TABLE tsga_req_aplica (
     rqa_tipo_estudiante  integer NOT NULL REFERENCES tadm_item_catalogo,
     rqa_version_registro integer NOT NULL DEFAULT 1
 );
+
+-- Calendarios de un servicio en un período (cal_pac_id: el período académico), sus actividades
+-- con fechas y los valores de sus ámbitos.
+CREATE SEQUENCE ssga_calendarizacion;
+CREATE TABLE tsga_calendarizacion (
+    cal_id               integer PRIMARY KEY DEFAULT nextval('ssga_calendarizacion'),
+    cal_codigo           text NOT NULL,
+    cal_nombre           text NOT NULL,
+    cal_descripcion      text,
+    cal_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    cal_pac_id           integer NOT NULL,
+    cal_fecha_registro   timestamp NOT NULL DEFAULT now(),
+    cal_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_cal_ase_configuracion;
+CREATE TABLE tsga_cal_ase_configuracion (
+    clc_id               integer PRIMARY KEY DEFAULT nextval('ssga_cal_ase_configuracion'),
+    clc_cal_id           integer NOT NULL REFERENCES tsga_calendarizacion,
+    clc_ase_id           integer NOT NULL REFERENCES tsga_ser_actividad,
+    clc_fecha_desde      date NOT NULL,
+    clc_fecha_hasta      date NOT NULL,
+    clc_vigente          char(1) NOT NULL DEFAULT 'S',
+    clc_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_cal_detalle;
+CREATE TABLE tsga_cal_detalle (
+    cad_id               integer PRIMARY KEY DEFAULT nextval('ssga_cal_detalle'),
+    cad_clc_id           integer NOT NULL REFERENCES tsga_cal_ase_configuracion,
+    cad_asi_id           integer NOT NULL REFERENCES tsga_ambito_sistema,
+    cad_valor_var        integer NOT NULL,
+    cad_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Parametrizaciones de una actividad de servicio entre dos fechas y el valor de cada ámbito.
+CREATE SEQUENCE ssga_parametrizacion;
+CREATE TABLE tsga_parametrizacion (
+    pam_id               integer PRIMARY KEY DEFAULT nextval('ssga_parametrizacion'),
+    pam_ase_id           integer NOT NULL REFERENCES tsga_ser_actividad,
+    pam_fecha_desde      date NOT NULL,
+    pam_fecha_hasta      date NOT NULL,
+    pam_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_pam_detalle;
+CREATE TABLE tsga_pam_detalle (
+    prd_id               integer PRIMARY KEY DEFAULT nextval('ssga_pam_detalle'),
+    prd_pam_id           integer NOT NULL REFERENCES tsga_parametrizacion,
+    prd_asi_id           integer NOT NULL REFERENCES tsga_ambito_sistema,
+    prd_valor            text,
+    prd_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Estructura orgánica: cargos por área, unidad operativa, nivel, modalidad y programa.
+CREATE SEQUENCE ssga_estructura_organi;
+CREATE TABLE tsga_estructura_organi (
+    eso_id                integer PRIMARY KEY DEFAULT nextval('ssga_estructura_organi'),
+    eso_tipo_cargo        integer NOT NULL REFERENCES tadm_item_catalogo,
+    eso_descripcion_cargo text,
+    eso_nombre_titulo     text,
+    eso_area              integer,
+    eso_uop_id            integer,
+    eso_nac_id            integer,
+    eso_mod_id            integer,
+    eso_pra_id            integer
+);
+
+-- Tablas y columnas que admiten atributos extendidos, y los atributos (campos extendidos) con su
+-- grupo de datos (cae_gfu_id), regla asociada y orden dentro del grupo.
+CREATE TABLE tadm_tabla (
+    tab_id     serial PRIMARY KEY,
+    tab_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tadm_columna (
+    col_id     serial PRIMARY KEY,
+    col_tab_id integer NOT NULL REFERENCES tadm_tabla,
+    col_nombre text NOT NULL,
+    UNIQUE (col_tab_id, col_nombre)
+);
+
+CREATE TABLE tadm_campo_extendido (
+    cae_id          serial PRIMARY KEY,
+    cae_col_id      integer NOT NULL REFERENCES tadm_columna,
+    cae_gfu_id      integer NOT NULL,
+    cae_reg_id      integer,
+    cae_etiqueta    text,
+    cae_descripcion text,
+    cae_orden       integer NOT NULL,
+    cae_ses_id      integer
+);

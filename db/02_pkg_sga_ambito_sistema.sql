@@ -19,3 +19,38 @@ BEGIN
         ORDER BY asi.asi_id;
 END
 $$;
+
+-- Valores que puede tomar un ámbito (AmbitoGenericDao): los ítems del catálogo cuyo código es
+-- ec_origen_dato o, si no hay tal catálogo, las filas de la tabla así nombrada (su id, código y
+-- nombre son las columnas <prefijo>_id, _codigo y _nombre de su clave primaria <prefijo>_id).
+CREATE FUNCTION pkg_sga_ambito_sistema.prc_obt_ambito_generico(
+    ec_origen_dato text DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+DECLARE
+    prefijo text;
+BEGIN
+    IF EXISTS (SELECT 1 FROM tadm_catalogo WHERE cat_codigo = ec_origen_dato) THEN
+        OPEN sq_resultados FOR
+            SELECT itc.itc_id AS amb_id, itc.itc_codigo AS amb_codigo, itc.itc_nombre AS amb_nombre
+            FROM tadm_item_catalogo itc
+            JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+            WHERE cat.cat_codigo = ec_origen_dato
+            ORDER BY itc.itc_nombre;
+        RETURN;
+    END IF;
+    SELECT left(att.attname, -3) INTO prefijo
+    FROM pg_constraint con
+    JOIN pg_attribute att ON att.attrelid = con.conrelid AND att.attnum = con.conkey[1]
+    WHERE con.contype = 'p' AND con.conrelid = to_regclass(lower(ec_origen_dato))
+      AND att.attname LIKE '%\_id';
+    IF prefijo IS NULL THEN
+        OPEN sq_resultados FOR SELECT NULL::integer AS amb_id, NULL::text AS amb_codigo, NULL::text AS amb_nombre
+                               WHERE false;
+        RETURN;
+    END IF;
+    OPEN sq_resultados FOR EXECUTE format(
+        'SELECT %1$I AS amb_id, %2$I::text AS amb_codigo, %3$I::text AS amb_nombre FROM %4$I ORDER BY 3',
+        prefijo || '_id', prefijo || '_codigo', prefijo || '_nombre', lower(ec_origen_dato));
+END
+$$;

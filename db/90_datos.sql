@@ -144,3 +144,11 @@ FROM tsga_requisito req
 JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
     AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
 WHERE req.req_codigo = 'REQ001';
+
+-- Columnas de la tabla de estudiantes que admiten atributos extendidos.
+INSERT INTO tadm_tabla (tab_nombre) VALUES ('TSGA_ESTUDIANTE');
+
+INSERT INTO tadm_columna (col_tab_id, col_nombre)
+SELECT tab.tab_id, columna.nombre
+FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
+JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';

@@ -72,12 +72,17 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
 
         private CalendarioActividadAmbitos _ambitos = new CalendarioActividadAmbitos();
         /// <summary>
-        /// Ámbitos de la actividad. Los cambios en ellos no marcan la actividad como modificada.
+        /// Ámbitos de la actividad; agregar o quitar uno marca la actividad como modificada.
         /// </summary>
         public CalendarioActividadAmbitos Ambitos
         {
             get { return _ambitos; }
             internal set { _ambitos = value; }
+        }
+
+        public override bool IsSelfDirty
+        {
+            get { return base.IsSelfDirty || _ambitos.Modificados; }
         }
 
         #endregion

@@ -80,6 +80,14 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
         /// se conserva el guardado (con su Id y su versión) en lugar de eliminarlo e insertarlo de
         /// nuevo. Deja en <see cref="Items"/> los ámbitos actuales seguidos de los eliminados.
         /// </summary>
+        /// <summary>
+        /// Verdadero si se agregó o quitó algún ámbito desde que se leyeron.
+        /// </summary>
+        internal bool Modificados
+        {
+            get { return _eliminados.Count > 0 || _ambitos.Any(a => a.Operacion == Operacion.Nuevo); }
+        }
+
         internal void Merge()
         {
             for (int i = 0; i < _ambitos.Count; i++)

@@ -1,4 +1,5 @@
 using System;
+using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Recursos.BL;
@@ -59,6 +60,19 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
                 this[indice] = actividad;
             }
             return string.Empty;
+        }
+
+        public static CalendarioActividads New()
+        {
+            return DataPortal.CreateChild<CalendarioActividads>();
+        }
+
+        /// <summary>
+        /// Actividades guardadas del calendario.
+        /// </summary>
+        public static CalendarioActividads Get(Calendario padre)
+        {
+            return DataPortal.Fetch<CalendarioActividads>(new SingleCriteria<CalendarioActividads, int>(padre.Id));
         }
 
         private CalendarioActividads()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
@@ -41,19 +42,39 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
         }
 
         private List<ParametrizacionDetalle> _detalles = new List<ParametrizacionDetalle>();
+        private List<ParametrizacionDetalle> _leidos = new List<ParametrizacionDetalle>();
         /// <summary>
-        /// Valores de los ámbitos. Se guardan todos junto con la parametrización; los cambios en
-        /// ellos no la marcan como modificada.
+        /// Valores de los ámbitos. Se guardan todos junto con la parametrización; agregar o quitar
+        /// uno la marca como modificada.
         /// </summary>
         public List<ParametrizacionDetalle> Detalles
         {
             get { return _detalles; }
-            internal set { _detalles = value; }
+            internal set { _detalles = value; _leidos = new List<ParametrizacionDetalle>(value); }
+        }
+
+        public override bool IsSelfDirty
+        {
+            get { return base.IsSelfDirty || !_detalles.SequenceEqual(_leidos); }
         }
 
         #endregion
 
+        #region Factory Methods
+
+        public static Parametrizacion New()
+        {
+            return DataPortal.Create<Parametrizacion>();
+        }
+
+        public static Parametrizacion Get(int id)
+        {
+            return DataPortal.Fetch<Parametrizacion>(new SingleCriteria<Parametrizacion, int>(id));
+        }
+
         private Parametrizacion()
         { /* Require use of factory methods */ }
+
+        #endregion
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Csla;
 using Csla.Server;
 using Nortebex.Syllabus.Framework.Csla.Base;
 
@@ -14,6 +15,22 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
     [ObjectFactory("Object=ParametrizacionList;Assembly=Nortebex.Syllabus.ConfiguracionSistema.BL")]
     public class ParametrizacionList : SyReadOnlyRootListBase<ParametrizacionList, ParametrizacionInfo>
     {
+        /// <summary>
+        /// Parametrizaciones de una actividad de servicio entre dos fechas.
+        /// </summary>
+        public static ParametrizacionList Get(ParametrizacionCriteria criterio)
+        {
+            return DataPortal.Fetch<ParametrizacionList>(criterio);
+        }
+
+        /// <summary>
+        /// Parametrizaciones de una actividad de servicio.
+        /// </summary>
+        public static ParametrizacionList Get(int actividadServicioId)
+        {
+            return DataPortal.Fetch<ParametrizacionList>(new SingleCriteria<ParametrizacionList, int>(actividadServicioId));
+        }
+
         private ParametrizacionList()
         { /* Require use of factory methods */ }
     }

@@ -37,9 +37,9 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.DalAdo
 
         private void LoadFields(IDbCommand comando, GetCalendarioFechaActualizacionCmd criteria)
         {
-            // Convert.ToDateTime on a null output gives DateTime.MinValue; a DBNull result makes
-            // the conversion throw.
-            criteria._result = Convert.ToDateTime(_db.GetOutputParameterValue(comando, "sf_resultado"));
+            // With no calendar the output is DBNull, read as DateTime.MinValue.
+            var fecha = _db.GetOutputParameterValue(comando, "sf_resultado");
+            criteria._result = fecha == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(fecha);
         }
         #endregion
         #endregion

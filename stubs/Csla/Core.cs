@@ -270,7 +270,7 @@ namespace Csla.Core
             get { return _isDeleted; }
         }
 
-        public bool IsSelfDirty
+        public virtual bool IsSelfDirty
         {
             get { return _isDirty; }
         }
@@ -280,7 +280,7 @@ namespace Csla.Core
         /// </summary>
         public bool IsDirty
         {
-            get { return _isDirty || FieldManager.Children.Any(c => c.IsDirty); }
+            get { return IsSelfDirty || FieldManager.Children.Any(c => c.IsDirty); }
         }
 
         /// <summary>
