@@ -152,3 +152,466 @@ INSERT INTO tadm_columna (col_tab_id, col_nombre)
 SELECT tab.tab_id, columna.nombre
 FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
 JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
+-- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
+-- Un catálogo por cada código que nombra el código, con unos ítems y los que se buscan por código;
+-- la jerarquía geográfica país -> provincia -> cantón -> ciudad -> parroquia con lugares reales.
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('ABREVTITULO', 'Abreviaturas de títulos'),
+    ('ACEPTADMISION', 'Acepta admisión'),
+    ('APLICAPRIMMAT', 'Aplica a primera matrícula'),
+    ('AREA', 'Áreas de formación'),
+    ('ATRTIPODAT', 'Tipos de dato de los atributos'),
+    ('BENEFICIARIO', 'Beneficiarios'),
+    ('CARRERACOL', 'Especialidades del colegio'),
+    ('CATEGDOCUM', 'Categorías de documentos'),
+    ('CATMOTIMP', 'Categorías de motivos de impedimento'),
+    ('CATPARAM', 'Categorías de parámetros'),
+    ('CATREQ', 'Categorías de requisitos'),
+    ('CLUBDEPORTIVO', 'Clubes deportivos'),
+    ('COLEGIO', 'Colegios'),
+    ('DIAS', 'Días de la semana'),
+    ('DISCAPAC', 'Discapacidades'),
+    ('DUR', 'Duraciones'),
+    ('ESTADOACTSERV', 'Estados de activación de servicios'),
+    ('ESTADOCIV', 'Estados civiles'),
+    ('ESTADOCOESOLMAT', 'Estados de componentes en solicitudes de matrícula'),
+    ('ESTADOCUENTA', 'Estados de las cuentas'),
+    ('ESTADOMATACAD', 'Estados de matrículas académicas'),
+    ('ESTADOPROGEXP', 'Estados de variaciones del expediente'),
+    ('ESTADOSESION', 'Estados de las sesiones'),
+    ('ESTADOSOLMAT', 'Estados de solicitudes de matrícula'),
+    ('ESTADOSOLRECON', 'Estados de solicitudes de reconocimiento'),
+    ('ESTADOSPROGACAD', 'Estados de los programas académicos'),
+    ('ESTADOTRAMCAN', 'Estados de canales de trámites'),
+    ('ESTAPROBCOE', 'Estados de aprobación de componentes'),
+    ('ESTCOEMATACAD', 'Estados de componentes en matrículas académicas'),
+    ('ESTRESULRECEST', 'Estados de resultados de reconocimiento'),
+    ('FORMAPAGO', 'Formas de pago'),
+    ('FORMIMPART', 'Formas de impartir'),
+    ('GENERO', 'Géneros'),
+    ('GRADOACADEMICO', 'Grados académicos'),
+    ('HORASDIA', 'Horas del día'),
+    ('IDENTPRINC', 'Tipos de identificación'),
+    ('JORNADA', 'Jornadas'),
+    ('MOTCAMBIO', 'Motivos de cambio'),
+    ('NACIONALID', 'Nacionalidades'),
+    ('NIVINSTRUCCION', 'Niveles de instrucción'),
+    ('NUMEROMAT', 'Números de matrícula'),
+    ('OPERADORAS', 'Operadoras telefónicas'),
+    ('PAISES', 'Países'),
+    ('PARENTESCO', 'Parentescos'),
+    ('PARTE', 'Partes de componentes educativos'),
+    ('PARTIPDATO', 'Tipos de dato de parámetros'),
+    ('PROFESION', 'Profesiones'),
+    ('RANGOINGRESOS', 'Rangos de ingresos'),
+    ('REPTRAMITE', 'Reportes de trámites'),
+    ('ROLCOMPONENTE', 'Roles de componentes'),
+    ('TIPOBENEFI', 'Tipos de postulante'),
+    ('TIPOBENEFICIO', 'Tipos de beneficio'),
+    ('TIPOCOMPEDU', 'Tipos de componente educativo'),
+    ('TIPOCORREO', 'Tipos de correo'),
+    ('TIPODEUDOR', 'Tipos de deudor'),
+    ('TIPODIRECC', 'Tipos de dirección'),
+    ('TIPODOCGEN', 'Tipos de documento'),
+    ('TIPOEMPLEO', 'Tipos de empleo'),
+    ('TIPOENTE', 'Tipos de ente'),
+    ('TIPOENTREGA', 'Tipos de entrega'),
+    ('TIPOESCALACALIF', 'Tipos de escala de calificación'),
+    ('TIPOESTUDIANTE', 'Tipos de estudiante'),
+    ('TIPOETNIA', 'Etnias'),
+    ('TIPOEVALUA', 'Tipos de evaluación'),
+    ('TIPOFINESTUDIOS', 'Tipos de financiamiento de estudios'),
+    ('TIPOMATRIC', 'Tipos de matrícula'),
+    ('TIPOORG', 'Tipos de organización'),
+    ('TIPOPAGO', 'Tipos de pago de recaudación'),
+    ('TIPOREPORTE', 'Tipos de reporte'),
+    ('TIPOSANGRE', 'Tipos de sangre'),
+    ('TIPOTELEFO', 'Tipos de teléfono'),
+    ('TIPOTRAMITE', 'Tipos de trámite'),
+    ('TIPOUSR', 'Roles de persona'),
+    ('TIPOVALMAT', 'Tipos de validación de matrícula'),
+    ('TIPOVALREQ', 'Tipos de validación de requisitos'),
+    ('TIPOVIVIENDA', 'Tipos de vivienda'),
+    ('TIPREFPAG', 'Tipos de pago'),
+    ('TUNIDADOPE', 'Tipos de unidad operativa'),
+    ('VIVECON', 'Con quién vive'),
+    ('VIVIENDASERV', 'Servicios de la vivienda'),
+    ('ZONARESIDE', 'Zonas de residencia');
+
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('PROVINCIA', 'Provincias'),
+    ('CANTON', 'Cantones'),
+    ('CIUDAD', 'Ciudades'),
+    ('PARROQUIA', 'Parroquias');
+
+UPDATE tadm_catalogo hijo SET cat_padre = padre.cat_id
+FROM (VALUES
+    ('PROVINCIA', 'PAISES'),
+    ('CANTON', 'PROVINCIA'),
+    ('CIUDAD', 'CANTON'),
+    ('PARROQUIA', 'CIUDAD')) AS jerarquia (hijo, padre)
+JOIN tadm_catalogo padre ON padre.cat_codigo = jerarquia.padre
+WHERE hijo.cat_codigo = jerarquia.hijo;
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('ABREVTITULO', 'ING', 'Ing.'), ('ABREVTITULO', 'LIC', 'Lic.'), ('ABREVTITULO', 'DR', 'Dr.'),
+    ('ACEPTADMISION', 'S', 'Sí'), ('ACEPTADMISION', 'N', 'No'),
+    ('APLICAPRIMMAT', 'S', 'Sí'), ('APLICAPRIMMAT', 'N', 'No'),
+    ('AREA', 'TECNICA', 'Técnica'), ('AREA', 'ADMINISTRATIVA', 'Administrativa'),
+    ('ATRTIPODAT', 'TDTEXTO', 'Texto'), ('ATRTIPODAT', 'TDNUMERO', 'Número'), ('ATRTIPODAT', 'TDFECHA', 'Fecha'),
+    ('BENEFICIARIO', 'ESTUDIANTE', 'Estudiante'), ('BENEFICIARIO', 'FAMILIAR', 'Familiar'),
+    ('CARRERACOL', 'ND', 'No definido'), ('CARRERACOL', 'CIENCIAS', 'Ciencias'),
+    ('CARRERACOL', 'CONTABILIDAD', 'Contabilidad'), ('CARRERACOL', 'INFORMATICA', 'Informática'),
+    ('CATEGDOCUM', 'ACADEMICO', 'Académico'), ('CATEGDOCUM', 'PERSONAL', 'Personal'),
+    ('CATMOTIMP', 'ACADEMICO', 'Académico'), ('CATMOTIMP', 'FINANCIERO', 'Financiero'),
+    ('CATPARAM', 'GENERAL', 'General'), ('CATPARAM', 'SEGURIDAD', 'Seguridad'),
+    ('CATREQ', 'REQING', 'Requisito de ingreso'), ('CATREQ', 'REQBEC', 'Requisito de beca'),
+    ('CATREQ', 'REQRECESTUDIO', 'Requisito de reconocimiento de estudios'),
+    ('CATREQ', 'REQRPRA', 'Requisito de programa académico'),
+    ('CLUBDEPORTIVO', 'FUTBOL', 'Club de fútbol'), ('CLUBDEPORTIVO', 'BASQUET', 'Club de básquet'),
+    ('COLEGIO', 'ND', 'No definido'), ('COLEGIO', 'MEJIA', 'Colegio Nacional Mejía'),
+    ('COLEGIO', 'VICENTEROCAFUERTE', 'Colegio Vicente Rocafuerte'),
+    ('DIAS', 'LUNES', 'Lunes'), ('DIAS', 'MARTES', 'Martes'), ('DIAS', 'MIERCOLES', 'Miércoles'),
+    ('DIAS', 'JUEVES', 'Jueves'), ('DIAS', 'VIERNES', 'Viernes'), ('DIAS', 'SABADO', 'Sábado'),
+    ('DISCAPAC', 'NINGUNA', 'Ninguna'), ('DISCAPAC', 'FISICA', 'Física'), ('DISCAPAC', 'VISUAL', 'Visual'),
+    ('DISCAPAC', 'AUDITIVA', 'Auditiva'),
+    ('DUR', 'SEMESTRE', 'Semestre'), ('DUR', 'ANIO', 'Año'),
+    ('ESTADOACTSERV', 'NOTIFICADO', 'Notificado'), ('ESTADOACTSERV', 'SINNOTIFICAR', 'Sin notificar'),
+    ('ESTADOCIV', 'SOLTERO', 'Soltero(a)'), ('ESTADOCIV', 'CASADO', 'Casado(a)'),
+    ('ESTADOCIV', 'DIVORCIADO', 'Divorciado(a)'), ('ESTADOCIV', 'VIUDO', 'Viudo(a)'),
+    ('ESTADOCIV', 'UNIONLIBRE', 'Unión libre'),
+    ('ESTADOCOESOLMAT', 'SOLICITADO', 'Solicitado'), ('ESTADOCOESOLMAT', 'ACEPTADO', 'Aceptado'),
+    ('ESTADOCOESOLMAT', 'CANCELADO', 'Cancelado'),
+    ('ESTADOCUENTA', 'CUEACTIVA', 'Activa'), ('ESTADOCUENTA', 'CUEINACTIVA', 'Inactiva'),
+    ('ESTADOCUENTA', 'CUEBLOQUEADA', 'Bloqueada'), ('ESTADOCUENTA', 'CUECADUCADA', 'Caducada'),
+    ('ESTADOMATACAD', 'CREADA', 'Creada'), ('ESTADOMATACAD', 'LEGALIZADA', 'Legalizada'),
+    ('ESTADOMATACAD', 'ANULADA', 'Anulada'),
+    ('ESTADOPROGEXP', 'ACTIVO', 'Activo'), ('ESTADOPROGEXP', 'INACTIVO', 'Inactivo'),
+    ('ESTADOPROGEXP', 'ABANDONO', 'Abandono'), ('ESTADOPROGEXP', 'DESERCION', 'Deserción'),
+    ('ESTADOPROGEXP', 'EGRESADO', 'Egresado'), ('ESTADOPROGEXP', 'GRADUADO', 'Graduado'),
+    ('ESTADOSESION', 'ACTIVA', 'Activa'), ('ESTADOSESION', 'FINALIZADA', 'Finalizada'),
+    ('ESTADOSOLMAT', 'REGISTRADA', 'Registrada'), ('ESTADOSOLMAT', 'SOLICITADA', 'Solicitada'),
+    ('ESTADOSOLMAT', 'ENPROCESO', 'En proceso'), ('ESTADOSOLMAT', 'ACEPTADA', 'Aceptada'),
+    ('ESTADOSOLMAT', 'CANCELADA', 'Cancelada'),
+    ('ESTADOSOLRECON', 'REGISTRADA', 'Registrada'), ('ESTADOSOLRECON', 'EVALUADA', 'Evaluada'),
+    ('ESTADOSPROGACAD', 'ACTIVO', 'Activo'), ('ESTADOSPROGACAD', 'INACTIVO', 'Inactivo'),
+    ('ESTADOTRAMCAN', 'ACTIVO', 'Activo'), ('ESTADOTRAMCAN', 'INACTIVO', 'Inactivo'),
+    ('ESTAPROBCOE', 'APROBADA', 'Aprobada'), ('ESTAPROBCOE', 'REPROBADO', 'Reprobado'),
+    ('ESTAPROBCOE', 'REPROBADOFALTA', 'Reprobado por faltas'), ('ESTAPROBCOE', 'HOMOLOGADO', 'Homologado'),
+    ('ESTAPROBCOE', 'VALIDADO', 'Validado'), ('ESTAPROBCOE', 'REVALIDADO', 'Revalidado'),
+    ('ESTAPROBCOE', 'PORAPROBAR', 'Por aprobar'),
+    ('ESTCOEMATACAD', 'ACEPTADO', 'Aceptado'), ('ESTCOEMATACAD', 'ANULADO', 'Anulado'),
+    ('ESTRESULRECEST', 'INGRESADO', 'Ingresado'), ('ESTRESULRECEST', 'EVALUADA', 'Evaluada'),
+    ('ESTRESULRECEST', 'ENPROCESO', 'En proceso'), ('ESTRESULRECEST', 'ESPERANDOPAGO', 'Esperando pago'),
+    ('ESTRESULRECEST', 'RECONOCIDA', 'Reconocida'),
+    ('FORMAPAGO', 'EFECTIVO', 'Efectivo'), ('FORMAPAGO', 'TARJETA', 'Tarjeta de crédito'),
+    ('FORMAPAGO', 'TRANSFERENCIA', 'Transferencia'),
+    ('FORMIMPART', 'TEORICA', 'Teórica'), ('FORMIMPART', 'PRACTICA', 'Práctica'),
+    ('GENERO', 'M', 'Masculino'), ('GENERO', 'F', 'Femenino'),
+    ('GRADOACADEMICO', 'BACHILLERATO', 'Bachillerato'), ('GRADOACADEMICO', 'TERCERNIVEL', 'Tercer nivel'),
+    ('GRADOACADEMICO', 'CUARTONIVEL', 'Cuarto nivel'),
+    ('HORASDIA', '07:00', '07:00'), ('HORASDIA', '08:00', '08:00'), ('HORASDIA', '09:00', '09:00'),
+    ('HORASDIA', '10:00', '10:00'),
+    ('IDENTPRINC', 'CED', 'Cédula'), ('IDENTPRINC', 'RUC', 'RUC'), ('IDENTPRINC', 'PAS', 'Pasaporte'),
+    ('IDENTPRINC', 'DNI', 'DNI'),
+    ('JORNADA', 'MATUTINA', 'Matutina'), ('JORNADA', 'VESPERTINA', 'Vespertina'), ('JORNADA', 'NOCTURNA', 'Nocturna'),
+    ('MOTCAMBIO', 'PERSONAL', 'Personal'), ('MOTCAMBIO', 'LABORAL', 'Laboral'),
+    ('NACIONALID', 'ND', 'No definido'), ('NACIONALID', 'ECUATORIANA', 'Ecuatoriana'),
+    ('NACIONALID', 'COLOMBIANA', 'Colombiana'), ('NACIONALID', 'PERUANA', 'Peruana'),
+    ('NIVINSTRUCCION', 'PRIMARIA', 'Primaria'), ('NIVINSTRUCCION', 'SECUNDARIA', 'Secundaria'),
+    ('NIVINSTRUCCION', 'SUPERIOR', 'Superior'), ('NIVINSTRUCCION', 'POSTGRADO', 'Postgrado'),
+    ('NUMEROMAT', 'PRIMERA', 'Primera'), ('NUMEROMAT', 'SEGUNDOADEL', 'Segunda en adelante'),
+    ('OPERADORAS', 'CLARO', 'Claro'), ('OPERADORAS', 'MOVISTAR', 'Movistar'), ('OPERADORAS', 'CNT', 'CNT'),
+    ('PAISES', 'ECU', 'Ecuador'), ('PAISES', 'COL', 'Colombia'), ('PAISES', 'PER', 'Perú'),
+    ('PARENTESCO', 'PADRE', 'Padre'), ('PARENTESCO', 'MADRE', 'Madre'), ('PARENTESCO', 'HERMANO', 'Hermano(a)'),
+    ('PARENTESCO', 'CONYUGE', 'Cónyuge'),
+    ('PARTE', 'TEORIA', 'Teoría'), ('PARTE', 'PRACTICA', 'Práctica'),
+    ('PARTIPDATO', 'ENTERO', 'Entero'), ('PARTIPDATO', 'DECIMAL', 'Decimal'), ('PARTIPDATO', 'TEXTO', 'Texto'),
+    ('PARTIPDATO', 'FECHA', 'Fecha'),
+    ('PROFESION', 'INGENIERO', 'Ingeniero'), ('PROFESION', 'MEDICO', 'Médico'), ('PROFESION', 'ABOGADO', 'Abogado'),
+    ('RANGOINGRESOS', 'HASTA500', 'Hasta 500'), ('RANGOINGRESOS', 'DE500A1000', 'De 500 a 1000'),
+    ('RANGOINGRESOS', 'MAS1000', 'Más de 1000'),
+    ('REPTRAMITE', 'REP_ESTSOLTRAM', 'Estado de solicitudes de trámites'),
+    ('ROLCOMPONENTE', 'NORMAL', 'Normal'), ('ROLCOMPONENTE', 'INTEGRADO', 'Integrado'),
+    ('ROLCOMPONENTE', 'INTEGRADOR', 'Integrador'),
+    ('TIPOBENEFI', 'NUEVO', 'Nuevo'), ('TIPOBENEFI', 'RENOVACION', 'Renovación'),
+    ('TIPOBENEFICIO', 'PORCENTUAL', 'Porcentual'), ('TIPOBENEFICIO', 'FIJO', 'Fijo'),
+    ('TIPOCOMPEDU', 'FORMAL', 'Formal'), ('TIPOCOMPEDU', 'INFORMAL', 'Informal'),
+    ('TIPOCORREO', 'PRINCIPAL', 'Principal'), ('TIPOCORREO', 'CALTERNO', 'Alterno'),
+    ('TIPODEUDOR', 'TITULAR', 'Titular'), ('TIPODEUDOR', 'GARANTE', 'Garante'),
+    ('TIPODIRECC', 'DOMICILIO', 'Domicilio'), ('TIPODIRECC', 'PROCEDENCI', 'Procedencia'),
+    ('TIPODIRECC', 'TRABAJO', 'Trabajo'),
+    ('TIPODOCGEN', 'DOCACAD', 'Documento académico'), ('TIPODOCGEN', 'DOCPERSONAL', 'Documento personal'),
+    ('TIPOEMPLEO', 'PUBLICO', 'Público'), ('TIPOEMPLEO', 'PRIVADO', 'Privado'), ('TIPOEMPLEO', 'OTRO', 'Otro'),
+    ('TIPOENTE', 'PERSONA', 'Persona'), ('TIPOENTE', 'ORGANIZACI', 'Organización'),
+    ('TIPOENTREGA', 'UNICA', 'Única'), ('TIPOENTREGA', 'RECURRENTE', 'Recurrente'),
+    ('TIPOESCALACALIF', 'NUM', 'Números'), ('TIPOESCALACALIF', 'LET', 'Letras'),
+    ('TIPOESTUDIANTE', 'NUEVO', 'Nuevo'), ('TIPOESTUDIANTE', 'REGULAR', 'Regular'),
+    ('TIPOESTUDIANTE', 'EXTRANJERO', 'Extranjero'),
+    ('TIPOETNIA', 'MESTIZO', 'Mestizo'), ('TIPOETNIA', 'INDIGENA', 'Indígena'),
+    ('TIPOETNIA', 'AFROECUATORIANO', 'Afroecuatoriano'), ('TIPOETNIA', 'BLANCO', 'Blanco'),
+    ('TIPOEVALUA', '1000', 'EN CURSO'), ('TIPOEVALUA', 'FINAL', 'Final'),
+    ('TIPOFINESTUDIOS', 'PROPIO', 'Recursos propios'), ('TIPOFINESTUDIOS', 'FAMILIAR', 'Familiar'),
+    ('TIPOFINESTUDIOS', 'BECA', 'Beca'), ('TIPOFINESTUDIOS', 'CREDITO', 'Crédito educativo'),
+    ('TIPOMATRIC', 'ORDINARIA', 'Ordinaria'), ('TIPOMATRIC', 'EXTRAORDINARIA', 'Extraordinaria'),
+    ('TIPOMATRIC', 'ESPECIAL', 'Especial'),
+    ('TIPOORG', 'EDUCATIVA', 'Educativa'), ('TIPOORG', 'COLEGIO', 'Colegio'),
+    ('TIPOORG', 'ENTEEMISOR', 'Ente emisor de resoluciones'), ('TIPOORG', 'CERTIFICADORA', 'Certificadora'),
+    ('TIPOPAGO', 'VENTANILLA', 'Ventanilla'), ('TIPOPAGO', 'ENLINEA', 'En línea'),
+    ('TIPOREPORTE', 'REPORTEPORPARALELO', 'Reporte por paralelo'),
+    ('TIPOREPORTE', 'REPORTEPORVARPROG', 'Reporte por variación de programa'),
+    ('TIPOSANGRE', 'OPOS', 'O+'), ('TIPOSANGRE', 'ONEG', 'O-'), ('TIPOSANGRE', 'APOS', 'A+'),
+    ('TIPOSANGRE', 'BPOS', 'B+'), ('TIPOSANGRE', 'ABPOS', 'AB+'),
+    ('TIPOTELEFO', 'CONVENCIONAL', 'Convencional'), ('TIPOTELEFO', 'CELULAR', 'Celular'),
+    ('TIPOTRAMITE', 'TRAMSOLMAT', 'Solicitud de matrícula'), ('TIPOTRAMITE', 'CERTIFICADO', 'Certificado'),
+    ('TIPOUSR', 'USUARIO', 'Usuario'), ('TIPOUSR', 'ESTUDIANTE', 'Estudiante'), ('TIPOUSR', 'DOCENTE', 'Docente'),
+    ('TIPOUSR', 'EMPLEADO', 'Empleado'),
+    ('TIPOVALMAT', 'AUTOMATICA', 'Automática'), ('TIPOVALMAT', 'MANUAL', 'Manual'),
+    ('TIPOVALREQ', 'MANUAL', 'Manual'), ('TIPOVALREQ', 'SINVALIDACION', 'Sin validación'),
+    ('TIPOVIVIENDA', 'PROPIA', 'Propia'), ('TIPOVIVIENDA', 'ARRENDADA', 'Arrendada'),
+    ('TIPOVIVIENDA', 'PRESTADA', 'Prestada'),
+    ('TIPREFPAG', 'CONTADO', 'Contado'), ('TIPREFPAG', 'CREDITO', 'Crédito'),
+    ('TUNIDADOPE', 'FACULTAD', 'Facultad'), ('TUNIDADOPE', 'ESCUELAS', 'Escuela'),
+    ('TUNIDADOPE', 'DEPARTAMENTO', 'Departamento'),
+    ('VIVECON', 'PADRES', 'Padres'), ('VIVECON', 'SOLO', 'Solo'), ('VIVECON', 'CONYUGE', 'Cónyuge'),
+    ('VIVIENDASERV', 'AGUA', 'Agua potable'), ('VIVIENDASERV', 'LUZ', 'Luz eléctrica'),
+    ('VIVIENDASERV', 'INTERNET', 'Internet'),
+    ('ZONARESIDE', 'URBANA', 'Urbana'), ('ZONARESIDE', 'RURAL', 'Rural'),
+    ('PROVINCIA', 'PICHINCHA', 'Pichincha'), ('PROVINCIA', 'GUAYAS', 'Guayas'), ('PROVINCIA', 'AZUAY', 'Azuay'),
+    ('PROVINCIA', 'ANTIOQUIA', 'Antioquia'), ('PROVINCIA', 'NOAPLICA', 'No aplica'),
+    ('CANTON', 'QUITO', 'Quito'), ('CANTON', 'RUMINAHUI', 'Rumiñahui'), ('CANTON', 'GUAYAQUIL', 'Guayaquil'),
+    ('CANTON', 'CUENCA', 'Cuenca'), ('CANTON', 'MEDELLIN', 'Medellín'),
+    ('CIUDAD', 'QUITO', 'Quito'), ('CIUDAD', 'SANGOLQUI', 'Sangolquí'), ('CIUDAD', 'GUAYAQUIL', 'Guayaquil'),
+    ('CIUDAD', 'CUENCA', 'Cuenca'), ('CIUDAD', 'MEDELLIN', 'Medellín'),
+    ('PARROQUIA', 'NODEFINIDO', 'No definido'), ('PARROQUIA', 'INAQUITO', 'Iñaquito'),
+    ('PARROQUIA', 'CHAUPICRUZ', 'Chaupicruz'), ('PARROQUIA', 'SANGOLQUI', 'Sangolquí'),
+    ('PARROQUIA', 'TARQUI', 'Tarqui'), ('PARROQUIA', 'ELSAGRARIO', 'El Sagrario')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
+-- Cada lugar bajo el lugar que lo contiene.
+UPDATE tadm_item_catalogo hijo SET itc_id_padre = padre.itc_id
+FROM (VALUES
+    ('PROVINCIA', 'PICHINCHA', 'PAISES', 'ECU'), ('PROVINCIA', 'GUAYAS', 'PAISES', 'ECU'),
+    ('PROVINCIA', 'AZUAY', 'PAISES', 'ECU'), ('PROVINCIA', 'NOAPLICA', 'PAISES', 'ECU'),
+    ('PROVINCIA', 'ANTIOQUIA', 'PAISES', 'COL'),
+    ('CANTON', 'QUITO', 'PROVINCIA', 'PICHINCHA'), ('CANTON', 'RUMINAHUI', 'PROVINCIA', 'PICHINCHA'),
+    ('CANTON', 'GUAYAQUIL', 'PROVINCIA', 'GUAYAS'), ('CANTON', 'CUENCA', 'PROVINCIA', 'AZUAY'),
+    ('CANTON', 'MEDELLIN', 'PROVINCIA', 'ANTIOQUIA'),
+    ('CIUDAD', 'QUITO', 'CANTON', 'QUITO'), ('CIUDAD', 'SANGOLQUI', 'CANTON', 'RUMINAHUI'),
+    ('CIUDAD', 'GUAYAQUIL', 'CANTON', 'GUAYAQUIL'), ('CIUDAD', 'CUENCA', 'CANTON', 'CUENCA'),
+    ('CIUDAD', 'MEDELLIN', 'CANTON', 'MEDELLIN'),
+    ('PARROQUIA', 'INAQUITO', 'CIUDAD', 'QUITO'), ('PARROQUIA', 'CHAUPICRUZ', 'CIUDAD', 'QUITO'),
+    ('PARROQUIA', 'SANGOLQUI', 'CIUDAD', 'SANGOLQUI'), ('PARROQUIA', 'TARQUI', 'CIUDAD', 'GUAYAQUIL'),
+    ('PARROQUIA', 'ELSAGRARIO', 'CIUDAD', 'CUENCA')) AS lugar (catalogo, codigo, catalogo_padre, codigo_padre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = lugar.catalogo
+JOIN tadm_catalogo cpa ON cpa.cat_codigo = lugar.catalogo_padre
+JOIN tadm_item_catalogo padre ON padre.itc_cat_id = cpa.cat_id AND padre.itc_codigo = lugar.codigo_padre
+WHERE hijo.itc_cat_id = cat.cat_id AND hijo.itc_codigo = lugar.codigo;
+
+INSERT INTO tsga_escala (esc_nombre) VALUES
+    ('Escala de 0 a 10'),
+    ('Escala de 0 a 20');
+
+INSERT INTO tsga_tutoria (tut_nombre) VALUES
+    ('Tutoría presencial'),
+    ('Tutoría virtual');
+
+INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
+    ('REGISTRADA', 'Registrada', 'Solicitud registrada'),
+    ('EVALUANDOSE', 'Evaluándose', 'Solicitud en evaluación'),
+    ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
+    ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
+-- Programas académicos, estructuras curriculares y componentes educativos
+INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
+    ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
+    ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
+
+INSERT INTO tsga_nivel_academico (nac_codigo, nac_nombre, nac_descripcion, nac_nivel) VALUES
+    ('PRE01', 'Pregrado', 'Tercer nivel', '3'),
+    ('POST01', 'Postgrado', 'Cuarto nivel', '4');
+
+INSERT INTO tsga_forma_aprobacion (fap_codigo, fap_nombre) VALUES
+    ('FA001', 'Por créditos'),
+    ('FA002', 'Por componentes');
+
+INSERT INTO tsga_sistema_estudio (sie_codigo, sie_nombre, sie_fecha_creacion, sie_fap_id, sie_mod_id)
+SELECT sistema.codigo, sistema.nombre, DATE '2020-01-01', fap.fap_id, moda.mod_id
+FROM (VALUES
+    ('PRE001', 'Sistema de créditos', 'FA001', 'PRESENCIAL'),
+    ('DIS002', 'Sistema por componentes', 'FA002', 'DISTANCIA'),
+    ('POS001', 'Sistema de postgrado', 'FA001', 'PRESENCIAL')) AS sistema (codigo, nombre, forma, modalidad)
+JOIN tsga_forma_aprobacion fap ON fap.fap_codigo = sistema.forma
+JOIN tsga_modalidad moda ON moda.mod_codigo = sistema.modalidad;
+
+-- El área de formación (catálogo AREA) queda nula si el catálogo aún no tiene el ítem.
+INSERT INTO tsga_unidad_operativa (uop_nombre, uop_descr, uop_area_formacion)
+SELECT unidad.nombre, unidad.nombre,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'AREA' AND itc.itc_codigo = unidad.area)
+FROM (VALUES
+    ('Facultad de Ingeniería', 'TECNICA'),
+    ('Facultad de Ciencias Administrativas', 'ADMINISTRATIVA')) AS unidad (nombre, area);
+
+INSERT INTO tsga_periodo_academico (pac_codigo, pac_nombre, pac_descripcion, pac_fecha_inicio, pac_fecha_fin, pac_vigente)
+VALUES
+    ('2025-2', 'Octubre 2025 - Febrero 2026', 'Período anterior', DATE '2025-10-01', DATE '2026-02-28', 'N'),
+    ('2026-1', 'Abril 2026 - Agosto 2026', 'Período activo', DATE '2026-04-01', DATE '2026-08-31', 'S');
+
+-- PROG001 se oferta en el período activo; PROG002 es un programa reconocido.
+INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop_id, pra_sie_id, pra_mod_id,
+                                     pra_nac_id, pra_fecha_aprobacion, pra_fecha_caducidad, pra_fecha_ini_activ,
+                                     pra_tot_uni_apr, pra_perfil, pra_competencias, pra_responsable,
+                                     pra_por_min_asistencia, pra_por_min_cuantitativa, pra_numero_periodo,
+                                     pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
+SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
+       DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
+       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOPERIODO' AND itc.itc_codigo = 'SEMESTRE')
+FROM (VALUES
+    ('PROG001', 'Ingeniería de Sistemas', 'Ingeniero de Sistemas', 'Facultad de Ingeniería', 'PRE001', 'PRESENCIAL',
+     'PRE01', 240, 10, 'N'),
+    ('PROG002', 'Maestría en Administración', 'Magíster en Administración', 'Facultad de Ciencias Administrativas',
+     'POS001', 'DISTANCIA', 'POST01', 60, 4, 'S'))
+    AS programa (codigo, nombre, titulo, unidad, sistema, modalidad, nivel, creditos, periodos, reconocimiento)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
+JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
+LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+
+-- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
+-- el período activo con la etiqueta "Oferta regular".
+INSERT INTO tsga_centro_stu_ejecucion (cee_pra_id, cee_cen_id)
+SELECT pra.pra_id, cen.cen_id
+FROM tsga_programa_academico pra
+JOIN tsga_centro_universitario cen ON cen.cen_codigo = 'QUITO';
+
+INSERT INTO tsga_resolucion (res_pra_id, res_numero_resolucion, res_ent_id)
+SELECT pra.pra_id, 'RPC-SO-10-2020', coalesce(pra.pra_responsable, 0)
+FROM tsga_programa_academico pra;
+
+INSERT INTO tsga_requi_progra_academico (par_pra_id, par_srq_id, par_obligatorio)
+SELECT pra.pra_id, (SELECT min(srq_id) FROM tsga_ser_requisito), 'S'
+FROM tsga_programa_academico pra
+WHERE EXISTS (SELECT 1 FROM tsga_ser_requisito);
+
+INSERT INTO tsga_estructura_curricular (ecu_pra_id)
+SELECT pra_id FROM tsga_programa_academico;
+
+INSERT INTO tsga_ecu_variacion (ecv_ecu_id, ecv_nombre, ecv_descripcion, ecv_fecha_desde, ecv_total_creditos,
+                                ecv_ent_id)
+SELECT ecu.ecu_id, 'Malla 2020', 'Malla vigente de ' || pra.pra_nombre, DATE '2020-04-01', pra.pra_tot_uni_apr,
+       pra.pra_responsable
+FROM tsga_estructura_curricular ecu
+JOIN tsga_programa_academico pra ON pra.pra_id = ecu.ecu_pra_id;
+
+INSERT INTO tsga_oferta_etiqueta (oet_pac_id, oet_nombre)
+SELECT pac_id, 'Oferta regular' FROM tsga_periodo_academico WHERE pac_codigo = '2026-1';
+
+INSERT INTO tsga_oferta_variacion (ofv_pac_id, ofv_ecv_id, ofv_cee_id, ofv_oet_id)
+SELECT oet.oet_pac_id, ecv.ecv_id, cee.cee_id, oet.oet_id
+FROM tsga_programa_academico pra
+JOIN tsga_estructura_curricular ecu ON ecu.ecu_pra_id = pra.pra_id
+JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
+JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+WHERE pra.pra_codigo = 'PROG001';
+-- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
+INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
+    ('SYLLABUS', 'Nortebex Syllabus', 'Gestión académica', '1.0');
+
+INSERT INTO tseg_canal (can_codigo, can_nombre, can_descripcion) VALUES
+    ('WEB', 'Web', 'Aplicación web');
+
+-- El administrador: su persona, usuario, cuenta (login administrador), activa en SYLLABUS, con los
+-- roles ADMIN y ESTUDIANTE. Su contraseña la comprueba el sustituto del ingreso (App_Data/usuarios.txt).
+INSERT INTO tsga_persona (per_primer_nombre, per_primer_apellido) VALUES ('Administrador', 'Syllabus');
+
+INSERT INTO tseg_usuario (ent_id)
+SELECT ent_id FROM tsga_persona WHERE per_primer_nombre = 'Administrador' AND per_primer_apellido = 'Syllabus';
+
+INSERT INTO tseg_cuenta (cta_login, ent_id)
+SELECT 'administrador', ent_id FROM tseg_usuario;
+
+INSERT INTO tseg_cuenta_sistema (cta_id, sis_id, cts_estado_id)
+SELECT cta.cta_id, sis.sis_id, est.itc_id
+FROM tseg_cuenta cta
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS'
+JOIN tadm_item_catalogo est ON est.itc_codigo = 'CUEACTIVA'
+    AND est.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ESTADOCUENTA')
+WHERE cta.cta_login = 'administrador';
+
+INSERT INTO tseg_rol (sis_id, rol_codigo, rol_nombre, rol_descripcion, rol_eliminacion)
+SELECT sis.sis_id, rol.codigo, rol.nombre, rol.nombre, 'N'
+FROM (VALUES
+    ('ADMIN', 'Administrador'),
+    ('ESTUDIANTE', 'Estudiante'),
+    ('ASPIRANTE', 'Aspirante')) AS rol (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_usuario_rol (ent_id, rol_id)
+SELECT cta.ent_id, rol.rol_id
+FROM tseg_cuenta cta
+JOIN tseg_rol rol ON rol.rol_codigo IN ('ADMIN', 'ESTUDIANTE')
+WHERE cta.cta_login = 'administrador';
+
+-- Acciones: la letra de cada IAction.
+INSERT INTO tseg_accion (acc_codigo, acc_nombre) VALUES
+    ('C', 'Crear'),
+    ('O', 'Obtener'),
+    ('A', 'Actualizar'),
+    ('E', 'Eliminar'),
+    ('X', 'Ejecutar');
+
+-- Módulos y funcionalidades con los recursos que el código verifica: las clases de negocio (sus
+-- reglas de tipo "Clase.Letra") y los recursos con nombre de las páginas.
+INSERT INTO tseg_modulo (sis_id, mdl_codigo, mdl_nombre, mdl_descripcion)
+SELECT sis.sis_id, modulo.codigo, modulo.nombre, modulo.nombre
+FROM (VALUES
+    ('ADMINISTRACION', 'Administración'),
+    ('INFRAESTRUCTURA', 'Infraestructura')) AS modulo (codigo, nombre)
+JOIN tsga_sistema sis ON sis.sis_codigo = 'SYLLABUS';
+
+INSERT INTO tseg_funcionalidad (sis_id, mdl_id, trx_codigo_funcionalidad, trx_nombre, trx_descripcion, trx_url)
+SELECT mdl.sis_id, mdl.mdl_id, fun.codigo, fun.nombre, fun.nombre, fun.url
+FROM (VALUES
+    ('ADMINISTRACION', 'ADMPERSONAS', 'Administración de personas', NULL),
+    ('INFRAESTRUCTURA', 'EDIFICIOS', 'Edificios', 'Edificios.aspx')) AS fun (modulo, codigo, nombre, url)
+JOIN tseg_modulo mdl ON mdl.mdl_codigo = fun.modulo;
+
+INSERT INTO tseg_funcionalidad_recurso (trx_id, rfu_nombre)
+SELECT trx.trx_id, recurso.nombre
+FROM (VALUES
+    ('ADMPERSONAS', 'Funcionalidad.AdministracionPersona'),
+    ('ADMPERSONAS', 'Persona'),
+    ('EDIFICIOS', 'Edificios.aspx'),
+    ('EDIFICIOS', 'EdificioList'),
+    ('EDIFICIOS', 'Edificio')) AS recurso (funcionalidad, nombre)
+JOIN tseg_funcionalidad trx ON trx.trx_codigo_funcionalidad = recurso.funcionalidad;
+
+INSERT INTO tseg_funcionalidad_accion (trx_id, acc_id)
+SELECT trx.trx_id, acc.acc_id FROM tseg_funcionalidad trx CROSS JOIN tseg_accion acc;
+
+-- El rol ADMIN puede todo en sus funcionalidades; ESTUDIANTE, nada.
+INSERT INTO tseg_permiso (rol_id, tra_id, prm_nombre)
+SELECT rol.rol_id, tra.tra_id, trx.trx_nombre || ' - ' || acc.acc_nombre
+FROM tseg_funcionalidad_accion tra
+JOIN tseg_funcionalidad trx ON trx.trx_id = tra.trx_id
+JOIN tseg_accion acc ON acc.acc_id = tra.acc_id
+JOIN tseg_rol rol ON rol.rol_codigo = 'ADMIN';
+
+INSERT INTO tseg_menu_item (mit_codigo, mit_nombre, mit_descripcion, trx_id)
+SELECT 'PRINCIPAL', trx.trx_nombre, trx.trx_descripcion, trx.trx_id
+FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
+
+-- Parámetros: tamaño de página de las grillas y de dónde salen los permisos (S = del rol elegido
+-- en la sesión web, N = los del usuario).
+INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
+    ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
+    ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
