@@ -79,79 +79,6 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('jpg'),
     ('png');
 
--- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
--- de la validación automática (sedes y créditos) y un requisito de matrícula.
-INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
-    ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
-
-INSERT INTO tsga_ser_actividad (ase_ser_id, ase_codigo, ase_nombre)
-SELECT ser.ser_id, actividad.codigo, actividad.nombre
-FROM (VALUES
-    ('VALAUTOMATICA', 'Validación automática'),
-    ('TIPOVAL', 'Tipo de validación'),
-    ('NUMATPROACAMOD', 'Programas por modalidad y nivel'),
-    ('CRUCEHORARIO', 'Cruce de horarios'),
-    ('ADMISIONEST', 'Admisión del estudiante')) AS actividad (codigo, nombre)
-JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA';
-
-INSERT INTO tsga_control_usuario (cui_codigo, cui_nombre) VALUES
-    ('CMBSIMPLE', 'Lista simple'),
-    ('CMBSELMUL', 'Lista de selección múltiple'),
-    ('CHEBOX', 'Casilla'),
-    ('TXTBOX', 'Texto'),
-    ('NMBFIELD', 'Número');
-
-INSERT INTO tsga_variable_negocio (vne_codigo, vne_nombre, vne_origen_dato, vne_cui_id)
-SELECT variable.codigo, variable.nombre, variable.origen, cui.cui_id
-FROM (VALUES
-    ('SEDE', 'Sedes', 'TSGA_CENTRO_UNIVERSITARIO', 'CMBSELMUL'),
-    ('CREDITOS', 'Créditos máximos', NULL, 'NMBFIELD')) AS variable (codigo, nombre, origen, control)
-JOIN tsga_control_usuario cui ON cui.cui_codigo = variable.control;
-
-INSERT INTO tsga_ambito_sistema (asi_ase_id, asi_vne_id, asi_tipo_ambito)
-SELECT ase.ase_id, vne.vne_id, tam.itc_id
-FROM (VALUES ('SEDE', 'ENTRADA'), ('CREDITOS', 'SALIDA')) AS ambito (variable, tipo)
-JOIN tsga_ser_actividad ase ON ase.ase_codigo = 'VALAUTOMATICA'
-JOIN tsga_variable_negocio vne ON vne.vne_codigo = ambito.variable
-JOIN tadm_item_catalogo tam ON tam.itc_codigo = ambito.tipo
-    AND tam.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAMBITO')
-ORDER BY vne.vne_id;
-
-INSERT INTO tsga_proceso_validacion (pva_nombre) VALUES ('Validación de documentos');
-
-INSERT INTO tsga_requisito (req_codigo, req_nombre, req_tipo_validacion, req_tipo_entrega, req_pva_id)
-SELECT 'REQ001', 'Copia de la cédula', tva.itc_id, ten.itc_id, pva.pva_id
-FROM tadm_item_catalogo tva
-JOIN tadm_item_catalogo ten ON ten.itc_codigo = 'UNICA'
-    AND ten.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOENTREGA')
-JOIN tsga_proceso_validacion pva ON pva.pva_nombre = 'Validación de documentos'
-WHERE tva.itc_codigo = 'MANUAL' AND tva.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOVALREQ');
-
-INSERT INTO tsga_ser_requisito (srq_req_id, srq_ser_id)
-SELECT req.req_id, ser.ser_id
-FROM tsga_requisito req JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA'
-WHERE req.req_codigo = 'REQ001';
-
-INSERT INTO tsga_req_genero (rge_req_id, rge_genero)
-SELECT req.req_id, gen.itc_id
-FROM tsga_requisito req
-JOIN tadm_item_catalogo gen ON gen.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'GENERO')
-WHERE req.req_codigo = 'REQ001';
-
-INSERT INTO tsga_req_aplica (rqa_req_id, rqa_tipo_estudiante)
-SELECT req.req_id, tes.itc_id
-FROM tsga_requisito req
-JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
-    AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
-WHERE req.req_codigo = 'REQ001';
-
--- Columnas de la tabla de estudiantes que admiten atributos extendidos.
-INSERT INTO tadm_tabla (tab_nombre) VALUES ('TSGA_ESTUDIANTE');
-
-INSERT INTO tadm_columna (col_tab_id, col_nombre)
-SELECT tab.tab_id, columna.nombre
-FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
-JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Un catálogo por cada código que nombra el código, con unos ítems y los que se buscan por código;
 -- la jerarquía geográfica país -> provincia -> cantón -> ciudad -> parroquia con lugares reales.
@@ -423,7 +350,93 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('EVALUANDOSE', 'Evaluándose', 'Solicitud en evaluación'),
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
+
+-- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
+-- de la validación automática (sedes y créditos) y un requisito de matrícula.
+INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
+    ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
+
+INSERT INTO tsga_ser_actividad (ase_ser_id, ase_codigo, ase_nombre)
+SELECT ser.ser_id, actividad.codigo, actividad.nombre
+FROM (VALUES
+    ('VALAUTOMATICA', 'Validación automática'),
+    ('TIPOVAL', 'Tipo de validación'),
+    ('NUMATPROACAMOD', 'Programas por modalidad y nivel'),
+    ('CRUCEHORARIO', 'Cruce de horarios'),
+    ('ADMISIONEST', 'Admisión del estudiante')) AS actividad (codigo, nombre)
+JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA';
+
+INSERT INTO tsga_control_usuario (cui_codigo, cui_nombre) VALUES
+    ('CMBSIMPLE', 'Lista simple'),
+    ('CMBSELMUL', 'Lista de selección múltiple'),
+    ('CHEBOX', 'Casilla'),
+    ('TXTBOX', 'Texto'),
+    ('NMBFIELD', 'Número');
+
+INSERT INTO tsga_variable_negocio (vne_codigo, vne_nombre, vne_origen_dato, vne_cui_id)
+SELECT variable.codigo, variable.nombre, variable.origen, cui.cui_id
+FROM (VALUES
+    ('SEDE', 'Sedes', 'TSGA_CENTRO_UNIVERSITARIO', 'CMBSELMUL'),
+    ('CREDITOS', 'Créditos máximos', NULL, 'NMBFIELD')) AS variable (codigo, nombre, origen, control)
+JOIN tsga_control_usuario cui ON cui.cui_codigo = variable.control;
+
+INSERT INTO tsga_ambito_sistema (asi_ase_id, asi_vne_id, asi_tipo_ambito)
+SELECT ase.ase_id, vne.vne_id, tam.itc_id
+FROM (VALUES ('SEDE', 'ENTRADA'), ('CREDITOS', 'SALIDA')) AS ambito (variable, tipo)
+JOIN tsga_ser_actividad ase ON ase.ase_codigo = 'VALAUTOMATICA'
+JOIN tsga_variable_negocio vne ON vne.vne_codigo = ambito.variable
+JOIN tadm_item_catalogo tam ON tam.itc_codigo = ambito.tipo
+    AND tam.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAMBITO')
+ORDER BY vne.vne_id;
+
+INSERT INTO tsga_proceso_validacion (pva_nombre) VALUES ('Validación de documentos');
+
+INSERT INTO tsga_requisito (req_codigo, req_nombre, req_tipo_validacion, req_tipo_entrega, req_pva_id)
+SELECT 'REQ001', 'Copia de la cédula', tva.itc_id, ten.itc_id, pva.pva_id
+FROM tadm_item_catalogo tva
+JOIN tadm_item_catalogo ten ON ten.itc_codigo = 'UNICA'
+    AND ten.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOENTREGA')
+JOIN tsga_proceso_validacion pva ON pva.pva_nombre = 'Validación de documentos'
+WHERE tva.itc_codigo = 'MANUAL' AND tva.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOVALREQ');
+
+INSERT INTO tsga_ser_requisito (srq_req_id, srq_ser_id)
+SELECT req.req_id, ser.ser_id
+FROM tsga_requisito req JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA'
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_genero (rge_req_id, rge_genero)
+SELECT req.req_id, gen.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo gen ON gen.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'GENERO')
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_aplica (rqa_req_id, rqa_tipo_estudiante)
+SELECT req.req_id, tes.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
+    AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
+WHERE req.req_codigo = 'REQ001';
+
+-- Columnas de la tabla de estudiantes que admiten atributos extendidos.
+INSERT INTO tadm_tabla (tab_nombre) VALUES ('TSGA_ESTUDIANTE');
+
+INSERT INTO tadm_columna (col_tab_id, col_nombre)
+SELECT tab.tab_id, columna.nombre
+FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
+JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
+
 -- Programas académicos, estructuras curriculares y componentes educativos
+-- Tipos de período de un programa (pra_periodo_pra_acad).
+INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
+    ('TIPOPERIODO', 'Tipos de período de los programas');
+
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
+FROM (VALUES
+    ('TIPOPERIODO', 'SEMESTRE', 'Semestre'),
+    ('TIPOPERIODO', 'ANIO', 'Año')) AS item (catalogo, codigo, nombre)
+JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo;
+
 INSERT INTO tsga_modalidad (mod_codigo, mod_nombre, mod_descripcion) VALUES
     ('PRESENCIAL', 'Presencial', 'Modalidad presencial'),
     ('DISTANCIA', 'A distancia', 'Modalidad a distancia');
@@ -521,6 +534,7 @@ JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
 JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
 JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
 WHERE pra.pra_codigo = 'PROG001';
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
 INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
