@@ -22,7 +22,8 @@ $$;
 
 -- Valores que puede tomar un ámbito (AmbitoGenericDao): los ítems del catálogo cuyo código es
 -- ec_origen_dato o, si no hay tal catálogo, las filas de la tabla así nombrada (su id, código y
--- nombre son las columnas <prefijo>_id, _codigo y _nombre de su clave primaria <prefijo>_id).
+-- nombre son las columnas <prefijo>_id, _codigo y _nombre de su clave primaria <prefijo>_id);
+-- ninguno si no tiene origen.
 CREATE FUNCTION pkg_sga_ambito_sistema.prc_obt_ambito_generico(
     ec_origen_dato text DEFAULT NULL,
     OUT sq_resultados refcursor)
@@ -42,7 +43,7 @@ BEGIN
     SELECT left(att.attname, -3) INTO prefijo
     FROM pg_constraint con
     JOIN pg_attribute att ON att.attrelid = con.conrelid AND att.attnum = con.conkey[1]
-    WHERE con.contype = 'p' AND con.conrelid = to_regclass(lower(ec_origen_dato))
+    WHERE con.contype = 'p' AND con.conrelid = to_regclass(lower(nullif(ec_origen_dato, '')))
       AND att.attname LIKE '%\_id';
     IF prefijo IS NULL THEN
         OPEN sq_resultados FOR SELECT NULL::integer AS amb_id, NULL::text AS amb_codigo, NULL::text AS amb_nombre

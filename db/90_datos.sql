@@ -425,6 +425,16 @@ SELECT tab.tab_id, columna.nombre
 FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
 JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
 
+-- Dos plantillas de propiedades dinámicas de los estudiantes, que muestra Ambitos.aspx (prestadas del
+-- issue 12, con su tabla en 80_prestado_i15.sql, hasta que llegue su semilla).
+INSERT INTO tadm_plantilla_propiedad (plp_nombre, plp_tipo_dato, plp_codigo_entidad, plp_etiqueta)
+SELECT plantilla.nombre, tip.itc_id, 'TSGA_ESTUDIANTE', plantilla.etiqueta
+FROM (VALUES ('COLEGIO_ORIGEN', 'TDTEXTO', 'Colegio de origen'),
+             ('PROMEDIO_BACHILLERATO', 'TDNUMERO', 'Promedio de bachillerato')) AS plantilla (nombre, tipo, etiqueta)
+JOIN tadm_item_catalogo tip ON tip.itc_codigo = plantilla.tipo
+    AND tip.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ATRTIPODAT')
+WHERE NOT EXISTS (SELECT 1 FROM tadm_plantilla_propiedad WHERE plp_codigo_entidad = 'TSGA_ESTUDIANTE');
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Tipos de período de un programa (pra_periodo_pra_acad).
 INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES

@@ -248,9 +248,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web {
                     var dataToCmb = new List<object>();
                     
                     foreach (var item in amb) {
-                        // HtmlCombo holds display markup that shows the name in bold followed by
-                        // the code in parentheses.
-                        dataToCmb.Add(new { Id = item.Id, Codigo = item.Codigo, Nombre = item.Nombre, HtmlCombo = "<div class='x-wrap'><b>"+item.Nombre+"</b> ("+item.Codigo+")</div>" });
+                        // ItemHTML, the combo's display field, holds markup that shows the name in
+                        // bold followed by the code in parentheses.
+                        dataToCmb.Add(new { Id = item.Id, Codigo = item.Codigo, Nombre = item.Nombre, ItemHTML = "<div class='x-wrap'><b>"+item.Nombre+"</b> ("+item.Codigo+")</div>" });
                     }
                     stm.DataSource = dataToCmb;
                     stm.DataBind();
