@@ -32,6 +32,9 @@ namespace Nortebex.Syllabus.DependencyResolution
 
             For<IManejadorMensajes>().
                 Use(c => new ManejadorMensajes());
+            // Enables the list screens' controls by the user's permissions.
+            For<IManejadorControles>().
+                Use(c => new ManejadorControles());
 
             //FILAS JSON DE LAS GRILLAS A OBJETOS
             For<IMapperJson>().

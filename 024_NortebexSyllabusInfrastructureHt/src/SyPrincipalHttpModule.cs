@@ -12,7 +12,8 @@ namespace Nortebex.Syllabus.Infrastructure.HttpModule
 
         public void Init(HttpApplication context)
         {
-            context.PostAuthenticateRequest += new EventHandler(context_PostAuthenticateRequest);
+            // The session (sesioncreada) is available only once the request state is acquired.
+            context.PostAcquireRequestState += new EventHandler(context_PostAuthenticateRequest);
         }
 
         /// <summary>

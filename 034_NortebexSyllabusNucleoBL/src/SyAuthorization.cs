@@ -97,11 +97,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
             IList<PermisoInfo> permisos = new List<PermisoInfo>();
 
             // PERMISOS_ROL_ACTIVO picks where permissions come from. True means the role currently
-            // selected in the application. False means the permissions attached to the user.
+            // selected in the application; with none chosen yet, and when false, the permissions
+            // attached to the user.
             bool permisosRolActivo = ParametroInfo.GetParametro<bool>("PERMISOS_ROL_ACTIVO");
             PermisoList listaPermisos;
 
-            if (permisosRolActivo)
+            if (permisosRolActivo && ServiceLocator.Current.GetInstance<ISyllabusApplication>().GetCurrentRol() != null)
             {
                 ISyllabusApplication syllabusApplication = ServiceLocator.Current.GetInstance<ISyllabusApplication>();
                 listaPermisos = syllabusApplication.GetCurrentRol().PermisosRol;

@@ -31,6 +31,7 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
       RegisterQuery<UsuarioConsultaCriterioBasico>("PKG_SGA_USUARIO_CONSULTA.PRC_OBT_USUARIO_CONSULTA");
       RegisterQuery<UsuarioConsultaCriterioAvanzado>("PKG_SGA_USUARIO_CONSULTA.PRC_OBT_USUARIO_CONSULTAS");
       RegisterQuery<UsuarioConsultaInfo>("PKG_SGA_USUARIO_CONSULTA.PRC_OBT_USUARIO_CONSULTA_ID");
+      RegisterQuery<SingleCriteria<UsuarioConsultaList, int>>("PKG_SGA_USUARIO_CONSULTA.PRC_OBT_USUARIO_CONSULTAS");
     }
     
     /// <summary>
@@ -54,6 +55,14 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
       _db.AddParameterWithValue(comando, "ec_segundo_nombre", criteria.SegundoNombre);
       _db.AddParameterWithValue(comando, "ec_primer_apellido", criteria.PrimerApellido);
       _db.AddParameterWithValue(comando, "ec_segundo_apellido", criteria.SegundoApellido);
+    }
+
+    /// <summary>
+    /// Los usuarios que tienen el rol dado, sin paginar.
+    /// </summary>
+    protected void AddCriteriaParameters(SingleCriteria<UsuarioConsultaList, int> criteria, IDbCommand comando)
+    {
+      _db.AddParameterWithValue(comando, "en_rol", criteria.Value);
     }
 
     private void LoadFields(SafeDataReader sdr, UsuarioConsultaInfo obj)

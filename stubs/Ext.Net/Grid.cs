@@ -125,6 +125,7 @@ namespace Ext.Net
         {
         }
 
+        public bool Disabled { get; set; }
         public Icon Icon { get; set; }
         public string CommandName { get; set; }
         public string Text { get; set; }

@@ -76,6 +76,46 @@ namespace Nortebex.Syllabus.Tests
         public string Ubicacion;
         public string ContenidoTipo;
 
+        /// <summary>
+        /// The administrator's signed-in cookies, shared by every browser of the run: the access
+        /// rules allow one open session per account.
+        /// </summary>
+        private static CookieCollection _sesion;
+
+        /// <summary>
+        /// Signs in as the seeded administrator through Login.aspx (once per run; later calls take
+        /// the same session) and keeps the cookies.
+        /// </summary>
+        public void IniciarSesion()
+        {
+            lock (typeof(Navegador))
+            {
+                if (_sesion == null)
+                {
+                    string ingreso = Get("Login.aspx");
+                    Post("Login.aspx", ingreso, new NameValueCollection
+                    {
+                        { "txtUsuario", "administrador" }, { "txtContrasenia", "Syllabus.2026" }, { "btnIngresar", "Aceptar" }
+                    });
+                    Assert.Equal(302, Estado);
+                    _sesion = Cookies.GetCookies(new Uri(Sitio.Direccion("")));
+                }
+                Cookies.Add(_sesion);
+            }
+        }
+
+        /// <summary>
+        /// Signs out (Login.aspx?salir=1), which finishes the shared session.
+        /// </summary>
+        public void CerrarSesion()
+        {
+            lock (typeof(Navegador))
+            {
+                Get("Login.aspx?salir=1");
+                _sesion = null;
+            }
+        }
+
         public string Get(string pagina, NameValueCollection encabezados = null)
         {
             return Pedir("GET", pagina, null, encabezados);

@@ -3,14 +3,16 @@ using System.Web;
 using Csla.Linq;
 using Ext.Net;
 using CommonServiceLocator;
+using Nortebex.Syllabus.Framework.Common;
+using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Infrastructure.Logging;
 
 namespace Nortebex.Syllabus.Framework.Web.UI
 {
     /// <summary>
-    /// Page form of SyUserControlList; it calls base.OnLoad but makes no session or read-permission
-    /// check of its own.
+    /// Page form of SyUserControlList: the same session guard and refresh, read permission on the
+    /// list and paged grid.
     /// </summary>
     public abstract class SyPageList<TLista, TInfo, TCriteria> : SyPage
         where TLista : SyReadOnlyRootListBase<TLista, TInfo>
@@ -25,6 +27,7 @@ namespace Nortebex.Syllabus.Framework.Web.UI
         private Store _controlStoreListado;
         protected PagingToolbar ControlBarraPaginacion;
         protected GridPanel ControlGridPanelListado;
+        private IManejadorControles _manejadorControles;
 
         /* Los métodos abstractos en interfaces debe ser definidos para que los
          * objetos necesiten para funcionar las implementaciones que hagan
@@ -47,7 +50,17 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             set { _controlStoreListado = value; }
         }
 
+        protected IManejadorControles ManejadorControles
+        {
+            get { return _manejadorControles; }
+        }
+
         #endregion
+
+        protected SyPageList()
+        {
+            _manejadorControles = ServiceLocator.Current.GetInstance<IManejadorControles>();
+        }
 
         #region Métodos
 
@@ -58,10 +71,18 @@ namespace Nortebex.Syllabus.Framework.Web.UI
         protected override void OnLoad(EventArgs e)
         {
             log.InfoFormat("Ejecutando OnLoad {0}", typeof(TLista));
+            SessionGuard.AgainstNullSession("sesioncreada");
+            Sesion.ActualizarTiempoSesion((int)HttpContext.Current.Session["sesionid"], HttpContext.Current.Session.Timeout);
             try
             {
                 // base.OnLoad is inside the try, so its failures also reach the exception handler.
                 base.OnLoad(e);
+
+                // Se valida que el usuario tenga permisos de lectura al listado
+                if (!ServiceLocator.Current.GetInstance<IAuthorization>().Authorize(ActionRead.Instance, typeof(TLista)))
+                {
+                    SecurityHelper.ThrowNotAuthorized();
+                }
 
                 ConfigurarControles();
 
