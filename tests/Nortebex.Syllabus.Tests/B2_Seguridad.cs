@@ -81,6 +81,9 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal(new[] { "ADMIN", "ESTUDIANTE" }, usuario.Roles.Select(r => r.Codigo).OrderBy(c => c));
             Assert.Equal(new[] { "ADMIN", "ESTUDIANTE" }, new SyRoleProvider().GetRolesForUser("administrador").OrderBy(c => c));
             Assert.Null(UsuarioInfo.GetUsuario("nadie"));
+            Assert.True(IsActiveAccountCmd.Execute("administrador"));
+            Assert.False(UserBlockedCmd.Execute("SYLLABUS", "administrador"));
+            Assert.True(IsWorkingTimeAllowedCmd.Execute("administrador", usuario.Roles.Single(r => r.Codigo == "ADMIN").RolId));
         }
     }
 }
