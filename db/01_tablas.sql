@@ -87,6 +87,200 @@ CREATE TABLE tsga_tipo_contenido (
     tca_tipo text NOT NULL UNIQUE
 );
 
+-- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
+-- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
+-- (país -> provincia -> cantón -> ciudad -> parroquia).
+ALTER TABLE tadm_catalogo
+    ADD COLUMN cat_editable      text NOT NULL DEFAULT 'S',
+    ADD COLUMN cat_empresa       integer NOT NULL DEFAULT 1,
+    ADD COLUMN cat_padre         integer REFERENCES tadm_catalogo,
+    ADD COLUMN cat_cache_timeout integer NOT NULL DEFAULT 0;
+
+ALTER TABLE tadm_item_catalogo
+    ADD COLUMN itc_id_padre  integer REFERENCES tadm_item_catalogo,
+    ADD COLUMN itc_localidad text;
+
+-- Escalas (PKG_SGA_ESCALA), tutorías (PKG_SGA_TUTORIA) y estados de las solicitudes de trámites
+-- académicos (PKG_SGA_TAC_ESTADO), leídas por sus listas de consulta.
+CREATE TABLE tsga_escala (
+    esc_id     serial PRIMARY KEY,
+    esc_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tsga_tutoria (
+    tut_id     serial PRIMARY KEY,
+    tut_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tsga_tac_estado (
+    tae_id          serial PRIMARY KEY,
+    tae_codigo      text NOT NULL UNIQUE,
+    tae_nombre      text NOT NULL,
+    tae_descripcion text
+);
+
+-- Programas académicos, estructuras curriculares y componentes educativos
+-- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
+CREATE TABLE tsga_modalidad (
+    mod_id             serial PRIMARY KEY,
+    mod_codigo         text NOT NULL UNIQUE,
+    mod_nombre         text NOT NULL,
+    mod_descripcion    text,
+    mod_fecha_creacion date NOT NULL DEFAULT current_date,
+    mod_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_nivel_academico (
+    nac_id          serial PRIMARY KEY,
+    nac_codigo      text NOT NULL UNIQUE,
+    nac_nombre      text NOT NULL,
+    nac_descripcion text,
+    nac_nivel       text,
+    nac_guid        text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_forma_aprobacion (
+    fap_id     serial PRIMARY KEY,
+    fap_codigo text NOT NULL UNIQUE,
+    fap_nombre text NOT NULL
+);
+
+CREATE TABLE tsga_sistema_estudio (
+    sie_id              serial PRIMARY KEY,
+    sie_codigo          text NOT NULL UNIQUE,
+    sie_nombre          text NOT NULL,
+    sie_fecha_creacion  date NOT NULL DEFAULT current_date,
+    sie_fecha_caducidad date,
+    sie_fap_id          integer NOT NULL REFERENCES tsga_forma_aprobacion,
+    sie_mod_id          integer REFERENCES tsga_modalidad,
+    sie_tipo_grupo      integer,
+    sie_guid            text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Unidades operativas (unidades académicas); el área de formación es un ítem del catálogo AREA.
+CREATE TABLE tsga_unidad_operativa (
+    uop_id             serial PRIMARY KEY,
+    uop_nombre         text NOT NULL UNIQUE,
+    uop_descr          text,
+    uop_tipo           integer,
+    uop_area_formacion integer REFERENCES tadm_item_catalogo,
+    uop_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Períodos académicos; pac_vigente 'S' = período activo.
+CREATE SEQUENCE ssga_periodo_academico;
+CREATE TABLE tsga_periodo_academico (
+    pac_id               integer PRIMARY KEY DEFAULT nextval('ssga_periodo_academico'),
+    pac_codigo           text NOT NULL UNIQUE,
+    pac_nombre           text NOT NULL,
+    pac_descripcion      text,
+    pac_fecha_inicio     date NOT NULL,
+    pac_fecha_fin        date NOT NULL,
+    pac_estado           integer REFERENCES tadm_item_catalogo,
+    pac_vigente          text NOT NULL DEFAULT 'N',
+    pac_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pac_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Programas académicos. pra_responsable es el ente emisor (ent_id); pra_periodo_pra_acad es el
+-- tipo de período (ítem de catálogo); pra_estado, un ítem de ESTADOSPROGACAD.
+CREATE SEQUENCE ssga_programa_academico;
+CREATE TABLE tsga_programa_academico (
+    pra_id                   integer PRIMARY KEY DEFAULT nextval('ssga_programa_academico'),
+    pra_codigo               text NOT NULL UNIQUE,
+    pra_nombre               text NOT NULL,
+    pra_titulo               text NOT NULL,
+    pra_uop_id               integer NOT NULL REFERENCES tsga_unidad_operativa,
+    pra_sie_id               integer NOT NULL REFERENCES tsga_sistema_estudio,
+    pra_mod_id               integer NOT NULL REFERENCES tsga_modalidad,
+    pra_nac_id               integer NOT NULL REFERENCES tsga_nivel_academico,
+    pra_fecha_aprobacion     date NOT NULL,
+    pra_fecha_caducidad      date NOT NULL,
+    pra_fecha_ini_activ      date,
+    pra_periodo_pra_acad     integer REFERENCES tadm_item_catalogo,
+    pra_tot_uni_apr          integer,
+    pra_perfil               text,
+    pra_competencias         text,
+    pra_responsable          integer,
+    pra_por_min_asistencia   numeric NOT NULL DEFAULT 0,
+    pra_por_min_cuantitativa numeric NOT NULL DEFAULT 0,
+    pra_numero_periodo       integer NOT NULL,
+    pra_vigente              text NOT NULL DEFAULT 'S',
+    pra_estado               integer REFERENCES tadm_item_catalogo,
+    pra_reconocimiento       text NOT NULL DEFAULT 'N',
+    pra_guid                 text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    pra_version_registro     integer NOT NULL DEFAULT 1
+);
+
+-- Centros donde se ejecuta un programa, sus requisitos (requisitos de servicio) y resoluciones.
+CREATE SEQUENCE ssga_centro_stu_ejecucion;
+CREATE TABLE tsga_centro_stu_ejecucion (
+    cee_id               integer PRIMARY KEY DEFAULT nextval('ssga_centro_stu_ejecucion'),
+    cee_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    cee_cen_id           integer NOT NULL REFERENCES tsga_centro_universitario,
+    cee_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    cee_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_requi_progra_academico;
+CREATE TABLE tsga_requi_progra_academico (
+    par_id               integer PRIMARY KEY DEFAULT nextval('ssga_requi_progra_academico'),
+    par_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    par_srq_id           integer NOT NULL,
+    par_obligatorio      text NOT NULL DEFAULT 'N',
+    par_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_resolucion;
+CREATE TABLE tsga_resolucion (
+    res_id                integer PRIMARY KEY DEFAULT nextval('ssga_resolucion'),
+    res_pra_id            integer NOT NULL REFERENCES tsga_programa_academico,
+    res_numero_resolucion text NOT NULL,
+    res_ent_id            integer NOT NULL,
+    res_guid              text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    res_version_registro  integer NOT NULL DEFAULT 1
+);
+
+-- Estructura curricular de un programa y sus variaciones.
+CREATE SEQUENCE ssga_estructura_curricular;
+CREATE TABLE tsga_estructura_curricular (
+    ecu_id               integer PRIMARY KEY DEFAULT nextval('ssga_estructura_curricular'),
+    ecu_pra_id           integer NOT NULL UNIQUE REFERENCES tsga_programa_academico,
+    ecu_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ecu_variacion;
+CREATE TABLE tsga_ecu_variacion (
+    ecv_id               integer PRIMARY KEY DEFAULT nextval('ssga_ecu_variacion'),
+    ecv_ecu_id           integer NOT NULL REFERENCES tsga_estructura_curricular,
+    ecv_nombre           text NOT NULL,
+    ecv_descripcion      text,
+    ecv_fecha_desde      date NOT NULL,
+    ecv_fecha_hasta      date,
+    ecv_total_creditos   integer NOT NULL DEFAULT 0,
+    ecv_ent_id           integer,
+    ecv_vigente          text NOT NULL DEFAULT 'S',
+    ecv_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ecv_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Oferta de programas por período: etiquetas de oferta y variaciones ofertadas en un centro.
+CREATE TABLE tsga_oferta_etiqueta (
+    oet_id     serial PRIMARY KEY,
+    oet_pac_id integer NOT NULL REFERENCES tsga_periodo_academico,
+    oet_nombre text NOT NULL
+);
+
+CREATE SEQUENCE ssga_oferta_variacion;
+CREATE TABLE tsga_oferta_variacion (
+    ofv_id               integer PRIMARY KEY DEFAULT nextval('ssga_oferta_variacion'),
+    ofv_pac_id           integer NOT NULL REFERENCES tsga_periodo_academico,
+    ofv_ecv_id           integer NOT NULL REFERENCES tsga_ecu_variacion,
+    ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
+    ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
+    ofv_version_registro integer NOT NULL DEFAULT 1
+);
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
 CREATE TABLE tsga_sistema (
