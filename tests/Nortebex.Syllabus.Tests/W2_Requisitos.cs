@@ -14,6 +14,7 @@ namespace Nortebex.Syllabus.Tests
         public void ElSelectorListaLosRequisitosDelServicio()
         {
             var navegador = new Navegador();
+            navegador.IniciarSesion();
             var respuesta = JObject.Parse(navegador.Get("Ambitos.aspx?__ExtNetStore=wccRequisitos_stoResultados&start=0&limit=10"));
             Assert.Equal(1, (int)respuesta["total"]);
             Assert.Equal("Copia de la cédula", (string)respuesta["data"][0]["Nombre"]);

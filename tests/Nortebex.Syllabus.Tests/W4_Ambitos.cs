@@ -38,6 +38,7 @@ namespace Nortebex.Syllabus.Tests
         public void LosValoresElegidosSeGuardanEnUnaParametrizacionYEnElCalendario()
         {
             var navegador = new Navegador();
+            navegador.IniciarSesion();
             string pagina = navegador.Get("Ambitos.aspx");
             MatchCollection sedes = Regex.Matches(pagina, "<option value=\"(\\d+)\">&lt;div class=&#39;x-wrap&#39;&gt;&lt;b&gt;([^&]+)&lt;");
             Assert.Equal(new[] { "Sede Cuenca", "Sede Guayaquil", "Sede Quito" }, sedes.Cast<Match>().Select(m => m.Groups[2].Value));
