@@ -7,6 +7,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
+// The site's start reloads the database: no collection runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
