@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="Nortebex.Syllabus.Framework.Web.UI.SyPage" %>
+<%@ Page Language="C#" Inherits="Nortebex.Syllabus.ControlesGenerales.Web.SySesPage" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="Ext.Net" %>
 <%@ Import Namespace="Nortebex.Syllabus.ControlesGenerales.Web" %>

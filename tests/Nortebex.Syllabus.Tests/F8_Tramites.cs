@@ -52,6 +52,7 @@ namespace Nortebex.Syllabus.Tests
         public void SeAdjuntaDentroDelLimiteSeAplicaYSeDescarga()
         {
             var navegador = new Navegador();
+            navegador.IniciarSesion();
             string nombre = "cedula-" + Guid.NewGuid().ToString("N") + ".pdf";
             byte[] contenido = Encoding.ASCII.GetBytes("copia de la cedula 1710034065");
             string pagina = navegador.Get("Tramites.aspx?id=1");
