@@ -43,6 +43,11 @@ namespace Nortebex.Syllabus.ModuloEstructuraCurricular.BL
             set { SetProperty<int?>(NivelAcademicoIdProperty, value); }
         }
 
+        public static EstructuraCurricularCriteria New()
+        {
+            return DataPortal.Create<EstructuraCurricularCriteria>();
+        }
+
         private EstructuraCurricularCriteria()
         {
         }

@@ -38,7 +38,8 @@ namespace Csla.Data
 
         public DateTime GetDateTime(string name)
         {
-            return _dataReader.GetDateTime(_dataReader.GetOrdinal(name));
+            int ordinal = _dataReader.GetOrdinal(name);
+            return _dataReader.IsDBNull(ordinal) ? DateTime.MinValue : _dataReader.GetDateTime(ordinal);
         }
 
         public char GetChar(string name)

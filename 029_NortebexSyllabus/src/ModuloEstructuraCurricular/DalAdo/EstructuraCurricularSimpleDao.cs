@@ -6,6 +6,7 @@ using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.ModuloEstructuraCurricular.BL;
 using Nortebex.Syllabus.ModuloProgramaAcademico.BL;
+using Nortebex.Syllabus.ModuloSistemaEstudios.BL;
 
 namespace Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo
 {
@@ -56,6 +57,7 @@ namespace Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo
             // row.
             ProgramaAcademicoInfo programa = ProgramaAcademicoInfo.GetProgramaAcademicoInfo(obj.Id);
             obj.ProgramaAcademico = programa;
+            obj.SistemaEstudio = SistemaEstudioSimpleInfo.GetSistemaEstudioSimpleInfo(programa.SistemaEstudioId);
         }
 
         #endregion
