@@ -248,3 +248,69 @@ CREATE TABLE tsga_oferta_variacion (
     ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
     ofv_version_registro integer NOT NULL DEFAULT 1
 );
+
+-- Componentes educativos: sus modalidades, su reconocimiento en programas, los sistemas de estudio
+-- en que están y su oferta por período. coe_tipo es un ítem de TIPOCOMPEDU; coe_eje_formacion,
+-- un eje de formación.
+CREATE SEQUENCE ssga_componente_educativo;
+CREATE TABLE tsga_componente_educativo (
+    coe_id              integer PRIMARY KEY DEFAULT nextval('ssga_componente_educativo'),
+    coe_codigo          text NOT NULL UNIQUE,
+    coe_nombre          text NOT NULL,
+    coe_uop_id          integer NOT NULL REFERENCES tsga_unidad_operativa,
+    coe_nac_id          integer NOT NULL REFERENCES tsga_nivel_academico,
+    coe_area_formacion  integer REFERENCES tadm_item_catalogo,
+    coe_tipo            integer REFERENCES tadm_item_catalogo,
+    coe_eje_formacion   integer,
+    coe_numero_creditos integer NOT NULL DEFAULT 0,
+    coe_fecha_creacion  date NOT NULL DEFAULT current_date,
+    coe_guid            text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_componente_modalidad (
+    cmo_id     serial PRIMARY KEY,
+    cmo_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cmo_mod_id integer NOT NULL REFERENCES tsga_modalidad,
+    UNIQUE (cmo_coe_id, cmo_mod_id)
+);
+
+CREATE TABLE tsga_coe_reconocimiento (
+    cre_id     serial PRIMARY KEY,
+    cre_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cre_pra_id integer NOT NULL REFERENCES tsga_programa_academico
+);
+
+CREATE TABLE tsga_coe_sistema_estudio (
+    cse_id     serial PRIMARY KEY,
+    cse_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cse_sie_id integer NOT NULL REFERENCES tsga_sistema_estudio
+);
+
+CREATE SEQUENCE ssga_oferta_componente;
+CREATE TABLE tsga_oferta_componente (
+    ofc_id      integer PRIMARY KEY DEFAULT nextval('ssga_oferta_componente'),
+    ofc_coe_id  integer NOT NULL REFERENCES tsga_componente_educativo,
+    ofc_pac_id  integer NOT NULL REFERENCES tsga_periodo_academico,
+    ofc_mod_id  integer NOT NULL REFERENCES tsga_modalidad,
+    ofc_oet_id  integer REFERENCES tsga_oferta_etiqueta,
+    ofc_ent_id  integer
+);
+
+-- Entradas del registro académico de un estudiante (ent_id) en un programa: el componente, su
+-- modalidad y el grupo de origen.
+CREATE SEQUENCE ssga_registro_academico;
+CREATE TABLE tsga_registro_academico (
+    rea_id               integer PRIMARY KEY DEFAULT nextval('ssga_registro_academico'),
+    rea_ent_id           integer NOT NULL,
+    rea_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    rea_coe_id           integer NOT NULL REFERENCES tsga_componente_educativo,
+    rea_mod_id           integer NOT NULL REFERENCES tsga_modalidad,
+    rea_pac_id           integer REFERENCES tsga_periodo_academico,
+    rea_eje_formacion    integer,
+    rea_grupo_personalizado integer,
+    rea_grupo_origen     text,
+    rea_estado           text NOT NULL DEFAULT 'APROBADO',
+    rea_tipo_origen      text NOT NULL DEFAULT 'MATRICULA',
+    rea_unidades_aprob   integer NOT NULL DEFAULT 0,
+    rea_version_registro integer NOT NULL DEFAULT 1
+);

@@ -177,3 +177,50 @@ JOIN tsga_ecu_variacion ecv ON ecv.ecv_ecu_id = ecu.ecu_id
 JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
 JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
 WHERE pra.pra_codigo = 'PROG001';
+
+-- Componentes: COE001 se oferta en el período activo, COE002 está reconocido en PROG002 y COE003
+-- está en el sistema de estudio DIS002. Dos entradas del registro académico del estudiante
+-- (cédula 1710034065) en PROG001.
+INSERT INTO tsga_componente_educativo (coe_codigo, coe_nombre, coe_uop_id, coe_nac_id, coe_tipo, coe_numero_creditos)
+SELECT componente.codigo, componente.nombre, uop.uop_id, nac.nac_id,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOCOMPEDU' AND itc.itc_codigo = 'FORMAL'), componente.creditos
+FROM (VALUES
+    ('COE001', 'Programación I', 'Facultad de Ingeniería', 'PRE01', 4),
+    ('COE002', 'Finanzas corporativas', 'Facultad de Ciencias Administrativas', 'POST01', 3),
+    ('COE003', 'Matemática básica', 'Facultad de Ingeniería', 'PRE01', 5)) AS componente (codigo, nombre, unidad, nivel, creditos)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = componente.unidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = componente.nivel;
+
+INSERT INTO tsga_componente_modalidad (cmo_coe_id, cmo_mod_id)
+SELECT coe.coe_id, moda.mod_id
+FROM tsga_componente_educativo coe
+JOIN tsga_modalidad moda ON moda.mod_codigo = CASE WHEN coe.coe_codigo = 'COE002' THEN 'DISTANCIA' ELSE 'PRESENCIAL' END;
+
+INSERT INTO tsga_oferta_componente (ofc_coe_id, ofc_pac_id, ofc_mod_id, ofc_oet_id, ofc_ent_id)
+SELECT coe.coe_id, oet.oet_pac_id, moda.mod_id, oet.oet_id, (SELECT min(ent_id) FROM tsga_organizacion)
+FROM tsga_componente_educativo coe
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+JOIN tsga_modalidad moda ON moda.mod_codigo = 'PRESENCIAL'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_coe_reconocimiento (cre_coe_id, cre_pra_id)
+SELECT coe.coe_id, pra.pra_id
+FROM tsga_componente_educativo coe
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG002'
+WHERE coe.coe_codigo = 'COE002';
+
+INSERT INTO tsga_coe_sistema_estudio (cse_coe_id, cse_sie_id)
+SELECT coe.coe_id, sie.sie_id
+FROM tsga_componente_educativo coe
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = 'DIS002'
+WHERE coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_registro_academico (rea_ent_id, rea_pra_id, rea_coe_id, rea_mod_id, rea_pac_id, rea_grupo_origen,
+                                     rea_unidades_aprob)
+SELECT per.ent_id, pra.pra_id, coe.coe_id, pra.pra_mod_id, pac.pac_id, 'Paralelo A', coe.coe_numero_creditos
+FROM tsga_persona per
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG001'
+JOIN tsga_componente_educativo coe ON coe.coe_codigo IN ('COE001', 'COE003')
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2025-2'
+WHERE per.per_primer_nombre = 'Juan' AND per.per_primer_apellido = 'Pérez';

@@ -31,7 +31,10 @@ namespace Nortebex.Syllabus.DependencyResolution
             "Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo",
             "Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo",
             "Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo",
-            "Nortebex.Syllabus.Nucleo.DalAdo"
+            "Nortebex.Syllabus.Nucleo.DalAdo",
+            "Nortebex.Syllabus.ModuloComponenteEducativo.DalAdo",
+            "Nortebex.Syllabus.ModuloOfertaAcademicaV2.DalAdo",
+            "Nortebex.Syllabus.Evaluacion.DalAdo"
         };
 
         public AppConfigRegistry()

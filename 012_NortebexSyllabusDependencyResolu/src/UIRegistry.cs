@@ -1,5 +1,6 @@
 using StructureMap;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
+using Nortebex.Syllabus.Evaluacion.BL;
 using Nortebex.Syllabus.ModuloOfertaAcademica.BL;
 using Nortebex.Syllabus.Recursos.Web;
 using Nortebex.Syllabus.Framework.Web.UI;
@@ -15,6 +16,10 @@ namespace Nortebex.Syllabus.DependencyResolution
             //REGISTRO EN LA UI DE LA CAPA DE PROCESO
             For<IRequisitoServicio>().Use(
                 c => new GestorRequisitoServicio());
+
+            //REGISTRO EN LA UI DEL REGISTRO ACADEMICO
+            For<IServicioRegistroAcademico>().Use(
+                c => new ServicioRegistroAcademico());
 
             //REGISTRO EN LA UI DE LA CAPA DE OFERTA
             For<IOfertaServicio>().

@@ -1,0 +1,31 @@
+<%@ Page Language="C#" Inherits="Nortebex.Syllabus.Framework.Web.UI.SyPage" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title>Programas académicos, componentes educativos y aulas</title>
+</head>
+<body>
+    <form id="frmProgramas" runat="server">
+        <ext:ResourceManager ID="rsmProgramas" runat="server" />
+        <syr:NortebexSyllabusManager ID="nsmProgramas" runat="server" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoComponente" runat="server" BuscadorAvanzadoID="bavComponente" />
+        <syl:wccBuscadorBasicoComponentesEducativos ID="bcoComponentes" runat="server" BuscadorAvanzadoID="bavComponentes" />
+        <syl:wccBuscadorProgramaAcademicoBasico ID="bprPrograma" runat="server" BuscadorAvanzadoID="bavPrograma" />
+        <syl:wccBuscadorProgramaAcademicoOfertadoBasico ID="bprOfertado" runat="server" BuscadorAvanzadoID="bavOfertados" />
+        <syl:wccBuscadorProgramaAcademicoReconocimientoBasico ID="bprReconocido" runat="server" />
+        <syl:wccBusquedaAulaBasica ID="bauAula" runat="server" BuscadorAvanzadoID="bavAula" />
+        <syl:WccBuscadorAvanzadoComponenteEducativoV2 ID="bavComponenteV2" runat="server" />
+        <syl:wccBuscadorAvanzadoComponenteEducativo ID="bavComponente" runat="server" />
+        <syl:wccBuscadorAvanzadoComponentesEducativos ID="bavComponentes" runat="server" />
+        <syl:wccBuscadorBasicoAvanzadoComponentesEducativos ID="bavComponentesCodigo" runat="server" />
+        <syl:wccBuscadorAvanzadoComponentesEducativosModalidades ID="bavModalidades" runat="server" />
+        <syl:wccBuscadorAvanzadoCoeSistemaEstudio ID="bavSistemaEstudio" runat="server" />
+        <syl:wccBuscadorAvanzadoCoeOfertados ID="bavCoeOfertados" runat="server" />
+        <syl:wccBuscadorProgramaAcademicoAvanzado ID="bavPrograma" runat="server" />
+        <syl:wccBuscadorProgramaAcademicoOfertados ID="bavOfertados" runat="server" />
+        <syl:wccBuscadorProgramaAcademicoOfertadoAvanzadoMatOnline ID="bavMatOnline" runat="server" />
+        <syl:wccBusquedaAulaAvanzado ID="bavAula" runat="server" />
+        <syl:wccBuscadorRegistroAcademicoSimple ID="braRegistro" runat="server" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,38 @@
+-- PKG_SGA_REGISTRO_ACADEMICO: entradas del registro académico de un estudiante en un programa
+-- (RegistroAcademicoDao de Evaluacion.DalAdo, detrás de IServicioRegistroAcademico).
+CREATE SCHEMA IF NOT EXISTS pkg_sga_registro_academico;
+
+-- Las entradas del estudiante en_ent_id en el programa en_pra_id; ec_estado y ec_tipo_origen
+-- (códigos) vacíos o nulos no filtran. Paginadas.
+CREATE FUNCTION pkg_sga_registro_academico.prc_list_reg_aca_programa(
+    en_ent_id integer DEFAULT NULL,
+    en_pra_id integer DEFAULT NULL,
+    ec_estado text DEFAULT NULL,
+    ec_tipo_origen text DEFAULT NULL,
+    en_desde integer DEFAULT NULL,
+    en_hasta integer DEFAULT NULL,
+    OUT sn_total_registros integer,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    SELECT count(*) INTO sn_total_registros
+    FROM tsga_registro_academico rea
+    WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pra_id = en_pra_id
+      AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ec_estado)
+      AND (coalesce(ec_tipo_origen, '') = '' OR rea.rea_tipo_origen = ec_tipo_origen);
+    OPEN sq_resultados FOR
+        SELECT rea.rea_id, coe.coe_id, coe.coe_nombre, pra.pra_id, pra.pra_nombre,
+               coalesce(rea.rea_eje_formacion, 0) AS efo_id, coalesce(rea.rea_grupo_personalizado, 0) AS gpe_id,
+               rea.rea_grupo_origen, moda.mod_id, moda.mod_nombre, rea.rea_version_registro
+        FROM tsga_registro_academico rea
+        JOIN tsga_componente_educativo coe ON coe.coe_id = rea.rea_coe_id
+        JOIN tsga_programa_academico pra ON pra.pra_id = rea.rea_pra_id
+        JOIN tsga_modalidad moda ON moda.mod_id = rea.rea_mod_id
+        WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pra_id = en_pra_id
+          AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ec_estado)
+          AND (coalesce(ec_tipo_origen, '') = '' OR rea.rea_tipo_origen = ec_tipo_origen)
+        ORDER BY coe.coe_nombre, rea.rea_id
+        OFFSET coalesce(en_desde, 1) - 1
+        LIMIT coalesce(en_hasta, sn_total_registros) - coalesce(en_desde, 1) + 1;
+END
+$$;
