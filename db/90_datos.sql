@@ -406,7 +406,7 @@ INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop
                                      pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
 SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
        DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
-       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       'Competencias de ' || programa.nombre, (SELECT min(ent_id) FROM tsga_organizacion), 70, 70, programa.periodos, programa.reconocimiento,
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
         WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
@@ -420,8 +420,7 @@ FROM (VALUES
 JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
 JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
 JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
-JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
-LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel;
 
 -- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
 -- el período activo con la etiqueta "Oferta regular".
