@@ -8,12 +8,12 @@
     <form id="frmProgramas" runat="server">
         <ext:ResourceManager ID="rsmProgramas" runat="server" />
         <syr:NortebexSyllabusManager ID="nsmProgramas" runat="server" />
-        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoComponente" runat="server" BuscadorAvanzadoID="bavComponente" />
-        <syl:wccBuscadorBasicoComponentesEducativos ID="bcoComponentes" runat="server" BuscadorAvanzadoID="bavComponentes" />
-        <syl:wccBuscadorProgramaAcademicoBasico ID="bprPrograma" runat="server" BuscadorAvanzadoID="bavPrograma" />
-        <syl:wccBuscadorProgramaAcademicoOfertadoBasico ID="bprOfertado" runat="server" BuscadorAvanzadoID="bavOfertados" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoComponente" runat="server" Modo="Server" BuscadorAvanzadoID="bavComponente" />
+        <syl:wccBuscadorBasicoComponentesEducativos ID="bcoComponentes" runat="server" Modo="Server" BuscadorAvanzadoID="bavComponentes" />
+        <syl:wccBuscadorProgramaAcademicoBasico ID="bprPrograma" runat="server" Modo="Server" BuscadorAvanzadoID="bavPrograma" />
+        <syl:wccBuscadorProgramaAcademicoOfertadoBasico ID="bprOfertado" runat="server" Modo="Server" BuscadorAvanzadoID="bavOfertados" />
         <syl:wccBuscadorProgramaAcademicoReconocimientoBasico ID="bprReconocido" runat="server" />
-        <syl:wccBusquedaAulaBasica ID="bauAula" runat="server" BuscadorAvanzadoID="bavAula" />
+        <syl:wccBusquedaAulaBasica ID="bauAula" runat="server" Modo="Server" BuscadorAvanzadoID="bavAula" />
         <syl:WccBuscadorAvanzadoComponenteEducativoV2 ID="bavComponenteV2" runat="server" />
         <syl:wccBuscadorAvanzadoComponenteEducativo ID="bavComponente" runat="server" />
         <syl:wccBuscadorAvanzadoComponentesEducativos ID="bavComponentes" runat="server" />
@@ -25,7 +25,9 @@
         <syl:wccBuscadorProgramaAcademicoOfertados ID="bavOfertados" runat="server" />
         <syl:wccBuscadorProgramaAcademicoOfertadoAvanzadoMatOnline ID="bavMatOnline" runat="server" />
         <syl:wccBusquedaAulaAvanzado ID="bavAula" runat="server" />
-        <syl:wccBuscadorRegistroAcademicoSimple ID="braRegistro" runat="server" />
+        <syl:wccBuscadorRegistroAcademicoSimple ID="braRegistro" runat="server"
+            ExtraParamFunctionJavaScriptClientEnteId="braRegistro_hddEnteId.getValue"
+            ExtraParamFunctionJavaScriptClientProgramaAcademicoId="bprPrograma_hddIdentificador.getValue" />
     </form>
 </body>
 </html>

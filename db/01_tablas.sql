@@ -495,7 +495,7 @@ CREATE TABLE tsga_oferta_componente (
 );
 
 -- Entradas del registro académico de un estudiante (ent_id) en un programa: el componente, su
--- modalidad y el grupo de origen.
+-- modalidad y el grupo de origen; rea_estado y rea_tipo_origen son códigos (APROBADA, ORN002).
 CREATE SEQUENCE ssga_registro_academico;
 CREATE TABLE tsga_registro_academico (
     rea_id               integer PRIMARY KEY DEFAULT nextval('ssga_registro_academico'),
@@ -507,8 +507,8 @@ CREATE TABLE tsga_registro_academico (
     rea_eje_formacion    integer,
     rea_grupo_personalizado integer,
     rea_grupo_origen     text,
-    rea_estado           text NOT NULL DEFAULT 'APROBADO',
-    rea_tipo_origen      text NOT NULL DEFAULT 'MATRICULA',
+    rea_estado           text NOT NULL DEFAULT 'APROBADA',
+    rea_tipo_origen      text NOT NULL DEFAULT 'ORN002',
     rea_unidades_aprob   integer NOT NULL DEFAULT 0,
     rea_version_registro integer NOT NULL DEFAULT 1
 );

@@ -2,8 +2,8 @@
 -- (RegistroAcademicoDao de Evaluacion.DalAdo, detrás de IServicioRegistroAcademico).
 CREATE SCHEMA IF NOT EXISTS pkg_sga_registro_academico;
 
--- Las entradas del estudiante en_ent_id en el programa en_pra_id; ec_estado y ec_tipo_origen
--- (códigos) vacíos o nulos no filtran. Paginadas.
+-- Las entradas del estudiante en_ent_id en el programa en_pra_id cuyo estado está en ec_estado
+-- (códigos separados por comas) y cuyo origen es ec_tipo_origen; vacíos o nulos no filtran. Paginadas.
 CREATE FUNCTION pkg_sga_registro_academico.prc_list_reg_aca_programa(
     en_ent_id integer DEFAULT NULL,
     en_pra_id integer DEFAULT NULL,
@@ -18,7 +18,7 @@ BEGIN
     SELECT count(*) INTO sn_total_registros
     FROM tsga_registro_academico rea
     WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pra_id = en_pra_id
-      AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ec_estado)
+      AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ANY (string_to_array(ec_estado, ',')))
       AND (coalesce(ec_tipo_origen, '') = '' OR rea.rea_tipo_origen = ec_tipo_origen);
     OPEN sq_resultados FOR
         SELECT rea.rea_id, coe.coe_id, coe.coe_nombre, pra.pra_id, pra.pra_nombre,
@@ -29,7 +29,7 @@ BEGIN
         JOIN tsga_programa_academico pra ON pra.pra_id = rea.rea_pra_id
         JOIN tsga_modalidad moda ON moda.mod_id = rea.rea_mod_id
         WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pra_id = en_pra_id
-          AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ec_estado)
+          AND (coalesce(ec_estado, '') = '' OR rea.rea_estado = ANY (string_to_array(ec_estado, ',')))
           AND (coalesce(ec_tipo_origen, '') = '' OR rea.rea_tipo_origen = ec_tipo_origen)
         ORDER BY coe.coe_nombre, rea.rea_id
         OFFSET coalesce(en_desde, 1) - 1

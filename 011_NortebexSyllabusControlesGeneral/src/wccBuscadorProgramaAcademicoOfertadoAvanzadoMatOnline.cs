@@ -316,14 +316,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             // The hidden Id column is the row identifier; NombrePropiedad values must match
             // property names on the result items or the column stays empty.
             columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "Id", EsPropiedadIdentificador = true, Etiqueta = Textos.Identificador, EsVisible = false, Tipo = RecordFieldType.Int, AnchoColumna = 200 });
-            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "Codigo", EsPropiedadIdentificador = false, Etiqueta = Textos.Codigo, Tipo = RecordFieldType.String, EsVisible = true, AnchoColumna = 100 });
+            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "ProgramaAcademicoCodigo", EsPropiedadIdentificador = false, Etiqueta = Textos.Codigo, Tipo = RecordFieldType.String, EsVisible = true, AnchoColumna = 100 });
             // The auto-expand column takes the width left over by the fixed-width columns, so it
             // is given no AnchoColumna.
-            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "Nombre", EsPropiedadIdentificador = false, Etiqueta = Textos.Nombre, EsVisible = true, Tipo = RecordFieldType.String, AutoExpandColumn = true });
+            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "ProgramaAcademicoNombre", EsPropiedadIdentificador = false, Etiqueta = Textos.Nombre, EsVisible = true, Tipo = RecordFieldType.String, AutoExpandColumn = true });
             columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "Modalidad", EsPropiedadIdentificador = false, Etiqueta = Textos.Modalidad, EsVisible = true, Tipo = RecordFieldType.String, AnchoColumna = 70 });
-            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "SistemaEstudio", EsPropiedadIdentificador = false, Etiqueta = Textos.SistemaEstudio, EsVisible = true, Tipo = RecordFieldType.String, AnchoColumna = 200 });
+            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "SistemaEstudioNombre", EsPropiedadIdentificador = false, Etiqueta = Textos.SistemaEstudio, EsVisible = true, Tipo = RecordFieldType.String, AnchoColumna = 200 });
             // These hidden columns carry values to the client without showing them in the grid.
-            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "UnidadAcademica", EsPropiedadIdentificador = false, Etiqueta = Textos.UnidadAcademica, EsVisible = false, Tipo = RecordFieldType.String, AnchoColumna = 200 });
+            columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "UnidadAcademicaNombre", EsPropiedadIdentificador = false, Etiqueta = Textos.UnidadAcademica, EsVisible = false, Tipo = RecordFieldType.String, AnchoColumna = 200 });
             columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "UnidadAcademicaId", EsPropiedadIdentificador = false, Etiqueta = Textos.UnidadAcademica, Tipo = RecordFieldType.Int, EsVisible = false, AnchoColumna = 110 });
             columnas.Add(new BusquedaAvanzadaColumn() { NombrePropiedad = "ModalidadId", EsPropiedadIdentificador = false, Etiqueta = Textos.Nivel, Tipo = RecordFieldType.Int, EsVisible = false, AnchoColumna = 110 });
         }

@@ -356,7 +356,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
             columnas.Add(new BusquedaAvanzadaColumn
             {
-                NombrePropiedad = "AulaN",
+                NombrePropiedad = "AulaNumero",
                 EsPropiedadIdentificador = false,
                 Etiqueta = Textos.AulaNumero,
                 EsVisible = true,
