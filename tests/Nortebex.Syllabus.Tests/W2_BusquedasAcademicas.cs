@@ -1,0 +1,86 @@
+using System.Collections.Specialized;
+using System.Configuration;
+using Npgsql;
+using Xunit;
+
+namespace Nortebex.Syllabus.Tests
+{
+    /// <summary>
+    /// The advanced searches and the academic-record picker of Programas.aspx, refreshed as their
+    /// stores ask the page, and Aceptar filling the linked lookup.
+    /// </summary>
+    [Collection("Sitio")]
+    public class W2_BusquedasAcademicas
+    {
+        private static string Recargar(string control, NameValueCollection parametros = null)
+        {
+            var campos = new NameValueCollection
+            {
+                { "__ExtNetStore", control + "_stoResultados" },
+                { "start", "0" },
+                { "limit", "10" }
+            };
+            if (parametros != null)
+            {
+                campos.Add(parametros);
+            }
+            return new Navegador().Post("Programas.aspx", null, campos);
+        }
+
+        /// <summary>
+        /// The ids that the hosting page would hold for the seeded student and PROG001.
+        /// </summary>
+        private static string Id(string consulta)
+        {
+            using (var conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["Syllabus"].ConnectionString))
+            using (var comando = new NpgsqlCommand(consulta, conexion))
+            {
+                conexion.Open();
+                return comando.ExecuteScalar().ToString();
+            }
+        }
+
+        [Fact]
+        public void LasBusquedasDevuelvenLosRegistrosSembradosConSuTotal()
+        {
+            Assert.StartsWith("{\"total\":3,", Recargar("bavComponente"));
+            Assert.Contains("\"Codigo\":\"COE002\"", Recargar("bavComponentes"));
+            Assert.Contains("\"Codigo\":\"COE003\"", Recargar("bavSistemaEstudio"));
+            string ofertados = Recargar("bavCoeOfertados");
+            Assert.StartsWith("{\"total\":1,", ofertados);
+            Assert.Contains("\"Etiqueta\":\"Oferta regular\"", ofertados);
+
+            string programas = Recargar("bavPrograma", new NameValueCollection
+            {
+                { "UnidadAcademica", "" }, { "NivelAcademico", "" }, { "Modalidad", "" }, { "Codigo", "PROG" }, { "Nombre", "" }
+            });
+            Assert.StartsWith("{\"total\":2,", programas);
+            Assert.Contains("\"FechaAprobacion\":\"2020-03-01T00:00:00\"", programas);
+
+            string aulas = Recargar("bavAula");
+            Assert.StartsWith("{\"total\":2,", aulas);
+            Assert.Contains("\"AulaNumero\":1", aulas);
+        }
+
+        [Fact]
+        public void AceptarLlenaElBuscadorEnlazadoYElRegistroAcademicoListaLasEntradas()
+        {
+            var navegador = new Navegador();
+            string pagina = navegador.Get("Programas.aspx");
+            string respuesta = navegador.Post("Programas.aspx", pagina, new NameValueCollection
+            {
+                { "Values", "[{\"Id\":\"1\",\"Codigo\":\"COE001\",\"Nombre\":\"Programación I\"}]" },
+                { "__ExtNetEvent", "bavComponente_btnAceptar:Click" }
+            });
+            Assert.Contains("\"bcoComponente_txfCodigo\":\"COE001\"", respuesta);
+
+            string entradas = Recargar("braRegistro", new NameValueCollection
+            {
+                { "EnteId", Id("SELECT ent_id FROM tsga_persona WHERE per_primer_nombre = 'Juan' AND per_primer_apellido = 'Pérez'") },
+                { "ProgramaAcademicoId", Id("SELECT pra_id FROM tsga_programa_academico WHERE pra_codigo = 'PROG001'") }
+            });
+            Assert.StartsWith("{\"total\":2,", entradas);
+            Assert.Contains("\"ComponenteEducativoNombre\":\"Programación I\"", entradas);
+        }
+    }
+}
