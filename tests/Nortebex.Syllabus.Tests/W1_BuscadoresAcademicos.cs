@@ -4,7 +4,7 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// The component, program and classroom lookups of Programas.aspx, each posted as a browser
+    /// The component, program and classroom lookups of Programas.aspx, signed in as the administrator, each posted as a browser
     /// posts its Buscar button with the code typed.
     /// </summary>
     [Collection("Sitio")]
@@ -13,6 +13,7 @@ namespace Nortebex.Syllabus.Tests
         private static string Buscar(string control, string codigo, string campo = "Codigo")
         {
             var navegador = new Navegador();
+            navegador.IniciarSesion();
             string pagina = navegador.Get("Programas.aspx");
             return navegador.Post("Programas.aspx", pagina, new NameValueCollection
             {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// The advanced searches and the academic-record picker of Programas.aspx, refreshed as their
+    /// The advanced searches and the academic-record picker of Programas.aspx, signed in as the administrator, refreshed as their
     /// stores ask the page, and Aceptar filling the linked lookup.
     /// </summary>
     [Collection("Sitio")]
@@ -24,7 +24,9 @@ namespace Nortebex.Syllabus.Tests
             {
                 campos.Add(parametros);
             }
-            return new Navegador().Post("Programas.aspx", null, campos);
+            var navegador = new Navegador();
+            navegador.IniciarSesion();
+            return navegador.Post("Programas.aspx", null, campos);
         }
 
         /// <summary>
@@ -66,6 +68,7 @@ namespace Nortebex.Syllabus.Tests
         public void AceptarLlenaElBuscadorEnlazadoYElRegistroAcademicoListaLasEntradas()
         {
             var navegador = new Navegador();
+            navegador.IniciarSesion();
             string pagina = navegador.Get("Programas.aspx");
             string respuesta = navegador.Post("Programas.aspx", pagina, new NameValueCollection
             {
