@@ -593,3 +593,36 @@ BEGIN
         ORDER BY p.pra_nombre;
 END
 $$;
+
+-- Programas en que el estudiante en_ent_id tiene entradas de registro académico en el período
+-- en_pac_id (ProgramaAcademicoOfertadoEntPacDaoDao).
+CREATE FUNCTION pkg_sga_programa_academico.prc_obt_pra_x_ent_pac(
+    en_ent_id integer DEFAULT NULL,
+    en_pac_id integer DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultados FOR
+        SELECT DISTINCT pra.pra_id, pra.pra_nombre
+        FROM tsga_registro_academico rea
+        JOIN tsga_programa_academico pra ON pra.pra_id = rea.rea_pra_id
+        WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pac_id = en_pac_id
+        ORDER BY pra.pra_nombre;
+END
+$$;
+
+-- Programas en que el estudiante en_ente_id tiene entradas de registro académico, con su sistema
+-- de estudio y modalidad (ProgramaAcademicoInternoDao).
+CREATE FUNCTION pkg_sga_programa_academico.prc_obt_programa_academ_int(
+    en_ente_id integer DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultados FOR
+        SELECT DISTINCT p.pra_id, p.pra_nombre, p.sie_id, p.sie_nombre, p.mod_id, p.mod_nombre
+        FROM tsga_registro_academico rea
+        JOIN pkg_sga_programa_academico.fn_programas() p ON p.pra_id = rea.rea_pra_id
+        WHERE rea.rea_ent_id = en_ente_id
+        ORDER BY p.pra_nombre;
+END
+$$;
