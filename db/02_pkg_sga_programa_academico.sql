@@ -595,7 +595,7 @@ END
 $$;
 
 -- Programas en que el estudiante en_ent_id tiene entradas de registro académico en el período
--- en_pac_id (ProgramaAcademicoOfertadoEntPacDaoDao).
+-- en_pac_id; 0 o nulos no filtran (ProgramaAcademicoOfertadoEntPacDaoDao).
 CREATE FUNCTION pkg_sga_programa_academico.prc_obt_pra_x_ent_pac(
     en_ent_id integer DEFAULT NULL,
     en_pac_id integer DEFAULT NULL,
@@ -606,7 +606,8 @@ BEGIN
         SELECT DISTINCT pra.pra_id, pra.pra_nombre
         FROM tsga_registro_academico rea
         JOIN tsga_programa_academico pra ON pra.pra_id = rea.rea_pra_id
-        WHERE rea.rea_ent_id = en_ent_id AND rea.rea_pac_id = en_pac_id
+        WHERE (coalesce(en_ent_id, 0) = 0 OR rea.rea_ent_id = en_ent_id)
+          AND (coalesce(en_pac_id, 0) = 0 OR rea.rea_pac_id = en_pac_id)
         ORDER BY pra.pra_nombre;
 END
 $$;
