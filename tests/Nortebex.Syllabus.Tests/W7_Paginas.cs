@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Linq;
 using System.IO;
@@ -82,6 +83,21 @@ namespace Nortebex.Syllabus.Tests
 
         [Fact]
         public void ElGestorDeSesionGuardaUnValorYRestableceSuCopia()
+        {
+            // A hand-made HttpContext switches its domain to the web configuration (no connection
+            // strings for the tests that follow): it runs in a domain of its own.
+            AppDomain dominio = AppDomain.CreateDomain("W7", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                dominio.DoCallBack(GuardarYRestablecer);
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        private static void GuardarYRestablecer()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s",
