@@ -490,7 +490,7 @@ INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop
                                      pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
 SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
        DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
-       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       'Competencias de ' || programa.nombre, (SELECT min(ent_id) FROM tsga_organizacion), 70, 70, programa.periodos, programa.reconocimiento,
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
         WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
@@ -504,8 +504,7 @@ FROM (VALUES
 JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
 JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
 JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
-JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
-LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel;
 
 -- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
 -- el período activo con la etiqueta "Oferta regular".
@@ -640,6 +639,53 @@ INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, 
     ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
     ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
 
+-- Componentes: COE001 se oferta en el período activo, COE002 está reconocido en PROG002 y COE003
+-- está en el sistema de estudio DIS002. Dos entradas del registro académico del estudiante
+-- (cédula 1710034065) en PROG001.
+INSERT INTO tsga_componente_educativo (coe_codigo, coe_nombre, coe_uop_id, coe_nac_id, coe_tipo, coe_numero_creditos)
+SELECT componente.codigo, componente.nombre, uop.uop_id, nac.nac_id,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOCOMPEDU' AND itc.itc_codigo = 'FORMAL'), componente.creditos
+FROM (VALUES
+    ('COE001', 'Programación I', 'Facultad de Ingeniería', 'PRE01', 4),
+    ('COE002', 'Finanzas corporativas', 'Facultad de Ciencias Administrativas', 'POST01', 3),
+    ('COE003', 'Matemática básica', 'Facultad de Ingeniería', 'PRE01', 5)) AS componente (codigo, nombre, unidad, nivel, creditos)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = componente.unidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = componente.nivel;
+
+INSERT INTO tsga_componente_modalidad (cmo_coe_id, cmo_mod_id)
+SELECT coe.coe_id, moda.mod_id
+FROM tsga_componente_educativo coe
+JOIN tsga_modalidad moda ON moda.mod_codigo = CASE WHEN coe.coe_codigo = 'COE002' THEN 'DISTANCIA' ELSE 'PRESENCIAL' END;
+
+INSERT INTO tsga_oferta_componente (ofc_coe_id, ofc_pac_id, ofc_mod_id, ofc_oet_id, ofc_ent_id)
+SELECT coe.coe_id, oet.oet_pac_id, moda.mod_id, oet.oet_id, (SELECT min(ent_id) FROM tsga_organizacion)
+FROM tsga_componente_educativo coe
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+JOIN tsga_modalidad moda ON moda.mod_codigo = 'PRESENCIAL'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_coe_reconocimiento (cre_coe_id, cre_pra_id)
+SELECT coe.coe_id, pra.pra_id
+FROM tsga_componente_educativo coe
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG002'
+WHERE coe.coe_codigo = 'COE002';
+
+INSERT INTO tsga_coe_sistema_estudio (cse_coe_id, cse_sie_id)
+SELECT coe.coe_id, sie.sie_id
+FROM tsga_componente_educativo coe
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = 'DIS002'
+WHERE coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_registro_academico (rea_ent_id, rea_pra_id, rea_coe_id, rea_mod_id, rea_pac_id, rea_grupo_origen,
+                                     rea_unidades_aprob)
+SELECT per.ent_id, pra.pra_id, coe.coe_id, pra.pra_mod_id, pac.pac_id, 'Paralelo A', coe.coe_numero_creditos
+FROM tsga_persona per
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG001'
+JOIN tsga_componente_educativo coe ON coe.coe_codigo IN ('COE001', 'COE003')
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2025-2'
+WHERE per.per_primer_nombre = 'Juan' AND per.per_primer_apellido = 'Pérez';
+
 -- Matrícula y trámites académicos
 -- Un trámite que admite hasta 3 adjuntos de 100 KB en total, y una solicitud suya sin archivos.
 INSERT INTO tsga_tramite_academico (tac_codigo, tac_nombre, tac_descripcion, tac_tipo_tramite, tac_tiempo_gestion,
@@ -656,7 +702,9 @@ SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';
 -- La solicitud de matrícula del estudiante 1710034065 en PROG001, con COE003 bloqueado por un
 -- impedimento, y el paralelo 1 de COE001 en el período 2026-1: teoría (dos días) y práctica (un día).
 INSERT INTO tsga_solicitud_matricula (smt_ent_id, smt_pra_id)
-SELECT (SELECT min(ent_id) FROM tsga_persona WHERE ent_identificacion = '1710034065'), pra.pra_id
+SELECT (SELECT min(ent_id) FROM tsga_persona
+        WHERE ent_identificacion = '1710034065' OR (per_primer_nombre = 'Juan' AND per_primer_apellido = 'Pérez')),
+       pra.pra_id
 FROM tsga_programa_academico pra WHERE pra.pra_codigo = 'PROG001';
 
 INSERT INTO tsga_smt_componente_impedido (smi_smt_id, smi_coe_id)

@@ -32,8 +32,10 @@ namespace Nortebex.Syllabus.DependencyResolution
             "Nortebex.Syllabus.ModuloProgramaAcademico.DalAdo",
             "Nortebex.Syllabus.ModuloSistemaEstudios.DalAdo",
             "Nortebex.Syllabus.Nucleo.DalAdo",
-            "Nortebex.Syllabus.Tramites.DalAdo",
+            "Nortebex.Syllabus.ModuloComponenteEducativo.DalAdo",
             "Nortebex.Syllabus.ModuloOfertaAcademicaV2.DalAdo",
+            "Nortebex.Syllabus.Evaluacion.DalAdo",
+            "Nortebex.Syllabus.Tramites.DalAdo",
             "Nortebex.Syllabus.Matricula.DalAdo"
         };
 

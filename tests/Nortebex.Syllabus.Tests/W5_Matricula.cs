@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Net;
 using Ext.Net;
 using Nortebex.Syllabus.ControlesGenerales.Web;
 using Nortebex.Syllabus.Matricula.BL;
@@ -76,6 +77,31 @@ namespace Nortebex.Syllabus.Tests
             Assert.True(total.EsTotal);
             Assert.Equal(new[] { 50, 30, 20 }, new[] { total.CreditosAcademico, total.Aprobados, total.Pendiente });
             Assert.Equal(2, grupos.Count);
+        }
+
+        [Fact]
+        public void LaPaginaMuestraLaMallaElAvanceYLosObligatoriosYElEventoDelParaleloSuArbolDeHorarios()
+        {
+            var navegador = new Navegador();
+            navegador.IniciarSesion();
+
+            string respuesta = navegador.Get("Matricula.aspx?id=1");
+            string pagina = WebUtility.HtmlDecode(respuesta);
+            Assert.Contains("<th data-index=\"column_1\">", pagina);
+            Assert.Contains("<td>COE001</td>", pagina);
+            Assert.Contains("<td>Total</td>", pagina);
+            string obligatorios = pagina.Substring(pagina.IndexOf("id=\"grdComponentesObligatorios\""));
+            Assert.Contains("<td>Matemática básica</td>", obligatorios);
+            Assert.DoesNotContain("Programación I", obligatorios);
+
+            string horario = navegador.Post("Matricula.aspx", respuesta, new NameValueCollection
+            {
+                { "__ExtNetEvent", "btnHorario:Click" }, { "paraleloId", "1" }, { "potencialComponenteId", "1_1" }
+            });
+            Assert.Contains("\"success\":true", horario);
+            Assert.Contains("Parte: Teoría", horario);
+            Assert.Contains("\\\"DiaNombre\\\":\\\"Lunes\\\",\\\"AulaNombre\\\":\\\"AULA 101\\\"", horario);
+            Assert.Contains("Parte: Práctica", horario);
         }
     }
 }
