@@ -35,6 +35,24 @@ namespace Nortebex.Syllabus.Tests
             return "http://127.0.0.1:" + Puerto + "/" + pagina;
         }
 
+        /// <summary>
+        /// Runs a test body in an application domain of its own: a web control or HttpContext made by
+        /// hand switches its domain to the web configuration, which holds no connection strings for
+        /// the tests that follow.
+        /// </summary>
+        public static void EnDominioPropio(CrossAppDomainDelegate prueba)
+        {
+            AppDomain dominio = AppDomain.CreateDomain("Prueba", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                dominio.DoCallBack(prueba);
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
         public static string Raiz()
         {
             var carpeta = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);

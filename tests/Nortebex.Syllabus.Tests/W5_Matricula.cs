@@ -32,6 +32,11 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void LaMallaSeArmaPorNivelesYGruposConSusColumnas()
         {
+            Sitio.EnDominioPropio(ArmarMalla);
+        }
+
+        private static void ArmarMalla()
+        {
             var potencial = new PotencialMallaMatriculacion();
             potencial.Niveles.Add(new PotencialMallaMatriculacionNiveles { Id = 1, NombreRomano = "I" });
             potencial.Niveles.Add(new PotencialMallaMatriculacionNiveles { Id = 2, NombreRomano = "II" });
@@ -61,6 +66,11 @@ namespace Nortebex.Syllabus.Tests
 
         [Fact]
         public void ElAvanceSumaSusGruposEnUnaFilaDeTotalAlFinal()
+        {
+            Sitio.EnDominioPropio(SumarAvance);
+        }
+
+        private static void SumarAvance()
         {
             var grupos = new List<PotencialMallaMatriculacionGrupos>
             {

@@ -84,17 +84,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void ElGestorDeSesionGuardaUnValorYRestableceSuCopia()
         {
-            // A hand-made HttpContext switches its domain to the web configuration (no connection
-            // strings for the tests that follow): it runs in a domain of its own.
-            AppDomain dominio = AppDomain.CreateDomain("W7", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                dominio.DoCallBack(GuardarYRestablecer);
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-            }
+            Sitio.EnDominioPropio(GuardarYRestablecer);
         }
 
         private static void GuardarYRestablecer()
