@@ -5,6 +5,7 @@
 <%@ Import Namespace="Nortebex.Syllabus.Matricula.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.ModuloComponenteEducativo.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.ModuloOfertaAcademicaV2.BL" %>
+<%@ Import Namespace="Nortebex.Syllabus.ModuloProgramaAcademico.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.Recursos.Web" %>
 <script runat="server">
     // La solicitud de matrícula (?id=) queda en la sesión de la ventana mientras se ven sus horarios.
@@ -16,6 +17,8 @@
         grdComponentes.ColumnModel.Columns.Add(new Column { DataIndex = "Codigo", Header = Textos.Codigo });
         grdComponentes.ColumnModel.Columns.Add(new Column { DataIndex = "Nombre", Header = Textos.ComponenteEducativo });
         grdComponentesObligatorios.ColumnModel.Columns.Add(new Column { DataIndex = "ComponenteEducativoNombre", Header = Textos.ComponenteEducativo });
+        var cmdMatricular = new GridCommand { CommandName = "Matricular" };
+        grdComponentes.ColumnModel.Columns.Add(new CommandColumn { Commands = { cmdMatricular } });
         if (!X.IsAjaxRequest)
         {
             _sesion.Reset();
@@ -27,15 +30,21 @@
             ManejadorUISolicitudMatricula.MuestraColumnasAvance(solicitud, grdAvance);
             ManejadorUISolicitudMatricula.EstablecerAvanceGrupoCreditor(potencial.DistribucionCreditos, stoAvance);
             ManejadorUISolicitudMatricula.MuestraComponentesObligatorios(solicitud, stoComponentesObligatorios);
+            ManejadorUISolicitudMatricula.setControlSeguridad(cmdMatricular, Nortebex.Syllabus.Framework.Web.UI.Formularios.Acciones.Nuevo, "Matricula.aspx");
         }
     }
 
-    // El potencial del estudiante: los componentes educativos por nivel académico (filas) y por
-    // unidad académica (grupos de créditos); los bloqueados por impedimentos no se pueden tomar.
+    // El potencial del estudiante: los componentes educativos de la unidad y el nivel académico de su
+    // programa, por nivel (filas) y por unidad académica (grupos de créditos); los bloqueados por
+    // impedimentos no se pueden tomar.
     private static PotencialMallaMatriculacion Potencial(SolicitudMatricula solicitud)
     {
         var potencial = new PotencialMallaMatriculacion();
-        var componentes = ComponenteEducativoList.Get(ComponenteEducativoCriteria.New(), 0, 100).ToList();
+        ProgramaAcademicoInfo programa = ProgramaAcademicoInfo.GetProgramaAcademicoInfo(solicitud.ProgramaAcademicoId);
+        ComponenteEducativoCriteria criterio = ComponenteEducativoCriteria.New();
+        criterio.UnidadAcademicaId = programa.UnidadOperativaId;
+        criterio.NivelAcademicoId = programa.NivelAcademicoId;
+        var componentes = ComponenteEducativoList.Get(criterio, 0, 100).ToList();
         var niveles = componentes.Select(c => c.NivelAcademicoNombre).Distinct().OrderBy(n => n).ToList();
         var unidades = componentes.Select(c => c.UnidadAcademicaNombre).Distinct().OrderBy(u => u).ToList();
         foreach (string nivel in niveles)

@@ -1,7 +1,7 @@
 -- PKG_SGA_SOLICITUD_MATRICULA: solicitudes de matrícula (SolicitudMatriculaDao).
 CREATE SCHEMA pkg_sga_solicitud_matricula;
 
--- Una solicitud por id: el sistema de estudio de su programa y, separados por comas, los
+-- Una solicitud por id: su programa, el sistema de estudio del programa y, separados por comas, los
 -- componentes obligatorios que sus impedimentos bloquean.
 CREATE FUNCTION pkg_sga_solicitud_matricula.prc_obt_solicitud_matricula(
     en_id integer DEFAULT NULL,
@@ -9,7 +9,7 @@ CREATE FUNCTION pkg_sga_solicitud_matricula.prc_obt_solicitud_matricula(
 LANGUAGE plpgsql AS $$
 BEGIN
     OPEN sq_resultados FOR
-        SELECT smt.smt_id, pra.pra_sie_id AS sie_id,
+        SELECT smt.smt_id, smt.smt_pra_id, pra.pra_sie_id AS sie_id,
                coalesce((SELECT string_agg(smi.smi_coe_id::text, ',' ORDER BY smi.smi_id)
                          FROM tsga_smt_componente_impedido smi WHERE smi.smi_smt_id = smt.smt_id), '')
                    AS componentes_impedidos

@@ -15,6 +15,11 @@ namespace Nortebex.Syllabus.Matricula.BL
     public class SolicitudMatricula : SyEditableRootBase<SolicitudMatricula>
     {
         /// <summary>
+        /// Programa académico de la solicitud.
+        /// </summary>
+        public int ProgramaAcademicoId { get; internal set; }
+
+        /// <summary>
         /// Sistema de estudios del programa; su forma de aprobación decide cómo se muestra el
         /// avance.
         /// </summary>

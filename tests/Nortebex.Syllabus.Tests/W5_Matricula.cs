@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Web;
+using System.Web.SessionState;
 using Ext.Net;
 using Nortebex.Syllabus.ControlesGenerales.Web;
 using Nortebex.Syllabus.Matricula.BL;
@@ -99,6 +102,8 @@ namespace Nortebex.Syllabus.Tests
             string pagina = WebUtility.HtmlDecode(respuesta);
             Assert.Contains("<th data-index=\"column_1\">", pagina);
             Assert.Contains("<td>COE001</td>", pagina);
+            Assert.DoesNotContain("COE002", pagina);
+            Assert.Contains("data-command=\"Matricular\" disabled=\"disabled\"", pagina);
             Assert.Contains("<td>Total</td>", pagina);
             string obligatorios = pagina.Substring(pagina.IndexOf("id=\"grdComponentesObligatorios\""));
             Assert.Contains("<td>Matemática básica</td>", obligatorios);
@@ -112,6 +117,30 @@ namespace Nortebex.Syllabus.Tests
             Assert.Contains("Parte: Teoría", horario);
             Assert.Contains("\\\"DiaNombre\\\":\\\"Lunes\\\",\\\"AulaNombre\\\":\\\"AULA 101\\\"", horario);
             Assert.Contains("Parte: Práctica", horario);
+        }
+
+        [Fact]
+        public void ElEstadoDeCadaVentanaQuedaEnLaSesionHastaSuReset()
+        {
+            Sitio.EnDominioPropio(GuardarYLimpiar);
+        }
+
+        private static void GuardarYLimpiar()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s",
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies,
+                SessionStateMode.InProc, false));
+            var nueva = new ManejadorSessionSolicitudMatricula(VentanaConsumo.VentanaNuevaSolicitud);
+            var listado = new ManejadorSessionSolicitudMatricula(VentanaConsumo.VentanaListadoSolictud);
+
+            nueva.setSession(ManejadorSessionSolicitudMatricula.NombreSession.Matricula, "A");
+            listado.setSession(ManejadorSessionSolicitudMatricula.NombreSession.Matricula, "B");
+            Assert.Equal("A", new ManejadorSessionSolicitudMatricula(VentanaConsumo.VentanaNuevaSolicitud).getSession(ManejadorSessionSolicitudMatricula.NombreSession.Matricula));
+            nueva.Reset();
+            Assert.Null(nueva.getSession(ManejadorSessionSolicitudMatricula.NombreSession.Matricula));
+            Assert.Equal("B", listado.getSession(ManejadorSessionSolicitudMatricula.NombreSession.Matricula));
+            HttpContext.Current = null;
         }
     }
 }
