@@ -60,6 +60,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             routes.IgnoreRoute("{exclude}/{extnet}/ext.axd");
             //This Part Ext is the client side 
             routes.IgnoreRoute("{myWebForms}.aspx/{*pathInfo}");
+            routes.IgnoreRoute("{handler}.ashx/{*pathInfo}");
 
 
 

@@ -1,0 +1,55 @@
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Nortebex.Syllabus.Tests
+{
+    /// <summary>
+    /// The decision table of Reglas.aspx: a cell changed through the editor's handler and saved
+    /// through the page's callback ends up in the table's document.
+    /// </summary>
+    [Collection("Sitio")]
+    public class E2_EditorTablas
+    {
+        private static string Pedido(string comando, string argumento, string seleccion, string tabla, string sesion)
+        {
+            return "{\"commandType\":\"" + comando + "\",\"commandArgument\":\"" + argumento + "\",\"currentSelection\":\"" + seleccion
+                + "\",\"guid\":\"" + tabla + "\",\"sessionGuid\":\"" + sesion + "\"}";
+        }
+
+        [Fact]
+        public void UnValorCambiadoYGuardadoQuedaEnElDocumento()
+        {
+            string documento = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "Reglas", "tabla.xml");
+            byte[] original = File.ReadAllBytes(documento);
+            try
+            {
+                var navegador = new Navegador();
+                string pagina = navegador.Get("Reglas.aspx");
+                string tabla = Regex.Match(pagina, "ArtifactGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
+                string sesion = Regex.Match(pagina, "SessionGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
+
+                // The second row's action cell (row 1, column 1 across the grid), as the client sends it.
+                var cliente = new WebClient { Encoding = Encoding.UTF8 };
+                cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
+                string respuesta = cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("ChangeValue", "2012-05-01", "176_1_1", tabla, sesion));
+                Assert.Contains("\"DisplayText\":\"2012-05-01\"", respuesta);
+
+                respuesta = navegador.Post("Reglas.aspx", pagina, new NameValueCollection
+                {
+                    { "__CALLBACKID", "dteTabla" },
+                    { "__CALLBACKPARAM", Pedido("Save", "", "-1", tabla, sesion) }
+                });
+                Assert.Contains("Tabla de decisión guardada.", respuesta);
+                Assert.Contains("<Param>2012-05-01</Param>", File.ReadAllText(documento));
+            }
+            finally
+            {
+                File.WriteAllBytes(documento, original);
+            }
+        }
+    }
+}
