@@ -86,3 +86,33 @@ CREATE TABLE tsga_tipo_contenido (
     tca_id   serial PRIMARY KEY,
     tca_tipo text NOT NULL UNIQUE
 );
+
+-- ILOG: publicaciones de reglas (base de datos "ilog" de 020, aquí el esquema ilog; su cadena de
+-- conexión "ilog" lo pone en el search_path). creation_date guarda DateTime.ToBinary (bigint).
+CREATE SCHEMA ilog;
+CREATE TABLE ilog.ruleset (
+    id            serial PRIMARY KEY,
+    name          text NOT NULL,
+    major_version integer NOT NULL,
+    minor_version integer NOT NULL,
+    creation_date bigint NOT NULL,
+    display_name  text,
+    description   text
+);
+CREATE TABLE ilog.ruleset_property (
+    id         serial PRIMARY KEY,
+    ruleset_id integer NOT NULL REFERENCES ilog.ruleset,
+    name       text NOT NULL,
+    value      text
+);
+-- Una publicación: el flujo (pub_nombre) con su conjunto de reglas, vigente desde pub_fecha_inicio
+-- hasta antes de pub_fecha_vigencia.
+CREATE TABLE ilog.publicacion (
+    pub_id              serial PRIMARY KEY,
+    pub_nombre          text NOT NULL,
+    pub_ruta_ensamblado text NOT NULL,
+    pub_ruleset_id      integer NOT NULL REFERENCES ilog.ruleset,
+    pub_ruleset_name    text NOT NULL,
+    pub_fecha_inicio    timestamp NOT NULL,
+    pub_fecha_vigencia  timestamp NOT NULL
+);

@@ -78,3 +78,16 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('docx'),
     ('jpg'),
     ('png');
+
+-- ILOG: el conjunto de reglas del reconocimiento (versión 1.0 vigente en 2012, 1.1 desde 2013) y
+-- las publicaciones de su flujo. creation_date: DateTime.ToBinary del 1 de enero de 2012 y de 2013.
+INSERT INTO ilog.ruleset (id, name, major_version, minor_version, creation_date, display_name, description) VALUES
+    (1, 'ReglasReconocimiento', 1, 0, 634609728000000000, 'Reconocimiento 1.0', 'Fechas de las actividades del reconocimiento de estudios'),
+    (2, 'ReglasReconocimiento', 1, 1, 634925952000000000, 'Reconocimiento 1.1', 'Fechas de las actividades del reconocimiento de estudios');
+INSERT INTO ilog.ruleset_property (ruleset_id, name, value) VALUES
+    (1, 'ruleset.engine', 'dotnet'),
+    (2, 'ruleset.engine', 'dotnet');
+INSERT INTO ilog.publicacion (pub_nombre, pub_ruta_ensamblado, pub_ruleset_id, pub_ruleset_name, pub_fecha_inicio, pub_fecha_vigencia) VALUES
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 1, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2012-01-01', '2013-01-01'),
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 2, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2013-01-01', '2014-01-01');
+SELECT setval('ilog.ruleset_id_seq', 2);

@@ -8,6 +8,7 @@ using System.Reflection;
 using ILOG.Rules.ExecutionServer.Session;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
+using System.Configuration;
 
 
 namespace Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog
@@ -100,7 +101,7 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules.Ilog
 
                 Binding binding = new BasicHttpBinding();
 
-                IRuleSessionContract session = prov.CreateSession(binding, "http://rules-server.example:1234/ILOGRuleExecutionService/service.svc");
+                IRuleSessionContract session = prov.CreateSession(binding, ConfigurationManager.AppSettings["Syllabus.Ilog.RuleExecutionServer"]);
 
                 // Execution happens on the remote server. The locally loaded RuleSet is used here
                 // only to list InParameters.

@@ -130,9 +130,9 @@ namespace Nortebex.Syllabus.Framework.Dal
         }
 
         /// <summary>
-        /// Ejecuta el procedimiento y devuelve las filas de su cursor de salida (ninguna si no
-        /// tiene cursor). El cursor se lee en la transacción en curso o, sin ella, en una propia;
-        /// la conexión se cierra al terminar si la abrió esta ejecución.
+        /// Ejecuta el procedimiento y devuelve las filas de su cursor de salida o, si no declara
+        /// salidas, las que devuelve la función. El cursor se lee en la transacción en curso o, sin
+        /// ella, en una propia; la conexión se cierra al terminar si la abrió esta ejecución.
         /// </summary>
         private static DataTable Ejecutar(NpgsqlCommand command)
         {
@@ -153,7 +153,7 @@ namespace Nortebex.Syllabus.Framework.Dal
                 {
                     transaccion = connection.BeginTransaction();
                 }
-                EjecutarFuncion(command, transaccion);
+                EjecutarFuncion(command, transaccion, filas);
                 if (cursor != null && cursor.Value is string)
                 {
                     using (var fetch = new NpgsqlCommand(string.Format("FETCH ALL IN \"{0}\"", cursor.Value), connection, transaccion))
@@ -183,9 +183,9 @@ namespace Nortebex.Syllabus.Framework.Dal
 
         /// <summary>
         /// Llama a la función con los parámetros de entrada por nombre y carga los de salida con
-        /// las columnas homónimas de la fila que devuelve.
+        /// las columnas homónimas de la fila que devuelve; sin salidas, carga sus filas.
         /// </summary>
-        private static void EjecutarFuncion(NpgsqlCommand command, NpgsqlTransaction transaccion)
+        private static void EjecutarFuncion(NpgsqlCommand command, NpgsqlTransaction transaccion, DataTable filas)
         {
             var texto = new StringBuilder("SELECT * FROM ").Append(command.CommandText).Append('(');
             var llamada = new NpgsqlCommand { Connection = command.Connection, Transaction = transaccion };
@@ -209,7 +209,11 @@ namespace Nortebex.Syllabus.Framework.Dal
                 .Where(p => p.Direction != ParameterDirection.Input).ToList();
             using (var reader = llamada.ExecuteReader())
             {
-                if (reader.Read())
+                if (salidas.Count == 0)
+                {
+                    filas.Load(reader);
+                }
+                else if (reader.Read())
                 {
                     foreach (var salida in salidas)
                     {
