@@ -116,3 +116,27 @@ CREATE TABLE ilog.publicacion (
     pub_fecha_inicio    timestamp NOT NULL,
     pub_fecha_vigencia  timestamp NOT NULL
 );
+
+-- Vocabulario de las reglas de reconocimiento (convertidores de 026): tipos de estudio, áreas de
+-- formación, tipos de reconocimiento de estudios y sus subtipos.
+CREATE TABLE tsga_tipo_estudio (
+    tes_id     serial PRIMARY KEY,
+    tes_codigo text NOT NULL UNIQUE,
+    tes_nombre text NOT NULL
+);
+CREATE TABLE tsga_area_formacion (
+    afo_id     serial PRIMARY KEY,
+    afo_codigo text NOT NULL UNIQUE,
+    afo_nombre text NOT NULL
+);
+CREATE TABLE tsga_tipo_rec_estudio (
+    tre_id     serial PRIMARY KEY,
+    tre_codigo text NOT NULL UNIQUE,
+    tre_nombre text NOT NULL
+);
+CREATE TABLE tsga_tre_subtipo (
+    str_id     serial PRIMARY KEY,
+    str_tre_id integer NOT NULL REFERENCES tsga_tipo_rec_estudio,
+    str_codigo text NOT NULL UNIQUE,
+    str_nombre text NOT NULL
+);

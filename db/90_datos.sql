@@ -91,3 +91,22 @@ INSERT INTO ilog.publicacion (pub_nombre, pub_ruta_ensamblado, pub_ruleset_id, p
     ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 1, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2012-01-01', '2013-01-01'),
     ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 2, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2013-01-01', '2014-01-01');
 SELECT setval('ilog.ruleset_id_seq', 2);
+
+-- Vocabulario de las reglas de reconocimiento: tipos de estudio, áreas, tipos de reconocimiento y
+-- sus subtipos.
+INSERT INTO tsga_tipo_estudio (tes_codigo, tes_nombre) VALUES
+    ('PRE01', 'Pregrado'),
+    ('POST01', 'Posgrado');
+INSERT INTO tsga_area_formacion (afo_codigo, afo_nombre) VALUES
+    ('TECNICA', 'Técnica'),
+    ('ADMINISTRATIVA', 'Administrativa');
+INSERT INTO tsga_tipo_rec_estudio (tre_codigo, tre_nombre) VALUES
+    ('HOMOLOGACION', 'Homologación de estudios'),
+    ('VALIDACION', 'Validación de conocimientos');
+INSERT INTO tsga_tre_subtipo (str_tre_id, str_codigo, str_nombre)
+SELECT tre.tre_id, subtipo.codigo, subtipo.nombre
+FROM (VALUES
+    ('HOMOLOGACION', 'INTERNA', 'Homologación interna'),
+    ('HOMOLOGACION', 'EXTERNA', 'Homologación externa'),
+    ('VALIDACION', 'EXAMEN', 'Examen de validación')) AS subtipo (tipo, codigo, nombre)
+JOIN tsga_tipo_rec_estudio tre ON tre.tre_codigo = subtipo.tipo;

@@ -7,6 +7,7 @@ using System.Globalization;
 using Nortebex.Syllabus.Infrastructure.RuleConverters.Servicio;
 using System.ServiceModel;
 using System.Diagnostics;
+using System.Configuration;
 using System.Runtime.Serialization;
 using System.CodeDom.Compiler;
 using ILOG.Rules;
@@ -38,7 +39,7 @@ namespace Nortebex.Syllabus.Infrastructure.RuleConverters
             WSHttpBinding binding = new WSHttpBinding();
             binding.Security.Mode = SecurityMode.None;
             binding.MaxReceivedMessageSize = Int32.MaxValue;
-            EndpointAddress endpoint = new EndpointAddress("http://convertidores.example:9090/Nortebex.Syllabus.ServicioConvertidores/Servicio.svc/Servicio");
+            EndpointAddress endpoint = new EndpointAddress(Global.CONVERTIDORESENDPOINT);
             IServicio client = null;
             ChannelFactory<IServicio> cn = new ChannelFactory<IServicio>(binding, endpoint);
             client = cn.CreateChannel();
@@ -195,8 +196,8 @@ namespace Nortebex.Syllabus.Infrastructure.RuleConverters
 
     public class Global
     {
-        public const string SERVICIOCONVERTIDORES = "http://convertidores.example:9090/Nortebex.Syllabus.ServicioConvertidores/Servicio.svc";
-        public const string CONVERTIDORESENDPOINT = "http://convertidores.example:9090/Nortebex.Syllabus.ServicioConvertidores/Servicio.svc/Servicio";
+        public static readonly string SERVICIOCONVERTIDORES = ConfigurationManager.AppSettings["Syllabus.Convertidores.Servicio"];
+        public static readonly string CONVERTIDORESENDPOINT = SERVICIOCONVERTIDORES + "/Servicio";
     }
 
     [TypeConverter(typeof(ActividadServicioConverter))]
@@ -417,17 +418,6 @@ namespace Nortebex.Syllabus.Infrastructure.RuleConverters
     public class LoggerSingleton
     {
         private static Logger _logger;
-        static LoggerSingleton()
-        {
-            NLog.Config.LoggingConfiguration configuration = new LoggingConfiguration();
-            FileTarget fileTarget = new FileTarget();
-            fileTarget.FileName = @"C:\converterlog.txt";
-            fileTarget.Layout = "${longdate} ${processname:fullname=false} ${message} ${exception} ${stacktrace} ";
-            LoggingRule rule = new LoggingRule("*", LogLevel.Debug, fileTarget);
-            configuration.AddTarget("file", fileTarget);
-            configuration.LoggingRules.Add(rule);
-            NLog.LogManager.Configuration = configuration;
-        }
 
         public static Logger Instance
         {
