@@ -594,6 +594,8 @@ namespace ILOG.Rules.Web.UI
                         // after this, the file may be left empty or partial.
                         stream.SetLength(0);
                         document.Save(memoryStream, stream, CultureInfo.GetCultureInfo(document.Descriptor.PublishingLanguage));
+                        // Saved handlers may read the file, so what was written reaches it first.
+                        stream.Flush();
                         if (saved != null)
                         {
                             OnSaved(EventArgs.Empty);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Net;
 using System.Security.Permissions;
 using System.IO;
@@ -46,8 +47,8 @@ namespace Nortebex.Syllabus.Framework.Web.UI
                 // "docx".
                 string extensionArchivo = Reverse2(Reverse2(nombreArchivoTemporal).Substring(0, 4));
                 WebRequest request = WebRequest.Create(string.Format("{0}/{1}/{2}.{3}", this.UrlSitio, this.NombreLibreriaDocumental, nombreArchivo, extensionArchivo));
-                string usuario = "Administrator";
-                string password = "<password>";
+                string usuario = ConfigurationManager.AppSettings["Syllabus.SharePoint.Usuario"];
+                string password = ConfigurationManager.AppSettings["Syllabus.SharePoint.Clave"];
                 request.Credentials = new NetworkCredential(usuario, password);
                 request.Method = "PUT";
                 byte[] byteBuffer = new byte[1024];
@@ -173,10 +174,10 @@ namespace Nortebex.Syllabus.Framework.Web.UI
         protected override Stream OpenDocument()
         {
             WebClient cliente = new WebClient();
-            string usuario = "Administrator";
-            string password = "<password>";
+            string usuario = ConfigurationManager.AppSettings["Syllabus.SharePoint.Usuario"];
+            string password = ConfigurationManager.AppSettings["Syllabus.SharePoint.Clave"];
             cliente.Credentials = new NetworkCredential(usuario, password);
-            _directorioArchivos = "C:\\syllabustemp";
+            _directorioArchivos = DirectorioArchivos;
             if (_directorioArchivos != null &&
                 NombreDocumento != null &&
                 NombreLibreriaDocumental != null &&
