@@ -81,7 +81,7 @@ namespace Nortebex.Syllabus.Framework
             try
             {
                 this.InitializarRazorParser();
-                return Razor.Parse(template, model as DynamicObject);
+                return Razor.Parse(template, model);
             }
             catch (RuntimeBinderException ex)
             {
