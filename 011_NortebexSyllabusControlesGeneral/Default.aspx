@@ -19,7 +19,7 @@
         <syl:pnlInformacionSocioEconomica ID="pnlInformacionSocioEconomica" runat="server" />
         <syl:wccPaginacionPiePagina ID="wccPaginacionPiePagina" runat="server"
             TextBotonAtras="<%$ Res:Textos.Atras %>" TextBotonSiguiente="<%$ Res:Textos.Aceptar %>"
-            PaginaAtras="Default.aspx" PaginaSiguiente="Default.aspx?paso=2" />
+            PaginaAtras="PrincipalSes.aspx" PaginaSiguiente="Default.aspx?paso=2" />
     </form>
 </body>
 </html>

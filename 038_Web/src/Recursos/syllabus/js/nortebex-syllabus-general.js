@@ -25,6 +25,19 @@ Syllabus.Js.Url = {
     }
 };
 
+// Carga una página en un contenedor del portal (ManagerServiciosOnline.VisualizaPaginaContenedor):
+// en el iframe con ese id, con el alto dado; sin él, la página reemplaza a la actual.
+window.ChangeUrl = function (contenedor, url, alto, titulo) {
+    var marco = document.getElementById(contenedor);
+    if (marco && marco.tagName === "IFRAME") {
+        marco.src = Syllabus.Js.Url.getAbsolutePath(url);
+        marco.style.height = alto + "px";
+        marco.title = titulo;
+    } else {
+        window.location.href = Syllabus.Js.Url.getAbsolutePath(url);
+    }
+};
+
 // Filas de una grilla como JSON, para enviarlas en un parámetro extra.
 Syllabus.Js.ExtraParamsGridPanel = function (registros) {
     var filas = [];
