@@ -8,8 +8,8 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// The decision table of Reglas.aspx: a cell changed through the editor's handler and saved
-    /// through the page's callback ends up in the table's document.
+    /// The decision table of Reglas.aspx: its zones come from the editor's handler, and a cell
+    /// changed through the handler and saved through the page's callback ends up in the document.
     /// </summary>
     [Collection("Sitio")]
     public class E2_EditorTablas
@@ -32,8 +32,12 @@ namespace Nortebex.Syllabus.Tests
                 string tabla = Regex.Match(pagina, "ArtifactGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
                 string sesion = Regex.Match(pagina, "SessionGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
 
-                // The second row's action cell (row 1, column 1 across the grid), as the client sends it.
+                // The table's zones, as the page's loader asks for them, hold the document's cells.
                 var cliente = new WebClient { Encoding = Encoding.UTF8 };
+                cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
+                Assert.Contains("2012-03-01", cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("InitInfo", "", "-1", tabla, sesion)));
+
+                // The second row's action cell (row 1, column 1 across the grid), as the client sends it.
                 cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
                 string respuesta = cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("ChangeValue", "2012-05-01", "176_1_1", tabla, sesion));
                 Assert.Contains("\"DisplayText\":\"2012-05-01\"", respuesta);
