@@ -8,8 +8,9 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// The decision table of Reglas.aspx: its zones come from the editor's handler, and a cell
-    /// changed through the handler and saved through the page's callback ends up in the document.
+    /// The decision table of Reglas.aspx: its zones come from the editor's handler; a cell changed
+    /// through the handler (and a row inserted and undone) is saved by the page's callback into
+    /// the document.
     /// </summary>
     [Collection("Sitio")]
     public class E2_EditorTablas
@@ -18,6 +19,12 @@ namespace Nortebex.Syllabus.Tests
         {
             return "{\"commandType\":\"" + comando + "\",\"commandArgument\":\"" + argumento + "\",\"currentSelection\":\"" + seleccion
                 + "\",\"guid\":\"" + tabla + "\",\"sessionGuid\":\"" + sesion + "\"}";
+        }
+
+        /// <summary>Posts a request as the editor's ASP.NET callback of the page.</summary>
+        private static string Devolver(Navegador navegador, string pagina, string pedido)
+        {
+            return navegador.Post("Reglas.aspx", pagina, new NameValueCollection { { "__CALLBACKID", "dteTabla" }, { "__CALLBACKPARAM", pedido } });
         }
 
         [Fact]
@@ -42,13 +49,15 @@ namespace Nortebex.Syllabus.Tests
                 string respuesta = cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("ChangeValue", "2012-05-01", "176_1_1", tabla, sesion));
                 Assert.Contains("\"DisplayText\":\"2012-05-01\"", respuesta);
 
-                respuesta = navegador.Post("Reglas.aspx", pagina, new NameValueCollection
-                {
-                    { "__CALLBACKID", "dteTabla" },
-                    { "__CALLBACKPARAM", Pedido("Save", "", "-1", tabla, sesion) }
-                });
-                Assert.Contains("Tabla de decisión guardada.", respuesta);
-                Assert.Contains("<Param>2012-05-01</Param>", File.ReadAllText(documento));
+                // A row inserted from the context menu (a page callback), then undone through the handler.
+                Assert.Contains("\"176_2_1_-1\"", Devolver(navegador, pagina, Pedido("ContextMenuClick", "AddRowAfter", "176_1_1", tabla, sesion)));
+                cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
+                Assert.DoesNotContain("176_2_", cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("Undo", "", "-1", tabla, sesion)));
+
+                Assert.Contains("Tabla de decisión guardada.", Devolver(navegador, pagina, Pedido("Save", "", "-1", tabla, sesion)));
+                string guardado = File.ReadAllText(documento);
+                Assert.Contains("<Param>2012-05-01</Param>", guardado);
+                Assert.Equal(2, Regex.Matches(guardado, "<Row>").Count);
             }
             finally
             {
