@@ -7,8 +7,9 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// Portal navigation: the footer's Atrás button of Default.aspx leads to the main page, and the
-    /// script that loads a page into the portal's container (ManagerServiciosOnline) is served.
+    /// Portal navigation: the footer's Atrás button of Default.aspx leads to the main page, the
+    /// script that loads a page into the portal's container (ManagerServiciosOnline) is served, and
+    /// the main and sign-in pages answer.
     /// </summary>
     [Collection("Sitio")]
     public class W6_Navegacion
@@ -25,6 +26,11 @@ namespace Nortebex.Syllabus.Tests
             bool cargaContenedor = Regex.Matches(pagina, "<script type=\"text/javascript\" src=\"(/WebResource.axd[^\"]+)\"").Cast<Match>()
                 .Any(s => navegador.Get(WebUtility.HtmlDecode(s.Groups[1].Value)).Contains("window.ChangeUrl = function (contenedor, url, alto, titulo)"));
             Assert.True(cargaContenedor);
+
+            // The pages the helpers lead to: the main page, which sends the unsigned to the sign-in page.
+            navegador.Get("PrincipalSes.aspx");
+            Assert.Contains("/Login.aspx", navegador.Ubicacion);
+            Assert.Contains("txtContrasenia", navegador.Get("Login.aspx"));
         }
     }
 }
