@@ -351,6 +351,90 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
 
+-- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
+-- de la validación automática (sedes y créditos) y un requisito de matrícula.
+INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
+    ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
+
+INSERT INTO tsga_ser_actividad (ase_ser_id, ase_codigo, ase_nombre)
+SELECT ser.ser_id, actividad.codigo, actividad.nombre
+FROM (VALUES
+    ('VALAUTOMATICA', 'Validación automática'),
+    ('TIPOVAL', 'Tipo de validación'),
+    ('NUMATPROACAMOD', 'Programas por modalidad y nivel'),
+    ('CRUCEHORARIO', 'Cruce de horarios'),
+    ('ADMISIONEST', 'Admisión del estudiante')) AS actividad (codigo, nombre)
+JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA';
+
+INSERT INTO tsga_control_usuario (cui_codigo, cui_nombre) VALUES
+    ('CMBSIMPLE', 'Lista simple'),
+    ('CMBSELMUL', 'Lista de selección múltiple'),
+    ('CHEBOX', 'Casilla'),
+    ('TXTBOX', 'Texto'),
+    ('NMBFIELD', 'Número');
+
+INSERT INTO tsga_variable_negocio (vne_codigo, vne_nombre, vne_origen_dato, vne_cui_id)
+SELECT variable.codigo, variable.nombre, variable.origen, cui.cui_id
+FROM (VALUES
+    ('SEDE', 'Sedes', 'TSGA_CENTRO_UNIVERSITARIO', 'CMBSELMUL'),
+    ('CREDITOS', 'Créditos máximos', NULL, 'NMBFIELD')) AS variable (codigo, nombre, origen, control)
+JOIN tsga_control_usuario cui ON cui.cui_codigo = variable.control;
+
+INSERT INTO tsga_ambito_sistema (asi_ase_id, asi_vne_id, asi_tipo_ambito)
+SELECT ase.ase_id, vne.vne_id, tam.itc_id
+FROM (VALUES ('SEDE', 'ENTRADA'), ('CREDITOS', 'SALIDA')) AS ambito (variable, tipo)
+JOIN tsga_ser_actividad ase ON ase.ase_codigo = 'VALAUTOMATICA'
+JOIN tsga_variable_negocio vne ON vne.vne_codigo = ambito.variable
+JOIN tadm_item_catalogo tam ON tam.itc_codigo = ambito.tipo
+    AND tam.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAMBITO')
+ORDER BY vne.vne_id;
+
+INSERT INTO tsga_proceso_validacion (pva_nombre) VALUES ('Validación de documentos');
+
+INSERT INTO tsga_requisito (req_codigo, req_nombre, req_tipo_validacion, req_tipo_entrega, req_pva_id)
+SELECT 'REQ001', 'Copia de la cédula', tva.itc_id, ten.itc_id, pva.pva_id
+FROM tadm_item_catalogo tva
+JOIN tadm_item_catalogo ten ON ten.itc_codigo = 'UNICA'
+    AND ten.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOENTREGA')
+JOIN tsga_proceso_validacion pva ON pva.pva_nombre = 'Validación de documentos'
+WHERE tva.itc_codigo = 'MANUAL' AND tva.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOVALREQ');
+
+INSERT INTO tsga_ser_requisito (srq_req_id, srq_ser_id)
+SELECT req.req_id, ser.ser_id
+FROM tsga_requisito req JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA'
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_genero (rge_req_id, rge_genero)
+SELECT req.req_id, gen.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo gen ON gen.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'GENERO')
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_aplica (rqa_req_id, rqa_tipo_estudiante)
+SELECT req.req_id, tes.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
+    AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
+WHERE req.req_codigo = 'REQ001';
+
+-- Columnas de la tabla de estudiantes que admiten atributos extendidos.
+INSERT INTO tadm_tabla (tab_nombre) VALUES ('TSGA_ESTUDIANTE');
+
+INSERT INTO tadm_columna (col_tab_id, col_nombre)
+SELECT tab.tab_id, columna.nombre
+FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
+JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
+
+-- Dos plantillas de propiedades dinámicas de los estudiantes, que muestra Ambitos.aspx (prestadas del
+-- issue 12, con su tabla en 80_prestado_i15.sql, hasta que llegue su semilla).
+INSERT INTO tadm_plantilla_propiedad (plp_nombre, plp_tipo_dato, plp_codigo_entidad, plp_etiqueta)
+SELECT plantilla.nombre, tip.itc_id, 'TSGA_ESTUDIANTE', plantilla.etiqueta
+FROM (VALUES ('COLEGIO_ORIGEN', 'TDTEXTO', 'Colegio de origen'),
+             ('PROMEDIO_BACHILLERATO', 'TDNUMERO', 'Promedio de bachillerato')) AS plantilla (nombre, tipo, etiqueta)
+JOIN tadm_item_catalogo tip ON tip.itc_codigo = plantilla.tipo
+    AND tip.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ATRTIPODAT')
+WHERE NOT EXISTS (SELECT 1 FROM tadm_plantilla_propiedad WHERE plp_codigo_entidad = 'TSGA_ESTUDIANTE');
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Tipos de período de un programa (pra_periodo_pra_acad).
 INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
@@ -406,7 +490,7 @@ INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop
                                      pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
 SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
        DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
-       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       'Competencias de ' || programa.nombre, (SELECT min(ent_id) FROM tsga_organizacion), 70, 70, programa.periodos, programa.reconocimiento,
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
         WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
@@ -420,8 +504,7 @@ FROM (VALUES
 JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
 JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
 JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
-JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
-LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel;
 
 -- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
 -- el período activo con la etiqueta "Oferta regular".
@@ -555,6 +638,53 @@ FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
 INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
     ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
     ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
+
+-- Componentes: COE001 se oferta en el período activo, COE002 está reconocido en PROG002 y COE003
+-- está en el sistema de estudio DIS002. Dos entradas del registro académico del estudiante
+-- (cédula 1710034065) en PROG001.
+INSERT INTO tsga_componente_educativo (coe_codigo, coe_nombre, coe_uop_id, coe_nac_id, coe_tipo, coe_numero_creditos)
+SELECT componente.codigo, componente.nombre, uop.uop_id, nac.nac_id,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOCOMPEDU' AND itc.itc_codigo = 'FORMAL'), componente.creditos
+FROM (VALUES
+    ('COE001', 'Programación I', 'Facultad de Ingeniería', 'PRE01', 4),
+    ('COE002', 'Finanzas corporativas', 'Facultad de Ciencias Administrativas', 'POST01', 3),
+    ('COE003', 'Matemática básica', 'Facultad de Ingeniería', 'PRE01', 5)) AS componente (codigo, nombre, unidad, nivel, creditos)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = componente.unidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = componente.nivel;
+
+INSERT INTO tsga_componente_modalidad (cmo_coe_id, cmo_mod_id)
+SELECT coe.coe_id, moda.mod_id
+FROM tsga_componente_educativo coe
+JOIN tsga_modalidad moda ON moda.mod_codigo = CASE WHEN coe.coe_codigo = 'COE002' THEN 'DISTANCIA' ELSE 'PRESENCIAL' END;
+
+INSERT INTO tsga_oferta_componente (ofc_coe_id, ofc_pac_id, ofc_mod_id, ofc_oet_id, ofc_ent_id)
+SELECT coe.coe_id, oet.oet_pac_id, moda.mod_id, oet.oet_id, (SELECT min(ent_id) FROM tsga_organizacion)
+FROM tsga_componente_educativo coe
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+JOIN tsga_modalidad moda ON moda.mod_codigo = 'PRESENCIAL'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_coe_reconocimiento (cre_coe_id, cre_pra_id)
+SELECT coe.coe_id, pra.pra_id
+FROM tsga_componente_educativo coe
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG002'
+WHERE coe.coe_codigo = 'COE002';
+
+INSERT INTO tsga_coe_sistema_estudio (cse_coe_id, cse_sie_id)
+SELECT coe.coe_id, sie.sie_id
+FROM tsga_componente_educativo coe
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = 'DIS002'
+WHERE coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_registro_academico (rea_ent_id, rea_pra_id, rea_coe_id, rea_mod_id, rea_pac_id, rea_grupo_origen,
+                                     rea_unidades_aprob)
+SELECT per.ent_id, pra.pra_id, coe.coe_id, pra.pra_mod_id, pac.pac_id, 'Paralelo A', coe.coe_numero_creditos
+FROM tsga_persona per
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG001'
+JOIN tsga_componente_educativo coe ON coe.coe_codigo IN ('COE001', 'COE003')
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2025-2'
+WHERE per.per_primer_nombre = 'Juan' AND per.per_primer_apellido = 'Pérez';
 
 -- ILOG: el conjunto de reglas del reconocimiento (versión 1.0 vigente en 2012, 1.1 desde 2013) y
 -- las publicaciones de su flujo. creation_date: DateTime.ToBinary del 1 de enero de 2012 y de 2013.
