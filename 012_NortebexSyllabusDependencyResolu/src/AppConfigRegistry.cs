@@ -34,7 +34,9 @@ namespace Nortebex.Syllabus.DependencyResolution
             "Nortebex.Syllabus.Nucleo.DalAdo",
             "Nortebex.Syllabus.ModuloComponenteEducativo.DalAdo",
             "Nortebex.Syllabus.ModuloOfertaAcademicaV2.DalAdo",
-            "Nortebex.Syllabus.Evaluacion.DalAdo"
+            "Nortebex.Syllabus.Evaluacion.DalAdo",
+            "Nortebex.Syllabus.Tramites.DalAdo",
+            "Nortebex.Syllabus.Matricula.DalAdo"
         };
 
         public AppConfigRegistry()
