@@ -733,3 +733,35 @@ FROM (VALUES ('Teoría', 'Lunes', time '07:00', time '09:00'),
 JOIN tsga_paralelo_parte ppa ON ppa.ppa_nombre = horario.parte
 JOIN tsga_oferta_comp_paralelo ocp ON ocp.ocp_id = ppa.ppa_ocp_id
 JOIN tsga_periodo_academico pac ON pac.pac_id = ocp.ocp_pac_id;
+
+-- ILOG: el conjunto de reglas del reconocimiento (versión 1.0 vigente en 2012, 1.1 desde 2013) y
+-- las publicaciones de su flujo. creation_date: DateTime.ToBinary del 1 de enero de 2012 y de 2013.
+INSERT INTO ilog.ruleset (id, name, major_version, minor_version, creation_date, display_name, description) VALUES
+    (1, 'ReglasReconocimiento', 1, 0, 634609728000000000, 'Reconocimiento 1.0', 'Fechas de las actividades del reconocimiento de estudios'),
+    (2, 'ReglasReconocimiento', 1, 1, 634925952000000000, 'Reconocimiento 1.1', 'Fechas de las actividades del reconocimiento de estudios');
+INSERT INTO ilog.ruleset_property (ruleset_id, name, value) VALUES
+    (1, 'ruleset.engine', 'dotnet'),
+    (2, 'ruleset.engine', 'dotnet');
+INSERT INTO ilog.publicacion (pub_nombre, pub_ruta_ensamblado, pub_ruleset_id, pub_ruleset_name, pub_fecha_inicio, pub_fecha_vigencia) VALUES
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 1, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2012-01-01', '2013-01-01'),
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 2, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2013-01-01', '2014-01-01');
+SELECT setval('ilog.ruleset_id_seq', 2);
+
+-- Vocabulario de las reglas de reconocimiento: tipos de estudio, áreas, tipos de reconocimiento y
+-- sus subtipos.
+INSERT INTO tsga_tipo_estudio (tes_codigo, tes_nombre) VALUES
+    ('PRE01', 'Pregrado'),
+    ('POST01', 'Posgrado');
+INSERT INTO tsga_area_formacion (afo_codigo, afo_nombre) VALUES
+    ('TECNICA', 'Técnica'),
+    ('ADMINISTRATIVA', 'Administrativa');
+INSERT INTO tsga_tipo_rec_estudio (tre_codigo, tre_nombre) VALUES
+    ('HOMOLOGACION', 'Homologación de estudios'),
+    ('VALIDACION', 'Validación de conocimientos');
+INSERT INTO tsga_tre_subtipo (str_tre_id, str_codigo, str_nombre)
+SELECT tre.tre_id, subtipo.codigo, subtipo.nombre
+FROM (VALUES
+    ('HOMOLOGACION', 'INTERNA', 'Homologación interna'),
+    ('HOMOLOGACION', 'EXTERNA', 'Homologación externa'),
+    ('VALIDACION', 'EXAMEN', 'Examen de validación')) AS subtipo (tipo, codigo, nombre)
+JOIN tsga_tipo_rec_estudio tre ON tre.tre_codigo = subtipo.tipo;
