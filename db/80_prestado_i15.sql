@@ -1,17 +1,4 @@
 -- Prestado por el issue 15 hasta que sus dueños lleguen a main (se borra entonces).
--- De issue 11: el catálogo de los tipos de ámbito (TIPOAMBITO).
-
-INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
-    ('TIPOAMBITO', 'Tipos de ámbito')
-ON CONFLICT (cat_codigo) DO NOTHING;
-
-INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
-SELECT cat.cat_id, item.codigo, item.nombre, item.nombre
-FROM (VALUES
-    ('TIPOAMBITO', 'ENTRADA', 'Entrada'), ('TIPOAMBITO', 'SALIDA', 'Salida')) AS item (catalogo, codigo, nombre)
-JOIN tadm_catalogo cat ON cat.cat_codigo = item.catalogo
-ON CONFLICT (itc_cat_id, itc_codigo) DO NOTHING;
-
 -- De issue 12: las plantillas de propiedades dinámicas de una entidad (tipo de dato del catálogo
 -- ATRTIPODAT); sus dos plantillas de estudiantes van en 90_datos.sql, tras el catálogo.
 CREATE TABLE IF NOT EXISTS tadm_plantilla_propiedad (
