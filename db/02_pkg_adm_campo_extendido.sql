@@ -56,14 +56,15 @@ BEGIN
 END
 $$;
 
--- Cuántos atributos extendidos tiene ya la columna en_columna (en_grupo: el grupo del atributo).
+-- Cuántos atributos extendidos tiene ya la columna en_columna en el grupo en_grupo (0 o nulo: en cualquiera).
 CREATE FUNCTION pkg_adm_campo_extendido.prc_existe_campo_extendido(
     en_grupo integer DEFAULT NULL,
     en_columna integer DEFAULT NULL,
     OUT sn_existe integer)
 LANGUAGE plpgsql AS $$
 BEGIN
-    SELECT count(*) INTO sn_existe FROM tadm_campo_extendido WHERE cae_col_id = en_columna;
+    SELECT count(*) INTO sn_existe FROM tadm_campo_extendido
+    WHERE cae_col_id = en_columna AND (coalesce(en_grupo, 0) = 0 OR cae_gfu_id = en_grupo);
 END
 $$;
 

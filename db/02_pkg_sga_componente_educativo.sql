@@ -79,10 +79,11 @@ BEGIN
 END
 $$;
 
--- Componentes reconocidos en programas, por área, unidad, programa, código y nombre, paginados.
+-- Componentes reconocidos en programas, por área, unidad, nivel, programa, código y nombre, paginados.
 CREATE FUNCTION pkg_sga_componente_educativo.prc_list_coe_reconocimientos(
     en_area_formacion_id integer DEFAULT NULL,
     en_unidad_academica_id integer DEFAULT NULL,
+    en_nivel_academico_id integer DEFAULT NULL,
     en_pra_id integer DEFAULT NULL,
     ec_codigo text DEFAULT NULL,
     ec_nombre text DEFAULT NULL,
@@ -97,6 +98,7 @@ BEGIN
     JOIN pkg_sga_componente_educativo.fn_componentes() c ON c.coe_id = cre.cre_coe_id
     WHERE (coalesce(en_area_formacion_id, 0) = 0 OR c.coe_area_formacion = en_area_formacion_id)
       AND (coalesce(en_unidad_academica_id, 0) = 0 OR c.uop_id = en_unidad_academica_id)
+      AND (coalesce(en_nivel_academico_id, 0) = 0 OR c.nac_id = en_nivel_academico_id)
       AND (coalesce(en_pra_id, 0) = 0 OR cre.cre_pra_id = en_pra_id)
       AND (coalesce(ec_codigo, '') = '' OR c.coe_codigo ILIKE '%' || ec_codigo || '%')
       AND (coalesce(ec_nombre, '') = '' OR c.coe_nombre ILIKE '%' || ec_nombre || '%');
@@ -106,6 +108,7 @@ BEGIN
         JOIN pkg_sga_componente_educativo.fn_componentes() c ON c.coe_id = cre.cre_coe_id
         WHERE (coalesce(en_area_formacion_id, 0) = 0 OR c.coe_area_formacion = en_area_formacion_id)
           AND (coalesce(en_unidad_academica_id, 0) = 0 OR c.uop_id = en_unidad_academica_id)
+          AND (coalesce(en_nivel_academico_id, 0) = 0 OR c.nac_id = en_nivel_academico_id)
           AND (coalesce(en_pra_id, 0) = 0 OR cre.cre_pra_id = en_pra_id)
           AND (coalesce(ec_codigo, '') = '' OR c.coe_codigo ILIKE '%' || ec_codigo || '%')
           AND (coalesce(ec_nombre, '') = '' OR c.coe_nombre ILIKE '%' || ec_nombre || '%')

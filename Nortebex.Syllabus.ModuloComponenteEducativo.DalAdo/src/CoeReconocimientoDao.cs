@@ -23,6 +23,7 @@ namespace Nortebex.Syllabus.ModuloComponenteEducativo.DalAdo
         {
             _db.AddParameterWithValue(comando, "en_area_formacion_id", criteria.AreaFormacionId);
             _db.AddParameterWithValue(comando, "en_unidad_academica_id", criteria.UnidadAcademicaId);
+            _db.AddParameterWithValue(comando, "en_nivel_academico_id", criteria.UnidadOperativaId);
             _db.AddParameterWithValue(comando, "en_pra_id", criteria.ProgramaAcademicoId);
             _db.AddParameterWithValue(comando, "ec_codigo", criteria.Codigo);
             _db.AddParameterWithValue(comando, "ec_nombre", criteria.Nombre);

@@ -47,6 +47,10 @@ namespace Nortebex.Syllabus.Tests
         {
             Assert.StartsWith("{\"total\":3,", Recargar("bavComponente"));
             Assert.Contains("\"Codigo\":\"COE002\"", Recargar("bavComponentes"));
+            Assert.StartsWith("{\"total\":0,", Recargar("bavComponentes", new NameValueCollection
+            {
+                { "NivelAcademico", Id("SELECT nac_id FROM tsga_nivel_academico WHERE nac_codigo = 'PRE01'") }
+            }));
             Assert.Contains("\"Codigo\":\"COE003\"", Recargar("bavSistemaEstudio"));
             string ofertados = Recargar("bavCoeOfertados");
             Assert.StartsWith("{\"total\":1,", ofertados);
