@@ -14,6 +14,12 @@
         <syl:wccBuscadorProgramaAcademicoOfertadoBasico ID="bprOfertado" runat="server" Modo="Server" BuscadorAvanzadoID="bavOfertados" />
         <syl:wccBuscadorProgramaAcademicoReconocimientoBasico ID="bprReconocido" runat="server" />
         <syl:wccBusquedaAulaBasica ID="bauAula" runat="server" Modo="Server" BuscadorAvanzadoID="bavAula" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoComponenteV2" runat="server" Modo="Server" BuscadorAvanzadoID="bavComponenteV2" />
+        <syl:wccBuscadorBasicoComponentesEducativos ID="bcoComponentesCodigo" runat="server" Modo="Server" BuscadorAvanzadoID="bavComponentesCodigo" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoModalidades" runat="server" Modo="Server" BuscadorAvanzadoID="bavModalidades" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoSistemaEstudio" runat="server" Modo="Server" BuscadorAvanzadoID="bavSistemaEstudio" />
+        <syl:wccBuscadorBasicoComponenteEducativo ID="bcoCoeOfertados" runat="server" Modo="Server" BuscadorAvanzadoID="bavCoeOfertados" />
+        <syl:wccBuscadorProgramaAcademicoOfertadoBasico ID="bprMatOnline" runat="server" Modo="Server" BuscadorAvanzadoID="bavMatOnline" />
         <syl:WccBuscadorAvanzadoComponenteEducativoV2 ID="bavComponenteV2" runat="server" />
         <syl:wccBuscadorAvanzadoComponenteEducativo ID="bavComponente" runat="server" />
         <syl:wccBuscadorAvanzadoComponentesEducativos ID="bavComponentes" runat="server" />
