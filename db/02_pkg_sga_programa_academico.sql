@@ -228,7 +228,7 @@ $$;
 
 -- Búsqueda paginada de programas (ProgramaAcademicoList): filas en_desde..en_hasta y el total.
 -- Los ids en 0 o nulos no filtran; código y nombre filtran por contenido; en_estado es un ítem
--- de ESTADOSPROGACAD; ec_estructura 'S' deja solo los programas con estructura curricular; a lo
+-- de ESTADOSPROGACAD; ec_estructura 'S' deja solo los programas sin estructura curricular; a lo
 -- más en_maxdato filas cuentan. sn_excepcion 0 = sin error.
 CREATE FUNCTION pkg_sga_programa_academico.prc_obt_programa_academicos_pg(
     ec_codigo text DEFAULT NULL,
@@ -257,7 +257,7 @@ BEGIN
             AND (coalesce(en_uop_id, 0) = 0 OR q.uop_id = en_uop_id)
             AND (coalesce(en_mod_id, 0) = 0 OR q.mod_id = en_mod_id)
             AND (coalesce(en_estado, '') IN ('', '0') OR q.pra_estado::text = en_estado)
-            AND (coalesce(ec_estructura, 'N') <> 'S' OR q.con_estructura = 'S')
+            AND (coalesce(ec_estructura, 'N') <> 'S' OR q.con_estructura = 'N')
           ORDER BY q.pra_nombre, q.pra_id
           LIMIT en_maxdato) p;
     sn_excepcion := 0;

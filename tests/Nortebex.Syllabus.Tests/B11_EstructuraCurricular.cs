@@ -22,6 +22,12 @@ namespace Nortebex.Syllabus.Tests
             EstructuraCurricularVariacionInfo variacion = Assert.Single(estructura.EstructuraVariacion);
             Assert.Equal("Malla 2020", variacion.Nombre);
             Assert.Equal("Presencial", variacion.ModalidadNombre);
+
+            var sinEstructura = ProgramaAcademicoListCriteria.New();
+            sinEstructura.Codigo = "PROG00";
+            sinEstructura.Estructura = true;
+            Assert.Equal(0, ProgramaAcademicoList.Get(sinEstructura, 0, 10).TotalResultSetCount);
+            Assert.True(ProgramaAcademicoConEstructuraCmd.Execute(null, null, null, null, "PROG00"));
         }
     }
 }
