@@ -67,7 +67,17 @@ namespace Nortebex.Syllabus.Infrastructure.RuleConverters
         private Hashtable _items;
         protected Converter() {
             _items = new Hashtable();
-            InitializeData();
+            // Mono's WCF client leaves an ambient transaction of its own on the calling thread,
+            // which the thread's next database work would join: the thread's own is put back.
+            System.Transactions.Transaction propia = System.Transactions.Transaction.Current;
+            try
+            {
+                InitializeData();
+            }
+            finally
+            {
+                System.Transactions.Transaction.Current = propia;
+            }
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)

@@ -25,6 +25,8 @@ namespace Nortebex.Syllabus.Tests
                 .Single(m => convertidor.ConvertToString(null, cultura, m) == "Presencial");
             Assert.Equal(presencial.Codigo, ((ModalidadDescriptor)convertidor.ConvertFrom(null, cultura, "Presencial")).Codigo);
             Assert.Equal(presencial.Codigo.ToString(), convertidor.ConvertToString(null, CultureInfo.InvariantCulture, presencial));
+            // The service's client leaves no transaction behind for the thread's next database work.
+            Assert.Null(System.Transactions.Transaction.Current);
 
             // The site's rule editor knows the name through the same converter, and its log goes on.
             string bitacora = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "logs", "syllabus.log");
