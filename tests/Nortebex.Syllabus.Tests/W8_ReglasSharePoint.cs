@@ -26,6 +26,8 @@ namespace Nortebex.Syllabus.Tests
                 Assert.Contains("the fin of", pagina);
 
                 string texto = "if the modalidad of reconocimiento is 1 then set the fin of salida to 2012-09-30;";
+                Assert.Contains("save successful", E1_EditorReglas.Guardar(navegador, "ReglasSharePoint.aspx", pagina, "3d4c5b6a-7e8f-4a1b-9c2d-1e2f3a4b5c44", "if the modalidad of reconocimiento is 1 then set the fin of salida to 2012-08-31;"));
+                // A second save of the session puts the document back again.
                 Assert.Contains("save successful", E1_EditorReglas.Guardar(navegador, "ReglasSharePoint.aspx", pagina, "3d4c5b6a-7e8f-4a1b-9c2d-1e2f3a4b5c44", texto));
                 using (ZipArchive paquete = ZipFile.OpenRead(documento))
                 using (var lector = new StreamReader(paquete.GetEntry("customXml/ilogRules.xml").Open()))

@@ -52,10 +52,10 @@ namespace Nortebex.Syllabus.Framework.Web.UI
                 request.Credentials = new NetworkCredential(usuario, password);
                 request.Method = "PUT";
                 byte[] byteBuffer = new byte[1024];
-                // Inserts "_copia" just before the ".ext" part of the name. File.Copy throws if
-                // that file already exists.
+                // Inserts "_copia" just before the ".ext" part of the name; a copy left by an
+                // earlier save of the session is replaced.
                 string sNuevoDocumento = _nombreArchivoTemporal.Insert(_nombreArchivoTemporal.Length - 5, "_copia");
-                File.Copy(_nombreArchivoTemporal, sNuevoDocumento);
+                File.Copy(_nombreArchivoTemporal, sNuevoDocumento, true);
                 // The body is streamed in 1024-byte chunks. The request is only sent when
                 // GetResponse is called below.
                 using (Stream destinationStream = request.GetRequestStream())
