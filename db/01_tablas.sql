@@ -88,24 +88,21 @@ CREATE TABLE tsga_tipo_contenido (
 );
 
 -- Personas, estudiantes, empleados y organizaciones (issue 12)
--- Cada persona u organización es un ente (identificación, tipo, nacionalidad) con el mismo ent_id en
--- su tabla; los ids de los entes salen de SSGA_ENTE, también los de tsga_persona.
+-- Cada persona u organización es un ente (identificación, tipo, nacionalidad, guid: columnas ent_*
+-- de su tabla); los ids de los entes salen de SSGA_ENTE, así direcciones, teléfonos y correos de
+-- personas y organizaciones no se confunden.
 CREATE SEQUENCE ssga_ente;
 ALTER TABLE tsga_persona ALTER COLUMN ent_id SET DEFAULT nextval('ssga_ente');
 
-CREATE TABLE tsga_ente (
-    ent_id                     integer PRIMARY KEY DEFAULT nextval('ssga_ente'),
-    ent_tipo_ente_id           integer REFERENCES tadm_item_catalogo,
-    ent_identificacion_tipo_id integer REFERENCES tadm_item_catalogo,
-    ent_identificacion         text UNIQUE,
-    ent_principal              text NOT NULL DEFAULT 'S',
-    ent_nacionalidad_id        integer REFERENCES tadm_item_catalogo,
-    ent_nombre                 text,
-    ent_guid                   text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
-    ent_version_registro       integer NOT NULL DEFAULT 1
-);
-
 ALTER TABLE tsga_persona
+    ADD COLUMN ent_tipo_ente_id            integer REFERENCES tadm_item_catalogo,
+    ADD COLUMN ent_identificacion_tipo_id  integer REFERENCES tadm_item_catalogo,
+    ADD COLUMN ent_identificacion          text UNIQUE,
+    ADD COLUMN ent_principal               text NOT NULL DEFAULT 'S',
+    ADD COLUMN ent_nacionalidad_id         integer REFERENCES tadm_item_catalogo,
+    ADD COLUMN ent_nombre                  text,
+    ADD COLUMN ent_guid                    text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ADD COLUMN ent_version_registro        integer NOT NULL DEFAULT 1,
     ADD COLUMN per_estado_civil_id         integer REFERENCES tadm_item_catalogo,
     ADD COLUMN per_genero_id               integer REFERENCES tadm_item_catalogo,
     ADD COLUMN per_tipo_sangre_id          integer REFERENCES tadm_item_catalogo,
@@ -124,7 +121,7 @@ ALTER TABLE tsga_persona
 
 -- Datos propios del estudiante (etnia, enfermedad catastrófica, información de la vivienda).
 CREATE TABLE tsga_estudiante (
-    ent_id                      integer PRIMARY KEY REFERENCES tsga_ente,
+    ent_id                      integer PRIMARY KEY REFERENCES tsga_persona,
     edt_etnia                   integer REFERENCES tadm_item_catalogo,
     edt_enf_catastrofica        text NOT NULL DEFAULT 'N',
     ipd_tipo_vivienda           integer REFERENCES tadm_item_catalogo,
@@ -138,7 +135,7 @@ CREATE TABLE tsga_estudiante (
 -- Roles de una persona (ítems de TIPOUSR: ESTUDIANTE, EMPLEADO, DOCENTE...).
 CREATE TABLE tsga_persona_rol (
     pro_id               serial PRIMARY KEY,
-    pro_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    pro_ent_id           integer NOT NULL REFERENCES tsga_persona,
     pro_rol_id           integer NOT NULL REFERENCES tadm_item_catalogo,
     pro_version_registro integer NOT NULL DEFAULT 1,
     UNIQUE (pro_ent_id, pro_rol_id)
@@ -147,7 +144,7 @@ CREATE TABLE tsga_persona_rol (
 -- Direcciones, teléfonos y correos de los entes; un teléfono puede ser de una dirección.
 CREATE TABLE tsga_direccion (
     dir_id               serial PRIMARY KEY,
-    dir_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    dir_ent_id           integer NOT NULL,
     dir_tipo_id          integer REFERENCES tadm_item_catalogo,
     dir_pais_id          integer REFERENCES tadm_item_catalogo,
     dir_provincia_id     integer REFERENCES tadm_item_catalogo,
@@ -169,7 +166,7 @@ CREATE TABLE tsga_direccion (
 
 CREATE TABLE tsga_telefono (
     tel_id               serial PRIMARY KEY,
-    tel_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    tel_ent_id           integer NOT NULL,
     tel_dir_id           integer REFERENCES tsga_direccion ON DELETE CASCADE,
     tel_operadora        integer REFERENCES tadm_item_catalogo,
     tel_codigo_pais      text,
@@ -183,7 +180,7 @@ CREATE TABLE tsga_telefono (
 
 CREATE TABLE tsga_correo_electronico (
     cel_id               serial PRIMARY KEY,
-    cel_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    cel_ent_id           integer NOT NULL,
     cel_mail             text NOT NULL,
     cel_tipo             integer REFERENCES tadm_item_catalogo,
     cel_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
@@ -193,8 +190,8 @@ CREATE TABLE tsga_correo_electronico (
 -- Formación académica, información laboral, con quién vive y formas de financiamiento de una persona.
 CREATE TABLE tsga_formacion_academica (
     fac_id                 serial PRIMARY KEY,
-    fac_ent_id             integer NOT NULL REFERENCES tsga_ente,
-    fac_ent_id_org         integer REFERENCES tsga_ente,
+    fac_ent_id             integer NOT NULL,
+    fac_ent_id_org         integer,
     fac_nombre_titulo      text,
     fac_especialidad       integer REFERENCES tadm_item_catalogo,
     fac_grado_academico    integer REFERENCES tadm_item_catalogo,
@@ -207,7 +204,7 @@ CREATE TABLE tsga_formacion_academica (
 
 CREATE TABLE tsga_informacion_laboral (
     inl_id                    serial PRIMARY KEY,
-    inl_ent_id                integer NOT NULL REFERENCES tsga_ente,
+    inl_ent_id                integer NOT NULL,
     inl_tipo_empleo           integer REFERENCES tadm_item_catalogo,
     inl_nombre_empresa        text,
     inl_cargo                 text,
@@ -226,14 +223,14 @@ CREATE TABLE tsga_informacion_laboral (
 
 CREATE TABLE tsga_vive_con (
     pvc_id               serial PRIMARY KEY,
-    pvc_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    pvc_ent_id           integer NOT NULL,
     pvc_vive_con         integer NOT NULL REFERENCES tadm_item_catalogo,
     pvc_version_registro integer NOT NULL DEFAULT 1
 );
 
 CREATE TABLE tsga_estud_forma_finan (
     eff_id                        serial PRIMARY KEY,
-    eff_ent_id                    integer NOT NULL REFERENCES tsga_ente,
+    eff_ent_id                    integer NOT NULL,
     eff_forma_financiamiento      integer REFERENCES tadm_item_catalogo,
     eff_otra_forma_financiamiento text,
     eff_version_registro          integer NOT NULL DEFAULT 1
@@ -242,7 +239,7 @@ CREATE TABLE tsga_estud_forma_finan (
 -- Información socioeconómica de una persona (PKG_SGA_ENT_NO_PERS, una fila por ente con el tipo de
 -- vivienda): sus ítems (bienes, ingresos) y los servicios de su vivienda.
 CREATE TABLE tsga_ent_no_pers (
-    ent_id               integer PRIMARY KEY REFERENCES tsga_ente,
+    ent_id               integer PRIMARY KEY REFERENCES tsga_persona,
     enp_ivi_tipo         integer,
     enp_version_registro integer NOT NULL DEFAULT 1
 );
@@ -266,12 +263,17 @@ CREATE TABLE tsga_inf_vivienda (
 
 -- Organizaciones (entes con código y nombres), sus tipos y sus contactos (personas con un cargo).
 CREATE TABLE tsga_organizacion (
-    ent_id               integer PRIMARY KEY REFERENCES tsga_ente,
-    org_codigo           text NOT NULL UNIQUE,
-    org_nombre_legal     text,
-    org_nombre_comercial text,
-    org_descripcion      text,
-    org_version_registro integer NOT NULL DEFAULT 1
+    ent_id                     integer PRIMARY KEY DEFAULT nextval('ssga_ente'),
+    ent_tipo_ente_id           integer REFERENCES tadm_item_catalogo,
+    ent_identificacion_tipo_id integer REFERENCES tadm_item_catalogo,
+    ent_identificacion         text UNIQUE,
+    ent_nacionalidad_id        integer REFERENCES tadm_item_catalogo,
+    org_codigo                 text UNIQUE,
+    org_nombre_legal           text,
+    org_nombre_comercial       text,
+    org_descripcion            text,
+    org_guid                   text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    org_version_registro       integer NOT NULL DEFAULT 1
 );
 
 CREATE TABLE tsga_organizacion_tipo (
@@ -285,7 +287,7 @@ CREATE TABLE tsga_organizacion_tipo (
 CREATE TABLE tsga_contacto (
     orc_id               serial PRIMARY KEY,
     orc_org_id           integer NOT NULL REFERENCES tsga_organizacion,
-    orc_ent_id           integer NOT NULL REFERENCES tsga_ente,
+    orc_ent_id           integer NOT NULL REFERENCES tsga_persona,
     cnt_cargo            text,
     orc_version_registro integer NOT NULL DEFAULT 1
 );
@@ -299,7 +301,7 @@ CREATE TABLE tsga_organizacion_interna (
 -- marca como vigentes o no según la fecha del sistema.
 CREATE TABLE tsga_impedimento (
     imp_id         serial PRIMARY KEY,
-    imp_ent_id     integer NOT NULL REFERENCES tsga_ente,
+    imp_ent_id     integer NOT NULL,
     imp_financiero text NOT NULL DEFAULT 'S',
     imp_activo     text NOT NULL DEFAULT 'S'
 );
@@ -310,6 +312,8 @@ CREATE TABLE tsga_act_vigencia (
     avi_fecha_inicio timestamp NOT NULL,
     avi_fecha_fin    timestamp,
     avi_vigente      text NOT NULL DEFAULT 'N'
+);
+
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
 -- (país -> provincia -> cantón -> ciudad -> parroquia).
@@ -340,6 +344,8 @@ CREATE TABLE tsga_tac_estado (
     tae_codigo      text NOT NULL UNIQUE,
     tae_nombre      text NOT NULL,
     tae_descripcion text
+);
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Modalidades, niveles académicos, formas de aprobación y sistemas de estudio.
 CREATE TABLE tsga_modalidad (
@@ -500,6 +506,8 @@ CREATE TABLE tsga_oferta_variacion (
     ofv_cee_id           integer NOT NULL REFERENCES tsga_centro_stu_ejecucion,
     ofv_oet_id           integer REFERENCES tsga_oferta_etiqueta,
     ofv_version_registro integer NOT NULL DEFAULT 1
+);
+
 -- Seguridad, sesiones, sistemas y parámetros (issue 10)
 -- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
 CREATE TABLE tsga_sistema (

@@ -63,9 +63,9 @@ BEGIN
     OPEN sq_resultados FOR
         SELECT orc.orc_id, orc.orc_ent_id AS ent_id, orc.cnt_cargo, orc.orc_version_registro
         FROM tsga_contacto orc
-        JOIN tsga_ente ent ON ent.ent_id = orc.orc_ent_id
+        JOIN tsga_persona per ON per.ent_id = orc.orc_ent_id
         WHERE (en_id IS NULL OR orc.orc_id = en_id) AND (en_padre_id IS NULL OR orc.orc_org_id = en_padre_id)
-          AND (ec_identificacion IS NULL OR ent.ent_identificacion = ec_identificacion)
+          AND (ec_identificacion IS NULL OR per.ent_identificacion = ec_identificacion)
           AND coalesce(en_id::text, en_padre_id::text, ec_identificacion) IS NOT NULL
         ORDER BY orc.orc_id;
 END

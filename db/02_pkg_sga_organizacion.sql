@@ -3,7 +3,7 @@
 -- OrganizacionInfo, BancosLookup).
 CREATE SCHEMA pkg_sga_organizacion;
 
--- Inserta el ente y la organización; sn_id es el id del ente.
+-- Inserta la organización; sn_id es su id de ente.
 CREATE FUNCTION pkg_sga_organizacion.prc_ins_organizacion_completo(
     en_id integer DEFAULT NULL,
     en_tipo_ente integer DEFAULT NULL,
@@ -19,20 +19,20 @@ CREATE FUNCTION pkg_sga_organizacion.prc_ins_organizacion_completo(
     OUT sn_id integer)
 LANGUAGE plpgsql AS $$
 BEGIN
-    INSERT INTO tsga_ente (ent_id, ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
-                           ent_nombre)
+    INSERT INTO tsga_organizacion (ent_id, ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion,
+                                   ent_nacionalidad_id, org_codigo, org_nombre_legal, org_nombre_comercial,
+                                   org_descripcion)
     VALUES (coalesce(en_id, nextval('ssga_ente')),
             coalesce(nullif(en_tipo_ente, 0),
                      (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
                       WHERE cat.cat_codigo = 'TIPOENTE' AND itc.itc_codigo = 'ORGANIZACI')),
-            nullif(en_tipo_identificacion, 0), ec_identificacion, nullif(en_nacionalidad_id, 0), ec_nombre_legal)
+            nullif(en_tipo_identificacion, 0), ec_identificacion, nullif(en_nacionalidad_id, 0), ec_codigo,
+            ec_nombre_legal, ec_nombre_comercial, ec_descripcion)
     RETURNING ent_id INTO sn_id;
-    INSERT INTO tsga_organizacion (ent_id, org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
-    VALUES (sn_id, ec_codigo, ec_nombre_legal, ec_nombre_comercial, ec_descripcion);
 END
 $$;
 
--- Actualiza el ente y la organización si su versión es en_version_registro.
+-- Actualiza la organización si su versión es en_version_registro.
 CREATE FUNCTION pkg_sga_organizacion.prc_act_organizacion_completo(
     en_id integer DEFAULT NULL,
     en_tipo_ente integer DEFAULT NULL,
@@ -51,17 +51,11 @@ LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE tsga_organizacion
     SET org_codigo = ec_codigo, org_nombre_legal = ec_nombre_legal, org_nombre_comercial = ec_nombre_comercial,
-        org_descripcion = ec_descripcion, org_version_registro = org_version_registro + 1
+        org_descripcion = ec_descripcion, ent_tipo_ente_id = coalesce(nullif(en_tipo_ente, 0), ent_tipo_ente_id),
+        ent_identificacion_tipo_id = nullif(en_tipo_identificacion, 0), ent_identificacion = ec_identificacion,
+        ent_nacionalidad_id = nullif(en_nacionalidad_id, 0), org_version_registro = org_version_registro + 1
     WHERE ent_id = en_id AND (en_version_registro IS NULL OR org_version_registro = en_version_registro);
     GET DIAGNOSTICS sn_filas_afectadas = ROW_COUNT;
-    IF sn_filas_afectadas > 0 THEN
-        UPDATE tsga_ente
-        SET ent_tipo_ente_id = coalesce(nullif(en_tipo_ente, 0), ent_tipo_ente_id),
-            ent_identificacion_tipo_id = nullif(en_tipo_identificacion, 0), ent_identificacion = ec_identificacion,
-            ent_nacionalidad_id = nullif(en_nacionalidad_id, 0), ent_nombre = ec_nombre_legal,
-            ent_version_registro = ent_version_registro + 1
-        WHERE ent_id = en_id;
-    END IF;
 END
 $$;
 
@@ -105,7 +99,6 @@ BEGIN
     DELETE FROM tsga_correo_electronico WHERE cel_ent_id = en_id;
     DELETE FROM tsga_organizacion WHERE ent_id = en_id;
     GET DIAGNOSTICS sn_filas_afectadas = ROW_COUNT;
-    DELETE FROM tsga_ente WHERE ent_id = en_id;
 END
 $$;
 
@@ -117,10 +110,9 @@ LANGUAGE plpgsql AS $$
 BEGIN
     OPEN sq_resultados FOR
         SELECT org.ent_id AS org_id, org.ent_id, org.org_codigo, org.org_nombre_legal, org.org_nombre_comercial,
-               org.org_descripcion, coalesce(ent.ent_identificacion_tipo_id, 0) AS ent_identificacion_tipo_id,
-               ent.ent_identificacion, ent.ent_guid AS guid, org.org_version_registro
+               org.org_descripcion, coalesce(org.ent_identificacion_tipo_id, 0) AS ent_identificacion_tipo_id,
+               org.ent_identificacion, org.org_guid AS guid, org.org_version_registro
         FROM tsga_organizacion org
-        JOIN tsga_ente ent ON ent.ent_id = org.ent_id
         WHERE org.ent_id = en_id;
 END
 $$;
@@ -133,10 +125,9 @@ LANGUAGE plpgsql AS $$
 BEGIN
     OPEN sq_resultados FOR
         SELECT org.ent_id AS org_id, org.org_codigo, org.org_nombre_legal, org.org_nombre_comercial, org.org_descripcion,
-               ent.ent_guid AS guid
+               org.org_guid AS guid
         FROM tsga_organizacion org
-        JOIN tsga_ente ent ON ent.ent_id = org.ent_id
-        WHERE ent.ent_guid = upper(ec_guid);
+        WHERE org.ent_guid = upper(ec_guid);
 END
 $$;
 
@@ -158,21 +149,19 @@ BEGIN
     INSERT INTO tmp_org_criterio
     SELECT org.ent_id, row_number() OVER (ORDER BY org.org_nombre_comercial, org.ent_id)
     FROM tsga_organizacion org
-    JOIN tsga_ente ent ON ent.ent_id = org.ent_id
     WHERE (coalesce(ec_codigo, '') = '' OR org.org_codigo ILIKE '%' || ec_codigo || '%')
       AND (coalesce(ec_nombre_comercial, '') = '' OR org.org_nombre_comercial ILIKE '%' || ec_nombre_comercial || '%')
-      AND (coalesce(en_ruc, '') = '' OR ent.ent_identificacion = en_ruc)
+      AND (coalesce(en_ruc, '') = '' OR org.ent_identificacion = en_ruc)
       AND (coalesce(en_tipo, 0) = 0 OR EXISTS (SELECT 1 FROM tsga_organizacion_tipo ort
                                                WHERE ort.ort_org_id = org.ent_id AND ort.ort_tipo = en_tipo));
     SELECT count(*) INTO sn_total_registros FROM tmp_org_criterio;
     OPEN sq_resultados FOR
         SELECT org.ent_id AS org_id, org.ent_id, org.org_codigo, org.org_nombre_legal, org.org_nombre_comercial,
-               org.org_descripcion, ent.ent_guid AS guid, ent.ent_identificacion,
+               org.org_descripcion, org.org_guid AS guid, org.ent_identificacion,
                (SELECT string_agg(itc.itc_nombre, ', ' ORDER BY itc.itc_nombre) FROM tsga_organizacion_tipo ort
                 JOIN tadm_item_catalogo itc ON itc.itc_id = ort.ort_tipo WHERE ort.ort_org_id = org.ent_id) AS itc_nombre
         FROM tmp_org_criterio t
         JOIN tsga_organizacion org ON org.ent_id = t.org_id
-        JOIN tsga_ente ent ON ent.ent_id = org.ent_id
         WHERE t.orden >= coalesce(en_desde, 1) AND (en_hasta IS NULL OR t.orden <= en_hasta)
         ORDER BY t.orden;
 END

@@ -4,13 +4,13 @@ CREATE SCHEMA pkg_sga_persona;
 
 -- Una fila por persona con todas las columnas que leen sus lectores (ids nulos como 0).
 CREATE VIEW pkg_sga_persona.v_persona AS
-SELECT per.ent_id, ent.ent_identificacion,
-       coalesce(ent.ent_identificacion_tipo_id, 0) AS tipo_identificacion_id,
-       coalesce(ent.ent_identificacion_tipo_id, 0) AS ent_identificacion_tipo_id,
+SELECT per.ent_id, per.ent_identificacion,
+       coalesce(per.ent_identificacion_tipo_id, 0) AS tipo_identificacion_id,
+       coalesce(per.ent_identificacion_tipo_id, 0) AS ent_identificacion_tipo_id,
        tid.itc_codigo AS identificacion_codigo, tid.itc_guid AS identificacion_guid,
-       coalesce(ent.ent_tipo_ente_id, 0) AS ent_tipo_ente_id,
-       nac.itc_nombre AS ent_nacionalidad, coalesce(ent.ent_nacionalidad_id, 0) AS ent_nacionalidad_id,
-       nac.itc_guid AS nacionalidad_guid, ent.ent_guid AS guid,
+       coalesce(per.ent_tipo_ente_id, 0) AS ent_tipo_ente_id,
+       nac.itc_nombre AS ent_nacionalidad, coalesce(per.ent_nacionalidad_id, 0) AS ent_nacionalidad_id,
+       nac.itc_guid AS nacionalidad_guid, per.ent_guid AS guid,
        per.per_primer_nombre, per.per_segundo_nombre, per.per_primer_apellido, per.per_segundo_apellido,
        eci.itc_nombre AS estado_civil, coalesce(per.per_estado_civil_id, 0) AS estado_civil_id,
        eci.itc_guid AS estado_civil_guid,
@@ -27,8 +27,8 @@ SELECT per.ent_id, ent.ent_identificacion,
        coalesce(per.per_discapacidad_id, 0) AS discapacidad_id, dis.itc_nombre AS dis_nombre, dis.itc_guid AS dis_guid,
        per.per_discapacidad_porcentaje, per.per_libreta_militar, per.per_numero_conadis,
        (SELECT count(*)::integer FROM tsga_informacion_laboral inl WHERE inl.inl_ent_id = per.ent_id) AS per_info_laboral,
-       per.per_version_registro, coalesce(ent.ent_version_registro, 1) AS ent_version_registro,
-       coalesce(ent.ent_version_registro, 1) AS ente_version_registro,
+       per.per_version_registro, per.ent_version_registro AS ent_version_registro,
+       per.ent_version_registro AS ente_version_registro,
        coalesce(est.edt_etnia, 0) AS edt_etnia, coalesce(est.edt_enf_catastrofica, 'N') AS edt_enf_catastrofica,
        coalesce(est.ipd_tipo_vivienda, 0) AS ipd_tipo_vivienda, est.ipd_vehiculo_propio, est.ipd_tarjeta_credito,
        coalesce(est.ipd_ingreso_mensual, 0) AS ipd_ingreso_mensual, est.ipd_num_per_nucleo_familiar,
@@ -43,10 +43,9 @@ SELECT per.ent_id, ent.ent_identificacion,
        (SELECT c.cel_mail FROM tsga_correo_electronico c WHERE c.cel_ent_id = per.ent_id
         ORDER BY c.cel_id OFFSET 1 LIMIT 1) AS ent_email_secundario
 FROM tsga_persona per
-LEFT JOIN tsga_ente ent ON ent.ent_id = per.ent_id
 LEFT JOIN tsga_estudiante est ON est.ent_id = per.ent_id
-LEFT JOIN tadm_item_catalogo tid ON tid.itc_id = ent.ent_identificacion_tipo_id
-LEFT JOIN tadm_item_catalogo nac ON nac.itc_id = ent.ent_nacionalidad_id
+LEFT JOIN tadm_item_catalogo tid ON tid.itc_id = per.ent_identificacion_tipo_id
+LEFT JOIN tadm_item_catalogo nac ON nac.itc_id = per.ent_nacionalidad_id
 LEFT JOIN tadm_item_catalogo eci ON eci.itc_id = per.per_estado_civil_id
 LEFT JOIN tadm_item_catalogo gen ON gen.itc_id = per.per_genero_id
 LEFT JOIN tadm_item_catalogo san ON san.itc_id = per.per_tipo_sangre_id
@@ -90,7 +89,7 @@ RETURNS boolean LANGUAGE sql STABLE AS $$
           AND pkg_sga_persona.fn_tiene_rol(v.ent_id, ec_rol))
 $$;
 
--- Inserta el ente y la persona; sn_id es el id del ente.
+-- Inserta la persona; sn_id es su id de ente.
 CREATE FUNCTION pkg_sga_persona.prc_ins_persona_completa(
     en_id integer DEFAULT NULL,
     en_tipo_ente integer DEFAULT NULL,
@@ -126,25 +125,25 @@ CREATE FUNCTION pkg_sga_persona.prc_ins_persona_completa(
     OUT sn_id integer)
 LANGUAGE plpgsql AS $$
 BEGIN
-    INSERT INTO tsga_ente (ent_id, ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_principal,
-                           ent_nacionalidad_id, ent_nombre)
+    INSERT INTO tsga_persona (ent_id, ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_principal,
+                              ent_nacionalidad_id, ent_nombre, per_primer_nombre, per_segundo_nombre,
+                              per_primer_apellido, per_segundo_apellido, per_estado_civil_id, per_genero_id,
+                              per_tipo_sangre_id, per_fecha_nacimiento, per_pais_nacimiento_id,
+                              per_provincia_nacimiento_id, per_canton_nacimiento_id, per_parroquia_nacimiento_id,
+                              per_con_quien_vive, per_residente, per_discapacidad_id, per_discapacidad_porcentaje,
+                              per_libreta_militar, per_numero_conadis)
     VALUES (coalesce(en_id, nextval('ssga_ente')), nullif(en_tipo_ente, 0), nullif(en_tipo_identificacion, 0),
-            ec_identificacion, coalesce(ec_principal, 'S'), nullif(en_nacionalidad, 0), ec_nombre)
+            ec_identificacion, coalesce(ec_principal, 'S'), nullif(en_nacionalidad, 0), ec_nombre, ec_primer_nombre,
+            ec_segundo_nombre, ec_primer_apellido, ec_segundo_apellido, nullif(en_estado_civil, 0), nullif(en_genero, 0),
+            nullif(en_tipo_sangre, 0), ef_fecha_nacimiento, nullif(en_pais_nacimiento, 0),
+            nullif(en_provincia_nacimiento, 0), nullif(en_canton_nacimiento, 0), nullif(en_ciudad_nacimiento, 0),
+            nullif(en_con_quien_vive, 0), coalesce(ec_residente, 'N'), nullif(en_discapacidad, 0),
+            coalesce(en_discapacidad_porcentaje, 0), ec_libreta_militar, ec_numero_conadis)
     RETURNING ent_id INTO sn_id;
-    INSERT INTO tsga_persona (ent_id, per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido,
-                              per_estado_civil_id, per_genero_id, per_tipo_sangre_id, per_fecha_nacimiento,
-                              per_pais_nacimiento_id, per_provincia_nacimiento_id, per_canton_nacimiento_id,
-                              per_parroquia_nacimiento_id, per_con_quien_vive, per_residente, per_discapacidad_id,
-                              per_discapacidad_porcentaje, per_libreta_militar, per_numero_conadis)
-    VALUES (sn_id, ec_primer_nombre, ec_segundo_nombre, ec_primer_apellido, ec_segundo_apellido,
-            nullif(en_estado_civil, 0), nullif(en_genero, 0), nullif(en_tipo_sangre, 0), ef_fecha_nacimiento,
-            nullif(en_pais_nacimiento, 0), nullif(en_provincia_nacimiento, 0), nullif(en_canton_nacimiento, 0),
-            nullif(en_ciudad_nacimiento, 0), nullif(en_con_quien_vive, 0), coalesce(ec_residente, 'N'),
-            nullif(en_discapacidad, 0), coalesce(en_discapacidad_porcentaje, 0), ec_libreta_militar, ec_numero_conadis);
 END
 $$;
 
--- Actualiza el ente y la persona si la versión de la persona es en_version_registro.
+-- Actualiza la persona si la versión de la persona es en_version_registro.
 CREATE FUNCTION pkg_sga_persona.prc_act_persona_completa(
     en_id integer DEFAULT NULL,
     en_tipo_ente integer DEFAULT NULL,
@@ -194,22 +193,17 @@ BEGIN
         per_discapacidad_id = nullif(en_discapacidad, 0),
         per_discapacidad_porcentaje = coalesce(en_discapacidad_porcentaje, 0),
         per_libreta_militar = ec_libreta_militar, per_numero_conadis = ec_numero_conadis,
-        per_version_registro = per_version_registro + 1
+        ent_tipo_ente_id = nullif(en_tipo_ente, 0), ent_identificacion_tipo_id = nullif(en_tipo_identificacion, 0),
+        ent_identificacion = ec_identificacion, ent_principal = coalesce(ec_principal, ent_principal),
+        ent_nacionalidad_id = nullif(en_nacionalidad, 0), ent_nombre = ec_nombre,
+        per_version_registro = per_version_registro + 1, ent_version_registro = ent_version_registro + 1
     WHERE ent_id = en_id
       AND (en_version_registro IS NULL OR per_version_registro = en_version_registro);
     GET DIAGNOSTICS sn_filas_afectadas = ROW_COUNT;
-    IF sn_filas_afectadas > 0 THEN
-        UPDATE tsga_ente
-        SET ent_tipo_ente_id = nullif(en_tipo_ente, 0), ent_identificacion_tipo_id = nullif(en_tipo_identificacion, 0),
-            ent_identificacion = ec_identificacion, ent_principal = coalesce(ec_principal, ent_principal),
-            ent_nacionalidad_id = nullif(en_nacionalidad, 0), ent_nombre = ec_nombre,
-            ent_version_registro = ent_version_registro + 1
-        WHERE ent_id = en_id;
-    END IF;
 END
 $$;
 
--- Elimina la persona con sus datos dependientes y su ente.
+-- Elimina la persona con sus datos dependientes.
 CREATE FUNCTION pkg_sga_persona.prc_eli_persona_completa(
     en_id integer DEFAULT NULL,
     em_ses_det_parametros text[] DEFAULT NULL,
@@ -231,9 +225,10 @@ BEGIN
     DELETE FROM tsga_informacion_laboral WHERE inl_ent_id = en_id;
     DELETE FROM tsga_vive_con WHERE pvc_ent_id = en_id;
     DELETE FROM tsga_persona_rol WHERE pro_ent_id = en_id;
+    DELETE FROM tsga_estudiante WHERE ent_id = en_id;
+    DELETE FROM tsga_ent_no_pers WHERE ent_id = en_id;
     DELETE FROM tsga_persona WHERE ent_id = en_id;
     GET DIAGNOSTICS sn_filas_afectadas = ROW_COUNT;
-    DELETE FROM tsga_ente WHERE ent_id = en_id;
 END
 $$;
 
@@ -410,10 +405,10 @@ CREATE FUNCTION pkg_sga_persona.prc_existe_persona(
     ec_identificacion text DEFAULT NULL,
     OUT en_resultado integer)
 LANGUAGE sql AS $$
-    SELECT coalesce((SELECT per.ent_id FROM tsga_persona per JOIN tsga_ente ent ON ent.ent_id = per.ent_id
-                     WHERE ent.ent_identificacion = ec_identificacion
+    SELECT coalesce((SELECT per.ent_id FROM tsga_persona per
+                     WHERE per.ent_identificacion = ec_identificacion
                        AND (coalesce(en_tipo_identificacion, 0) = 0
-                            OR ent.ent_identificacion_tipo_id = en_tipo_identificacion)), 0)
+                            OR per.ent_identificacion_tipo_id = en_tipo_identificacion)), 0)
 $$;
 
 -- Cuántas personas tienen esos nombres y apellidos (sin distinguir mayúsculas ni espacios de los

@@ -79,106 +79,6 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('jpg'),
     ('png');
 
--- Personas, estudiantes, empleados y organizaciones (issue 12)
--- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
--- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
--- estudió. pg_temp.item da el id del ítem de un catálogo por sus códigos.
-CREATE FUNCTION pg_temp.item(ec_catalogo text, ec_item text) RETURNS integer LANGUAGE sql AS $$
-    SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
-    WHERE cat.cat_codigo = ec_catalogo AND itc.itc_codigo = ec_item
-$$;
-
-INSERT INTO tsga_ente (ent_id, ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
-                       ent_nombre)
-SELECT per.ent_id, pg_temp.item('TIPOENTE', 'PERSONA'), NULL, NULL, pg_temp.item('NACIONALID', 'ECUATORIANA'),
-       concat_ws(' ', per.per_primer_nombre, per.per_primer_apellido)
-FROM tsga_persona per;
-
-INSERT INTO tsga_ente (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id, ent_nombre)
-SELECT pg_temp.item('TIPOENTE', ente.tipo), pg_temp.item('IDENTPRINC', ente.identificacion_tipo), ente.identificacion,
-       pg_temp.item('NACIONALID', 'ECUATORIANA'), ente.nombre
-FROM (VALUES
-    ('PERSONA', 'CED', '1710034065', 'PÉREZ LÓPEZ JUAN CARLOS'),
-    ('PERSONA', 'CED', '1712345675', 'TORRES RÍOS ANA LUCÍA'),
-    ('ORGANIZACI', 'RUC', '1760001550001', 'UNIVERSIDAD CENTRAL DEL ECUADOR')) AS ente (tipo, identificacion_tipo,
-                                                                                  identificacion, nombre);
-
-INSERT INTO tsga_persona (ent_id, per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido,
-                          per_estado_civil_id, per_genero_id, per_tipo_sangre_id, per_fecha_nacimiento,
-                          per_pais_nacimiento_id, per_provincia_nacimiento_id, per_canton_nacimiento_id, per_residente)
-SELECT ent.ent_id, persona.nombre1, persona.nombre2, persona.apellido1, persona.apellido2,
-       pg_temp.item('ESTADOCIV', 'SOLTERO'), pg_temp.item('GENERO', persona.genero), pg_temp.item('TIPOSANGRE', 'OPOS'),
-       persona.nacimiento, pg_temp.item('PAISES', 'ECU'), pg_temp.item('PROVINCIA', 'PICHINCHA'),
-       pg_temp.item('CANTON', 'QUITO'), 'S'
-FROM (VALUES
-    ('1710034065', 'JUAN', 'CARLOS', 'PÉREZ', 'LÓPEZ', 'M', timestamp '2000-05-14'),
-    ('1712345675', 'ANA', 'LUCÍA', 'TORRES', 'RÍOS', 'F', timestamp '1985-09-02')) AS persona (identificacion, nombre1,
-                                                                                        nombre2, apellido1, apellido2,
-                                                                                        genero, nacimiento)
-JOIN tsga_ente ent ON ent.ent_identificacion = persona.identificacion;
-
-INSERT INTO tsga_estudiante (ent_id, edt_etnia, ipd_tipo_vivienda, ipd_ingreso_mensual, ipd_num_per_nucleo_familiar)
-SELECT ent_id, pg_temp.item('TIPOETNIA', 'MESTIZO'), pg_temp.item('TIPOVIVIENDA', 'PROPIA'),
-       pg_temp.item('RANGOINGRESOS', 'DE500A1000'), 4
-FROM tsga_ente WHERE ent_identificacion = '1710034065';
-
-INSERT INTO tsga_persona_rol (pro_ent_id, pro_rol_id)
-SELECT ent.ent_id, pg_temp.item('TIPOUSR', rol.codigo)
-FROM (VALUES ('1710034065', 'ESTUDIANTE'), ('1712345675', 'EMPLEADO')) AS rol (identificacion, codigo)
-JOIN tsga_ente ent ON ent.ent_identificacion = rol.identificacion;
-
-INSERT INTO tsga_direccion (dir_ent_id, dir_tipo_id, dir_pais_id, dir_provincia_id, dir_canton_id, dir_parroquia_id,
-                            dir_zona, dir_calle_principal, dir_calle_secundaria, dir_barrio, dir_referencia, dir_numero)
-SELECT ent.ent_id, pg_temp.item('TIPODIRECC', direccion.tipo), pg_temp.item('PAISES', 'ECU'),
-       pg_temp.item('PROVINCIA', 'PICHINCHA'), pg_temp.item('CANTON', 'QUITO'), pg_temp.item('PARROQUIA', 'INAQUITO'),
-       pg_temp.item('ZONARESIDE', 'URBANA'), direccion.principal, direccion.secundaria, direccion.barrio,
-       direccion.referencia, direccion.numero
-FROM (VALUES
-    ('1710034065', 'DOMICILIO', 'AV. AMAZONAS', 'NACIONES UNIDAS', 'IÑAQUITO', 'FRENTE AL PARQUE LA CAROLINA', 'N36-12'),
-    ('1712345675', 'DOMICILIO', 'AV. 10 DE AGOSTO', 'COLÓN', 'MARISCAL', 'JUNTO AL BANCO', 'N21-45'),
-    ('1760001550001', 'TRABAJO', 'AV. AMÉRICA', 'UNIVERSITARIA', 'MIRAFLORES', 'CIUDAD UNIVERSITARIA', 'S/N'))
-    AS direccion (identificacion, tipo, principal, secundaria, barrio, referencia, numero)
-JOIN tsga_ente ent ON ent.ent_identificacion = direccion.identificacion;
-
-INSERT INTO tsga_telefono (tel_ent_id, tel_operadora, tel_codigo_pais, tel_codigo_local, tel_numero_usuario, tel_tipo)
-SELECT ent.ent_id, pg_temp.item('OPERADORAS', telefono.operadora), '593', telefono.local, telefono.numero,
-       pg_temp.item('TIPOTELEFO', telefono.tipo)
-FROM (VALUES
-    ('1710034065', 'CLARO', '9', '87654321', 'CELULAR'),
-    ('1712345675', 'CNT', '2', '2456789', 'CONVENCIONAL'),
-    ('1760001550001', 'CNT', '2', '2521000', 'CONVENCIONAL')) AS telefono (identificacion, operadora, local, numero, tipo)
-JOIN tsga_ente ent ON ent.ent_identificacion = telefono.identificacion;
-
-INSERT INTO tsga_correo_electronico (cel_ent_id, cel_mail, cel_tipo)
-SELECT ent.ent_id, correo.mail, pg_temp.item('TIPOCORREO', 'PRINCIPAL')
-FROM (VALUES ('1710034065', 'juan.perez@correo.ec'), ('1712345675', 'ana.torres@nortebex.ec')) AS correo (identificacion, mail)
-JOIN tsga_ente ent ON ent.ent_identificacion = correo.identificacion;
-
-INSERT INTO tsga_organizacion (ent_id, org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
-SELECT ent_id, 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'
-FROM tsga_ente WHERE ent_identificacion = '1760001550001';
-
-INSERT INTO tsga_organizacion_tipo (ort_org_id, ort_tipo)
-SELECT ent_id, pg_temp.item('TIPOORG', 'EDUCATIVA') FROM tsga_ente WHERE ent_identificacion = '1760001550001';
-
-INSERT INTO tsga_formacion_academica (fac_ent_id, fac_ent_id_org, fac_nombre_titulo, fac_grado_academico,
-                                      fac_puntaje_graduacion, fac_grado_ciclo, fac_abr_titulo, fac_titulo_principal)
-SELECT est.ent_id, org.ent_id, 'BACHILLER EN CIENCIAS', pg_temp.item('GRADOACADEMICO', 'TERCERNIVEL'), '18.5', 0,
-       pg_temp.item('ABREVTITULO', 'LIC'), 'S'
-FROM tsga_ente est, tsga_ente org
-WHERE est.ent_identificacion = '1710034065' AND org.ent_identificacion = '1760001550001';
-
-INSERT INTO tsga_informacion_laboral (inl_ent_id, inl_tipo_empleo, inl_nombre_empresa, inl_cargo, inl_persona_referencia,
-                                      inl_telefono, inl_extension, inl_trabajo_actual, inl_fecha_inicio, inl_fecha_fin,
-                                      inl_jornada_laboral, inl_anios_labor, inl_ingreso_mensual)
-SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE', 'VENDEDOR', 'MARTA VEGA', '022345678', 0,
-       'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
-FROM tsga_ente WHERE ent_identificacion = '1710034065';
-
--- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
-INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
-    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
-    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Un catálogo por cada código que nombra el código, con unos ítems y los que se buscan por código;
 -- la jerarquía geográfica país -> provincia -> cantón -> ciudad -> parroquia con lugares reales.
@@ -642,3 +542,107 @@ FROM tseg_funcionalidad trx WHERE trx.trx_codigo_funcionalidad = 'EDIFICIOS';
 INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, par_editable) VALUES
     ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
     ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
+
+-- Personas, estudiantes, empleados y organizaciones (issue 12)
+-- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
+-- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
+-- estudió. pg_temp.item da el id del ítem de un catálogo por sus códigos.
+CREATE FUNCTION pg_temp.item(ec_catalogo text, ec_item text) RETURNS integer LANGUAGE sql AS $$
+    SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+    WHERE cat.cat_codigo = ec_catalogo AND itc.itc_codigo = ec_item
+$$;
+
+UPDATE tsga_persona SET ent_tipo_ente_id = pg_temp.item('TIPOENTE', 'PERSONA'),
+    ent_nacionalidad_id = pg_temp.item('NACIONALID', 'ECUATORIANA'),
+    ent_nombre = concat_ws(' ', per_primer_nombre, per_primer_apellido);
+
+INSERT INTO tsga_persona (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
+                          ent_nombre, per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido,
+                          per_estado_civil_id, per_genero_id, per_tipo_sangre_id, per_fecha_nacimiento,
+                          per_pais_nacimiento_id, per_provincia_nacimiento_id, per_canton_nacimiento_id, per_residente)
+SELECT pg_temp.item('TIPOENTE', 'PERSONA'), pg_temp.item('IDENTPRINC', 'CED'), persona.identificacion,
+       pg_temp.item('NACIONALID', 'ECUATORIANA'), concat_ws(' ', persona.apellido1, persona.apellido2, persona.nombre1,
+       persona.nombre2), persona.nombre1, persona.nombre2, persona.apellido1, persona.apellido2,
+       pg_temp.item('ESTADOCIV', 'SOLTERO'), pg_temp.item('GENERO', persona.genero), pg_temp.item('TIPOSANGRE', 'OPOS'),
+       persona.nacimiento, pg_temp.item('PAISES', 'ECU'), pg_temp.item('PROVINCIA', 'PICHINCHA'),
+       pg_temp.item('CANTON', 'QUITO'), 'S'
+FROM (VALUES
+    ('1710034065', 'JUAN', 'CARLOS', 'PÉREZ', 'LÓPEZ', 'M', timestamp '2000-05-14'),
+    ('1712345675', 'ANA', 'LUCÍA', 'TORRES', 'RÍOS', 'F', timestamp '1985-09-02')) AS persona (identificacion, nombre1,
+                                                                                        nombre2, apellido1, apellido2,
+                                                                                        genero, nacimiento);
+
+INSERT INTO tsga_organizacion (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
+                               org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
+SELECT pg_temp.item('TIPOENTE', 'ORGANIZACI'), pg_temp.item('IDENTPRINC', 'RUC'), org.ruc,
+       pg_temp.item('NACIONALID', 'ECUATORIANA'), org.codigo, org.legal, org.comercial, org.descripcion
+FROM (VALUES
+    ('1760001550001', 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'))
+    AS org (ruc, codigo, legal, comercial, descripcion);
+
+INSERT INTO tsga_organizacion_tipo (ort_org_id, ort_tipo)
+SELECT org.ent_id, pg_temp.item('TIPOORG', tipo.codigo)
+FROM (VALUES ('UCE', 'EDUCATIVA')) AS tipo (org, codigo)
+JOIN tsga_organizacion org ON org.org_codigo = tipo.org;
+
+-- Todos los entes (personas y organizaciones), para las filas que los nombran por identificación.
+CREATE VIEW pg_temp.ente AS
+SELECT ent_id, ent_identificacion FROM tsga_persona
+UNION ALL
+SELECT ent_id, ent_identificacion FROM tsga_organizacion;
+
+INSERT INTO tsga_estudiante (ent_id, edt_etnia, ipd_tipo_vivienda, ipd_ingreso_mensual, ipd_num_per_nucleo_familiar)
+SELECT ent_id, pg_temp.item('TIPOETNIA', 'MESTIZO'), pg_temp.item('TIPOVIVIENDA', 'PROPIA'),
+       pg_temp.item('RANGOINGRESOS', 'DE500A1000'), 4
+FROM tsga_persona WHERE ent_identificacion = '1710034065';
+
+INSERT INTO tsga_persona_rol (pro_ent_id, pro_rol_id)
+SELECT ent.ent_id, pg_temp.item('TIPOUSR', rol.codigo)
+FROM (VALUES ('1710034065', 'ESTUDIANTE'), ('1712345675', 'EMPLEADO')) AS rol (identificacion, codigo)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = rol.identificacion;
+
+INSERT INTO tsga_direccion (dir_ent_id, dir_tipo_id, dir_pais_id, dir_provincia_id, dir_canton_id, dir_parroquia_id,
+                            dir_zona, dir_calle_principal, dir_calle_secundaria, dir_barrio, dir_referencia, dir_numero)
+SELECT ent.ent_id, pg_temp.item('TIPODIRECC', direccion.tipo), pg_temp.item('PAISES', 'ECU'),
+       pg_temp.item('PROVINCIA', 'PICHINCHA'), pg_temp.item('CANTON', 'QUITO'), pg_temp.item('PARROQUIA', 'INAQUITO'),
+       pg_temp.item('ZONARESIDE', 'URBANA'), direccion.principal, direccion.secundaria, direccion.barrio,
+       direccion.referencia, direccion.numero
+FROM (VALUES
+    ('1710034065', 'DOMICILIO', 'AV. AMAZONAS', 'NACIONES UNIDAS', 'IÑAQUITO', 'FRENTE AL PARQUE LA CAROLINA', 'N36-12'),
+    ('1712345675', 'DOMICILIO', 'AV. 10 DE AGOSTO', 'COLÓN', 'MARISCAL', 'JUNTO AL BANCO', 'N21-45'),
+    ('1760001550001', 'TRABAJO', 'AV. AMÉRICA', 'UNIVERSITARIA', 'MIRAFLORES', 'CIUDAD UNIVERSITARIA', 'S/N'))
+    AS direccion (identificacion, tipo, principal, secundaria, barrio, referencia, numero)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = direccion.identificacion;
+
+INSERT INTO tsga_telefono (tel_ent_id, tel_operadora, tel_codigo_pais, tel_codigo_local, tel_numero_usuario, tel_tipo)
+SELECT ent.ent_id, pg_temp.item('OPERADORAS', telefono.operadora), '593', telefono.local, telefono.numero,
+       pg_temp.item('TIPOTELEFO', telefono.tipo)
+FROM (VALUES
+    ('1710034065', 'CLARO', '9', '87654321', 'CELULAR'),
+    ('1712345675', 'CNT', '2', '2456789', 'CONVENCIONAL'),
+    ('1760001550001', 'CNT', '2', '2521000', 'CONVENCIONAL')) AS telefono (identificacion, operadora, local, numero, tipo)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = telefono.identificacion;
+
+INSERT INTO tsga_correo_electronico (cel_ent_id, cel_mail, cel_tipo)
+SELECT ent.ent_id, correo.mail, pg_temp.item('TIPOCORREO', 'PRINCIPAL')
+FROM (VALUES ('1710034065', 'juan.perez@correo.ec'), ('1712345675', 'ana.torres@nortebex.ec')) AS correo (identificacion, mail)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = correo.identificacion;
+
+INSERT INTO tsga_formacion_academica (fac_ent_id, fac_ent_id_org, fac_nombre_titulo, fac_grado_academico,
+                                      fac_puntaje_graduacion, fac_grado_ciclo, fac_abr_titulo, fac_titulo_principal)
+SELECT est.ent_id, org.ent_id, 'BACHILLER EN CIENCIAS', pg_temp.item('GRADOACADEMICO', 'TERCERNIVEL'), '18.5', 0,
+       pg_temp.item('ABREVTITULO', 'LIC'), 'S'
+FROM tsga_persona est, tsga_organizacion org
+WHERE est.ent_identificacion = '1710034065' AND org.ent_identificacion = '1760001550001';
+
+INSERT INTO tsga_informacion_laboral (inl_ent_id, inl_tipo_empleo, inl_nombre_empresa, inl_cargo, inl_persona_referencia,
+                                      inl_telefono, inl_extension, inl_trabajo_actual, inl_fecha_inicio, inl_fecha_fin,
+                                      inl_jornada_laboral, inl_anios_labor, inl_ingreso_mensual)
+SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE', 'VENDEDOR', 'MARTA VEGA', '022345678', 0,
+       'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
+FROM tsga_persona WHERE ent_identificacion = '1710034065';
+
+-- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
+INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
+    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
+    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
