@@ -1,0 +1,170 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using Nortebex.Syllabus.Nucleo.BL;
+using Npgsql;
+using Xunit;
+
+namespace Nortebex.Syllabus.Tests
+{
+    /// <summary>
+    /// People and students, through the business objects down to the seeded database that
+    /// scripts/test starts.
+    /// </summary>
+    [Collection("Programa")]
+    public class B4_Personas
+    {
+        internal static int Item(string codigo, string catalogo)
+        {
+            return GetIdItemCmd.Execute(codigo, catalogo);
+        }
+
+        /// <summary>
+        /// A valid cédula of Pichincha (province 17) that nobody has yet: eight varying digits and
+        /// the check digit of the modulo-10 rule.
+        /// </summary>
+        internal static string CedulaNueva()
+        {
+            string cuerpo = "17" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
+            int suma = 0;
+            for (int i = 0; i < 9; i++)
+            {
+                int producto = (cuerpo[i] - '0') * (i % 2 == 0 ? 2 : 1);
+                suma += producto > 9 ? producto - 9 : producto;
+            }
+            return cuerpo + ((10 - suma % 10) % 10);
+        }
+
+        internal static Persona NuevaPersona(string cedula, string primerApellido)
+        {
+            Persona persona = Persona.NewPersona();
+            persona.TipoIdentificacion = Item("CED", "IDENTPRINC");
+            persona.Identificacion = cedula;
+            persona.TipoId = Item("PERSONA", "TIPOENTE");
+            persona.NacionalidadId = Item("ECUATORIANA", "NACIONALID");
+            persona.Genero = Item("F", "GENERO");
+            persona.TipoSangreId = Item("APOS", "TIPOSANGRE");
+            persona.DiscapacidadId = Item("NINGUNA", "DISCAPAC");
+            persona.PrimerNombre = "ROSA";
+            persona.SegundoNombre = "ELENA";
+            persona.PrimerApellido = primerApellido;
+            persona.SegundoApellido = "MENA";
+            persona.FechaNacimiento = new DateTime(1999, 3, 8);
+
+            PersonaDireccion direccion = PersonaDireccion.NewPersonaDireccion();
+            direccion.Tipo = Item("DOMICILIO", "TIPODIRECC");
+            direccion.PaisId = Item("ECU", "PAISES");
+            direccion.ProvinciaId = Item("PICHINCHA", "PROVINCIA");
+            direccion.CantonId = Item("QUITO", "CANTON");
+            direccion.ParroquiaId = Item("CHAUPICRUZ", "PARROQUIA");
+            direccion.ZonaResidenciaId = Item("URBANA", "ZONARESIDE");
+            direccion.Barrio = "LA CAROLINA";
+            direccion.CallePrincipal = "AV. SHYRIS";
+            direccion.NumeroCasa = "N35-10";
+            direccion.Referencia = "JUNTO AL ESTADIO";
+            persona.Direcciones.Add(direccion);
+
+            PersonaTelefono telefono = PersonaTelefono.NewPersonaTelefono();
+            telefono.Tipo = Item("CELULAR", "TIPOTELEFO");
+            telefono.Operadora = Item("MOVISTAR", "OPERADORAS");
+            telefono.CodigoPais = "593";
+            telefono.CodigoArea = "9";
+            telefono.Numero = "99887766";
+            persona.Telefonos.Add(telefono);
+
+            PersonaCorreo correo = PersonaCorreo.NewPersonaCorreo();
+            correo.CorreoElectronico = "rosa.mena@correo.ec";
+            correo.CorreoTipo = Item("PRINCIPAL", "TIPOCORREO");
+            persona.Correos.Add(correo);
+            return persona;
+        }
+
+        [Fact]
+        public void UnaPersonaSeGuardaConDireccionTelefonoYCorreoYSeLeeDeNuevo()
+        {
+            string cedula = CedulaNueva();
+            Persona persona = NuevaPersona(cedula, "ALBÁN");
+            Assert.True(persona.IsValid, persona.BrokenRulesCollection.ToString());
+            persona = persona.Save();
+
+            Persona leida = Persona.GetPersona(persona.Id);
+            Assert.Equal(cedula, leida.Identificacion);
+            Assert.Equal("ALBÁN", leida.PrimerApellido);
+            Assert.Equal("AV. SHYRIS", Assert.Single(leida.Direcciones).CallePrincipal);
+            Assert.Equal("99887766", Assert.Single(leida.Telefonos).Numero);
+            Assert.Equal("rosa.mena@correo.ec", Assert.Single(leida.Correos).CorreoElectronico);
+
+            Persona repetida = NuevaPersona(cedula, "OTRA");
+            Assert.False(repetida.IsValid);
+            Assert.True(NombresExisteCmd.Execute("ROSA", "ELENA", "ALBÁN", "MENA"));
+            Assert.False(NombresExisteCmd.Execute("ROSA", "ELENA", "NADIE", "MENA"));
+        }
+
+        [Fact]
+        public void LaIdentificacionSeValidaSegunSuTipo()
+        {
+            var validador = new ValidadorIdentificacion();
+            Assert.True(validador.ValidaIdentificacion("CED", "1710034065").resulado);
+            ManejadorvalidacionResponse mala = validador.ValidaIdentificacion("CED", "1710034064");
+            Assert.False(mala.resulado);
+            Assert.False(string.IsNullOrEmpty(mala.mensaje));
+            Assert.True(IdentificacionExisteCmd.Execute("1710034065"));
+        }
+
+        private static EstudianteSimpleInfo EstudianteSembrado()
+        {
+            PersonaCriterioBasico basico = PersonaCriterioBasico.Nuevo();
+            basico.TipoIdentificacionId = Item("CED", "IDENTPRINC");
+            basico.Identificacion = "1710034065";
+            basico.CodigoRolPersona = "ESTUDIANTE";
+            return EstudianteSimpleInfo.GetDatosBasicos(basico);
+        }
+
+        [Fact]
+        public void ElEstudianteSembradoSeEncuentraPorIdentificacionYPorApellido()
+        {
+            EstudianteSimpleInfo estudiante = EstudianteSembrado();
+            Assert.True(estudiante.Encontrado);
+            Assert.Equal("JUAN", estudiante.PrimerNombre);
+
+            PersonaCriterioAvanzado avanzado = PersonaCriterioAvanzado.Nuevo();
+            avanzado.PrimerApellido = "PÉREZ";
+            avanzado.CodigoRolPersona = "ESTUDIANTE";
+            EstudianteList pagina = EstudianteList.GetEstudianteList(avanzado, 0, 10);
+            Assert.Equal(1, pagina.TotalResultSetCount);
+            Assert.Equal("1710034065", Assert.Single(pagina).Identificacion);
+        }
+
+        [Fact]
+        public void LosDatosSocioeconomicosSeGuardanYSeLeen()
+        {
+            int estudianteId = EstudianteSembrado().Id;
+            InfSocioEconomica informacion = InfSocioEconomica.NewInfSocioEconomica();
+            informacion.EnteId = estudianteId;
+            InfSEItem item = InfSEItem.NewInfSEItem();
+            item.TipoId = 1;
+            item.SubtipoId = 2;
+            item.ValorEstimado = 15000;
+            informacion.Items.Add(item);
+            informacion = informacion.Save();
+
+            InfSocioEconomica leida = InfSocioEconomica.GetInfSocioEconomica(informacion.Id);
+            Assert.Equal(estudianteId, leida.EnteId);
+            Assert.Equal(15000, Assert.Single(leida.Items).ValorEstimado);
+        }
+
+        [Fact]
+        public void ElProcesoPorLotesMarcaLasVigenciasConLaFechaDelSistema()
+        {
+            new SincronizacionVigenciaActividad().Ejecutar(new SincronizacionVigenciaParametro());
+
+            string cadena = ConfigurationManager.ConnectionStrings["SyllabusBatch"].ConnectionString;
+            using (var conexion = new NpgsqlConnection(cadena))
+            using (var comando = new NpgsqlCommand("SELECT string_agg(avi_vigente, '' ORDER BY avi_fecha_inicio) FROM tsga_act_vigencia", conexion))
+            {
+                conexion.Open();
+                Assert.Equal("NS", comando.ExecuteScalar());
+            }
+        }
+    }
+}
