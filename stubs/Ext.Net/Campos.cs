@@ -40,9 +40,16 @@ namespace Ext.Net
             MarkInvalid("");
         }
 
+        /// <summary>
+        /// Marca el campo; en una petición Ajax también encola el markInvalid del cliente.
+        /// </summary>
         public void MarkInvalid(string msg)
         {
             _textoInvalido = msg ?? "";
+            if (ExtNet.IsAjaxRequest)
+            {
+                ColaScripts.Agregar(ColaScripts.Llamada(ClientID + ".markInvalid", new object[] { _textoInvalido }), null);
+            }
         }
 
         internal bool ValorCargado { get; set; }
