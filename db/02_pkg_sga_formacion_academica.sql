@@ -72,9 +72,10 @@ CREATE FUNCTION pkg_sga_formacion_academica.prc_obt_formacion_academicas(
 LANGUAGE plpgsql AS $$
 BEGIN
     OPEN sq_resultados FOR
-        SELECT fac_id, coalesce(fac_ent_id_org, 0) AS ent_id_org, fac_nombre_titulo, fac_especialidad,
+        SELECT fac_id, coalesce(fac_ent_id_org, 0) AS ent_id_org, fac_nombre_titulo, coalesce(fac_especialidad, 0) AS fac_especialidad,
                coalesce(fac_grado_academico, 0) AS fac_grado_academico, fac_puntaje_graduacion,
-               coalesce(fac_grado_ciclo, 0) AS fac_grado_ciclo, fac_abr_titulo, fac_titulo_principal, fac_version_registro
+               coalesce(fac_grado_ciclo, 0) AS fac_grado_ciclo, coalesce(fac_abr_titulo, 0) AS fac_abr_titulo, fac_titulo_principal,
+               fac_version_registro
         FROM tsga_formacion_academica
         WHERE (en_id IS NULL OR fac_id = en_id) AND (en_padre_id IS NULL OR fac_ent_id = en_padre_id)
           AND coalesce(en_id, en_padre_id) IS NOT NULL

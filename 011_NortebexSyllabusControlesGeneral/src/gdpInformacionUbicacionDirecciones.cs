@@ -127,6 +127,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.txaReferencia.ID = string.Format("{0}_{1}", this.ID, "txfDireccion");
 
             this.cbbPais.ID = string.Format("{0}_{1}", this.ID, "cbbPais");
+            this.stoPais.ID = string.Format("{0}_{1}", this.ID, "stoPais");
             this.cbbCanton.ID = string.Format("{0}_{1}", this.ID, "cbbCanton");
             this.stoCanton.ID = string.Format("{0}_{1}", this.ID, "stoCanton");
 

@@ -160,7 +160,8 @@ namespace Ext.Net
 
         /// <summary>
         /// Convierte DataSource en registros con los campos del lector (Mapping o Name, admite
-        /// rutas con punto); sin campos, toma las propiedades simples de cada elemento.
+        /// rutas con punto); sin campos, toma las propiedades simples de cada elemento. En un
+        /// evento directo (Ajax) encola además el loadData del cliente con esos registros.
         /// </summary>
         public override void DataBind()
         {
@@ -175,6 +176,11 @@ namespace Ext.Net
                 }
             }
             Registros = registros;
+            System.Web.HttpContext contexto = System.Web.HttpContext.Current;
+            if (ExtNet.IsAjaxRequest && contexto.Request[ResourceManager.CampoStore] == null)
+            {
+                ColaScripts.Agregar(ColaScripts.Llamada(ClientID + ".loadData", new object[] { registros }), null);
+            }
         }
 
         private static IEnumerable Elementos(object origen)

@@ -6,7 +6,8 @@ namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
     /// The advanced student search of Personas.aspx: its store refreshed as the browser client
-    /// asks for it, and its Aceptar sent back to the basic student lookup it is linked to.
+    /// asks for it, and its Aceptar sent back to the basic student lookup it is linked to, which
+    /// shows the student's education, jobs and addresses in the page's grids.
     /// </summary>
     [Collection("Sitio")]
     public class W2_BusquedaEstudiante
@@ -37,6 +38,18 @@ namespace Nortebex.Syllabus.Tests
             Assert.True((bool)respuesta["success"]);
             Assert.Equal("1710034065", (string)respuesta["values"]["besEstudiante_txfIdentificacion"]);
             Assert.Equal((string)estudiante["Id"], (string)respuesta["values"]["besEstudiante_hddIdentificador"]);
+            string grillas = (string)respuesta["script"];
+            Assert.Contains("BACHILLER EN CIENCIAS", grillas);
+            Assert.Contains("LIBRERÍA EL ESTUDIANTE", grillas);
+            Assert.Contains("AV. AMAZONAS", grillas);
+
+            JObject provincias = JObject.Parse(navegador.Post("Personas.aspx", pagina, new NameValueCollection
+            {
+                { "__ExtNetEvent", "gdpDirecciones_cbbPais:Select" },
+                { "Id", W1_BuscadoresPersona.Opcion(pagina, "gdpDirecciones_cbbPais", "Ecuador") }
+            }));
+            Assert.Contains("gdpDirecciones_stoProvincia.loadData(", (string)provincias["script"]);
+            Assert.Contains("Pichincha", (string)provincias["script"]);
         }
     }
 }
