@@ -673,3 +673,398 @@ CREATE TABLE tadm_parametro (
     par_editable     text NOT NULL DEFAULT 'S',
     par_categoria_id integer REFERENCES tadm_item_catalogo
 );
+
+-- Componentes educativos: sus modalidades, su reconocimiento en programas, los sistemas de estudio
+-- en que están y su oferta por período. coe_tipo es un ítem de TIPOCOMPEDU; coe_eje_formacion,
+-- un eje de formación.
+CREATE SEQUENCE ssga_componente_educativo;
+CREATE TABLE tsga_componente_educativo (
+    coe_id              integer PRIMARY KEY DEFAULT nextval('ssga_componente_educativo'),
+    coe_codigo          text NOT NULL UNIQUE,
+    coe_nombre          text NOT NULL,
+    coe_uop_id          integer NOT NULL REFERENCES tsga_unidad_operativa,
+    coe_nac_id          integer NOT NULL REFERENCES tsga_nivel_academico,
+    coe_area_formacion  integer REFERENCES tadm_item_catalogo,
+    coe_tipo            integer REFERENCES tadm_item_catalogo,
+    coe_eje_formacion   integer,
+    coe_numero_creditos integer NOT NULL DEFAULT 0,
+    coe_fecha_creacion  date NOT NULL DEFAULT current_date,
+    coe_guid            text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+CREATE TABLE tsga_componente_modalidad (
+    cmo_id     serial PRIMARY KEY,
+    cmo_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cmo_mod_id integer NOT NULL REFERENCES tsga_modalidad,
+    UNIQUE (cmo_coe_id, cmo_mod_id)
+);
+
+CREATE TABLE tsga_coe_reconocimiento (
+    cre_id     serial PRIMARY KEY,
+    cre_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cre_pra_id integer NOT NULL REFERENCES tsga_programa_academico
+);
+
+CREATE TABLE tsga_coe_sistema_estudio (
+    cse_id     serial PRIMARY KEY,
+    cse_coe_id integer NOT NULL REFERENCES tsga_componente_educativo,
+    cse_sie_id integer NOT NULL REFERENCES tsga_sistema_estudio
+);
+
+CREATE SEQUENCE ssga_oferta_componente;
+CREATE TABLE tsga_oferta_componente (
+    ofc_id      integer PRIMARY KEY DEFAULT nextval('ssga_oferta_componente'),
+    ofc_coe_id  integer NOT NULL REFERENCES tsga_componente_educativo,
+    ofc_pac_id  integer NOT NULL REFERENCES tsga_periodo_academico,
+    ofc_mod_id  integer NOT NULL REFERENCES tsga_modalidad,
+    ofc_oet_id  integer REFERENCES tsga_oferta_etiqueta,
+    ofc_ent_id  integer
+);
+
+-- Entradas del registro académico de un estudiante (ent_id) en un programa: el componente, su
+-- modalidad y el grupo de origen; rea_estado y rea_tipo_origen son códigos (APROBADA, ORN002).
+CREATE SEQUENCE ssga_registro_academico;
+CREATE TABLE tsga_registro_academico (
+    rea_id               integer PRIMARY KEY DEFAULT nextval('ssga_registro_academico'),
+    rea_ent_id           integer NOT NULL,
+    rea_pra_id           integer NOT NULL REFERENCES tsga_programa_academico,
+    rea_coe_id           integer NOT NULL REFERENCES tsga_componente_educativo,
+    rea_mod_id           integer NOT NULL REFERENCES tsga_modalidad,
+    rea_pac_id           integer REFERENCES tsga_periodo_academico,
+    rea_eje_formacion    integer,
+    rea_grupo_personalizado integer,
+    rea_grupo_origen     text,
+    rea_estado           text NOT NULL DEFAULT 'APROBADA',
+    rea_tipo_origen      text NOT NULL DEFAULT 'ORN002',
+    rea_unidades_aprob   integer NOT NULL DEFAULT 0,
+    rea_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Ejes de formación, requisitos, servicios y configuración del sistema (issue 15).
+CREATE SEQUENCE ssga_eje_formacion;
+CREATE TABLE tsga_eje_formacion (
+    eje_id               integer PRIMARY KEY DEFAULT nextval('ssga_eje_formacion'),
+    eje_codigo           text NOT NULL UNIQUE,
+    eje_nombre           text NOT NULL,
+    eje_descripcion      text,
+    eje_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Servicios, sus actividades y los ámbitos (variables de negocio) de cada actividad.
+CREATE SEQUENCE ssga_servicio;
+CREATE TABLE tsga_servicio (
+    ser_id               integer PRIMARY KEY DEFAULT nextval('ssga_servicio'),
+    ser_codigo           text NOT NULL UNIQUE,
+    ser_nombre           text NOT NULL,
+    ser_descripcion      text,
+    ser_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    ser_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ser_actividad;
+CREATE TABLE tsga_ser_actividad (
+    ase_id               integer PRIMARY KEY DEFAULT nextval('ssga_ser_actividad'),
+    ase_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    ase_codigo           text NOT NULL UNIQUE,
+    ase_nombre           text NOT NULL,
+    ase_aplica           text,
+    ase_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Controles de usuario con que se edita un ámbito (CMBSIMPLE, CMBSELMUL, CHEBOX, TXTBOX, NMBFIELD).
+CREATE TABLE tsga_control_usuario (
+    cui_id     serial PRIMARY KEY,
+    cui_codigo text NOT NULL UNIQUE,
+    cui_nombre text NOT NULL
+);
+
+-- Variables de negocio; vne_origen_dato nombra la tabla o el catálogo de donde salen sus valores.
+CREATE SEQUENCE ssga_variable_negocio;
+CREATE TABLE tsga_variable_negocio (
+    vne_id          integer PRIMARY KEY DEFAULT nextval('ssga_variable_negocio'),
+    vne_codigo      text NOT NULL UNIQUE,
+    vne_nombre      text NOT NULL,
+    vne_origen_dato text,
+    vne_cui_id      integer NOT NULL REFERENCES tsga_control_usuario
+);
+
+-- Ámbitos de una actividad de servicio: la variable y su tipo (catálogo TIPOAMBITO).
+CREATE SEQUENCE ssga_ambito_sistema;
+CREATE TABLE tsga_ambito_sistema (
+    asi_id          integer PRIMARY KEY DEFAULT nextval('ssga_ambito_sistema'),
+    asi_ase_id      integer NOT NULL REFERENCES tsga_ser_actividad,
+    asi_vne_id      integer NOT NULL REFERENCES tsga_variable_negocio,
+    asi_tipo_ambito integer NOT NULL REFERENCES tadm_item_catalogo
+);
+
+-- Procesos de validación, requisitos y a qué servicios, géneros y tipos de estudiante aplican.
+CREATE TABLE tsga_proceso_validacion (
+    pva_id     serial PRIMARY KEY,
+    pva_nombre text NOT NULL UNIQUE
+);
+
+CREATE SEQUENCE ssga_requisito;
+CREATE TABLE tsga_requisito (
+    req_id               integer PRIMARY KEY DEFAULT nextval('ssga_requisito'),
+    req_codigo           text NOT NULL UNIQUE,
+    req_nombre           text NOT NULL UNIQUE,
+    req_tipo_validacion  integer NOT NULL REFERENCES tadm_item_catalogo,
+    req_tipo_entrega     integer NOT NULL REFERENCES tadm_item_catalogo,
+    req_pva_id           integer REFERENCES tsga_proceso_validacion,
+    req_guid             text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', '')),
+    req_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_ser_requisito;
+CREATE TABLE tsga_ser_requisito (
+    srq_id               integer PRIMARY KEY DEFAULT nextval('ssga_ser_requisito'),
+    srq_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    srq_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    srq_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_req_genero;
+CREATE TABLE tsga_req_genero (
+    rge_id               integer PRIMARY KEY DEFAULT nextval('ssga_req_genero'),
+    rge_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    rge_genero           integer NOT NULL REFERENCES tadm_item_catalogo,
+    rge_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_req_aplica;
+CREATE TABLE tsga_req_aplica (
+    rqa_id               integer PRIMARY KEY DEFAULT nextval('ssga_req_aplica'),
+    rqa_req_id           integer NOT NULL REFERENCES tsga_requisito,
+    rqa_tipo_estudiante  integer NOT NULL REFERENCES tadm_item_catalogo,
+    rqa_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Calendarios de un servicio en un período (cal_pac_id: el período académico), sus actividades
+-- con fechas y los valores de sus ámbitos.
+CREATE SEQUENCE ssga_calendarizacion;
+CREATE TABLE tsga_calendarizacion (
+    cal_id               integer PRIMARY KEY DEFAULT nextval('ssga_calendarizacion'),
+    cal_codigo           text NOT NULL,
+    cal_nombre           text NOT NULL,
+    cal_descripcion      text,
+    cal_ser_id           integer NOT NULL REFERENCES tsga_servicio,
+    cal_pac_id           integer NOT NULL,
+    cal_fecha_registro   timestamp NOT NULL DEFAULT now(),
+    cal_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_cal_ase_configuracion;
+CREATE TABLE tsga_cal_ase_configuracion (
+    clc_id               integer PRIMARY KEY DEFAULT nextval('ssga_cal_ase_configuracion'),
+    clc_cal_id           integer NOT NULL REFERENCES tsga_calendarizacion,
+    clc_ase_id           integer NOT NULL REFERENCES tsga_ser_actividad,
+    clc_fecha_desde      date NOT NULL,
+    clc_fecha_hasta      date NOT NULL,
+    clc_vigente          char(1) NOT NULL DEFAULT 'S',
+    clc_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_cal_detalle;
+CREATE TABLE tsga_cal_detalle (
+    cad_id               integer PRIMARY KEY DEFAULT nextval('ssga_cal_detalle'),
+    cad_clc_id           integer NOT NULL REFERENCES tsga_cal_ase_configuracion,
+    cad_asi_id           integer NOT NULL REFERENCES tsga_ambito_sistema,
+    cad_valor_var        integer NOT NULL,
+    cad_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Parametrizaciones de una actividad de servicio entre dos fechas y el valor de cada ámbito.
+CREATE SEQUENCE ssga_parametrizacion;
+CREATE TABLE tsga_parametrizacion (
+    pam_id               integer PRIMARY KEY DEFAULT nextval('ssga_parametrizacion'),
+    pam_ase_id           integer NOT NULL REFERENCES tsga_ser_actividad,
+    pam_fecha_desde      date NOT NULL,
+    pam_fecha_hasta      date NOT NULL,
+    pam_version_registro integer NOT NULL DEFAULT 1
+);
+
+CREATE SEQUENCE ssga_pam_detalle;
+CREATE TABLE tsga_pam_detalle (
+    prd_id               integer PRIMARY KEY DEFAULT nextval('ssga_pam_detalle'),
+    prd_pam_id           integer NOT NULL REFERENCES tsga_parametrizacion,
+    prd_asi_id           integer NOT NULL REFERENCES tsga_ambito_sistema,
+    prd_valor            text,
+    prd_version_registro integer NOT NULL DEFAULT 1
+);
+
+-- Estructura orgánica: cargos por área, unidad operativa, nivel, modalidad y programa.
+CREATE SEQUENCE ssga_estructura_organi;
+CREATE TABLE tsga_estructura_organi (
+    eso_id                integer PRIMARY KEY DEFAULT nextval('ssga_estructura_organi'),
+    eso_tipo_cargo        integer NOT NULL REFERENCES tadm_item_catalogo,
+    eso_descripcion_cargo text,
+    eso_nombre_titulo     text,
+    eso_area              integer,
+    eso_uop_id            integer,
+    eso_nac_id            integer,
+    eso_mod_id            integer,
+    eso_pra_id            integer
+);
+
+-- Tablas y columnas que admiten atributos extendidos, y los atributos (campos extendidos) con su
+-- grupo de datos (cae_gfu_id), regla asociada y orden dentro del grupo.
+CREATE TABLE tadm_tabla (
+    tab_id     serial PRIMARY KEY,
+    tab_nombre text NOT NULL UNIQUE
+);
+
+CREATE TABLE tadm_columna (
+    col_id     serial PRIMARY KEY,
+    col_tab_id integer NOT NULL REFERENCES tadm_tabla,
+    col_nombre text NOT NULL,
+    UNIQUE (col_tab_id, col_nombre)
+);
+
+CREATE TABLE tadm_campo_extendido (
+    cae_id          serial PRIMARY KEY,
+    cae_col_id      integer NOT NULL REFERENCES tadm_columna,
+    cae_gfu_id      integer NOT NULL,
+    cae_reg_id      integer,
+    cae_etiqueta    text,
+    cae_descripcion text,
+    cae_orden       integer NOT NULL,
+    cae_ses_id      integer
+);
+
+-- Matrícula y trámites académicos
+-- Trámites académicos: tac_num_archivos y tac_tam_archivos (bytes) limitan los adjuntos de sus
+-- solicitudes; el tipo es un ítem del catálogo TIPOTRAMITE.
+CREATE TABLE tsga_tramite_academico (
+    tac_id             serial PRIMARY KEY,
+    tac_codigo         text NOT NULL UNIQUE,
+    tac_nombre         text NOT NULL,
+    tac_descripcion    text,
+    tac_tipo_tramite   integer NOT NULL REFERENCES tadm_item_catalogo,
+    tac_tiempo_gestion integer NOT NULL DEFAULT 0,
+    tac_mensaje        text,
+    tac_num_archivos   integer NOT NULL DEFAULT 0,
+    tac_tam_archivos   integer NOT NULL DEFAULT 0,
+    tac_guid           text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
+-- Solicitudes de trámite; sot_numero da nombre al contenedor de sus archivos.
+CREATE SEQUENCE ssga_solicitud_tramite;
+CREATE TABLE tsga_solicitud_tramite (
+    sot_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_tramite'),
+    sot_numero integer NOT NULL UNIQUE,
+    sot_tac_id integer NOT NULL REFERENCES tsga_tramite_academico
+);
+
+-- Archivos adjuntos de una solicitud; sta_url queda vacía mientras el archivo está solo en el
+-- almacenamiento temporal.
+CREATE TABLE tsga_sol_tramite_archivo (
+    sta_id             serial PRIMARY KEY,
+    sta_sot_id         integer NOT NULL REFERENCES tsga_solicitud_tramite,
+    sta_nombre_archivo text NOT NULL,
+    sta_longitud       bigint NOT NULL,
+    sta_url            text,
+    UNIQUE (sta_sot_id, sta_nombre_archivo)
+);
+
+-- Solicitudes de matrícula de un estudiante (ent_id de tsga_persona) en un programa académico.
+CREATE SEQUENCE ssga_solicitud_matricula;
+CREATE TABLE tsga_solicitud_matricula (
+    smt_id     integer PRIMARY KEY DEFAULT nextval('ssga_solicitud_matricula'),
+    smt_ent_id integer NOT NULL REFERENCES tsga_persona,
+    smt_pra_id integer NOT NULL REFERENCES tsga_programa_academico,
+    smt_fecha  date NOT NULL DEFAULT current_date
+);
+
+-- Componentes obligatorios (coe_id) que el estudiante de la solicitud no puede matricular por sus
+-- impedimentos.
+CREATE TABLE tsga_smt_componente_impedido (
+    smi_id     serial PRIMARY KEY,
+    smi_smt_id integer NOT NULL REFERENCES tsga_solicitud_matricula,
+    smi_coe_id integer NOT NULL,
+    UNIQUE (smi_smt_id, smi_coe_id)
+);
+
+-- Paralelos de la oferta de un componente educativo (coe_id) en un período; sus partes (teoría,
+-- práctica...) con el docente y el aula que les asignó la gestión académica, y los días y horas de
+-- cada parte.
+CREATE SEQUENCE ssga_oferta_comp_paralelo;
+CREATE TABLE tsga_oferta_comp_paralelo (
+    ocp_id       integer PRIMARY KEY DEFAULT nextval('ssga_oferta_comp_paralelo'),
+    ocp_coe_id   integer NOT NULL,
+    ocp_pac_id   integer NOT NULL REFERENCES tsga_periodo_academico,
+    ocp_paralelo integer NOT NULL
+);
+
+CREATE TABLE tsga_paralelo_parte (
+    ppa_id         serial PRIMARY KEY,
+    ppa_ocp_id     integer NOT NULL REFERENCES tsga_oferta_comp_paralelo,
+    ppa_nombre     text NOT NULL,
+    ppa_docente_id integer REFERENCES tsga_persona,
+    ppa_aul_id     integer REFERENCES tsga_aula,
+    ppa_vigente    text NOT NULL DEFAULT 'S'
+);
+
+CREATE TABLE tsga_parte_horario (
+    pho_id           serial PRIMARY KEY,
+    pho_ppa_id       integer NOT NULL REFERENCES tsga_paralelo_parte,
+    pho_dia          text NOT NULL,
+    pho_fecha_inicio date,
+    pho_fecha_fin    date,
+    pho_hora_inicio  time,
+    pho_hora_fin     time,
+    pho_vigente      text NOT NULL DEFAULT 'S'
+);
+
+-- ILOG: publicaciones de reglas (base de datos "ilog" de 020, aquí el esquema ilog; su cadena de
+-- conexión "ilog" lo pone en el search_path). creation_date guarda DateTime.ToBinary (bigint).
+CREATE SCHEMA ilog;
+CREATE TABLE ilog.ruleset (
+    id            serial PRIMARY KEY,
+    name          text NOT NULL,
+    major_version integer NOT NULL,
+    minor_version integer NOT NULL,
+    creation_date bigint NOT NULL,
+    display_name  text,
+    description   text
+);
+CREATE TABLE ilog.ruleset_property (
+    id         serial PRIMARY KEY,
+    ruleset_id integer NOT NULL REFERENCES ilog.ruleset,
+    name       text NOT NULL,
+    value      text
+);
+-- Una publicación: el flujo (pub_nombre) con su conjunto de reglas, vigente desde pub_fecha_inicio
+-- hasta antes de pub_fecha_vigencia.
+CREATE TABLE ilog.publicacion (
+    pub_id              serial PRIMARY KEY,
+    pub_nombre          text NOT NULL,
+    pub_ruta_ensamblado text NOT NULL,
+    pub_ruleset_id      integer NOT NULL REFERENCES ilog.ruleset,
+    pub_ruleset_name    text NOT NULL,
+    pub_fecha_inicio    timestamp NOT NULL,
+    pub_fecha_vigencia  timestamp NOT NULL
+);
+
+-- Vocabulario de las reglas de reconocimiento (convertidores de 026): tipos de estudio, áreas de
+-- formación, tipos de reconocimiento de estudios y sus subtipos.
+CREATE TABLE tsga_tipo_estudio (
+    tes_id     serial PRIMARY KEY,
+    tes_codigo text NOT NULL UNIQUE,
+    tes_nombre text NOT NULL
+);
+CREATE TABLE tsga_area_formacion (
+    afo_id     serial PRIMARY KEY,
+    afo_codigo text NOT NULL UNIQUE,
+    afo_nombre text NOT NULL
+);
+CREATE TABLE tsga_tipo_rec_estudio (
+    tre_id     serial PRIMARY KEY,
+    tre_codigo text NOT NULL UNIQUE,
+    tre_nombre text NOT NULL
+);
+CREATE TABLE tsga_tre_subtipo (
+    str_id     serial PRIMARY KEY,
+    str_tre_id integer NOT NULL REFERENCES tsga_tipo_rec_estudio,
+    str_codigo text NOT NULL UNIQUE,
+    str_nombre text NOT NULL
+);

@@ -7,17 +7,3 @@ CREATE TABLE IF NOT EXISTS tsga_organizacion (
 );
 INSERT INTO tsga_organizacion (org_nombre_comercial) VALUES ('Consejo de Educación Superior');
 
--- Del issue 15 (requisitos de servicio): lo que leen los requisitos de un programa.
-CREATE TABLE IF NOT EXISTS tsga_requisito (
-    req_id           serial PRIMARY KEY,
-    req_codigo       text NOT NULL UNIQUE,
-    req_nombre       text NOT NULL,
-    req_tipo_entrega integer,
-    req_guid         text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
-);
-CREATE TABLE IF NOT EXISTS tsga_ser_requisito (
-    srq_id     serial PRIMARY KEY,
-    srq_req_id integer NOT NULL REFERENCES tsga_requisito
-);
-INSERT INTO tsga_requisito (req_codigo, req_nombre) VALUES ('REQ001', 'Título de bachiller');
-INSERT INTO tsga_ser_requisito (srq_req_id) SELECT req_id FROM tsga_requisito WHERE req_codigo = 'REQ001';

@@ -351,6 +351,194 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
 
+-- Personas, estudiantes, empleados y organizaciones (issue 12)
+-- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
+-- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
+-- estudió. pg_temp.item da el id del ítem de un catálogo por sus códigos.
+CREATE FUNCTION pg_temp.item(ec_catalogo text, ec_item text) RETURNS integer LANGUAGE sql AS $$
+    SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+    WHERE cat.cat_codigo = ec_catalogo AND itc.itc_codigo = ec_item
+$$;
+
+UPDATE tsga_persona SET ent_tipo_ente_id = pg_temp.item('TIPOENTE', 'PERSONA'),
+    ent_nacionalidad_id = pg_temp.item('NACIONALID', 'ECUATORIANA'),
+    ent_nombre = concat_ws(' ', per_primer_nombre, per_primer_apellido);
+
+INSERT INTO tsga_persona (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
+                          ent_nombre, per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido,
+                          per_estado_civil_id, per_genero_id, per_tipo_sangre_id, per_fecha_nacimiento,
+                          per_pais_nacimiento_id, per_provincia_nacimiento_id, per_canton_nacimiento_id, per_residente)
+SELECT pg_temp.item('TIPOENTE', 'PERSONA'), pg_temp.item('IDENTPRINC', 'CED'), persona.identificacion,
+       pg_temp.item('NACIONALID', 'ECUATORIANA'), concat_ws(' ', persona.apellido1, persona.apellido2, persona.nombre1,
+       persona.nombre2), persona.nombre1, persona.nombre2, persona.apellido1, persona.apellido2,
+       pg_temp.item('ESTADOCIV', 'SOLTERO'), pg_temp.item('GENERO', persona.genero), pg_temp.item('TIPOSANGRE', 'OPOS'),
+       persona.nacimiento, pg_temp.item('PAISES', 'ECU'), pg_temp.item('PROVINCIA', 'PICHINCHA'),
+       pg_temp.item('CANTON', 'QUITO'), 'S'
+FROM (VALUES
+    ('1710034065', 'Juan', 'Carlos', 'Pérez', 'López', 'M', timestamp '2000-05-14'),
+    ('1712345675', 'Ana', 'Lucía', 'Torres', 'Ríos', 'F', timestamp '1985-09-02')) AS persona (identificacion, nombre1,
+                                                                                        nombre2, apellido1, apellido2,
+                                                                                        genero, nacimiento);
+
+INSERT INTO tsga_organizacion (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
+                               org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
+SELECT pg_temp.item('TIPOENTE', 'ORGANIZACI'), pg_temp.item('IDENTPRINC', 'RUC'), org.ruc,
+       pg_temp.item('NACIONALID', 'ECUATORIANA'), org.codigo, org.legal, org.comercial, org.descripcion
+FROM (VALUES
+    ('1760001550001', 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'))
+    AS org (ruc, codigo, legal, comercial, descripcion);
+
+INSERT INTO tsga_organizacion_tipo (ort_org_id, ort_tipo)
+SELECT org.ent_id, pg_temp.item('TIPOORG', tipo.codigo)
+FROM (VALUES ('UCE', 'EDUCATIVA')) AS tipo (org, codigo)
+JOIN tsga_organizacion org ON org.org_codigo = tipo.org;
+
+-- Todos los entes (personas y organizaciones), para las filas que los nombran por identificación.
+CREATE VIEW pg_temp.ente AS
+SELECT ent_id, ent_identificacion FROM tsga_persona
+UNION ALL
+SELECT ent_id, ent_identificacion FROM tsga_organizacion;
+
+INSERT INTO tsga_estudiante (ent_id, edt_etnia, ipd_tipo_vivienda, ipd_ingreso_mensual, ipd_num_per_nucleo_familiar)
+SELECT ent_id, pg_temp.item('TIPOETNIA', 'MESTIZO'), pg_temp.item('TIPOVIVIENDA', 'PROPIA'),
+       pg_temp.item('RANGOINGRESOS', 'DE500A1000'), 4
+FROM tsga_persona WHERE ent_identificacion = '1710034065';
+
+INSERT INTO tsga_persona_rol (pro_ent_id, pro_rol_id)
+SELECT ent.ent_id, pg_temp.item('TIPOUSR', rol.codigo)
+FROM (VALUES ('1710034065', 'ESTUDIANTE'), ('1712345675', 'EMPLEADO')) AS rol (identificacion, codigo)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = rol.identificacion;
+
+INSERT INTO tsga_direccion (dir_ent_id, dir_tipo_id, dir_pais_id, dir_provincia_id, dir_canton_id, dir_parroquia_id,
+                            dir_zona, dir_calle_principal, dir_calle_secundaria, dir_barrio, dir_referencia, dir_numero)
+SELECT ent.ent_id, pg_temp.item('TIPODIRECC', direccion.tipo), pg_temp.item('PAISES', 'ECU'),
+       pg_temp.item('PROVINCIA', 'PICHINCHA'), pg_temp.item('CANTON', 'QUITO'), pg_temp.item('PARROQUIA', 'INAQUITO'),
+       pg_temp.item('ZONARESIDE', 'URBANA'), direccion.principal, direccion.secundaria, direccion.barrio,
+       direccion.referencia, direccion.numero
+FROM (VALUES
+    ('1710034065', 'DOMICILIO', 'AV. AMAZONAS', 'NACIONES UNIDAS', 'IÑAQUITO', 'FRENTE AL PARQUE LA CAROLINA', 'N36-12'),
+    ('1712345675', 'DOMICILIO', 'AV. 10 DE AGOSTO', 'COLÓN', 'MARISCAL', 'JUNTO AL BANCO', 'N21-45'),
+    ('1760001550001', 'TRABAJO', 'AV. AMÉRICA', 'UNIVERSITARIA', 'MIRAFLORES', 'CIUDAD UNIVERSITARIA', 'S/N'))
+    AS direccion (identificacion, tipo, principal, secundaria, barrio, referencia, numero)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = direccion.identificacion;
+
+INSERT INTO tsga_telefono (tel_ent_id, tel_operadora, tel_codigo_pais, tel_codigo_local, tel_numero_usuario, tel_tipo)
+SELECT ent.ent_id, pg_temp.item('OPERADORAS', telefono.operadora), '593', telefono.local, telefono.numero,
+       pg_temp.item('TIPOTELEFO', telefono.tipo)
+FROM (VALUES
+    ('1710034065', 'CLARO', '9', '87654321', 'CELULAR'),
+    ('1712345675', 'CNT', '2', '2456789', 'CONVENCIONAL'),
+    ('1760001550001', 'CNT', '2', '2521000', 'CONVENCIONAL')) AS telefono (identificacion, operadora, local, numero, tipo)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = telefono.identificacion;
+
+INSERT INTO tsga_correo_electronico (cel_ent_id, cel_mail, cel_tipo)
+SELECT ent.ent_id, correo.mail, pg_temp.item('TIPOCORREO', 'PRINCIPAL')
+FROM (VALUES ('1710034065', 'juan.perez@correo.ec'), ('1712345675', 'ana.torres@nortebex.ec')) AS correo (identificacion, mail)
+JOIN pg_temp.ente ent ON ent.ent_identificacion = correo.identificacion;
+
+INSERT INTO tsga_formacion_academica (fac_ent_id, fac_ent_id_org, fac_nombre_titulo, fac_grado_academico,
+                                      fac_puntaje_graduacion, fac_grado_ciclo, fac_abr_titulo, fac_titulo_principal)
+SELECT est.ent_id, org.ent_id, 'BACHILLER EN CIENCIAS', pg_temp.item('GRADOACADEMICO', 'TERCERNIVEL'), '18.5', 0,
+       pg_temp.item('ABREVTITULO', 'LIC'), 'S'
+FROM tsga_persona est, tsga_organizacion org
+WHERE est.ent_identificacion = '1710034065' AND org.ent_identificacion = '1760001550001';
+
+INSERT INTO tsga_informacion_laboral (inl_ent_id, inl_tipo_empleo, inl_nombre_empresa, inl_cargo, inl_persona_referencia,
+                                      inl_telefono, inl_extension, inl_trabajo_actual, inl_fecha_inicio, inl_fecha_fin,
+                                      inl_jornada_laboral, inl_anios_labor, inl_ingreso_mensual)
+SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE', 'VENDEDOR', 'MARTA VEGA', '022345678', 0,
+       'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
+FROM tsga_persona WHERE ent_identificacion = '1710034065';
+
+-- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
+INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
+    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
+    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
+
+-- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
+-- de la validación automática (sedes y créditos) y un requisito de matrícula.
+INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
+    ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
+
+INSERT INTO tsga_ser_actividad (ase_ser_id, ase_codigo, ase_nombre)
+SELECT ser.ser_id, actividad.codigo, actividad.nombre
+FROM (VALUES
+    ('VALAUTOMATICA', 'Validación automática'),
+    ('TIPOVAL', 'Tipo de validación'),
+    ('NUMATPROACAMOD', 'Programas por modalidad y nivel'),
+    ('CRUCEHORARIO', 'Cruce de horarios'),
+    ('ADMISIONEST', 'Admisión del estudiante')) AS actividad (codigo, nombre)
+JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA';
+
+INSERT INTO tsga_control_usuario (cui_codigo, cui_nombre) VALUES
+    ('CMBSIMPLE', 'Lista simple'),
+    ('CMBSELMUL', 'Lista de selección múltiple'),
+    ('CHEBOX', 'Casilla'),
+    ('TXTBOX', 'Texto'),
+    ('NMBFIELD', 'Número');
+
+INSERT INTO tsga_variable_negocio (vne_codigo, vne_nombre, vne_origen_dato, vne_cui_id)
+SELECT variable.codigo, variable.nombre, variable.origen, cui.cui_id
+FROM (VALUES
+    ('SEDE', 'Sedes', 'TSGA_CENTRO_UNIVERSITARIO', 'CMBSELMUL'),
+    ('CREDITOS', 'Créditos máximos', NULL, 'NMBFIELD')) AS variable (codigo, nombre, origen, control)
+JOIN tsga_control_usuario cui ON cui.cui_codigo = variable.control;
+
+INSERT INTO tsga_ambito_sistema (asi_ase_id, asi_vne_id, asi_tipo_ambito)
+SELECT ase.ase_id, vne.vne_id, tam.itc_id
+FROM (VALUES ('SEDE', 'ENTRADA'), ('CREDITOS', 'SALIDA')) AS ambito (variable, tipo)
+JOIN tsga_ser_actividad ase ON ase.ase_codigo = 'VALAUTOMATICA'
+JOIN tsga_variable_negocio vne ON vne.vne_codigo = ambito.variable
+JOIN tadm_item_catalogo tam ON tam.itc_codigo = ambito.tipo
+    AND tam.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOAMBITO')
+ORDER BY vne.vne_id;
+
+INSERT INTO tsga_proceso_validacion (pva_nombre) VALUES ('Validación de documentos');
+
+INSERT INTO tsga_requisito (req_codigo, req_nombre, req_tipo_validacion, req_tipo_entrega, req_pva_id)
+SELECT 'REQ001', 'Copia de la cédula', tva.itc_id, ten.itc_id, pva.pva_id
+FROM tadm_item_catalogo tva
+JOIN tadm_item_catalogo ten ON ten.itc_codigo = 'UNICA'
+    AND ten.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOENTREGA')
+JOIN tsga_proceso_validacion pva ON pva.pva_nombre = 'Validación de documentos'
+WHERE tva.itc_codigo = 'MANUAL' AND tva.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOVALREQ');
+
+INSERT INTO tsga_ser_requisito (srq_req_id, srq_ser_id)
+SELECT req.req_id, ser.ser_id
+FROM tsga_requisito req JOIN tsga_servicio ser ON ser.ser_codigo = 'MATRICULA'
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_genero (rge_req_id, rge_genero)
+SELECT req.req_id, gen.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo gen ON gen.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'GENERO')
+WHERE req.req_codigo = 'REQ001';
+
+INSERT INTO tsga_req_aplica (rqa_req_id, rqa_tipo_estudiante)
+SELECT req.req_id, tes.itc_id
+FROM tsga_requisito req
+JOIN tadm_item_catalogo tes ON tes.itc_codigo = 'NUEVO'
+    AND tes.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'TIPOESTUDIANTE')
+WHERE req.req_codigo = 'REQ001';
+
+-- Columnas de la tabla de estudiantes que admiten atributos extendidos.
+INSERT INTO tadm_tabla (tab_nombre) VALUES ('TSGA_ESTUDIANTE');
+
+INSERT INTO tadm_columna (col_tab_id, col_nombre)
+SELECT tab.tab_id, columna.nombre
+FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
+JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
+
+-- Dos plantillas de propiedades dinámicas de los estudiantes, que muestra Ambitos.aspx (prestadas del
+-- issue 12, con su tabla en 80_prestado_i15.sql, hasta que llegue su semilla).
+INSERT INTO tadm_plantilla_propiedad (plp_nombre, plp_tipo_dato, plp_codigo_entidad, plp_etiqueta)
+SELECT plantilla.nombre, tip.itc_id, 'TSGA_ESTUDIANTE', plantilla.etiqueta
+FROM (VALUES ('COLEGIO_ORIGEN', 'TDTEXTO', 'Colegio de origen'),
+             ('PROMEDIO_BACHILLERATO', 'TDNUMERO', 'Promedio de bachillerato')) AS plantilla (nombre, tipo, etiqueta)
+JOIN tadm_item_catalogo tip ON tip.itc_codigo = plantilla.tipo
+    AND tip.itc_cat_id = (SELECT cat_id FROM tadm_catalogo WHERE cat_codigo = 'ATRTIPODAT')
+WHERE NOT EXISTS (SELECT 1 FROM tadm_plantilla_propiedad WHERE plp_codigo_entidad = 'TSGA_ESTUDIANTE');
+
 -- Programas académicos, estructuras curriculares y componentes educativos
 -- Tipos de período de un programa (pra_periodo_pra_acad).
 INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
@@ -406,7 +594,7 @@ INSERT INTO tsga_programa_academico (pra_codigo, pra_nombre, pra_titulo, pra_uop
                                      pra_reconocimiento, pra_estado, pra_periodo_pra_acad)
 SELECT programa.codigo, programa.nombre, programa.titulo, uop.uop_id, sie.sie_id, moda.mod_id, nac.nac_id,
        DATE '2020-03-01', DATE '2030-03-01', DATE '2020-04-01', programa.creditos, 'Profesional en ' || programa.nombre,
-       'Competencias de ' || programa.nombre, per.ent_id, 70, 70, programa.periodos, programa.reconocimiento,
+       'Competencias de ' || programa.nombre, (SELECT min(ent_id) FROM tsga_organizacion), 70, 70, programa.periodos, programa.reconocimiento,
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
         WHERE cat.cat_codigo = 'ESTADOSPROGACAD' AND itc.itc_codigo = 'ACTIVO'),
        (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
@@ -420,8 +608,7 @@ FROM (VALUES
 JOIN tsga_unidad_operativa uop ON uop.uop_nombre = programa.unidad
 JOIN tsga_sistema_estudio sie ON sie.sie_codigo = programa.sistema
 JOIN tsga_modalidad moda ON moda.mod_codigo = programa.modalidad
-JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel
-LEFT JOIN tsga_persona per ON per.per_primer_apellido = 'Andrade';
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = programa.nivel;
 
 -- Centro, requisito y resolución de cada programa; estructuras con una variación; oferta de PROG001 en
 -- el período activo con la etiqueta "Oferta regular".
@@ -556,106 +743,129 @@ INSERT INTO tadm_parametro (par_codigo, par_nombre, par_descripcion, par_valor, 
     ('TAMAÑO_PAGINA_GRILLA', 'Tamaño de página de las grillas', 'Filas por página de las grillas', '10', 'S'),
     ('PERMISOS_ROL_ACTIVO', 'Permisos del rol activo', 'S: los permisos del rol elegido; N: los del usuario', 'N', 'S');
 
--- Personas, estudiantes, empleados y organizaciones (issue 12)
--- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
--- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
--- estudió. pg_temp.item da el id del ítem de un catálogo por sus códigos.
-CREATE FUNCTION pg_temp.item(ec_catalogo text, ec_item text) RETURNS integer LANGUAGE sql AS $$
-    SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
-    WHERE cat.cat_codigo = ec_catalogo AND itc.itc_codigo = ec_item
-$$;
-
-UPDATE tsga_persona SET ent_tipo_ente_id = pg_temp.item('TIPOENTE', 'PERSONA'),
-    ent_nacionalidad_id = pg_temp.item('NACIONALID', 'ECUATORIANA'),
-    ent_nombre = concat_ws(' ', per_primer_nombre, per_primer_apellido);
-
-INSERT INTO tsga_persona (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
-                          ent_nombre, per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido,
-                          per_estado_civil_id, per_genero_id, per_tipo_sangre_id, per_fecha_nacimiento,
-                          per_pais_nacimiento_id, per_provincia_nacimiento_id, per_canton_nacimiento_id, per_residente)
-SELECT pg_temp.item('TIPOENTE', 'PERSONA'), pg_temp.item('IDENTPRINC', 'CED'), persona.identificacion,
-       pg_temp.item('NACIONALID', 'ECUATORIANA'), concat_ws(' ', persona.apellido1, persona.apellido2, persona.nombre1,
-       persona.nombre2), persona.nombre1, persona.nombre2, persona.apellido1, persona.apellido2,
-       pg_temp.item('ESTADOCIV', 'SOLTERO'), pg_temp.item('GENERO', persona.genero), pg_temp.item('TIPOSANGRE', 'OPOS'),
-       persona.nacimiento, pg_temp.item('PAISES', 'ECU'), pg_temp.item('PROVINCIA', 'PICHINCHA'),
-       pg_temp.item('CANTON', 'QUITO'), 'S'
+-- Componentes: COE001 se oferta en el período activo, COE002 está reconocido en PROG002 y COE003
+-- está en el sistema de estudio DIS002. Dos entradas del registro académico del estudiante
+-- (cédula 1710034065) en PROG001.
+INSERT INTO tsga_componente_educativo (coe_codigo, coe_nombre, coe_uop_id, coe_nac_id, coe_tipo, coe_numero_creditos)
+SELECT componente.codigo, componente.nombre, uop.uop_id, nac.nac_id,
+       (SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'TIPOCOMPEDU' AND itc.itc_codigo = 'FORMAL'), componente.creditos
 FROM (VALUES
-    ('1710034065', 'JUAN', 'CARLOS', 'PÉREZ', 'LÓPEZ', 'M', timestamp '2000-05-14'),
-    ('1712345675', 'ANA', 'LUCÍA', 'TORRES', 'RÍOS', 'F', timestamp '1985-09-02')) AS persona (identificacion, nombre1,
-                                                                                        nombre2, apellido1, apellido2,
-                                                                                        genero, nacimiento);
+    ('COE001', 'Programación I', 'Facultad de Ingeniería', 'PRE01', 4),
+    ('COE002', 'Finanzas corporativas', 'Facultad de Ciencias Administrativas', 'POST01', 3),
+    ('COE003', 'Matemática básica', 'Facultad de Ingeniería', 'PRE01', 5)) AS componente (codigo, nombre, unidad, nivel, creditos)
+JOIN tsga_unidad_operativa uop ON uop.uop_nombre = componente.unidad
+JOIN tsga_nivel_academico nac ON nac.nac_codigo = componente.nivel;
 
-INSERT INTO tsga_organizacion (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
-                               org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
-SELECT pg_temp.item('TIPOENTE', 'ORGANIZACI'), pg_temp.item('IDENTPRINC', 'RUC'), org.ruc,
-       pg_temp.item('NACIONALID', 'ECUATORIANA'), org.codigo, org.legal, org.comercial, org.descripcion
+INSERT INTO tsga_componente_modalidad (cmo_coe_id, cmo_mod_id)
+SELECT coe.coe_id, moda.mod_id
+FROM tsga_componente_educativo coe
+JOIN tsga_modalidad moda ON moda.mod_codigo = CASE WHEN coe.coe_codigo = 'COE002' THEN 'DISTANCIA' ELSE 'PRESENCIAL' END;
+
+INSERT INTO tsga_oferta_componente (ofc_coe_id, ofc_pac_id, ofc_mod_id, ofc_oet_id, ofc_ent_id)
+SELECT coe.coe_id, oet.oet_pac_id, moda.mod_id, oet.oet_id, (SELECT min(ent_id) FROM tsga_organizacion)
+FROM tsga_componente_educativo coe
+JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
+JOIN tsga_modalidad moda ON moda.mod_codigo = 'PRESENCIAL'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_coe_reconocimiento (cre_coe_id, cre_pra_id)
+SELECT coe.coe_id, pra.pra_id
+FROM tsga_componente_educativo coe
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG002'
+WHERE coe.coe_codigo = 'COE002';
+
+INSERT INTO tsga_coe_sistema_estudio (cse_coe_id, cse_sie_id)
+SELECT coe.coe_id, sie.sie_id
+FROM tsga_componente_educativo coe
+JOIN tsga_sistema_estudio sie ON sie.sie_codigo = 'DIS002'
+WHERE coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_registro_academico (rea_ent_id, rea_pra_id, rea_coe_id, rea_mod_id, rea_pac_id, rea_grupo_origen,
+                                     rea_unidades_aprob)
+SELECT per.ent_id, pra.pra_id, coe.coe_id, pra.pra_mod_id, pac.pac_id, 'Paralelo A', coe.coe_numero_creditos
+FROM tsga_persona per
+JOIN tsga_programa_academico pra ON pra.pra_codigo = 'PROG001'
+JOIN tsga_componente_educativo coe ON coe.coe_codigo IN ('COE001', 'COE003')
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2025-2'
+WHERE per.per_primer_nombre = 'Juan' AND per.per_primer_apellido = 'Pérez';
+
+-- Matrícula y trámites académicos
+-- Un trámite que admite hasta 3 adjuntos de 100 KB en total, y una solicitud suya sin archivos.
+INSERT INTO tsga_tramite_academico (tac_codigo, tac_nombre, tac_descripcion, tac_tipo_tramite, tac_tiempo_gestion,
+                                    tac_mensaje, tac_num_archivos, tac_tam_archivos)
+SELECT 'CERTMAT', 'Certificado de matrícula', 'Certificado de matrícula del período', tip.itc_id, 3,
+       'Adjunte la copia de su cédula', 3, 102400
+FROM tadm_item_catalogo tip
+JOIN tadm_catalogo cat ON cat.cat_id = tip.itc_cat_id AND cat.cat_codigo = 'TIPOTRAMITE'
+WHERE tip.itc_codigo = 'CERTIFICADO';
+
+INSERT INTO tsga_solicitud_tramite (sot_numero, sot_tac_id)
+SELECT 1001, tac_id FROM tsga_tramite_academico WHERE tac_codigo = 'CERTMAT';
+
+-- La solicitud de matrícula del estudiante 1710034065 en PROG001, con COE003 bloqueado por un
+-- impedimento, y el paralelo 1 de COE001 en el período 2026-1: teoría (dos días) y práctica (un día).
+INSERT INTO tsga_solicitud_matricula (smt_ent_id, smt_pra_id)
+SELECT (SELECT min(ent_id) FROM tsga_persona
+        WHERE ent_identificacion = '1710034065' OR (per_primer_nombre = 'Juan' AND per_primer_apellido = 'Pérez')),
+       pra.pra_id
+FROM tsga_programa_academico pra WHERE pra.pra_codigo = 'PROG001';
+
+INSERT INTO tsga_smt_componente_impedido (smi_smt_id, smi_coe_id)
+SELECT smt.smt_id, coe.coe_id
+FROM tsga_solicitud_matricula smt
+JOIN tsga_componente_educativo coe ON coe.coe_codigo = 'COE003';
+
+INSERT INTO tsga_oferta_comp_paralelo (ocp_coe_id, ocp_pac_id, ocp_paralelo)
+SELECT coe.coe_id, pac.pac_id, 1
+FROM tsga_componente_educativo coe
+JOIN tsga_periodo_academico pac ON pac.pac_codigo = '2026-1'
+WHERE coe.coe_codigo = 'COE001';
+
+INSERT INTO tsga_paralelo_parte (ppa_ocp_id, ppa_nombre, ppa_docente_id, ppa_aul_id)
+SELECT ocp.ocp_id, parte.nombre, per.ent_id, aul.aul_id
+FROM (VALUES ('Teoría', 'AULA 101'), ('Práctica', 'LABORATORIO 201')) AS parte (nombre, aula)
+JOIN tsga_aula aul ON aul.aul_nombre = parte.aula
+JOIN tsga_persona per ON per.per_primer_apellido = 'Paredes'
+CROSS JOIN tsga_oferta_comp_paralelo ocp;
+
+INSERT INTO tsga_parte_horario (pho_ppa_id, pho_dia, pho_fecha_inicio, pho_fecha_fin, pho_hora_inicio, pho_hora_fin)
+SELECT ppa.ppa_id, horario.dia, pac.pac_fecha_inicio, pac.pac_fecha_fin, horario.inicio, horario.fin
+FROM (VALUES ('Teoría', 'Lunes', time '07:00', time '09:00'),
+             ('Teoría', 'Miércoles', time '07:00', time '09:00'),
+             ('Práctica', 'Viernes', time '10:00', time '12:00')) AS horario (parte, dia, inicio, fin)
+JOIN tsga_paralelo_parte ppa ON ppa.ppa_nombre = horario.parte
+JOIN tsga_oferta_comp_paralelo ocp ON ocp.ocp_id = ppa.ppa_ocp_id
+JOIN tsga_periodo_academico pac ON pac.pac_id = ocp.ocp_pac_id;
+
+-- ILOG: el conjunto de reglas del reconocimiento (versión 1.0 vigente en 2012, 1.1 desde 2013) y
+-- las publicaciones de su flujo. creation_date: DateTime.ToBinary del 1 de enero de 2012 y de 2013.
+INSERT INTO ilog.ruleset (id, name, major_version, minor_version, creation_date, display_name, description) VALUES
+    (1, 'ReglasReconocimiento', 1, 0, 634609728000000000, 'Reconocimiento 1.0', 'Fechas de las actividades del reconocimiento de estudios'),
+    (2, 'ReglasReconocimiento', 1, 1, 634925952000000000, 'Reconocimiento 1.1', 'Fechas de las actividades del reconocimiento de estudios');
+INSERT INTO ilog.ruleset_property (ruleset_id, name, value) VALUES
+    (1, 'ruleset.engine', 'dotnet'),
+    (2, 'ruleset.engine', 'dotnet');
+INSERT INTO ilog.publicacion (pub_nombre, pub_ruta_ensamblado, pub_ruleset_id, pub_ruleset_name, pub_fecha_inicio, pub_fecha_vigencia) VALUES
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 1, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2012-01-01', '2013-01-01'),
+    ('FlujoReconocimiento', 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.dll', 2, 'Nortebex.Syllabus.Infrastructure.Bom.Ilog.ReglasReconocimiento', '2013-01-01', '2014-01-01');
+SELECT setval('ilog.ruleset_id_seq', 2);
+
+-- Vocabulario de las reglas de reconocimiento: tipos de estudio, áreas, tipos de reconocimiento y
+-- sus subtipos.
+INSERT INTO tsga_tipo_estudio (tes_codigo, tes_nombre) VALUES
+    ('PRE01', 'Pregrado'),
+    ('POST01', 'Posgrado');
+INSERT INTO tsga_area_formacion (afo_codigo, afo_nombre) VALUES
+    ('TECNICA', 'Técnica'),
+    ('ADMINISTRATIVA', 'Administrativa');
+INSERT INTO tsga_tipo_rec_estudio (tre_codigo, tre_nombre) VALUES
+    ('HOMOLOGACION', 'Homologación de estudios'),
+    ('VALIDACION', 'Validación de conocimientos');
+INSERT INTO tsga_tre_subtipo (str_tre_id, str_codigo, str_nombre)
+SELECT tre.tre_id, subtipo.codigo, subtipo.nombre
 FROM (VALUES
-    ('1760001550001', 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'))
-    AS org (ruc, codigo, legal, comercial, descripcion);
-
-INSERT INTO tsga_organizacion_tipo (ort_org_id, ort_tipo)
-SELECT org.ent_id, pg_temp.item('TIPOORG', tipo.codigo)
-FROM (VALUES ('UCE', 'EDUCATIVA')) AS tipo (org, codigo)
-JOIN tsga_organizacion org ON org.org_codigo = tipo.org;
-
--- Todos los entes (personas y organizaciones), para las filas que los nombran por identificación.
-CREATE VIEW pg_temp.ente AS
-SELECT ent_id, ent_identificacion FROM tsga_persona
-UNION ALL
-SELECT ent_id, ent_identificacion FROM tsga_organizacion;
-
-INSERT INTO tsga_estudiante (ent_id, edt_etnia, ipd_tipo_vivienda, ipd_ingreso_mensual, ipd_num_per_nucleo_familiar)
-SELECT ent_id, pg_temp.item('TIPOETNIA', 'MESTIZO'), pg_temp.item('TIPOVIVIENDA', 'PROPIA'),
-       pg_temp.item('RANGOINGRESOS', 'DE500A1000'), 4
-FROM tsga_persona WHERE ent_identificacion = '1710034065';
-
-INSERT INTO tsga_persona_rol (pro_ent_id, pro_rol_id)
-SELECT ent.ent_id, pg_temp.item('TIPOUSR', rol.codigo)
-FROM (VALUES ('1710034065', 'ESTUDIANTE'), ('1712345675', 'EMPLEADO')) AS rol (identificacion, codigo)
-JOIN pg_temp.ente ent ON ent.ent_identificacion = rol.identificacion;
-
-INSERT INTO tsga_direccion (dir_ent_id, dir_tipo_id, dir_pais_id, dir_provincia_id, dir_canton_id, dir_parroquia_id,
-                            dir_zona, dir_calle_principal, dir_calle_secundaria, dir_barrio, dir_referencia, dir_numero)
-SELECT ent.ent_id, pg_temp.item('TIPODIRECC', direccion.tipo), pg_temp.item('PAISES', 'ECU'),
-       pg_temp.item('PROVINCIA', 'PICHINCHA'), pg_temp.item('CANTON', 'QUITO'), pg_temp.item('PARROQUIA', 'INAQUITO'),
-       pg_temp.item('ZONARESIDE', 'URBANA'), direccion.principal, direccion.secundaria, direccion.barrio,
-       direccion.referencia, direccion.numero
-FROM (VALUES
-    ('1710034065', 'DOMICILIO', 'AV. AMAZONAS', 'NACIONES UNIDAS', 'IÑAQUITO', 'FRENTE AL PARQUE LA CAROLINA', 'N36-12'),
-    ('1712345675', 'DOMICILIO', 'AV. 10 DE AGOSTO', 'COLÓN', 'MARISCAL', 'JUNTO AL BANCO', 'N21-45'),
-    ('1760001550001', 'TRABAJO', 'AV. AMÉRICA', 'UNIVERSITARIA', 'MIRAFLORES', 'CIUDAD UNIVERSITARIA', 'S/N'))
-    AS direccion (identificacion, tipo, principal, secundaria, barrio, referencia, numero)
-JOIN pg_temp.ente ent ON ent.ent_identificacion = direccion.identificacion;
-
-INSERT INTO tsga_telefono (tel_ent_id, tel_operadora, tel_codigo_pais, tel_codigo_local, tel_numero_usuario, tel_tipo)
-SELECT ent.ent_id, pg_temp.item('OPERADORAS', telefono.operadora), '593', telefono.local, telefono.numero,
-       pg_temp.item('TIPOTELEFO', telefono.tipo)
-FROM (VALUES
-    ('1710034065', 'CLARO', '9', '87654321', 'CELULAR'),
-    ('1712345675', 'CNT', '2', '2456789', 'CONVENCIONAL'),
-    ('1760001550001', 'CNT', '2', '2521000', 'CONVENCIONAL')) AS telefono (identificacion, operadora, local, numero, tipo)
-JOIN pg_temp.ente ent ON ent.ent_identificacion = telefono.identificacion;
-
-INSERT INTO tsga_correo_electronico (cel_ent_id, cel_mail, cel_tipo)
-SELECT ent.ent_id, correo.mail, pg_temp.item('TIPOCORREO', 'PRINCIPAL')
-FROM (VALUES ('1710034065', 'juan.perez@correo.ec'), ('1712345675', 'ana.torres@nortebex.ec')) AS correo (identificacion, mail)
-JOIN pg_temp.ente ent ON ent.ent_identificacion = correo.identificacion;
-
-INSERT INTO tsga_formacion_academica (fac_ent_id, fac_ent_id_org, fac_nombre_titulo, fac_grado_academico,
-                                      fac_puntaje_graduacion, fac_grado_ciclo, fac_abr_titulo, fac_titulo_principal)
-SELECT est.ent_id, org.ent_id, 'BACHILLER EN CIENCIAS', pg_temp.item('GRADOACADEMICO', 'TERCERNIVEL'), '18.5', 0,
-       pg_temp.item('ABREVTITULO', 'LIC'), 'S'
-FROM tsga_persona est, tsga_organizacion org
-WHERE est.ent_identificacion = '1710034065' AND org.ent_identificacion = '1760001550001';
-
-INSERT INTO tsga_informacion_laboral (inl_ent_id, inl_tipo_empleo, inl_nombre_empresa, inl_cargo, inl_persona_referencia,
-                                      inl_telefono, inl_extension, inl_trabajo_actual, inl_fecha_inicio, inl_fecha_fin,
-                                      inl_jornada_laboral, inl_anios_labor, inl_ingreso_mensual)
-SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE', 'VENDEDOR', 'MARTA VEGA', '022345678', 0,
-       'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
-FROM tsga_persona WHERE ent_identificacion = '1710034065';
-
--- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
-INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
-    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
-    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
+    ('HOMOLOGACION', 'INTERNA', 'Homologación interna'),
+    ('HOMOLOGACION', 'EXTERNA', 'Homologación externa'),
+    ('VALIDACION', 'EXAMEN', 'Examen de validación')) AS subtipo (tipo, codigo, nombre)
+JOIN tsga_tipo_rec_estudio tre ON tre.tre_codigo = subtipo.tipo;

@@ -125,7 +125,7 @@ namespace Nortebex.Syllabus.Tests
         {
             EstudianteSimpleInfo estudiante = EstudianteSembrado();
             Assert.True(estudiante.Encontrado);
-            Assert.Equal("JUAN", estudiante.PrimerNombre);
+            Assert.Equal("Juan", estudiante.PrimerNombre);
 
             PersonaCriterioAvanzado avanzado = PersonaCriterioAvanzado.Nuevo();
             avanzado.PrimerApellido = "PÉREZ";

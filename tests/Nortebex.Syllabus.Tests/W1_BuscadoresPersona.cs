@@ -37,7 +37,7 @@ namespace Nortebex.Syllabus.Tests
 
             JObject encontrado = Buscar(navegador, pagina, "1710034065");
             Assert.True((bool)encontrado["success"]);
-            Assert.Equal("PÉREZ LÓPEZ JUAN CARLOS", (string)encontrado["values"]["bpePersona_txfNombresPersona"]);
+            Assert.Equal("Pérez López Juan Carlos", (string)encontrado["values"]["bpePersona_txfNombresPersona"]);
             Assert.Single(Regex.Matches((string)encontrado["script"], "bpePersona\\.raiseEventSet\\("));
 
             JObject desconocido = Buscar(navegador, pagina, "1790012345");

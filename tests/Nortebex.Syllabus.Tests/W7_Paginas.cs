@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Linq;
 using System.IO;
@@ -82,6 +83,11 @@ namespace Nortebex.Syllabus.Tests
 
         [Fact]
         public void ElGestorDeSesionGuardaUnValorYRestableceSuCopia()
+        {
+            Sitio.EnDominioPropio(GuardarYRestablecer);
+        }
+
+        private static void GuardarYRestablecer()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s",
