@@ -102,18 +102,56 @@ BEGIN
 END
 $$;
 
--- Una organización por id, con todas las columnas que leen sus lectores.
+-- Uso interno: las organizaciones con todas las columnas que leen sus lectores (org_tipo es su
+-- primer tipo).
+CREATE FUNCTION pkg_sga_organizacion.fn_organizaciones()
+RETURNS TABLE (org_id integer, ent_id integer, org_codigo text, org_nombre_legal text, org_nombre_comercial text,
+               org_descripcion text, ent_identificacion_tipo_id integer, ent_identificacion text, guid text,
+               org_version_registro integer, org_tipo integer)
+LANGUAGE sql STABLE AS $$
+    SELECT org.ent_id, org.ent_id, org.org_codigo, org.org_nombre_legal, org.org_nombre_comercial, org.org_descripcion,
+           coalesce(org.ent_identificacion_tipo_id, 0), org.ent_identificacion, org.org_guid, org.org_version_registro,
+           coalesce((SELECT ort.ort_tipo FROM tsga_organizacion_tipo ort WHERE ort.ort_org_id = org.ent_id
+                     ORDER BY ort.ort_id LIMIT 1), 0)
+    FROM tsga_organizacion org
+$$;
+
+-- Una organización por id (en_id, o en_ent_id de OrganizacionInfo).
 CREATE FUNCTION pkg_sga_organizacion.prc_obt_organizacion(
     en_id integer DEFAULT NULL,
+    en_ent_id integer DEFAULT NULL,
     OUT sq_resultados refcursor)
 LANGUAGE plpgsql AS $$
 BEGIN
     OPEN sq_resultados FOR
-        SELECT org.ent_id AS org_id, org.ent_id, org.org_codigo, org.org_nombre_legal, org.org_nombre_comercial,
-               org.org_descripcion, coalesce(org.ent_identificacion_tipo_id, 0) AS ent_identificacion_tipo_id,
-               org.ent_identificacion, org.org_guid AS guid, org.org_version_registro
+        SELECT * FROM pkg_sga_organizacion.fn_organizaciones() org WHERE org.ent_id = coalesce(en_id, en_ent_id);
+END
+$$;
+
+-- La organización con esa identificación principal (RUC).
+CREATE FUNCTION pkg_sga_organizacion.prc_obt_org_ident_princ(
+    ec_identificacion text DEFAULT NULL,
+    OUT sq_resultado refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultado FOR
+        SELECT * FROM pkg_sga_organizacion.fn_organizaciones() org WHERE org.ent_identificacion = ec_identificacion;
+END
+$$;
+
+-- Las organizaciones de un tipo cuyo ítem tiene el código ec_cat_codigo (BancosLookup: BANCOS).
+CREATE FUNCTION pkg_sga_organizacion.prc_obt_bancos(
+    ec_cat_codigo text DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultados FOR
+        SELECT org.ent_id, org.org_nombre_comercial
         FROM tsga_organizacion org
-        WHERE org.ent_id = en_id;
+        WHERE EXISTS (SELECT 1 FROM tsga_organizacion_tipo ort
+                      JOIN tadm_item_catalogo itc ON itc.itc_id = ort.ort_tipo
+                      WHERE ort.ort_org_id = org.ent_id AND itc.itc_codigo = ec_cat_codigo)
+        ORDER BY org.org_nombre_comercial;
 END
 $$;
 

@@ -354,7 +354,7 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
 -- Personas, estudiantes, empleados y organizaciones (issue 12)
 -- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
 -- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
--- estudió. pg_temp.item da el id del ítem de un catálogo por sus códigos.
+-- estudió, y un banco. pg_temp.item da el id del ítem de un catálogo por sus códigos.
 CREATE FUNCTION pg_temp.item(ec_catalogo text, ec_item text) RETURNS integer LANGUAGE sql AS $$
     SELECT itc.itc_id FROM tadm_item_catalogo itc JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
     WHERE cat.cat_codigo = ec_catalogo AND itc.itc_codigo = ec_item
@@ -380,17 +380,23 @@ FROM (VALUES
                                                                                         nombre2, apellido1, apellido2,
                                                                                         genero, nacimiento);
 
+-- El tipo de organización BANCOS (BancosLookup), que el catálogo TIPOORG aún no trae.
+INSERT INTO tadm_item_catalogo (itc_cat_id, itc_codigo, itc_nombre, itc_descripcion)
+SELECT cat_id, 'BANCOS', 'Banco', 'Banco' FROM tadm_catalogo WHERE cat_codigo = 'TIPOORG'
+ON CONFLICT (itc_cat_id, itc_codigo) DO NOTHING;
+
 INSERT INTO tsga_organizacion (ent_tipo_ente_id, ent_identificacion_tipo_id, ent_identificacion, ent_nacionalidad_id,
                                org_codigo, org_nombre_legal, org_nombre_comercial, org_descripcion)
 SELECT pg_temp.item('TIPOENTE', 'ORGANIZACI'), pg_temp.item('IDENTPRINC', 'RUC'), org.ruc,
        pg_temp.item('NACIONALID', 'ECUATORIANA'), org.codigo, org.legal, org.comercial, org.descripcion
 FROM (VALUES
-    ('1760001550001', 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'))
+    ('1760001550001', 'UCE', 'UNIVERSIDAD CENTRAL DEL ECUADOR', 'UNIVERSIDAD CENTRAL', 'Universidad pública de Quito'),
+    ('0990005737001', 'BPAC', 'BANCO DEL PACÍFICO S.A.', 'BANCO DEL PACÍFICO', 'Banco'))
     AS org (ruc, codigo, legal, comercial, descripcion);
 
 INSERT INTO tsga_organizacion_tipo (ort_org_id, ort_tipo)
 SELECT org.ent_id, pg_temp.item('TIPOORG', tipo.codigo)
-FROM (VALUES ('UCE', 'EDUCATIVA')) AS tipo (org, codigo)
+FROM (VALUES ('UCE', 'EDUCATIVA'), ('BPAC', 'BANCOS')) AS tipo (org, codigo)
 JOIN tsga_organizacion org ON org.org_codigo = tipo.org;
 
 -- Todos los entes (personas y organizaciones), para las filas que los nombran por identificación.
