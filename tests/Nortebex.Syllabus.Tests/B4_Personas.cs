@@ -14,18 +14,20 @@ namespace Nortebex.Syllabus.Tests
     [Collection("Programa")]
     public class B4_Personas
     {
+        private static readonly Random Aleatorio = new Random();
+
         internal static int Item(string codigo, string catalogo)
         {
             return GetIdItemCmd.Execute(codigo, catalogo);
         }
 
         /// <summary>
-        /// A valid cédula of Pichincha (province 17) that nobody has yet: eight varying digits and
-        /// the check digit of the modulo-10 rule.
+        /// A valid cédula of Pichincha (province 17, third digit below 6) that nobody has yet: six
+        /// random digits and the check digit of the modulo-10 rule.
         /// </summary>
         internal static string CedulaNueva()
         {
-            string cuerpo = "17" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
+            string cuerpo = "170" + Aleatorio.Next(1000000).ToString("000000");
             int suma = 0;
             for (int i = 0; i < 9; i++)
             {
