@@ -128,6 +128,7 @@ namespace Nortebex.Syllabus.Tests
             EstudianteSimpleInfo estudiante = EstudianteSembrado();
             Assert.True(estudiante.Encontrado);
             Assert.Equal("Juan", estudiante.PrimerNombre);
+            Assert.Equal("1710034065", Estudiante.GetEstudiante(estudiante.Id).Identificacion);
 
             PersonaCriterioAvanzado avanzado = PersonaCriterioAvanzado.Nuevo();
             avanzado.PrimerApellido = "PÉREZ";
