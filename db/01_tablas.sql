@@ -314,6 +314,18 @@ CREATE TABLE tsga_act_vigencia (
     avi_vigente      text NOT NULL DEFAULT 'N'
 );
 
+-- Expediente de un estudiante en una variación de estructura curricular (ecv_id) y un centro, con
+-- su estado (ítem de ESTADOPROGEXP).
+CREATE TABLE tsga_expediente (
+    exp_id       serial PRIMARY KEY,
+    ecv_id       integer NOT NULL,
+    ent_id_edt   integer NOT NULL REFERENCES tsga_persona,
+    exp_fecha    timestamp NOT NULL DEFAULT localtimestamp,
+    exp_estado   integer REFERENCES tadm_item_catalogo,
+    cen_id       integer REFERENCES tsga_centro_universitario,
+    exp_guid     text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
+);
+
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
 -- (país -> provincia -> cantón -> ciudad -> parroquia).
