@@ -1,7 +1,7 @@
 -- PKG_SGA_PERSONA_ROL: roles de una persona (PersonaRolDao).
 CREATE SCHEMA pkg_sga_persona_rol;
 
--- Inserta un rol (PersonaRolDao lo elimina con PRC_OBT_PERSONA_ROLS) del ente en_padre_id.
+-- Inserta un rol del ente en_padre_id.
 CREATE FUNCTION pkg_sga_persona_rol.prc_ins_persona_rol(
     en_padre_id integer DEFAULT NULL,
     en_id integer DEFAULT NULL,
@@ -17,7 +17,7 @@ BEGIN
 END
 $$;
 
--- Actualiza un rol (PersonaRolDao lo elimina con PRC_OBT_PERSONA_ROLS) si su versión es en_version_registro.
+-- Actualiza un rol si su versión es en_version_registro.
 CREATE FUNCTION pkg_sga_persona_rol.prc_act_persona_rol(
     en_id integer DEFAULT NULL,
     en_pro_rol_id integer DEFAULT NULL,
@@ -35,8 +35,8 @@ BEGIN
 END
 $$;
 
--- Elimina un rol (PersonaRolDao lo elimina con PRC_OBT_PERSONA_ROLS).
-CREATE FUNCTION pkg_sga_persona_rol.prc_obt_persona_rols(
+-- Elimina un rol.
+CREATE FUNCTION pkg_sga_persona_rol.prc_eli_persona_rol(
     en_id integer DEFAULT NULL,
     em_ses_det_parametros text[] DEFAULT NULL,
     em_ses_det_valores text[] DEFAULT NULL,
@@ -62,6 +62,23 @@ BEGIN
         FROM tsga_persona_rol pro
         JOIN tadm_item_catalogo rol ON rol.itc_id = pro.pro_rol_id
         WHERE pro.pro_ent_id = en_padre_id
+        ORDER BY pro.pro_id;
+END
+$$;
+
+-- Los roles del ente en_padre_id, o el rol en_id.
+CREATE FUNCTION pkg_sga_persona_rol.prc_obt_persona_rols(
+    en_padre_id integer DEFAULT NULL,
+    en_id integer DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultados FOR
+        SELECT pro.pro_id, pro.pro_rol_id, rol.itc_nombre AS rol_name, pro.pro_version_registro
+        FROM tsga_persona_rol pro
+        JOIN tadm_item_catalogo rol ON rol.itc_id = pro.pro_rol_id
+        WHERE (en_id IS NULL OR pro.pro_id = en_id) AND (en_padre_id IS NULL OR pro.pro_ent_id = en_padre_id)
+          AND coalesce(en_id, en_padre_id) IS NOT NULL
         ORDER BY pro.pro_id;
 END
 $$;
