@@ -1,5 +1,6 @@
 -- PKG_SGA_REGISTRO_ACADEMICO: entradas del registro académico de un estudiante en un programa
--- (RegistroAcademicoDao de Evaluacion.DalAdo, detrás de IServicioRegistroAcademico).
+-- (RegistroAcademicoDao de Evaluacion.DalAdo, detrás de IServicioRegistroAcademico), y estados de un
+-- componente en el registro, los ítems de ESTAPROBCOE (EstadosComponenteRegistroAcademicoDao).
 CREATE SCHEMA IF NOT EXISTS pkg_sga_registro_academico;
 
 -- Las entradas del estudiante en_ent_id en el programa en_pra_id cuyo estado está en ec_estado
@@ -34,5 +35,23 @@ BEGIN
         ORDER BY coe.coe_nombre, rea.rea_id
         OFFSET coalesce(en_desde, 1) - 1
         LIMIT coalesce(en_hasta, sn_total_registros) - coalesce(en_desde, 1) + 1;
+END
+$$;
+
+-- Los estados (o el de código en_codigo); validoaprobacion 'S' para los que cuentan como aprobados.
+CREATE FUNCTION pkg_sga_registro_academico.prc_obt_estados_reg_acad(
+    en_codigo text DEFAULT NULL,
+    OUT sq_resultados refcursor)
+LANGUAGE plpgsql AS $$
+BEGIN
+    OPEN sq_resultados FOR
+        SELECT itc.itc_id AS etr_id, itc.itc_codigo AS etr_codigo, itc.itc_nombre AS etr_nombre,
+               itc.itc_descripcion AS etr_descripcion,
+               CASE WHEN itc.itc_codigo IN ('APROBADA', 'HOMOLOGADO', 'VALIDADO', 'REVALIDADO') THEN 'S' ELSE 'N' END
+                   AS validoaprobacion
+        FROM tadm_item_catalogo itc
+        JOIN tadm_catalogo cat ON cat.cat_id = itc.itc_cat_id
+        WHERE cat.cat_codigo = 'ESTAPROBCOE' AND (coalesce(en_codigo, '') = '' OR itc.itc_codigo = en_codigo)
+        ORDER BY itc.itc_nombre;
 END
 $$;

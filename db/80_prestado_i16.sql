@@ -7,7 +7,3 @@ CREATE TABLE IF NOT EXISTS tsga_organizacion (
 );
 INSERT INTO tsga_organizacion (org_nombre_comercial) VALUES ('Consejo de Educación Superior');
 
--- Del issue 12 (personas): el estudiante sembrado (cédula 1710034065), dueño de las entradas del
--- registro académico.
-INSERT INTO tsga_persona (per_primer_nombre, per_segundo_nombre, per_primer_apellido, per_segundo_apellido)
-VALUES ('Juan', 'Carlos', 'Pérez', 'López');
