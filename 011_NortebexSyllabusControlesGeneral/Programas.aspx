@@ -31,8 +31,9 @@
         <syl:wccBuscadorProgramaAcademicoOfertados ID="bavOfertados" runat="server" />
         <syl:wccBuscadorProgramaAcademicoOfertadoAvanzadoMatOnline ID="bavMatOnline" runat="server" />
         <syl:wccBusquedaAulaAvanzado ID="bavAula" runat="server" />
+        <syl:wccBuscadorBasicaEstudiante ID="besEstudiante" runat="server" Modo="Server" />
         <syl:wccBuscadorRegistroAcademicoSimple ID="braRegistro" runat="server"
-            ExtraParamFunctionJavaScriptClientEnteId="braRegistro_hddEnteId.getValue"
+            ExtraParamFunctionJavaScriptClientEnteId="besEstudiante_hddIdentificador.getValue"
             ExtraParamFunctionJavaScriptClientProgramaAcademicoId="bprPrograma_hddIdentificador.getValue" />
     </form>
 </body>

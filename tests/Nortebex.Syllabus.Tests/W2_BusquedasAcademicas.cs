@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.Configuration;
+using Newtonsoft.Json.Linq;
 using Npgsql;
 using Xunit;
 
@@ -81,10 +82,21 @@ namespace Nortebex.Syllabus.Tests
             });
             Assert.Contains("\"bcoComponente_txfCodigo\":\"COE001\"", respuesta);
 
+            // The picker's store sends what the page's student and program lookups hold once found.
+            string estudiante = navegador.Post("Programas.aspx", pagina, new NameValueCollection
+            {
+                { "__ExtNetEvent", "besEstudiante_btnBuscar:Click" },
+                { "TipoIdentificacionId", W1_BuscadoresPersona.Opcion(pagina, "besEstudiante_cbbIdentificacionTipos", "C&#233;dula") },
+                { "Identificacion", "1710034065" }
+            });
+            string programa = navegador.Post("Programas.aspx", pagina, new NameValueCollection
+            {
+                { "__ExtNetEvent", "bprPrograma_btnBuscar:Click" }, { "Codigo", "PROG001" }
+            });
             string entradas = Recargar("braRegistro", new NameValueCollection
             {
-                { "EnteId", Id("SELECT ent_id FROM tsga_persona WHERE per_primer_nombre = 'Juan' AND per_primer_apellido = 'Pérez'") },
-                { "ProgramaAcademicoId", Id("SELECT pra_id FROM tsga_programa_academico WHERE pra_codigo = 'PROG001'") }
+                { "EnteId", (string)JObject.Parse(estudiante)["values"]["besEstudiante_hddIdentificador"] },
+                { "ProgramaAcademicoId", (string)JObject.Parse(programa)["values"]["bprPrograma_hddIdentificador"] }
             });
             Assert.StartsWith("{\"total\":2,", entradas);
             Assert.Contains("\"ComponenteEducativoNombre\":\"Programación I\"", entradas);
