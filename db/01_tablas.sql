@@ -1080,3 +1080,24 @@ CREATE TABLE tsga_tre_subtipo (
     str_codigo text NOT NULL UNIQUE,
     str_nombre text NOT NULL
 );
+
+-- Propiedades dinámicas de las entidades (issue 12)
+-- Plantillas de las propiedades de una entidad (plp_codigo_entidad, p. ej. TSGA_ESTUDIANTE; el tipo
+-- de dato es un ítem de ATRTIPODAT) y sus valores para cada registro (prd_id_registro) de la entidad.
+CREATE TABLE tadm_plantilla_propiedad (
+    plp_id               serial PRIMARY KEY,
+    plp_nombre           text NOT NULL,
+    plp_tipo_dato        integer NOT NULL REFERENCES tadm_item_catalogo,
+    plp_codigo_entidad   text NOT NULL,
+    plp_valor_defecto    text,
+    plp_cod_catalogo     text,
+    plp_etiqueta         text,
+    plp_version_registro integer NOT NULL DEFAULT 1
+);
+CREATE TABLE tadm_propiedad_dinamica (
+    prd_id               serial PRIMARY KEY,
+    prd_plp_id           integer NOT NULL REFERENCES tadm_plantilla_propiedad,
+    prd_id_registro      integer NOT NULL,
+    prd_valor            text,
+    prd_version_registro integer NOT NULL DEFAULT 1
+);

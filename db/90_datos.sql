@@ -537,8 +537,7 @@ SELECT tab.tab_id, columna.nombre
 FROM (VALUES ('EST_ATRIBUTO_1'), ('EST_ATRIBUTO_2'), ('EST_ATRIBUTO_3')) AS columna (nombre)
 JOIN tadm_tabla tab ON tab.tab_nombre = 'TSGA_ESTUDIANTE';
 
--- Dos plantillas de propiedades dinámicas de los estudiantes, que muestra Ambitos.aspx (prestadas del
--- issue 12, con su tabla en 80_prestado_i15.sql, hasta que llegue su semilla).
+-- Dos plantillas de propiedades dinámicas de los estudiantes, que muestra Ambitos.aspx.
 INSERT INTO tadm_plantilla_propiedad (plp_nombre, plp_tipo_dato, plp_codigo_entidad, plp_etiqueta)
 SELECT plantilla.nombre, tip.itc_id, 'TSGA_ESTUDIANTE', plantilla.etiqueta
 FROM (VALUES ('COLEGIO_ORIGEN', 'TDTEXTO', 'Colegio de origen'),

@@ -241,7 +241,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
         /// <summary>
         /// Elimina la Propiedad Dinamica de la bdd
         /// </summary>
-        private void Child_DeleteSelf(IDinamico padre)
+        private void Child_DeleteSelf(int padre)
         {
             // The delete is keyed only by id; the parent argument is not used.
             using (var database = Csla.ApplicationContext.LocalContext["Database"] as Database)

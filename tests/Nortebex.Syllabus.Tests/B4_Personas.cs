@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
 using System.Linq;
+using Csla;
+using Nortebex.Syllabus.Framework.Csla.Base;
+using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Nucleo.BL;
 using Npgsql;
 using Xunit;
@@ -168,6 +171,85 @@ namespace Nortebex.Syllabus.Tests
                 conexion.Open();
                 Assert.Equal("NS", comando.ExecuteScalar());
             }
+        }
+
+        [Fact]
+        public void UnaPlantillaDinamicaYElValorDeUnRegistroSeGuardanLeenEditanYEliminan()
+        {
+            PlantillaPropiedadDinamica plantilla = PlantillaPropiedadDinamica.NewPlantillaPropiedadDinamica();
+            plantilla.CodigoEntidad = "TSGA_PERSONA";
+            plantilla.Nombre = "COLEGIO_" + Aleatorio.Next(1000000);
+            plantilla.Etiqueta = "COLEGIO DE ORIGEN";
+            plantilla.TipoValor = Item("TDTEXTO", "ATRTIPODAT");
+            plantilla.CodigoTipoValor = "TDTEXTO";
+            plantilla = PlantillaPropiedadDinamica.GetPlantillaPropiedadDinamica(plantilla.Save().Id);
+            plantilla.Etiqueta = "COLEGIO ANTERIOR";
+            plantilla = plantilla.Save();
+            PlantillaPropiedadDinamica leida = PlantillaPropiedadDinamicas.GetPlantillaPropiedadDinamicas("TSGA_PERSONA").GetItem(plantilla.Id);
+            Assert.Equal("COLEGIO ANTERIOR", leida.Etiqueta);
+            Assert.Equal("TDTEXTO", leida.CodigoTipoValor);
+
+            int personaId = EstudianteSembrado().Id;
+            RegistroDinamico registro = RegistroDinamico.Get(personaId);
+            PropiedadDinamica propiedad = PropiedadDinamica.NewPropiedadDinamica(plantilla);
+            propiedad.IdPlantilla = plantilla.Id;
+            propiedad.Valor = "COLEGIO MEJÍA";
+            registro.PropiedadesDinamicas.Add(propiedad);
+            registro.Save();
+            propiedad = RegistroDinamico.Get(personaId).PropiedadesDinamicas.Single(p => p.IdPlantilla == plantilla.Id);
+            Assert.Equal("COLEGIO MEJÍA", propiedad.Valor);
+
+            registro = RegistroDinamico.Get(personaId);
+            registro.PropiedadesDinamicas.Single(p => p.IdPlantilla == plantilla.Id).Valor = "COLEGIO MONTÚFAR";
+            registro.Save();
+            registro = RegistroDinamico.Get(personaId);
+            propiedad = registro.PropiedadesDinamicas.Single(p => p.IdPlantilla == plantilla.Id);
+            Assert.Equal("COLEGIO MONTÚFAR", propiedad.Valor);
+            registro.PropiedadesDinamicas.Remove(propiedad);
+            registro.Save();
+            Assert.DoesNotContain(RegistroDinamico.Get(personaId).PropiedadesDinamicas, p => p.IdPlantilla == plantilla.Id);
+
+            plantilla.Delete();
+            plantilla.Save();
+            Assert.Null(PlantillaPropiedadDinamicas.GetPlantillaPropiedadDinamicas("TSGA_PERSONA").GetItem(plantilla.Id));
+        }
+    }
+
+    /// <summary>
+    /// A record of an entity with dynamic properties, saving them as the entity's own save would:
+    /// the database in LocalContext, then its children with the record's id.
+    /// </summary>
+    [Serializable]
+    public class RegistroDinamico : SyEditableRootBase<RegistroDinamico>, IDinamico
+    {
+        private static readonly PropertyInfo<int> IdProperty = RegisterProperty<int>(c => c.Id, "Id");
+        private static readonly PropertyInfo<PropiedadDinamicas> PropiedadesProperty = RegisterProperty<PropiedadDinamicas>(c => c.PropiedadesDinamicas, "PropiedadesDinamicas");
+
+        public int Id
+        {
+            get { return GetProperty(IdProperty); }
+        }
+
+        public PropiedadDinamicas PropiedadesDinamicas
+        {
+            get { return GetProperty(PropiedadesProperty); }
+        }
+
+        public static RegistroDinamico Get(int id)
+        {
+            return DataPortal.Fetch<RegistroDinamico>(new SingleCriteria<RegistroDinamico, int>(id));
+        }
+
+        private void DataPortal_Fetch(SingleCriteria<RegistroDinamico, int> criteria)
+        {
+            LoadProperty(IdProperty, criteria.Value);
+            LoadProperty(PropiedadesProperty, PropiedadDinamicas.GetPropiedadDinamicas(this));
+        }
+
+        protected override void DataPortal_Update()
+        {
+            ApplicationContext.LocalContext["Database"] = DatabaseFactory.CreateDatabase();
+            FieldManager.UpdateChildren(ReadProperty(IdProperty));
         }
     }
 }

@@ -52,9 +52,7 @@ namespace Nortebex.Syllabus.CB.Estudios.DalAdo
         {
             _db.AddParameterWithValue(comando, "ec_plp_nombre",obj.Nombre);
             _db.AddParameterWithValue(comando, "en_plp_tipo",obj.TipoValor);
-            // ec_plp_codigo_tabla is filled from Nombre, so the table code sent is always the same
-            // as the name.
-            _db.AddParameterWithValue(comando, "ec_plp_codigo_tabla",obj.Nombre);
+            _db.AddParameterWithValue(comando, "ec_plp_codigo_tabla",obj.CodigoEntidad);
         }
         #endregion
 

@@ -65,9 +65,7 @@ namespace Nortebex.Syllabus.CB.Estudios.DalAdo
         {
 
             _db.AddParameterWithValue(comando, "prd_valor", obj.Valor);
-            // Under the parameter "plp_id" this sends the template's Nombre, not an id, and
-            // Plantilla must be non-null.
-            _db.AddParameterWithValue(comando, "plp_id", obj.Plantilla.Nombre);
+            _db.AddParameterWithValue(comando, "plp_id", obj.IdPlantilla);
 
 
         }
