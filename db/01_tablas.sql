@@ -328,7 +328,7 @@ CREATE TABLE tsga_expediente (
 
 -- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
 -- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
--- (país -> provincia -> cantón -> ciudad -> parroquia).
+-- (país -> provincia -> cantón -> parroquia; la ciudad, bajo el cantón).
 ALTER TABLE tadm_catalogo
     ADD COLUMN cat_editable      text NOT NULL DEFAULT 'S',
     ADD COLUMN cat_empresa       integer NOT NULL DEFAULT 1,

@@ -177,7 +177,7 @@ FROM (VALUES
     ('PROVINCIA', 'PAISES'),
     ('CANTON', 'PROVINCIA'),
     ('CIUDAD', 'CANTON'),
-    ('PARROQUIA', 'CIUDAD')) AS jerarquia (hijo, padre)
+    ('PARROQUIA', 'CANTON')) AS jerarquia (hijo, padre)
 JOIN tadm_catalogo padre ON padre.cat_codigo = jerarquia.padre
 WHERE hijo.cat_codigo = jerarquia.hijo;
 
@@ -331,9 +331,9 @@ FROM (VALUES
     ('CIUDAD', 'QUITO', 'CANTON', 'QUITO'), ('CIUDAD', 'SANGOLQUI', 'CANTON', 'RUMINAHUI'),
     ('CIUDAD', 'GUAYAQUIL', 'CANTON', 'GUAYAQUIL'), ('CIUDAD', 'CUENCA', 'CANTON', 'CUENCA'),
     ('CIUDAD', 'MEDELLIN', 'CANTON', 'MEDELLIN'),
-    ('PARROQUIA', 'INAQUITO', 'CIUDAD', 'QUITO'), ('PARROQUIA', 'CHAUPICRUZ', 'CIUDAD', 'QUITO'),
-    ('PARROQUIA', 'SANGOLQUI', 'CIUDAD', 'SANGOLQUI'), ('PARROQUIA', 'TARQUI', 'CIUDAD', 'GUAYAQUIL'),
-    ('PARROQUIA', 'ELSAGRARIO', 'CIUDAD', 'CUENCA')) AS lugar (catalogo, codigo, catalogo_padre, codigo_padre)
+    ('PARROQUIA', 'INAQUITO', 'CANTON', 'QUITO'), ('PARROQUIA', 'CHAUPICRUZ', 'CANTON', 'QUITO'),
+    ('PARROQUIA', 'SANGOLQUI', 'CANTON', 'RUMINAHUI'), ('PARROQUIA', 'TARQUI', 'CANTON', 'GUAYAQUIL'),
+    ('PARROQUIA', 'ELSAGRARIO', 'CANTON', 'CUENCA')) AS lugar (catalogo, codigo, catalogo_padre, codigo_padre)
 JOIN tadm_catalogo cat ON cat.cat_codigo = lugar.catalogo
 JOIN tadm_catalogo cpa ON cpa.cat_codigo = lugar.catalogo_padre
 JOIN tadm_item_catalogo padre ON padre.itc_cat_id = cpa.cat_id AND padre.itc_codigo = lugar.codigo_padre

@@ -33,7 +33,7 @@ namespace Nortebex.Syllabus.Tests
             { "ProvinciaLookup", () => new object[] { Item("ECU", "PAISES") } },
             { "CantonLookup", () => new object[] { Item("PICHINCHA", "PROVINCIA") } },
             { "CiudadLookup", () => new object[] { Item("QUITO", "CANTON") } },
-            { "ParroquiaLookup", () => new object[] { Item("QUITO", "CIUDAD") } },
+            { "ParroquiaLookup", () => new object[] { Item("QUITO", "CANTON") } },
             { "ProgramaAcademicoAreaFormacionLookup", () => new object[] { Item("TECNICA", "AREA") } },
             { "ProgramaAcademicoUnidadAcademicaLookup", () => new object[] { UnidadAcademicaLookup.GetNameValueList().First().Id } },
             { "ProgramaAcademicoOfertadoEntPacLookup", () => new object[] { ProgramaAcademicoCriteria.NewProgramaAcademicoCriteria() } }

@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -50,6 +51,13 @@ namespace Nortebex.Syllabus.Tests
             }));
             Assert.Contains("gdpDirecciones_stoProvincia.loadData(", (string)provincias["script"]);
             Assert.Contains("Pichincha", (string)provincias["script"]);
+
+            JObject parroquias = JObject.Parse(navegador.Post("Personas.aspx", pagina, new NameValueCollection
+            {
+                { "__ExtNetEvent", "gdpDirecciones_cbbCanton:Select" },
+                { "Id", Regex.Match(grillas, "\"CantonId\":(\\d+)").Groups[1].Value }
+            }));
+            Assert.Contains("Iñaquito", (string)parroquias["script"]);
         }
     }
 }
