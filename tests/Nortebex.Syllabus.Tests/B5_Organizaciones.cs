@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using Csla;
+using Nortebex.Syllabus.Framework.Exceptions;
 using Nortebex.Syllabus.ConfiguracionProceso.BL;
 using Nortebex.Syllabus.Nucleo.BL;
 using Xunit;
@@ -99,7 +101,7 @@ namespace Nortebex.Syllabus.Tests
             Assert.True(enUso.EstaUtilizado());
 
             enUso.Delete();
-            Assert.ThrowsAny<Exception>(() => enUso.Save());
+            Assert.IsType<EliminacionException>(Assert.Throws<DataPortalException>(() => enUso.Save()).BusinessException);
             Assert.NotNull(OrganizacionApoyo.Get(id));
         }
     }
