@@ -297,21 +297,12 @@ CREATE TABLE tsga_organizacion_interna (
     ori_nombre text NOT NULL
 );
 
--- Impedimentos de un ente (financieros o no) y vigencias de actividades que el proceso por lotes
--- marca como vigentes o no según la fecha del sistema.
+-- Impedimentos de un ente (financieros o no).
 CREATE TABLE tsga_impedimento (
     imp_id         serial PRIMARY KEY,
     imp_ent_id     integer NOT NULL,
     imp_financiero text NOT NULL DEFAULT 'S',
     imp_activo     text NOT NULL DEFAULT 'S'
-);
-
-CREATE TABLE tsga_act_vigencia (
-    avi_id           serial PRIMARY KEY,
-    avi_descripcion  text NOT NULL,
-    avi_fecha_inicio timestamp NOT NULL,
-    avi_fecha_fin    timestamp,
-    avi_vigente      text NOT NULL DEFAULT 'N'
 );
 
 -- Expediente de un estudiante en una variación de estructura curricular (ecv_id) y un centro, con

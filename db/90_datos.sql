@@ -458,11 +458,6 @@ SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE',
        'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
 FROM tsga_persona WHERE ent_identificacion = '1710034065';
 
--- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
-INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
-    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
-    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
-
 -- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
 -- de la validación automática (sedes y créditos) y un requisito de matrícula.
 INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES

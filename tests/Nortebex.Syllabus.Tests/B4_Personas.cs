@@ -159,13 +159,23 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void ElProcesoPorLotesMarcaLasVigenciasConLaFechaDelSistema()
         {
-            new SincronizacionVigenciaActividad().Ejecutar(new SincronizacionVigenciaParametro());
-
             string cadena = ConfigurationManager.ConnectionStrings["SyllabusBatch"].ConnectionString;
             using (var conexion = new NpgsqlConnection(cadena))
-            using (var comando = new NpgsqlCommand("SELECT string_agg(avi_vigente, '' ORDER BY avi_fecha_inicio) FROM tsga_act_vigencia", conexion))
             {
                 conexion.Open();
+                object calendario = new NpgsqlCommand("WITH cal AS (INSERT INTO tsga_calendarizacion (cal_codigo, cal_nombre, cal_ser_id, cal_pac_id) "
+                    + "SELECT 'B4', 'Vigencias', ser_id, (SELECT pac_id FROM tsga_periodo_academico WHERE pac_codigo = '2026-1') "
+                    + "FROM tsga_servicio WHERE ser_codigo = 'MATRICULA' RETURNING cal_id, cal_ser_id) "
+                    + "INSERT INTO tsga_cal_ase_configuracion (clc_cal_id, clc_ase_id, clc_fecha_desde, clc_fecha_hasta, clc_vigente) "
+                    + "SELECT cal_id, (SELECT min(ase_id) FROM tsga_ser_actividad WHERE ase_ser_id = cal_ser_id), desde, hasta, vigente "
+                    + "FROM cal, (VALUES (date '2019-01-01', date '2019-06-30', 'S'), (date '2020-01-01', date '2099-12-31', 'N')) "
+                    + "AS v (desde, hasta, vigente) RETURNING clc_cal_id", conexion).ExecuteScalar();
+
+                new SincronizacionVigenciaActividad().Ejecutar(new SincronizacionVigenciaParametro());
+
+                var comando = new NpgsqlCommand("SELECT string_agg(clc_vigente, '' ORDER BY clc_fecha_desde) "
+                    + "FROM tsga_cal_ase_configuracion WHERE clc_cal_id = @cal", conexion);
+                comando.Parameters.AddWithValue("cal", calendario);
                 Assert.Equal("NS", comando.ExecuteScalar());
             }
         }
