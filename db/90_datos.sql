@@ -177,7 +177,7 @@ FROM (VALUES
     ('PROVINCIA', 'PAISES'),
     ('CANTON', 'PROVINCIA'),
     ('CIUDAD', 'CANTON'),
-    ('PARROQUIA', 'CIUDAD')) AS jerarquia (hijo, padre)
+    ('PARROQUIA', 'CANTON')) AS jerarquia (hijo, padre)
 JOIN tadm_catalogo padre ON padre.cat_codigo = jerarquia.padre
 WHERE hijo.cat_codigo = jerarquia.hijo;
 
@@ -331,9 +331,9 @@ FROM (VALUES
     ('CIUDAD', 'QUITO', 'CANTON', 'QUITO'), ('CIUDAD', 'SANGOLQUI', 'CANTON', 'RUMINAHUI'),
     ('CIUDAD', 'GUAYAQUIL', 'CANTON', 'GUAYAQUIL'), ('CIUDAD', 'CUENCA', 'CANTON', 'CUENCA'),
     ('CIUDAD', 'MEDELLIN', 'CANTON', 'MEDELLIN'),
-    ('PARROQUIA', 'INAQUITO', 'CIUDAD', 'QUITO'), ('PARROQUIA', 'CHAUPICRUZ', 'CIUDAD', 'QUITO'),
-    ('PARROQUIA', 'SANGOLQUI', 'CIUDAD', 'SANGOLQUI'), ('PARROQUIA', 'TARQUI', 'CIUDAD', 'GUAYAQUIL'),
-    ('PARROQUIA', 'ELSAGRARIO', 'CIUDAD', 'CUENCA')) AS lugar (catalogo, codigo, catalogo_padre, codigo_padre)
+    ('PARROQUIA', 'INAQUITO', 'CANTON', 'QUITO'), ('PARROQUIA', 'CHAUPICRUZ', 'CANTON', 'QUITO'),
+    ('PARROQUIA', 'SANGOLQUI', 'CANTON', 'RUMINAHUI'), ('PARROQUIA', 'TARQUI', 'CANTON', 'GUAYAQUIL'),
+    ('PARROQUIA', 'ELSAGRARIO', 'CANTON', 'CUENCA')) AS lugar (catalogo, codigo, catalogo_padre, codigo_padre)
 JOIN tadm_catalogo cat ON cat.cat_codigo = lugar.catalogo
 JOIN tadm_catalogo cpa ON cpa.cat_codigo = lugar.catalogo_padre
 JOIN tadm_item_catalogo padre ON padre.itc_cat_id = cpa.cat_id AND padre.itc_codigo = lugar.codigo_padre
@@ -457,11 +457,6 @@ INSERT INTO tsga_informacion_laboral (inl_ent_id, inl_tipo_empleo, inl_nombre_em
 SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE', 'VENDEDOR', 'MARTA VEGA', '022345678', 0,
        'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
 FROM tsga_persona WHERE ent_identificacion = '1710034065';
-
--- Una vigencia en curso y otra vencida, que el proceso por lotes marca.
-INSERT INTO tsga_act_vigencia (avi_descripcion, avi_fecha_inicio, avi_fecha_fin, avi_vigente) VALUES
-    ('MATRÍCULA DEL PERÍODO EN CURSO', timestamp '2020-01-01', timestamp '2099-12-31', 'N'),
-    ('MATRÍCULA DE UN PERÍODO PASADO', timestamp '2019-01-01', timestamp '2019-06-30', 'S');
 
 -- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
 -- de la validación automática (sedes y créditos) y un requisito de matrícula.
