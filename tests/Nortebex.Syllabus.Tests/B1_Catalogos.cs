@@ -18,11 +18,6 @@ namespace Nortebex.Syllabus.Tests
     [Collection("Programa")]
     public class B1_Catalogos
     {
-        private static int Item(string codigo, string catalogo)
-        {
-            return GetIdItemCmd.Execute(codigo, catalogo);
-        }
-
         /// <summary>
         /// Arguments of the lookups whose factories all take one: the parent place, the area, the
         /// catalogue code. UsuarioLookup is left out: both of its fetches are empty by design.
@@ -30,11 +25,11 @@ namespace Nortebex.Syllabus.Tests
         private static readonly Dictionary<string, Func<object[]>> Argumentos = new Dictionary<string, Func<object[]>>
         {
             { "CatalogoLookup", () => new object[] { "GENERO" } },
-            { "ProvinciaLookup", () => new object[] { Item("ECU", "PAISES") } },
-            { "CantonLookup", () => new object[] { Item("PICHINCHA", "PROVINCIA") } },
-            { "CiudadLookup", () => new object[] { Item("QUITO", "CANTON") } },
-            { "ParroquiaLookup", () => new object[] { Item("QUITO", "CANTON") } },
-            { "ProgramaAcademicoAreaFormacionLookup", () => new object[] { Item("TECNICA", "AREA") } },
+            { "ProvinciaLookup", () => new object[] { B4_Personas.Item("ECU", "PAISES") } },
+            { "CantonLookup", () => new object[] { B4_Personas.Item("PICHINCHA", "PROVINCIA") } },
+            { "CiudadLookup", () => new object[] { B4_Personas.Item("QUITO", "CANTON") } },
+            { "ParroquiaLookup", () => new object[] { B4_Personas.Item("QUITO", "CANTON") } },
+            { "ProgramaAcademicoAreaFormacionLookup", () => new object[] { B4_Personas.Item("TECNICA", "AREA") } },
             { "ProgramaAcademicoUnidadAcademicaLookup", () => new object[] { UnidadAcademicaLookup.GetNameValueList().First().Id } },
             { "ProgramaAcademicoOfertadoEntPacLookup", () => new object[] { ProgramaAcademicoCriteria.NewProgramaAcademicoCriteria() } }
         };
@@ -97,7 +92,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void LosCantonesDeUnaProvinciaSonSusHijos()
         {
-            var cantones = CantonLookup.GetNameValueList(Item("PICHINCHA", "PROVINCIA"));
+            var cantones = CantonLookup.GetNameValueList(B4_Personas.Item("PICHINCHA", "PROVINCIA"));
             Assert.Equal(new[] { "Quito", "Rumiñahui" }, cantones.Select(c => c.Value).OrderBy(v => v));
 
             var jerarquia = SyLookupJerarquicoList.GetSyLookupJerarquico("CANTON");

@@ -15,11 +15,6 @@ namespace Nortebex.Syllabus.Tests
     [Collection("Programa")]
     public class B5_Organizaciones
     {
-        private static int Item(string codigo, string catalogo)
-        {
-            return GetIdItemCmd.Execute(codigo, catalogo);
-        }
-
         private static OrganizacionApoyo NuevaOrganizacion(string codigo)
         {
             OrganizacionApoyo organizacion = OrganizacionApoyo.New();
@@ -27,13 +22,13 @@ namespace Nortebex.Syllabus.Tests
             organizacion.OrganizacionNombre = "INSTITUTO " + codigo;
             organizacion.NombreComercial = "INSTITUTO " + codigo;
             organizacion.Descripcion = "Instituto de apoyo";
-            organizacion.TipoIdentificacionPrincipalId = Item("PAS", "IDENTPRINC");
+            organizacion.TipoIdentificacionPrincipalId = B4_Personas.Item("PAS", "IDENTPRINC");
             organizacion.IdentificacionPrincipal = codigo;
-            organizacion.NacionalidadId = Item("ECUATORIANA", "NACIONALID");
+            organizacion.NacionalidadId = B4_Personas.Item("ECUATORIANA", "NACIONALID");
 
             OrganizacionApoyoTipo tipo = OrganizacionApoyoTipo.New();
-            tipo.TipoOrganizacionId = Item("EDUCATIVA", "TIPOORG");
-            tipo.ClasificacionId = Item("COLEGIO", "TIPOORG");
+            tipo.TipoOrganizacionId = B4_Personas.Item("EDUCATIVA", "TIPOORG");
+            tipo.ClasificacionId = B4_Personas.Item("COLEGIO", "TIPOORG");
             organizacion.Tipos.Add(tipo);
 
             OrganizacionApoyoContacto contacto = OrganizacionApoyoContacto.New();
@@ -42,26 +37,26 @@ namespace Nortebex.Syllabus.Tests
             organizacion.Contactos.Add(contacto);
 
             OrganizacionApoyoDireccion direccion = OrganizacionApoyoDireccion.New();
-            direccion.TipoDireccionId = Item("TRABAJO", "TIPODIRECC");
+            direccion.TipoDireccionId = B4_Personas.Item("TRABAJO", "TIPODIRECC");
             direccion.CallePrincipal = "AV. PATRIA";
             direccion.Numero = "E4-41";
             direccion.CalleTransversal = "AMAZONAS";
             direccion.Referencia = "FRENTE AL PARQUE EL EJIDO";
             OrganizacionApoyoDireccionTelefono telefonoDireccion = OrganizacionApoyoDireccionTelefono.New();
-            telefonoDireccion.Operadora = Item("CNT", "OPERADORAS");
+            telefonoDireccion.Operadora = B4_Personas.Item("CNT", "OPERADORAS");
             telefonoDireccion.CodigoPais = 593;
             telefonoDireccion.CodigoLocal = "2";
             telefonoDireccion.Numero = 2223344;
-            telefonoDireccion.TelefonoTipo = Item("CONVENCIONAL", "TIPOTELEFO");
+            telefonoDireccion.TelefonoTipo = B4_Personas.Item("CONVENCIONAL", "TIPOTELEFO");
             direccion.Telefonos.Add(telefonoDireccion);
             organizacion.Direcciones.Add(direccion);
 
             OrganizacionApoyoTelefono telefono = OrganizacionApoyoTelefono.New();
-            telefono.Operadora = Item("CLARO", "OPERADORAS");
+            telefono.Operadora = B4_Personas.Item("CLARO", "OPERADORAS");
             telefono.CodigoPais = 593;
             telefono.CodigoLocal = "9";
             telefono.Numero = 99112233;
-            telefono.TelefonoTipo = Item("CELULAR", "TIPOTELEFO");
+            telefono.TelefonoTipo = B4_Personas.Item("CELULAR", "TIPOTELEFO");
             organizacion.Telefonos.Add(telefono);
             return organizacion;
         }
@@ -76,7 +71,7 @@ namespace Nortebex.Syllabus.Tests
 
             OrganizacionApoyo leida = OrganizacionApoyo.Get(organizacion.Id);
             Assert.Equal(codigo, leida.OrganizacionCodigo);
-            Assert.Equal(Item("EDUCATIVA", "TIPOORG"), Assert.Single(leida.Tipos).TipoOrganizacionId);
+            Assert.Equal(B4_Personas.Item("EDUCATIVA", "TIPOORG"), Assert.Single(leida.Tipos).TipoOrganizacionId);
             Assert.Equal("RECTORA", Assert.Single(leida.Contactos).Cargo);
             OrganizacionApoyoDireccion direccion = Assert.Single(leida.Direcciones);
             Assert.Equal("AV. PATRIA", direccion.CallePrincipal);

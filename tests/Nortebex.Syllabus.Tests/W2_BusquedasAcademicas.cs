@@ -1,7 +1,5 @@
 using System.Collections.Specialized;
-using System.Configuration;
 using Newtonsoft.Json.Linq;
-using Npgsql;
 using Xunit;
 
 namespace Nortebex.Syllabus.Tests
@@ -30,19 +28,6 @@ namespace Nortebex.Syllabus.Tests
             return navegador.Post("Programas.aspx", null, campos);
         }
 
-        /// <summary>
-        /// The ids that the hosting page would hold for the seeded student and PROG001.
-        /// </summary>
-        private static string Id(string consulta)
-        {
-            using (var conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["Syllabus"].ConnectionString))
-            using (var comando = new NpgsqlCommand(consulta, conexion))
-            {
-                conexion.Open();
-                return comando.ExecuteScalar().ToString();
-            }
-        }
-
         [Fact]
         public void LasBusquedasDevuelvenLosRegistrosSembradosConSuTotal()
         {
@@ -50,7 +35,7 @@ namespace Nortebex.Syllabus.Tests
             Assert.Contains("\"Codigo\":\"COE002\"", Recargar("bavComponentes"));
             Assert.StartsWith("{\"total\":0,", Recargar("bavComponentes", new NameValueCollection
             {
-                { "NivelAcademico", Id("SELECT nac_id FROM tsga_nivel_academico WHERE nac_codigo = 'PRE01'") }
+                { "NivelAcademico", W3_FichaPersona.Consultar("SELECT nac_id FROM tsga_nivel_academico WHERE nac_codigo = @p", "PRE01").ToString() }
             }));
             Assert.Contains("\"Codigo\":\"COE003\"", Recargar("bavSistemaEstudio"));
             string ofertados = Recargar("bavCoeOfertados");

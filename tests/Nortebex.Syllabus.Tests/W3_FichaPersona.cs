@@ -14,7 +14,7 @@ namespace Nortebex.Syllabus.Tests
     [Collection("Sitio")]
     public class W3_FichaPersona
     {
-        private static object Consultar(string sql, string parametro)
+        internal static object Consultar(string sql, string parametro)
         {
             using (var conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["Syllabus"].ConnectionString))
             using (var comando = new NpgsqlCommand(sql, conexion))
