@@ -71,6 +71,8 @@ namespace Nortebex.Syllabus.Tests
                 UseShellExecute = false
             };
             inicio.EnvironmentVariables["SYLLABUS_NO_BUILD"] = "1";
+            // The page tests start from the seeded database.
+            inicio.EnvironmentVariables["SYLLABUS_DB_RELOAD"] = "1";
             inicio.EnvironmentVariables["SYLLABUS_HTTP_PORT"] = Puerto;
             inicio.EnvironmentVariables["SYLLABUS_FCGI_PORT"] = "9091";
             using (var proceso = Process.Start(inicio))
