@@ -5,6 +5,7 @@ using System.IO;
 using System.Threading;
 using CommonServiceLocator;
 using Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier;
+using Nortebex.Syllabus.Nucleo.BL;
 using Xunit;
 
 namespace Nortebex.Syllabus.Tests
@@ -57,6 +58,30 @@ namespace Nortebex.Syllabus.Tests
 
                 Assert.False(cache.Contiene("S2.a"));
                 Assert.True(cache.Contiene("S2.b"));
+
+                // A catalogue item saved through its business object flushes the group Catalogos:
+                // the program's lookup reads the new name, and the notice evicts its key in the service.
+                const string clave = "CatalogoLookupDao_ItemInfo_Fetch_Criteria_TipoSedeLookup_LookupCriteria`1_TIPOSEDE_True";
+                TipoSedeLookup.GetTipoSedeLookup();
+                cache.Agregar(clave);
+                Catalogo catalogo = Catalogo.GetCatalogo("TIPOSEDE");
+                string nombre = catalogo.Items[0].Nombre;
+                catalogo.Items[0].Nombre = nombre + " S2";
+                catalogo = catalogo.Save();
+                try
+                {
+                    Assert.Contains(TipoSedeLookup.GetTipoSedeLookup(), i => i.Nombre == nombre + " S2");
+                    while (cache.Contiene(clave) && reloj.Elapsed.TotalSeconds < 40)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Assert.False(cache.Contiene(clave));
+                }
+                finally
+                {
+                    catalogo.Items[0].Nombre = nombre;
+                    catalogo.Save();
+                }
             }
             finally
             {
