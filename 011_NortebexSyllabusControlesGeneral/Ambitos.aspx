@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="Nortebex.Syllabus.Framework.Web.UI.SyPage" %>
+<%@ Import Namespace="System.Collections.Generic" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="Newtonsoft.Json.Linq" %>
 <%@ Import Namespace="Nortebex.Syllabus.ConfiguracionProceso.BL" %>
@@ -10,15 +11,21 @@
     // como lo arma getValuesDynamic) se guarda en una parametrización o entre las actividades del
     // calendario de la sesión.
     private ServicioActividadInfo actividad;
+    private List<ServicioActividadAmbitoInfo> ambitos;
 
     protected void Page_Load(object sender, EventArgs e)
     {
         actividad = ServicioActividadInfo.Get("VALAUTOMATICA");
+        ambitos = ServicioActividadAmbitoList.Get(actividad.Id).ToList();
         btnParametrizacion.DirectEvents.Click.Event += btnParametrizacion_Click;
         btnCalendario.DirectEvents.Click.Event += btnCalendario_Click;
+        foreach (Ext.Net.Button boton in new[] { btnParametrizacion, btnCalendario })
+        {
+            boton.DirectEvents.Click.ExtraParams.Add(new Ext.Net.Parameter("tareas",
+                ServicioActividadControlesUI.GetFnJsGetValuesDynamic(pnlAmbitos.ClientID), ParameterMode.Raw, true));
+        }
         string script = null;
-        foreach (Component control in ServicioActividadControlesUI.GetControlesActividad(ref script,
-            ServicioActividadAmbitoList.Get(actividad.Id).ToList(), pnlAmbitos.ClientID))
+        foreach (Component control in ServicioActividadControlesUI.GetControlesActividad(ref script, ambitos, pnlAmbitos.ClientID))
         {
             pnlAmbitos.Items.Add(control);
         }
@@ -28,27 +35,39 @@
         pnlPropiedades.Items.Add(propiedades.Contenedor);
     }
 
+    /// <summary>
+    /// Convierte los valores de getValuesDynamic ({ambitoId, valores, isValueArray, dataControl}) en las
+    /// tareas que lee CombinacionAmbitos, con los datos de cada ámbito de la actividad.
+    /// </summary>
     private CombinacionAmbitos Combinacion(DirectEventArgs e)
     {
-        return new CombinacionAmbitos(JArray.Parse(e.ExtraParams["tareas"]), Convert.ToDateTime(dtfInicio.Value),
+        var tareas = new JArray(JArray.Parse(e.ExtraParams["tareas"]).Select(valor =>
+        {
+            ServicioActividadAmbitoInfo ambito = ambitos.First(a => a.Id == (int)valor["ambitoId"]);
+            return new JObject { { "Id", ambito.Id }, { "VariableNegocioId", ambito.VariableNegocioId }, { "Codigo", ambito.Codigo },
+                { "Nombre", ambito.Nombre }, { "UserControlCodigo", ambito.UserControlCodigo }, { "valor", valor["dataControl"] } };
+        }));
+        return new CombinacionAmbitos(tareas, Convert.ToDateTime(dtfInicio.Value),
             Convert.ToDateTime(dtfFin.Value), actividad.Id, actividad.Nombre);
     }
 
     protected void btnParametrizacion_Click(object sender, DirectEventArgs e)
     {
+        CombinacionAmbitos combinacion = Combinacion(e);
         var parametrizacion = Parametrizacion.New();
         parametrizacion.ActividadServicioId = actividad.Id;
         parametrizacion.FechaDesde = Convert.ToDateTime(dtfInicio.Value);
         parametrizacion.FechaHasta = Convert.ToDateTime(dtfFin.Value);
-        parametrizacion = Combinacion(e).Setter(parametrizacion).actividad.Save();
+        parametrizacion = combinacion.Setter(parametrizacion).actividad.Save();
         X.Js.Call("Sy.showMsgInformativo", "Parametrización " + parametrizacion.Id);
     }
 
     protected void btnCalendario_Click(object sender, DirectEventArgs e)
     {
+        CombinacionAmbitos combinacion = Combinacion(e);
         var calendario = (Calendario)Session["calendario"] ?? Calendario.New();
         Session["calendario"] = calendario;
-        EventAddArgument resultado = Combinacion(e).Setter(calendario.Actividades);
+        EventAddArgument resultado = combinacion.Setter(calendario.Actividades);
         X.Js.Call("Sy.showMsgInformativo", resultado.Agregado ? "Actividades: " + calendario.Actividades.Count : resultado.Mensaje);
     }
 </script>

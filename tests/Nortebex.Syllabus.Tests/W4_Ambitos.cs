@@ -34,6 +34,26 @@ namespace Nortebex.Syllabus.Tests
             return (string)JObject.Parse(navegador.Post("Ambitos.aspx", pagina, campos))["script"];
         }
 
+        /// <summary>
+        /// The editors' values as pnlAmbitos.getValuesDynamic() sends them: the first campuses (as
+        /// many as cuantas) and the number 30.
+        /// </summary>
+        private static JArray Tareas(MatchCollection sedes, int cuantas)
+        {
+            var ambitos = ServicioActividadAmbitoList.Get(ServicioActividadInfo.Get("VALAUTOMATICA").Id);
+            var elegidas = new JArray(sedes.Cast<Match>().Take(cuantas).Select(m => new JObject
+            {
+                { "Id", int.Parse(m.Groups[1].Value) }, { "Codigo", "" }, { "Nombre", m.Groups[2].Value }
+            }));
+            return new JArray(ambitos.Select(a => new JObject
+            {
+                { "ambitoId", a.Id },
+                { "valores", a.Codigo == "SEDE" ? (JToken)new JArray(elegidas.Select(d => d["Id"])) : 30 },
+                { "isValueArray", a.Codigo == "SEDE" },
+                { "dataControl", a.Codigo == "SEDE" ? (JToken)elegidas : 30 }
+            }));
+        }
+
         [Fact]
         public void LosValoresElegidosSeGuardanEnUnaParametrizacionYEnElCalendario()
         {
@@ -45,16 +65,7 @@ namespace Nortebex.Syllabus.Tests
             Assert.Contains("id=\"_nuf_pnlAmbitos_1\"", pagina);
             Assert.Contains("Colegio de origen", pagina);
 
-            var ambitos = ServicioActividadAmbitoList.Get(ServicioActividadInfo.Get("VALAUTOMATICA").Id);
-            var tareas = new JArray(ambitos.Select(a => new JObject
-            {
-                { "Id", a.Id }, { "VariableNegocioId", a.VariableNegocioId }, { "Codigo", a.Codigo }, { "Nombre", a.Nombre },
-                { "UserControlCodigo", a.UserControlCodigo },
-                { "valor", a.Codigo == "SEDE"
-                    ? (JToken)new JArray(sedes.Cast<Match>().Take(2).Select(m => new JObject { { "Id", int.Parse(m.Groups[1].Value) }, { "Codigo", "" }, { "Nombre", m.Groups[2].Value } }))
-                    : "30" }
-            }));
-
+            JArray tareas = Tareas(sedes, 2);
             string guardada = Enviar(navegador, pagina, "btnParametrizacion", tareas);
             int id = int.Parse(Regex.Match(guardada, "Parametrización (\\d+)").Groups[1].Value);
             Parametrizacion parametrizacion = Parametrizacion.Get(id);
