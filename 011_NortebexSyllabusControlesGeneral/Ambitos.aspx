@@ -37,7 +37,8 @@
 
     /// <summary>
     /// Convierte los valores de getValuesDynamic ({ambitoId, valores, isValueArray, dataControl}) en las
-    /// tareas que lee CombinacionAmbitos, con los datos de cada ámbito de la actividad.
+    /// tareas que lee CombinacionAmbitos, con los datos de cada ámbito de la actividad; si falta un
+    /// valor muestra el error y devuelve null.
     /// </summary>
     private CombinacionAmbitos Combinacion(DirectEventArgs e)
     {
@@ -47,13 +48,23 @@
             return new JObject { { "Id", ambito.Id }, { "VariableNegocioId", ambito.VariableNegocioId }, { "Codigo", ambito.Codigo },
                 { "Nombre", ambito.Nombre }, { "UserControlCodigo", ambito.UserControlCodigo }, { "valor", valor["dataControl"] } };
         }));
-        return new CombinacionAmbitos(tareas, Convert.ToDateTime(dtfInicio.Value),
+        var combinacion = new CombinacionAmbitos(tareas, Convert.ToDateTime(dtfInicio.Value),
             Convert.ToDateTime(dtfFin.Value), actividad.Id, actividad.Nombre);
+        if (combinacion.HasLastError())
+        {
+            X.Js.Call("Sy.showMsgAlerta", combinacion.GetLastError());
+            return null;
+        }
+        return combinacion;
     }
 
     protected void btnParametrizacion_Click(object sender, DirectEventArgs e)
     {
         CombinacionAmbitos combinacion = Combinacion(e);
+        if (combinacion == null)
+        {
+            return;
+        }
         var parametrizacion = Parametrizacion.New();
         parametrizacion.ActividadServicioId = actividad.Id;
         parametrizacion.FechaDesde = Convert.ToDateTime(dtfInicio.Value);
@@ -65,6 +76,10 @@
     protected void btnCalendario_Click(object sender, DirectEventArgs e)
     {
         CombinacionAmbitos combinacion = Combinacion(e);
+        if (combinacion == null)
+        {
+            return;
+        }
         var calendario = (Calendario)Session["calendario"] ?? Calendario.New();
         Session["calendario"] = calendario;
         EventAddArgument resultado = combinacion.Setter(calendario.Actividades);

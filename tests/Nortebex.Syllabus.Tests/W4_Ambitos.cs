@@ -65,6 +65,13 @@ namespace Nortebex.Syllabus.Tests
             Assert.Contains("id=\"_nuf_pnlAmbitos_1\"", pagina);
             Assert.Contains("Colegio de origen", pagina);
 
+            object antes = W3_FichaPersona.Consultar("SELECT count(*) FROM tsga_parametrizacion WHERE pam_fecha_desde = @p::date", "2027-03-01");
+            foreach (string boton in new[] { "btnParametrizacion", "btnCalendario" })
+            {
+                Assert.Contains("No se ha seteado el valor, en: Sedes", Enviar(navegador, pagina, boton, Tareas(sedes, 0)));
+            }
+            Assert.Equal(antes, W3_FichaPersona.Consultar("SELECT count(*) FROM tsga_parametrizacion WHERE pam_fecha_desde = @p::date", "2027-03-01"));
+
             JArray tareas = Tareas(sedes, 2);
             string guardada = Enviar(navegador, pagina, "btnParametrizacion", tareas);
             int id = int.Parse(Regex.Match(guardada, "Parametrización (\\d+)").Groups[1].Value);
