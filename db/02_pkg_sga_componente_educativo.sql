@@ -38,8 +38,9 @@ END
 $$;
 
 -- Búsqueda paginada de componentes (ComponenteEducativoList, ComponenteModalidadList): ids en 0 o
--- nulos no filtran; código y nombre por contenido. Con en_mod_id cada fila es un componente en una
--- de sus modalidades (mod_id, mod_nombre); sin él, una fila por componente.
+-- nulos no filtran; código y nombre por contenido. Con ec_modalidades = 'S' cada fila es un componente
+-- en una de sus modalidades (mod_id, mod_nombre), la en_modalidad_id si llega; sin él, una fila por
+-- componente.
 CREATE FUNCTION pkg_sga_componente_educativo.prc_list_componente_educativos(
     en_area_formacion_id integer DEFAULT NULL,
     en_unidad_academica_id integer DEFAULT NULL,
@@ -48,6 +49,7 @@ CREATE FUNCTION pkg_sga_componente_educativo.prc_list_componente_educativos(
     ec_codigo text DEFAULT NULL,
     ec_nombre text DEFAULT NULL,
     ec_modalidades text DEFAULT NULL,
+    en_modalidad_id integer DEFAULT NULL,
     en_desde integer DEFAULT NULL,
     en_hasta integer DEFAULT NULL,
     OUT sn_total_registros integer,
@@ -67,6 +69,7 @@ BEGIN
       AND (coalesce(en_componente_tipo_id, 0) = 0 OR c.coe_tipo = en_componente_tipo_id)
       AND (coalesce(ec_codigo, '') = '' OR c.coe_codigo ILIKE '%' || ec_codigo || '%')
       AND (coalesce(ec_nombre, '') = '' OR c.coe_nombre ILIKE '%' || ec_nombre || '%')
+      AND (coalesce(en_modalidad_id, 0) = 0 OR m.mod_id = en_modalidad_id)
     ORDER BY c.coe_codigo, m.mod_nombre;
     SELECT count(*) INTO sn_total_registros FROM tmp_componentes;
     OPEN sq_resultados FOR

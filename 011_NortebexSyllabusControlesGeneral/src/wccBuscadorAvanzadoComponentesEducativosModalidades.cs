@@ -298,9 +298,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
  
             cbbTipo.Listeners.TriggerClick.Handler = "if (index == 0) { this.clearValue(); this.triggers[0].hide(); }";
           
-            // This combo is labelled and loaded as a modality, but its value goes into
-            // ComponenteTipoId and is sent as the "Tipo" parameter.
-            this.cbbTipo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteCriteria.ComponenteTipoId", ParameterMode.Value));
+            // This combo is labelled and loaded as a modality; its value goes into ModalidadId and
+            // is sent as the "Tipo" parameter.
+            this.cbbTipo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteCriteria.ModalidadId", ParameterMode.Value));
 
 
             // The code and name boxes share a single label on this composite; their own labels are
@@ -454,7 +454,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             Criteria.AreaFormacionId = areaFormacionId != 0 ? (int?)areaFormacionId : null;
             Criteria.UnidadAcademicaId = unidadAcademicaId != 0 ? (int?)unidadAcademicaId : null;
             Criteria.NivelAcademicoId = nivelAcademicoId != 0 ? (int?)nivelAcademicoId : null;
-            Criteria.ComponenteTipoId = tipo != 0 ? (int?)tipo : null;
+            Criteria.ModalidadId = tipo != 0 ? (int?)tipo : null;
             // Name and code pass through as sent and are not trimmed; any emptiness rules for them
             // are left to the criteria object.
             Criteria.Nombre = e.Parameters["Nombre"];

@@ -35,11 +35,11 @@ namespace Nortebex.Syllabus.ModuloComponenteEducativo.BL
             set { SetProperty(NivelAcademicoIdProperty, value); }
         }
 
-        private static readonly PropertyInfo<int?> ComponenteTipoIdProperty = RegisterProperty<int?>(p => p.ComponenteTipoId);
-        public int? ComponenteTipoId
+        private static readonly PropertyInfo<int?> ModalidadIdProperty = RegisterProperty<int?>(p => p.ModalidadId);
+        public int? ModalidadId
         {
-            get { return GetProperty(ComponenteTipoIdProperty); }
-            set { SetProperty(ComponenteTipoIdProperty, value); }
+            get { return GetProperty(ModalidadIdProperty); }
+            set { SetProperty(ModalidadIdProperty, value); }
         }
 
         private static readonly PropertyInfo<string> CodigoProperty = RegisterProperty<string>(p => p.Codigo);

@@ -24,7 +24,7 @@ namespace Nortebex.Syllabus.ModuloComponenteEducativo.DalAdo
             _db.AddParameterWithValue(comando, "en_area_formacion_id", criteria.AreaFormacionId);
             _db.AddParameterWithValue(comando, "en_unidad_academica_id", criteria.UnidadAcademicaId);
             _db.AddParameterWithValue(comando, "en_nivel_academico_id", criteria.NivelAcademicoId);
-            _db.AddParameterWithValue(comando, "en_componente_tipo_id", criteria.ComponenteTipoId);
+            _db.AddParameterWithValue(comando, "en_modalidad_id", criteria.ModalidadId);
             _db.AddParameterWithValue(comando, "ec_codigo", criteria.Codigo);
             _db.AddParameterWithValue(comando, "ec_nombre", criteria.Nombre);
             _db.AddParameterWithValue(comando, "ec_modalidades", "S");

@@ -37,6 +37,12 @@ namespace Nortebex.Syllabus.Tests
             {
                 { "NivelAcademico", W3_FichaPersona.Consultar("SELECT nac_id FROM tsga_nivel_academico WHERE nac_codigo = @p", "PRE01").ToString() }
             }));
+            string distancia = Recargar("bavModalidades", new NameValueCollection
+            {
+                { "Tipo", W3_FichaPersona.Consultar("SELECT mod_id FROM tsga_modalidad WHERE mod_nombre = @p", "A distancia").ToString() }
+            });
+            Assert.Contains("\"Codigo\":\"COE002\"", distancia);
+            Assert.DoesNotContain("\"Codigo\":\"COE001\"", distancia);
             Assert.Contains("\"Codigo\":\"COE003\"", Recargar("bavSistemaEstudio"));
             string ofertados = Recargar("bavCoeOfertados");
             Assert.StartsWith("{\"total\":1,", ofertados);
