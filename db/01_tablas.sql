@@ -753,6 +753,11 @@ CREATE TABLE tsga_eje_formacion (
     eje_version_registro integer NOT NULL DEFAULT 1
 );
 
+-- Los componentes y las entradas del registro académico que usan un eje lo referencian
+-- (PRC_OBT_EJE_CONSULTA cuenta esas referencias).
+ALTER TABLE tsga_componente_educativo ADD FOREIGN KEY (coe_eje_formacion) REFERENCES tsga_eje_formacion;
+ALTER TABLE tsga_registro_academico ADD FOREIGN KEY (rea_eje_formacion) REFERENCES tsga_eje_formacion;
+
 -- Servicios, sus actividades y los ámbitos (variables de negocio) de cada actividad.
 CREATE SEQUENCE ssga_servicio;
 CREATE TABLE tsga_servicio (

@@ -34,13 +34,15 @@ namespace Nortebex.Syllabus.Tests
 
             Assert.Contains(Mensajes.CodigoExiste, NuevoEje(codigo).BrokenRulesCollection);
 
-            NuevoEje(codigo + "B").Save();
+            EjeFormacion usado = NuevoEje(codigo + "B").Save();
             var criterio = EjeFormacionCriteria.NewEjeFormacionCriteria();
             criterio.Codigo = codigo;
             EjeFormacionList pagina = EjeFormacionList.GetEjeFormacionList(criterio, 0, 1);
             Assert.Equal(2, pagina.TotalResultSetCount);
             Assert.Equal("EJE RENOMBRADO", Assert.Single(pagina).Nombre);
             Assert.False(EjeFormacionCmd.Execute(eje.Id));
+            W3_FichaPersona.Consultar("UPDATE tsga_componente_educativo SET coe_eje_formacion = @p::integer WHERE coe_codigo = 'COE003'", usado.Id.ToString());
+            Assert.True(EjeFormacionCmd.Execute(usado.Id));
 
             EjeFormacion.DeleteEjeFormacion(eje.Id);
             Assert.Null(EjeFormacion.GetEjeFormacion(eje.Id));
