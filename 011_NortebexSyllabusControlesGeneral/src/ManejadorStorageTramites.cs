@@ -159,12 +159,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 httpPostedFile.InputStream.CopyTo(memStream);
 
                 // overwriteFile is true, so re-uploading a file with the same name replaces the
-                // temporary copy instead of failing. A file the storage rules refuse leaves
-                // IsUploadFile false.
-                if (!Storage.UploadFile(GetContainer(_solicitudTramite.Numero.ToString()), NombreArchivo, memStream, TipoContenido,
-                    overwriteFile: true).esValido)
+                // temporary copy instead of failing. A file the storage rules refuse throws with
+                // the storage's message, as an oversized file does.
+                ResultadoValidacion resultado = Storage.UploadFile(GetContainer(_solicitudTramite.Numero.ToString()), NombreArchivo, memStream, TipoContenido,
+                    overwriteFile: true);
+                if (!resultado.esValido)
                 {
-                    return;
+                    throw new Exception(resultado.Mensaje);
                 }
             }
 
