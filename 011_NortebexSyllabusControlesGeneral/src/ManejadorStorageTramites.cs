@@ -61,16 +61,16 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// <param name="networkAttached">Servicio de almacenamiento asociado</param>        
         private ManejadorStorageTramites(SolicitudTramite solicitudTramite, NetworkAttachedStorage networkAttached)
         {
-            // The file count and total byte size already attached to the request are fed into the
-            // rules, so the limits they report apply to what remains on top of the existing
-            // attachments.
+            // The file count of the request and the byte size of its saved attachments are fed
+            // into the rules; its new files are counted by the size of the temporary container
+            // that holds them, so each file counts once.
             TramiteAcademicoInfo tramiteAcademico = TramiteAcademicoInfo.Get(solicitudTramite.TramiteAcademicoId);
             //Seteo las reglas que va utilizar.
             _storageRulesTramites = new TramitesStorageRules(
                 tramiteAcademico.NumeroArchivos,
                 tramiteAcademico.TamanoArchivos,
                 solicitudTramite.SolicitudTramiteArchivos.Count,
-                solicitudTramite.SolicitudTramiteArchivos.Sum(sm => sm.LongitudContenido));
+                solicitudTramite.SolicitudTramiteArchivos.Where(whr => !whr.IsNew).Sum(sm => sm.LongitudContenido));
 
             //Enviando la regla al storage.
             Storage = networkAttached;

@@ -10,7 +10,8 @@ namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
     /// The attachments of the seeded procedure request on Tramites.aspx: uploaded into its temporary
-    /// container within the procedure's limits, applied to the permanent storage and downloaded.
+    /// container within the procedure's limits (a refused file answers its message), applied to the
+    /// permanent storage and downloaded.
     /// </summary>
     [Collection("Sitio")]
     public class F8_Tramites
@@ -54,18 +55,23 @@ namespace Nortebex.Syllabus.Tests
             var navegador = new Navegador();
             navegador.IniciarSesion();
             string nombre = "cedula-" + Guid.NewGuid().ToString("N") + ".pdf";
-            byte[] contenido = Encoding.ASCII.GetBytes("copia de la cedula 1710034065");
+            byte[] contenido = Encoding.ASCII.GetBytes("copia de la cedula 1710034065".PadRight(40000));
             string pagina = navegador.Get("Tramites.aspx?id=1");
             Assert.Contains("Limite: 3", pagina);
+            Assert.Contains("El tipo de archivo no está permitido", EnviarArchivo(navegador, pagina, "btnSubir:Click", "nota.txt", contenido));
 
-            string subida = EnviarArchivo(navegador, pagina, "btnSubir:Click", nombre, contenido);
-            Assert.Contains("Usado:" + contenido.Length + " bytes", subida);
+            // The two fit in the 100 KB only if the first, still in the temporary container, counts once.
+            EnviarArchivo(navegador, pagina, "btnSubir:Click", nombre, contenido);
+            Assert.Contains("Cargados:2", EnviarArchivo(navegador, pagina, "btnSubir:Click", "copia-" + nombre, contenido));
+            Assert.Contains("El fichero sobrepasa el espacio disponible para adjuntar archivos",
+                EnviarArchivo(navegador, pagina, "btnSubir:Click", "anexo.pdf", new byte[30000]));
             string grande = EnviarArchivo(navegador, pagina, "btnSubir:Click", "grande.pdf", new byte[102401]);
             Assert.Contains(string.Format(Mensajes.FileExcededUploadindSolicitudTramites, "grande.pdf", 102400), grande);
 
             string aplicada = EnviarArchivo(navegador, pagina, "btnAplicar:Click", "", new byte[0]);
             string enlace = "Tramites.aspx?archivo=" + nombre;
             Assert.Contains(enlace, aplicada);
+            Assert.Contains("Tramites.aspx?archivo=copia-" + nombre, aplicada);
 
             var descarga = (HttpWebRequest)WebRequest.Create(Sitio.Direccion(enlace));
             descarga.CookieContainer = navegador.Cookies;
