@@ -21,12 +21,12 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             var splited = body.Split('(');
             if (splited[0].Equals("value"))
                 return body.Split('.').Last();
-            // Value types are boxed into a Convert(...) node, so the trailing ")" is cut:
-            // "Convert(value(X).Edad)" gives "Edad".
+            // Value types are boxed into a Convert(...) node, so the trailing ")" is cut, and on
+            // Mono the target type after a comma: "Convert(value(X).Edad, Object)" gives "Edad".
             if (splited[0].Equals("Convert"))
             {
                 var camI = body.Split('.').Last();
-                return camI.Split(')').First();
+                return camI.Split(')', ',').First();
             }
             return body.Split('.').Last();
         }
