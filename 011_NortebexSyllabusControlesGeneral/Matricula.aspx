@@ -1,7 +1,9 @@
 <%@ Page Language="C#" Inherits="Nortebex.Syllabus.ControlesGenerales.Web.SySesPage" %>
 <%@ Import Namespace="System.Linq" %>
+<%@ Import Namespace="CommonServiceLocator" %>
 <%@ Import Namespace="Ext.Net" %>
 <%@ Import Namespace="Nortebex.Syllabus.ControlesGenerales.Web" %>
+<%@ Import Namespace="Nortebex.Syllabus.Evaluacion.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.Matricula.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.ModuloComponenteEducativo.BL" %>
 <%@ Import Namespace="Nortebex.Syllabus.ModuloOfertaAcademicaV2.BL" %>
@@ -16,6 +18,7 @@
         btnHorario.DirectEvents.Click.Event += btnHorario_Click;
         grdComponentes.ColumnModel.Columns.Add(new Column { DataIndex = "Codigo", Header = Textos.Codigo });
         grdComponentes.ColumnModel.Columns.Add(new Column { DataIndex = "Nombre", Header = Textos.ComponenteEducativo });
+        grdComponentes.ColumnModel.Columns.Add(new CheckColumn { DataIndex = "PuedeTomarEstudiante", Header = Textos.AsignaturasDisponibles });
         grdComponentesObligatorios.ColumnModel.Columns.Add(new Column { DataIndex = "ComponenteEducativoNombre", Header = Textos.ComponenteEducativo });
         var cmdMatricular = new GridCommand { CommandName = "Matricular" };
         grdComponentes.ColumnModel.Columns.Add(new CommandColumn { Commands = { cmdMatricular } });
@@ -35,8 +38,8 @@
     }
 
     // El potencial del estudiante: los componentes educativos de la unidad y el nivel académico de su
-    // programa, por nivel (filas) y por unidad académica (grupos de créditos); los bloqueados por
-    // impedimentos no se pueden tomar.
+    // programa, por nivel (filas) y por unidad académica (grupos de créditos); los aprobados en su
+    // registro académico cuentan en el avance, y ni ellos ni los bloqueados por impedimentos se pueden tomar.
     private static PotencialMallaMatriculacion Potencial(SolicitudMatricula solicitud)
     {
         var potencial = new PotencialMallaMatriculacion();
@@ -47,6 +50,14 @@
         var componentes = ComponenteEducativoList.Get(criterio, 0, 100).ToList();
         var niveles = componentes.Select(c => c.NivelAcademicoNombre).Distinct().OrderBy(n => n).ToList();
         var unidades = componentes.Select(c => c.UnidadAcademicaNombre).Distinct().OrderBy(u => u).ToList();
+        RegistroAcademicoCriteria registro = RegistroAcademicoCriteria.New();
+        registro.EnteId = solicitud.EnteId;
+        registro.ProgramaAcademicoId = solicitud.ProgramaAcademicoId;
+        registro.EstadoRegistroAcademicoCodigo = "APROBADA";
+        int totalRegistros;
+        var aprobados = ServiceLocator.Current.GetInstance<IServicioRegistroAcademico>().GetRegistroAcademicoList(registro, 0, 100, out totalRegistros)
+            .Select(r => r.ComponenteEducativoId).ToList();
+        int creditosPrograma = componentes.Sum(c => c.CreditosAcademicos);
         foreach (string nivel in niveles)
         {
             potencial.Niveles.Add(new PotencialMallaMatriculacionNiveles { Id = niveles.IndexOf(nivel) + 1, NombreRomano = new string('I', niveles.IndexOf(nivel) + 1) });
@@ -54,7 +65,10 @@
         foreach (string unidad in unidades)
         {
             int creditos = componentes.Where(c => c.UnidadAcademicaNombre == unidad).Sum(c => c.CreditosAcademicos);
-            potencial.DistribucionCreditos.Add(new PotencialMallaMatriculacionGrupos { Id = unidades.IndexOf(unidad) + 1, Codigo = unidad, Nombre = unidad, CreditosAcademico = creditos, Pendiente = creditos });
+            int creditosAprobados = componentes.Where(c => c.UnidadAcademicaNombre == unidad && aprobados.Contains(c.Id)).Sum(c => c.CreditosAcademicos);
+            // El avance de cada grupo es su parte del avance en el programa, que la fila de total suma.
+            potencial.DistribucionCreditos.Add(new PotencialMallaMatriculacionGrupos { Id = unidades.IndexOf(unidad) + 1, Codigo = unidad, Nombre = unidad, CreditosAcademico = creditos,
+                Aprobados = creditosAprobados, Pendiente = creditos - creditosAprobados, Avance = creditosPrograma == 0 ? 0 : Math.Round(creditosAprobados * 100m / creditosPrograma, 2) });
         }
         foreach (ComponenteEducativoInfo componente in componentes)
         {
@@ -70,7 +84,8 @@
                 VariacionGrupoSistemaEstudioId = grupo,
                 GrupoSistemaEstudioNombre = componente.UnidadAcademicaNombre,
                 DentroEstructuraCurricular = true,
-                PuedeTomarEstudiante = !solicitud.ComponentesConImpedimentos.Contains(componente.Id)
+                EstaAprobado = aprobados.Contains(componente.Id),
+                PuedeTomarEstudiante = !solicitud.ComponentesConImpedimentos.Contains(componente.Id) && !aprobados.Contains(componente.Id)
             });
         }
         return potencial;

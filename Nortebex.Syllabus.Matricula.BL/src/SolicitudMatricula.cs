@@ -15,6 +15,11 @@ namespace Nortebex.Syllabus.Matricula.BL
     public class SolicitudMatricula : SyEditableRootBase<SolicitudMatricula>
     {
         /// <summary>
+        /// Estudiante (ente) de la solicitud.
+        /// </summary>
+        public int EnteId { get; internal set; }
+
+        /// <summary>
         /// Programa académico de la solicitud.
         /// </summary>
         public int ProgramaAcademicoId { get; internal set; }

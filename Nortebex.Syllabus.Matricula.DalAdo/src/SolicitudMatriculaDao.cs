@@ -23,6 +23,7 @@ namespace Nortebex.Syllabus.Matricula.DalAdo
 
         private void LoadFields(SafeDataReader sdr, SolicitudMatricula obj)
         {
+            obj.EnteId = Convert.ToInt32(sdr.GetValue("smt_ent_id"));
             obj.ProgramaAcademicoId = Convert.ToInt32(sdr.GetValue("smt_pra_id"));
             obj.SistemaEstudio = SistemaEstudioSimpleInfo.GetSistemaEstudioSimpleInfo(Convert.ToInt32(sdr.GetValue("sie_id")));
             // The blocked components come as one comma-separated list of ids.

@@ -14,8 +14,8 @@ namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
     /// The enrolment screen's helpers: the curriculum grid laid out from a potential, the credit
-    /// progress with its total row, and on Matricula.aspx the seeded request's mandatory components
-    /// and the schedule tree of a parallel.
+    /// progress with its total row, and on Matricula.aspx the seeded request's approved credits,
+    /// mandatory components and the schedule tree of a parallel.
     /// </summary>
     [Collection("Sitio")]
     public class W5_Matricula
@@ -104,7 +104,9 @@ namespace Nortebex.Syllabus.Tests
             Assert.Contains("<td>COE001</td>", pagina);
             Assert.DoesNotContain("COE002", pagina);
             Assert.Contains("data-command=\"Matricular\" disabled=\"disabled\"", pagina);
-            Assert.Contains("<td>Total</td>", pagina);
+            // COE001 (4 credits) and COE003 (5), approved in PROG001, are all of its unit's credits.
+            Assert.Contains("<td>Facultad de Ingeniería</td><td>100</td><td>9</td><td>0</td>", pagina);
+            Assert.Contains("<td>Total</td><td>100</td><td>9</td><td>0</td>", pagina);
             string obligatorios = pagina.Substring(pagina.IndexOf("id=\"grdComponentesObligatorios\""));
             Assert.Contains("<td>Matemática básica</td>", obligatorios);
             Assert.DoesNotContain("Programación I", obligatorios);
