@@ -18,16 +18,18 @@ namespace Nortebex.Syllabus.Infrastructure.Mapping.Impl
         {
             JArray filas = string.IsNullOrWhiteSpace(json) ? new JArray() : JArray.Parse(json);
             PropertyInfo id = typeof(TItem).GetProperty(PropiedadId);
+            object sinId = id == null || !id.PropertyType.IsValueType ? null : System.Activator.CreateInstance(id.PropertyType);
             MethodInfo nuevo = typeof(TLista).GetMethod(metodoNuevo, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
             var conservados = new List<TItem>();
 
             foreach (JObject fila in filas)
             {
-                // Un elemento ya unido a otra fila no se reutiliza: las filas nuevas (Id 0) crean
-                // cada una su elemento.
+                // Un elemento ya unido a otra fila no se reutiliza, y una fila sin Id (o con el Id
+                // vacío, 0, de las filas nuevas) no se une a ninguno: crea el suyo. Los elementos se
+                // comparan por referencia, pues el Equals de un objeto nuevo es falso aun consigo.
                 JToken valorId = fila[PropiedadId];
                 object clave = id == null || valorId == null || valorId.Type == JTokenType.Null ? null : valorId.ToObject(id.PropertyType);
-                TItem item = lista.FirstOrDefault(i => clave != null && !conservados.Contains(i) && Equals(id.GetValue(i), clave));
+                TItem item = lista.FirstOrDefault(i => clave != null && !clave.Equals(sinId) && !conservados.Any(c => ReferenceEquals(c, i)) && Equals(id.GetValue(i), clave));
                 if (item == null)
                 {
                     item = (TItem)nuevo.Invoke(nuevo.IsStatic ? null : (object)lista, parametros);
@@ -37,9 +39,13 @@ namespace Nortebex.Syllabus.Infrastructure.Mapping.Impl
                 conservados.Add(item);
             }
 
-            foreach (TItem item in lista.Where(i => !conservados.Contains(i)).ToList())
+            // Por posición: Remove buscaría el elemento con Equals, que no halla uno nuevo.
+            for (int posicion = lista.Count - 1; posicion >= 0; posicion--)
             {
-                lista.Remove(item);
+                if (!conservados.Any(c => ReferenceEquals(c, lista[posicion])))
+                {
+                    lista.RemoveAt(posicion);
+                }
             }
         }
 
