@@ -62,7 +62,9 @@ namespace Nortebex.Syllabus.Infrastructure.Mapping.Impl
                 {
                     continue;
                 }
-                propiedad.SetValue(item, campo.Value.ToObject(propiedad.PropertyType), null);
+                // Un número opcional que la grilla deja vacío ('') llega como texto vacío: es nulo.
+                bool vacio = campo.Value.Type == JTokenType.String && (string)campo.Value == "" && System.Nullable.GetUnderlyingType(propiedad.PropertyType) != null;
+                propiedad.SetValue(item, vacio ? null : campo.Value.ToObject(propiedad.PropertyType), null);
             }
         }
     }
