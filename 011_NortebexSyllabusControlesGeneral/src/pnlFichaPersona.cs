@@ -426,18 +426,18 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                         {
                             // When several emails are PRINCIPAL, only the first one keeps the
                             // type; the other dirty ones are demoted.
-                            var idPrincipal = persona.Correos.Where(cor => cor.CorreoTipo == correoPrincipal.Id).First().Id;
-                            foreach (var personaCorreo in persona.Correos.Where(personaCorreo => personaCorreo.Id != idPrincipal && personaCorreo.IsDirty))
+                            var principal = persona.Correos.Where(cor => cor.CorreoTipo == correoPrincipal.Id).First();
+                            foreach (var personaCorreo in persona.Correos.Where(personaCorreo => !ReferenceEquals(personaCorreo, principal) && personaCorreo.IsDirty))
                             {
                                 personaCorreo.CorreoTipo = correoAlterno.Id;                                
                             }
                         }
                         else
                         {
-                            var primer = persona.Correos[0].Id;
+                            var primer = persona.Correos[0];
                             foreach (var personaCorreo in persona.Correos.Where(personaCorreo => personaCorreo.IsDirty))
                             {                                
-                                if (personaCorreo.Id == primer)
+                                if (ReferenceEquals(personaCorreo, primer))
                                 {
                                     personaCorreo.CorreoTipo = correoPrincipal.Id;
                                 }
