@@ -1,9 +1,14 @@
 <%@ Page Language="C#" Inherits="Nortebex.Syllabus.Framework.Web.UI.SyPage" %>
 <script runat="server">
-    // La ficha entrega el id de la persona guardada al mensaje de la página; el estudiante elegido
-    // muestra su formación, sus empleos y sus direcciones en las grillas.
+    // Cada carga de la página empieza una ficha nueva; la ficha entrega el id de la persona guardada
+    // al mensaje de la página; el estudiante elegido muestra su formación, sus empleos y sus
+    // direcciones en las grillas.
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!Ext.Net.X.IsAjaxRequest)
+        {
+            fpePersona.Reset(true);
+        }
         fpePersona.EventButtonSave += delegate(object origen, Nortebex.Syllabus.ControlesGenerales.Web.DelegadoButtonSaveArgs guardado)
         {
             Nortebex.Syllabus.Framework.Web.UI.ManejadorMensajesHelper.ShowMessage(Nortebex.Syllabus.Framework.TypeResult.Information, guardado.EnteId.ToString());
