@@ -32,6 +32,14 @@ namespace Nortebex.Syllabus.Tests
             });
         }
 
+        /// <summary>A client of the editors' handlers with the browser's sign-in cookie.</summary>
+        public static WebClient Cliente(Navegador navegador)
+        {
+            var cliente = new WebClient { Encoding = Encoding.UTF8 };
+            cliente.Headers[HttpRequestHeader.Cookie] = navegador.Cookies.GetCookieHeader(new System.Uri(Sitio.Direccion("")));
+            return cliente;
+        }
+
         [Fact]
         public void ElManejadorRechazaUnaPalabraAjenaYGuardarEscribeElDocumento()
         {
@@ -40,10 +48,11 @@ namespace Nortebex.Syllabus.Tests
             try
             {
                 var navegador = new Navegador();
+                navegador.IniciarSesion();
                 string pagina = navegador.Get("Reglas.aspx");
                 Assert.Contains("the modalidad of", pagina);
 
-                var cliente = new WebClient { Encoding = Encoding.UTF8 };
+                WebClient cliente = Cliente(navegador);
                 cliente.Headers["RequestType"] = "RequestTypeRefreshEditor";
                 string respuesta = cliente.UploadString(Sitio.Direccion("IlogRuleEditorHandler.ashx"),
                     Pedido(1, Regla, "if the color of reconocimiento is 1 then set the inicio of salida to 2012-01-01;"));

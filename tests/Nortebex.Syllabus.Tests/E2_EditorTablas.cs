@@ -35,12 +35,13 @@ namespace Nortebex.Syllabus.Tests
             try
             {
                 var navegador = new Navegador();
+                navegador.IniciarSesion();
                 string pagina = navegador.Get("Reglas.aspx");
                 string tabla = Regex.Match(pagina, "ArtifactGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
                 string sesion = Regex.Match(pagina, "SessionGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%([-0-9a-f]+)").Groups[1].Value;
 
                 // The table's zones, as the page's loader asks for them, hold the document's cells.
-                var cliente = new WebClient { Encoding = Encoding.UTF8 };
+                WebClient cliente = E1_EditorReglas.Cliente(navegador);
                 cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
                 Assert.Contains("2012-03-01", cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("InitInfo", "", "-1", tabla, sesion)));
 

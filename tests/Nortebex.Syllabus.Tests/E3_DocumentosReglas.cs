@@ -19,6 +19,7 @@ namespace Nortebex.Syllabus.Tests
             try
             {
                 var navegador = new Navegador();
+                navegador.IniciarSesion();
                 string pagina = navegador.Get("ReglasOffice.aspx");
                 Assert.Contains("the fin of", pagina);
 

@@ -15,9 +15,11 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void ElFlujoSeDibujaConSusTareas()
         {
-            string pagina = new Navegador().Get("Reglas.aspx");
+            var navegador = new Navegador();
+            navegador.IniciarSesion();
+            string pagina = navegador.Get("Reglas.aspx");
             string imagen = WebUtility.HtmlDecode(Regex.Match(pagina, "<img id=\"rfvFlujo\" src=\"/([^\"]+)\"").Groups[1].Value);
-            var cliente = new WebClient();
+            WebClient cliente = E1_EditorReglas.Cliente(navegador);
             byte[] datos = cliente.DownloadData(Sitio.Direccion(imagen));
             Assert.Equal("image/png", cliente.ResponseHeaders[HttpResponseHeader.ContentType]);
 

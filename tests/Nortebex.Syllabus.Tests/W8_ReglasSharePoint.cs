@@ -20,6 +20,7 @@ namespace Nortebex.Syllabus.Tests
             try
             {
                 var navegador = new Navegador();
+                navegador.IniciarSesion();
                 string pagina = navegador.Get("ReglasSharePoint.aspx");
                 Assert.Contains("<h1>ADMINISTRACIÓN REGLA NEGOCI</h1>", pagina);
                 Assert.Contains(">guardar</span>", pagina);
