@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web;
+using Nortebex.Syllabus.Framework.Common;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Web.UI;
 using Nortebex.Syllabus.Recursos.Web;
@@ -21,11 +22,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// <param name="e"></param>
         protected override void OnInit(EventArgs e)
         {
+            // A forms cookie whose web session is gone (timeout, restart, sign-out) has no flag:
+            // the user is signed out and sent to the login page, as the list pages do.
+            SessionGuard.AgainstNullSession("sesioncreada");
             try
             {
                 bool sesion = false;
-                // A missing flag, or one that does not parse, leaves sesion false, and then no
-                // role work is done.
+                // A flag that does not parse leaves sesion false, and then no role work is done.
                 if (HttpContext.Current.Session["sesioncreada"] != null) bool.TryParse(HttpContext.Current.Session["sesioncreada"].ToString(), out sesion);
 
             if (Request.IsAuthenticated && sesion)
