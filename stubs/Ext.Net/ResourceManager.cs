@@ -22,7 +22,8 @@ namespace Ext.Net
     /// {"success":..,"script":"..","values":{ClientID:valor}} con los scripts encolados y los valores
     /// que el servidor dejó en los campos distintos de los enviados.</item>
     /// <item>Petición con __ExtNetStore=ClientID del store (y start, limit, sort, dir y otros
-    /// parámetros): invoca RefreshData y responde {"total":N,"data":[...]}.</item>
+    /// parámetros): invoca RefreshData y responde {"total":N,"data":[...]}, o
+    /// {"success":false,"errorMessage":".."} si el manejador falla.</item>
     /// </list>
     /// </summary>
     public class ResourceManager : XControl
@@ -211,11 +212,19 @@ namespace Ext.Net
             }
 
             var argumentos = new StoreRefreshDataEventArgs(start, limit, peticion["sort"] ?? "", dir, parametros);
-            store.DispararRefresco(argumentos);
-
             var respuesta = new Dictionary<string, object>();
-            respuesta["total"] = argumentos.Total >= 0 ? argumentos.Total : store.Registros.Count;
-            respuesta["data"] = store.Registros;
+            try
+            {
+                store.DispararRefresco(argumentos);
+                respuesta["total"] = argumentos.Total >= 0 ? argumentos.Total : store.Registros.Count;
+                respuesta["data"] = store.Registros;
+            }
+            catch (Exception ex)
+            {
+                // Como el evento directo fallido: la respuesta lleva el mensaje, no una página de error.
+                respuesta["success"] = false;
+                respuesta["errorMessage"] = ex.Message;
+            }
             HttpResponse salida = Context.Response;
             salida.Clear();
             salida.ContentType = "application/json";
