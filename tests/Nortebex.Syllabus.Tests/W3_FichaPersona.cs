@@ -32,7 +32,7 @@ namespace Nortebex.Syllabus.Tests
         }
 
         [Fact]
-        public void UnaCedulaMalaSeMarcaYLaFichaGuardaUnaPersonaConSuDireccionTelefonoYCorreo()
+        public void UnaCedulaMalaSeMarcaYLaFichaGuardaPersonasConSusDireccionesTelefonosYCorreos()
         {
             var navegador = new Navegador();
             navegador.IniciarSesion();
@@ -45,7 +45,6 @@ namespace Nortebex.Syllabus.Tests
             }));
             Assert.Contains("fpePersona_pnlFichaBasica_txfCedula.markInvalid(\"Identificación inválida.\")", (string)chequeo["script"]);
 
-            string cedula = B4_Personas.CedulaNueva();
             var nombres = new NameValueCollection
             {
                 { "PrimerNombre", "Lucía" }, { "SegundoNombre", "Inés" }, { "ApellidoPaterno", "Cevallos" }, { "ApellidoMaterno", "Paz" }
@@ -53,37 +52,55 @@ namespace Nortebex.Syllabus.Tests
             var previo = new NameValueCollection(nombres) { { "__ExtNetEvent", "fpePersona_btnPreAceptar:Click" } };
             Assert.Contains("fpePersona.successpre(", (string)JObject.Parse(navegador.Post("Personas.aspx", pagina, previo))["script"]);
 
-            var ficha = new NameValueCollection(nombres)
+            // The rows as the grids make them: new addresses with the grid's temporary ids (-1, -2),
+            // new phones and e-mails with the field default Id 0, the e-mails with no type.
+            var direccion = new JObject
             {
-                { "__ExtNetEvent", "fpePersona_btnAceptar:Click" },
-                { "TipoIdentificacion", Item("IDENTPRINC", "CED") }, { "Identificacion", cedula },
-                { "Nacionalidad", Item("NACIONALID", "ECUATORIANA") }, { "Genero", Item("GENERO", "F") },
-                { "TipoSangre", Item("TIPOSANGRE", "OPOS") }, { "Discapacidad", Item("DISCAPAC", "NINGUNA") },
-                { "NumeroCarnet", "" }, { "PorcentajeDiscapacidad", "0" }, { "FechaNacimiento", "\"2001-07-21T00:00:00\"" },
-                { "Direcciones", new JArray(new JObject
-                    {
-                        { "Tipo", Item("TIPODIRECC", "DOMICILIO") }, { "PaisId", Item("PAISES", "ECU") },
-                        { "ProvinciaId", Item("PROVINCIA", "PICHINCHA") }, { "CantonId", Item("CANTON", "QUITO") },
-                        { "ParroquiaId", Item("PARROQUIA", "INAQUITO") }, { "ZonaResidenciaId", Item("ZONARESIDE", "URBANA") },
-                        { "Barrio", "BELLAVISTA" }, { "CallePrincipal", "AV. ELOY ALFARO" }, { "NumeroCasa", "N32-150" },
-                        { "Referencia", "EDIFICIO AZUL" }
-                    }).ToString() },
-                { "Telefonos", new JArray(new JObject
-                    {
-                        { "Tipo", Item("TIPOTELEFO", "CELULAR") }, { "Operadora", Item("OPERADORAS", "CLARO") },
-                        { "CodigoPais", "593" }, { "CodigoArea", "9" }, { "Numero", "98765432" }
-                    }).ToString() },
-                { "Correos", new JArray(new JObject { { "CorreoElectronico", "lucia.cevallos@correo.ec" } }).ToString() }
+                { "Id", -1 }, { "Tipo", Item("TIPODIRECC", "DOMICILIO") }, { "PaisId", Item("PAISES", "ECU") },
+                { "ProvinciaId", Item("PROVINCIA", "PICHINCHA") }, { "CantonId", Item("CANTON", "QUITO") },
+                { "ParroquiaId", Item("PARROQUIA", "INAQUITO") }, { "ZonaResidenciaId", Item("ZONARESIDE", "URBANA") },
+                { "Barrio", "BELLAVISTA" }, { "CallePrincipal", "AV. ELOY ALFARO" }, { "NumeroCasa", "N32-150" },
+                { "Referencia", "EDIFICIO AZUL" }
             };
-            JObject guardado = JObject.Parse(navegador.Post("Personas.aspx", pagina, ficha));
-            Assert.True((bool)guardado["success"], (string)guardado["errorMessage"]);
+            var trabajo = (JObject)direccion.DeepClone();
+            trabajo["Id"] = -2;
+            trabajo["Barrio"] = "LA FLORESTA";
+            var telefono = new JObject
+            {
+                { "Id", 0 }, { "Tipo", Item("TIPOTELEFO", "CELULAR") }, { "Operadora", Item("OPERADORAS", "CLARO") },
+                { "CodigoPais", "593" }, { "CodigoArea", "9" }, { "Numero", "98765432" }, { "Extension", "" }
+            };
+            var otro = (JObject)telefono.DeepClone();
+            otro["Numero"] = "91234567";
+            var correos = new JArray(new JObject { { "Id", 0 }, { "CorreoElectronico", "lucia.cevallos@correo.ec" }, { "CorreoTipo", null } },
+                new JObject { { "Id", 0 }, { "CorreoElectronico", "lucia.paz@correo.ec" }, { "CorreoTipo", null } });
 
-            object id = Consultar("SELECT ent_id FROM tsga_persona WHERE ent_identificacion = @p", cedula);
-            Assert.Contains("\"" + id + "\"", (string)guardado["script"]);
-            Assert.Equal("1/1/1/1", Consultar("SELECT count(DISTINCT per.ent_id) || '/' || count(DISTINCT dir_id) || '/' "
-                + "|| count(DISTINCT tel_id) || '/' || count(DISTINCT cel_id) FROM tsga_persona per "
-                + "JOIN tsga_direccion ON dir_ent_id = per.ent_id JOIN tsga_telefono ON tel_ent_id = per.ent_id "
-                + "JOIN tsga_correo_electronico ON cel_ent_id = per.ent_id WHERE per.ent_identificacion = @p", cedula));
+            // Two people, each after a load of the page: each load starts a new record.
+            for (int vez = 0; vez < 2; vez++)
+            {
+                pagina = navegador.Get("Personas.aspx");
+                string cedula = B4_Personas.CedulaNueva();
+                var ficha = new NameValueCollection(nombres)
+                {
+                    { "__ExtNetEvent", "fpePersona_btnAceptar:Click" },
+                    { "TipoIdentificacion", Item("IDENTPRINC", "CED") }, { "Identificacion", cedula },
+                    { "Nacionalidad", Item("NACIONALID", "ECUATORIANA") }, { "Genero", Item("GENERO", "F") },
+                    { "TipoSangre", Item("TIPOSANGRE", "OPOS") }, { "Discapacidad", Item("DISCAPAC", "NINGUNA") },
+                    { "NumeroCarnet", "" }, { "PorcentajeDiscapacidad", "0" }, { "FechaNacimiento", "\"2001-07-21T00:00:00\"" },
+                    { "Direcciones", new JArray(direccion, trabajo).ToString() }, { "Telefonos", new JArray(telefono, otro).ToString() },
+                    { "Correos", correos.ToString() }
+                };
+                JObject guardado = JObject.Parse(navegador.Post("Personas.aspx", pagina, ficha));
+                Assert.True((bool)guardado["success"], (string)guardado["errorMessage"]);
+
+                object id = Consultar("SELECT ent_id FROM tsga_persona WHERE ent_identificacion = @p", cedula);
+                Assert.Contains("\"" + id + "\"", (string)guardado["script"]);
+                Assert.Equal("BELLAVISTA,LA FLORESTA/98765432,91234567/lucia.cevallos@correo.ec PRINCIPAL,lucia.paz@correo.ec CALTERNO",
+                    Consultar("SELECT (SELECT string_agg(dir_barrio, ',' ORDER BY dir_id) FROM tsga_direccion WHERE dir_ent_id = ent_id) || '/' "
+                    + "|| (SELECT string_agg(tel_numero_usuario, ',' ORDER BY tel_id) FROM tsga_telefono WHERE tel_ent_id = ent_id) || '/' "
+                    + "|| (SELECT string_agg(cel_mail || ' ' || itc_codigo, ',' ORDER BY cel_id) FROM tsga_correo_electronico "
+                    + "JOIN tadm_item_catalogo ON itc_id = cel_tipo WHERE cel_ent_id = ent_id) FROM tsga_persona WHERE ent_identificacion = @p", cedula));
+            }
         }
     }
 }
