@@ -59,6 +59,27 @@ namespace Nortebex.Syllabus.Tests
         }
 
         [Fact]
+        public void SinCookieOSinSesionWebLasPaginasLlevanAlIngreso()
+        {
+            var anonimo = new Navegador();
+            foreach (string pagina in new[] { "Personas.aspx", "Reglas.aspx" })
+            {
+                anonimo.Get(pagina);
+                Assert.Equal(302, anonimo.Estado);
+                Assert.Contains("/Login.aspx", anonimo.Ubicacion);
+            }
+
+            // A valid forms cookie without the web session it was issued with.
+            var navegador = new Navegador();
+            navegador.IniciarSesion();
+            var sinSesion = new Navegador();
+            sinSesion.Cookies.Add(navegador.Cookies.GetCookies(new System.Uri(Sitio.Direccion("")))[".MONOAUTH"]);
+            sinSesion.Get("PrincipalSes.aspx");
+            Assert.Equal(302, sinSesion.Estado);
+            Assert.Contains("/Login.aspx", sinSesion.Ubicacion);
+        }
+
+        [Fact]
         public void UnRechazoMuestraSuMensajeYNoEmiteLaCookie()
         {
             var navegador = new Navegador();

@@ -12,8 +12,9 @@ using Xunit;
 namespace Nortebex.Syllabus.Tests
 {
     /// <summary>
-    /// The page bases on the started site (Edificios.aspx, a list page): paged store refresh, a row
-    /// action, the permission check; and the typed session store.
+    /// The page bases on the started site (Edificios.aspx, a list page): paged store refresh (a
+    /// failed one answers its message), a row action, the permission check; and the typed session
+    /// store.
     /// </summary>
     [Collection("Sitio")]
     public class W7_Paginas
@@ -49,6 +50,8 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal("application/json", navegador.ContenidoTipo);
             Assert.StartsWith("{\"total\":1,\"data\":[{\"Id\":", datos);
             Assert.Contains("\"Nombre\":\"EDIFICIO CENTRAL\"", datos);
+            Assert.Equal("{\"success\":false,\"errorMessage\":\"TipoSede no válido.\"}",
+                navegador.Get("Edificios.aspx?__ExtNetStore=stoEdificios&start=0&limit=10"));
 
             string id = Regex.Match(datos, "\"Id\":(\\d+)").Groups[1].Value;
             string respuesta = navegador.Post("Edificios.aspx", pagina, new NameValueCollection
