@@ -30,9 +30,11 @@ namespace Nortebex.Syllabus.Tests
 
             // The site's rule editor knows the name through the same converter, and its log goes on.
             string bitacora = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "logs", "syllabus.log");
-            new Navegador().Get("Reglas.aspx");
+            var navegador = new Navegador();
+            navegador.IniciarSesion();
+            navegador.Get("Reglas.aspx");
             long inicio = new FileInfo(bitacora).Length;
-            var cliente = new WebClient { Encoding = Encoding.UTF8 };
+            WebClient cliente = E1_EditorReglas.Cliente(navegador);
             cliente.Headers["RequestType"] = "RequestTypeRefreshEditor";
             string respuesta = cliente.UploadString(Sitio.Direccion("IlogRuleEditorHandler.ashx"),
                 E1_EditorReglas.Pedido(1, E1_EditorReglas.Regla, "if the modalidad of reconocimiento is Presencial then set the inicio of salida to 2012-01-01;"));
