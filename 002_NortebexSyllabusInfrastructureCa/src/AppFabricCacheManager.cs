@@ -37,6 +37,12 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.AppFabric
 
         public void Add(string key, object data, string group = null, int expirationTime = 0)
         {
+            if (group == null)
+            {
+                _cache.Put(key, data);
+                return;
+            }
+
             AppFabricApi.CreateGroup(_cache, group);
 
             if (expirationTime == 0)
@@ -51,12 +57,18 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.AppFabric
 
         public void Remove(string key, string group = null)
         {
+            if (group == null)
+            {
+                _cache.Remove(key);
+                return;
+            }
+
             _cache.Remove(key, group);
         }
 
         public bool Contains(string key, string group = null)
         {
-            var item = _cache.Get(key, group);
+            var item = group == null ? _cache.Get(key) : _cache.Get(key, group);
 
             // The item is fetched in full, so checking a large item costs a full read.
             return item != null;
@@ -76,7 +88,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.AppFabric
 
         public object GetData(string key, string group = null)
         {
-            return _cache.Get(key, group);
+            return group == null ? _cache.Get(key) : _cache.Get(key, group);
         }
 
         public long GetTotalOfItems(string group = null)
