@@ -446,7 +446,7 @@ namespace ILOG.Rules.Web.Blx.WebForms
                 if (input == null)
                 {
                     // Use an empty server-side data source.
-                    input = new IlrBRLDefaultParserInput(ruleText, CultureInfo.CurrentCulture, brlDef);
+                    input = new IlrBRLDefaultParserInput(ruleText, locale, brlDef);
                 }
 
                 if (categories != null)
