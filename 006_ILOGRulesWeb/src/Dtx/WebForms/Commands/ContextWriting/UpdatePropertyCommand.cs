@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Web.UI;
 using ILOG.Rules.ComponentModel;
@@ -78,11 +79,11 @@ namespace ILOG.Rules.Web.Dtx.WebForms.Commands.ContextWriting
                     }
 
                     // The new value is parsed in the document's culture, whereas the old value was
-                    // saved invariantly.
+                    // saved invariantly and is parsed invariantly on undo.
                     descriptor.SetValue(deploymentDescriptor, 
                         descriptor.Converter.ConvertFrom(
                         propertyGrid.GetContext(deploymentDescriptor, descriptor),
-                        context.Document.Culture, value));
+                        undo ? CultureInfo.InvariantCulture : context.Document.Culture, value));
                 }
                 catch (Exception)
                 {
