@@ -109,7 +109,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms
         {
             var response = base.Update(page);
             response.RuleEditorParams = _ruleEditorParams != null ? Utilities.SerializeJson(_ruleEditorParams, dtContext.Encoding) : null;
-            response.ToolBarEnabled = true;
+            response.ToolBarEnabled = !dtContext.PreConditionsReadOnly;
             // The editor HTML is the same as the panel content built by the base.
             response.RuleEditorHtml = response.PanelContent;
             return response;
