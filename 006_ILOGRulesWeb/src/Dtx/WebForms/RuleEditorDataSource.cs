@@ -248,6 +248,9 @@ namespace ILOG.Rules.Web.Dtx.WebForms {
                             _context.Document.ConditionDefinitions.Count];
                     }
 
+                    if (definition.ExpressionDefinition == null) {
+                        return;
+                    }
                     expressionDef =
                       definition.ExpressionDefinition.BrlExpressionDefinition;
 
