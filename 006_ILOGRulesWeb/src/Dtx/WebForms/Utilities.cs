@@ -412,9 +412,9 @@ namespace ILOG.Rules.Web.Dtx.WebForms
 
         public static RuleEditorClientInputParameters RenderRuleEditor(HtmlTextWriter writer, Page page, RuleEditorDataSource dataSource)
         {
-            // The random suffix keeps the id of each embedded editor apart within a page. It does
-            // not guarantee that two ids differ.
-            string guid = "embeddedRuleEditor" + new Random().Next();
+            // The random suffix keeps the id of each embedded editor apart within a page. It is
+            // drawn afresh for every call.
+            string guid = "embeddedRuleEditor" + Guid.NewGuid().ToString("N");
             RuleEditor updateForm = new RuleEditor(page, guid, dataSource);
             CultureInfo culture = dataSource.DTContext.Document.Culture;
             // In RuleView mode no parser or prediction handlers are attached.

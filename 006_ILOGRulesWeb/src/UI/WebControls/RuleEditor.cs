@@ -1585,7 +1585,7 @@ namespace ILOG.Rules.Web.UI.WebControls
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
-			string componentClientSideIdentifier = "editor" + (new Random()).Next();
+			string componentClientSideIdentifier = "editor" + Guid.NewGuid().ToString("N");
 			if (page != null && this._readOnlyRule != null)
 			{				
 				DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(RuleEditorClientInputParameters));
