@@ -23,6 +23,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms
 	[KnownType(typeof(List<string>))]
 	[KnownType(typeof(StatusBarData))]
 	[KnownType(typeof(PanelData))]
+	[KnownType(typeof(FormatValueUpdate))]
 	internal class UpdateResponse : BaseResponse
 	{
 		/// <summary>
