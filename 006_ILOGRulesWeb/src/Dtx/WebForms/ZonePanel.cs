@@ -132,7 +132,7 @@ namespace ILOG.Rules.Web.Dtx.WebForms
     {
       ZoneModelInitResponse resp = base.Init(page);
       resp.IsPanel = true;
-      resp.PanelCollapse = false;
+      resp.PanelCollapse = IsCollapse;
       resp.PanelTitle = Title;
       resp.PanelTitleId = TitleId;
       resp.PanelContentId = ContentId;
