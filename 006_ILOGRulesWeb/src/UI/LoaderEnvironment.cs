@@ -55,6 +55,8 @@ namespace ILOG.Rules.Web.UI
     private bool _hasLock;
     private RuleParser _ruleParser;
     private readonly KeyGenerator _generator;
+    [ThreadStatic]
+    private static LoaderEnvironment _parserRequester;
 
     public RuleParser GetRuleParser(CultureInfo ci, String definition)
     {
@@ -71,10 +73,12 @@ namespace ILOG.Rules.Web.UI
         var cache = RuleParserCache.DefaultCache;
         // The handler is attached only around GetAndLock so a cache miss builds the parser with
         // this environment's models and culture.
+        _parserRequester = this;
         cache.NewRuleParser += NewRuleParser;
         ruleParser = cache.GetAndLock(_parserKey, out _lockHandle);
         ruleParser.VariableProvider = new RuleSetParameterVariableProvider(_ruleModel);
         cache.NewRuleParser -= NewRuleParser;
+        _parserRequester = null;
         // The lock must be given back through ReleaseParser, or the cached parser stays locked.
         _hasLock = true;
       }
@@ -96,7 +100,12 @@ namespace ILOG.Rules.Web.UI
 
     void NewRuleParser(Object sender, NewRuleParserEventArgs e)
     {
-      e.RuleParser = CreateParser();
+      // Other environments' handlers may be attached at the same time; only the one that asked
+      // on this thread builds the parser.
+      if (_parserRequester == this)
+      {
+        e.RuleParser = CreateParser();
+      }
     }
 
     RuleParser CreateParser()
