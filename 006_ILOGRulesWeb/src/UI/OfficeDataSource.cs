@@ -604,6 +604,7 @@ namespace ILOG.Rules.Web.UI
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     finally
                     {
@@ -710,9 +711,12 @@ namespace ILOG.Rules.Web.UI
                         return result;
                     }
                 }
-                // This line throws when no document could be loaded, because Document is then
+                // Returns null when no document could be loaded, because Document is then
                 // null.
-                string schemaDescriptors = this.Document.UserSchemasDescriptor;
+                RuleArtifactDocument doc = this.Document;
+                if (doc == null)
+                    return null;
+                string schemaDescriptors = doc.UserSchemasDescriptor;
                 if (schemaDescriptors != null && schemaDescriptors.Length > 0)
                 {
                     XmlDocument XmlSchemasDescriptor = new XmlDocument();
