@@ -44,6 +44,8 @@ namespace Nortebex.Syllabus.Tests
                 WebClient cliente = E1_EditorReglas.Cliente(navegador);
                 cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";
                 Assert.Contains("2012-03-01", cliente.UploadString(Sitio.Direccion("IlogDTEditorHandler.ashx"), Pedido("InitInfo", "", "-1", tabla, sesion)));
+                // A plain postback of the page draws the table again.
+                Assert.Contains("ArtifactGuid%ILR_DT_DQ%%ILR_DT_2P%%ILR_DT_DQ%%ILR_DT_ACO%" + tabla, navegador.Post("Reglas.aspx", pagina, new NameValueCollection()));
 
                 // The second row's action cell (row 1, column 1 across the grid), as the client sends it.
                 cliente.Headers[HttpRequestHeader.ContentType] = "text/plain; charset=utf-8";

@@ -290,6 +290,7 @@ namespace ILOG.Rules.Web.UI.WebControls
         {
             DataView dv = data as DataView;
             RuleDataSource ds = RetrieveDataSource() as RuleDataSource;
+            Guid boundGuid = Guid.Empty;
 
             // Get the ArtifactId from data source
             if (dv != null && ds != null)
@@ -312,6 +313,7 @@ namespace ILOG.Rules.Web.UI.WebControls
                             _boundToDecisionTable = true;
                         }
                         _cx.CreateSession(Guid.NewGuid());
+                        boundGuid = guid;
                         if (_table == null)
                         {
                             _table = new TopLevelTable(_cx);
@@ -337,7 +339,7 @@ namespace ILOG.Rules.Web.UI.WebControls
                 JsIncludes.RegisterDtScripts(Page);
             }
 
-            return Guid.Empty;
+            return boundGuid;
         }
 
         protected override void OnLoad(EventArgs e)
