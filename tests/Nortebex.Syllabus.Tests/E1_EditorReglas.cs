@@ -60,6 +60,8 @@ namespace Nortebex.Syllabus.Tests
                 Assert.Contains("&#39;color&#39; no pertenece al vocabulario", respuesta);
 
                 string texto = "if the modalidad of reconocimiento is 2 then set the inicio of salida to 2013-01-01;";
+                // A save posted with an empty guid writes nothing, and the answer says so.
+                Assert.DoesNotContain("save successful", Guardar(navegador, "Reglas.aspx", pagina, System.Guid.Empty.ToString(), texto));
                 Assert.Contains("save successful", Guardar(navegador, "Reglas.aspx", pagina, Regla, texto));
                 Assert.Contains(texto, File.ReadAllText(documento));
             }

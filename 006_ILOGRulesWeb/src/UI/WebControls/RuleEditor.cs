@@ -1247,10 +1247,10 @@ namespace ILOG.Rules.Web.UI.WebControls
 					#region Regex replacement to split spans
 
 					// Strips the ilogtooltip attribute from each span, keeping the other
-					// attributes and the inner text. The greedy groups mean one pass may remove
-					// only part of the attributes, so the loop repeats until no span with
-					// ilogtooltip remains; tooltips reach the client separately through Tooltips.
-					string patternSpan = "<span(.*)ilogtooltip=\"(.*)\"([^<]*)>([^<]*)</span>";
+					// attributes and the inner text. The groups stay within a single span tag,
+					// and the loop repeats until no span with ilogtooltip remains; tooltips
+					// reach the client separately through Tooltips.
+					string patternSpan = "<span([^>]*?)ilogtooltip=\"([^\"]*)\"([^>]*)>([^<]*)</span>";
 					Regex myRegexpSpan = new Regex(patternSpan);
 					while (myRegexpSpan.IsMatch(tmpText))
 					{
@@ -1832,7 +1832,12 @@ namespace ILOG.Rules.Web.UI.WebControls
 					{
 						ruleBody.ReplaceChild(ruleDocument.CreateCDataSection(callbackRequestSaveRule.RuleText),
 							ruleBody.ChildNodes[0]);
+						this._saveRuleElementSucceeded = false;
 						this.SaveRuleElement(documentElement);
+						if (!this._saveRuleElementSucceeded)
+						{
+							throw new Exception("rule element could not be updated");
+						}
 						updateSucceeded = true;
 					}
 					else
@@ -2029,10 +2034,13 @@ namespace ILOG.Rules.Web.UI.WebControls
 			}
 		}
 
+		private bool _saveRuleElementSucceeded;
+
 		private bool SaveRuleElementUpdate(int affectedRecords, Exception ex)
 		{
 			// The update counts as successful only when exactly one record was affected.
 			bool retVal = affectedRecords == 1;
+			this._saveRuleElementSucceeded = retVal;
 			return retVal;
 		}
 		#endregion
