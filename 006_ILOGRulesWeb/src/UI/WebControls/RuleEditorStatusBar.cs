@@ -129,7 +129,11 @@ namespace ILOG.Rules.Web.UI.WebControls
             statusBarJsInitializer += " if( " + this.EditorClientSideIdentifier + " && " 
                 + this.EditorClientSideIdentifier + ".canPerformInit === true ) { \n";
 
+            // Each bar hands an editor that is not its own to the registration defined before it.
+            statusBarJsInitializer += "var " + this._editorReference + "_sbRegistrarAnterior = Ilog.Utilities.RegisterStatusBar; \n";
             statusBarJsInitializer += "Ilog.Utilities.RegisterStatusBar = function(editorRef){ \n";
+            statusBarJsInitializer += "if( editorRef !== " + this._editorReference + " ){ if( " + this._editorReference
+                + "_sbRegistrarAnterior ){ " + this._editorReference + "_sbRegistrarAnterior(editorRef); } return; } \n";
             // The first argument is the state shown: 0 ok, 1 request pending, 2 timeout, 3 error;
             // refresh and completion events share these codes.
             statusBarJsInitializer += "editorRef.on('RefreshDoneSuccessfully', function(e){ try{ Ilog.Utilities.UpdateStatusBar(0, '" 
@@ -158,9 +162,9 @@ namespace ILOG.Rules.Web.UI.WebControls
             statusBarJsInitializer += " }; ";
             statusBarJsInitializer += " } \n";
             statusBarJsInitializer += "</script>\n";
-            // The fixed key means only the first status bar on a page registers this script; later
-            // editors reuse the handlers defined here.
-            p.ClientScript.RegisterStartupScript(this.GetType(), "StatusBar", statusBarJsInitializer);
+            // The key includes the editor reference so each status bar on a page registers its own
+            // script, with handlers bound to its own panels.
+            p.ClientScript.RegisterStartupScript(this.GetType(), "StatusBar#" + this._editorReference, statusBarJsInitializer);
 
             StringBuilder expandableListInitializer = new StringBuilder("<script type=\"text/javascript\">");
             string strExpandable = "false";
