@@ -123,9 +123,10 @@ namespace ILOG.Rules.Web.UI.WebControls
             // Outside a page a throwaway Page is used so ClientScript can still be reached; the
             // script registered on it is never emitted.
             Page p = (this.Page != null ? this.Page : new Page());
+            this.EnsureChildControls();
 
             // Runs at startup so the client editor object already exists; _toolbarPanel comes from
-            // CreateChildControls, so Render assumes child controls were created.
+            // CreateChildControls, so child controls are ensured first.
             string scriptForId = "<script type=\"text/javascript\"> "
                 + this.RuleEditorClientSideIdentifier + ".ToolbarContainerID = '" + this._toolbarPanel.ClientID + "'; </script>";
             // The key includes ClientID so several editors on one page each register their own
