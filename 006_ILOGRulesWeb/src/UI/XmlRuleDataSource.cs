@@ -468,8 +468,16 @@ namespace ILOG.Rules.Web.UI
                 }
                 document.Load(stream);
             }
-            catch (Exception)
+            catch (ArgumentNullException)
             {
+            }
+            catch (XmlException)
+            {
+                // An empty file is treated as an empty document; a malformed one stops the save.
+                if (stream.Length > 0)
+                {
+                    throw;
+                }
             }
             finally
             {
@@ -531,7 +539,7 @@ namespace ILOG.Rules.Web.UI
                                 else if (artifactType.IsA(RuleArtifactType.BrlRule))
                                 {
                                     // A rule needs a Rules root in the rule language namespace. It
-                                    // is created when the file was empty or could not be loaded.
+                                    // is created when the file was empty or no path was set.
                                     if (document.DocumentElement == null)
                                     {
                                         XmlElement rootElement =
@@ -591,6 +599,7 @@ namespace ILOG.Rules.Web.UI
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
