@@ -147,12 +147,12 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #region inicio
 
         /// <summary>
-        /// Only new objects can be equal, and they match on the same number or the same name. Two
-        /// saved objects are never equal, even to themselves.
+        /// Only new objects can be equal to another instance, and they match on the same number or
+        /// the same name. Any object is equal to itself.
         /// </summary>
         public override bool Equals(EdificioAula other)
         {
-            return IsNew && 
+            return ReferenceEquals(this, other) || IsNew && 
                 (this.AulaNumero == other.AulaNumero || this.Nombre == other.Nombre);
         }
 

@@ -64,7 +64,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #region Metodos
         public override bool Equals(OrganizacionApoyoContacto other)
         {
-            return false;
+            return ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()

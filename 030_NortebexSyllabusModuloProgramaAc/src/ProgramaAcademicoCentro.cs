@@ -61,8 +61,8 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 
         public override bool Equals(ProgramaAcademicoCentro other)
         {
-            // Always false; duplicate detection relies on CanAdd comparing CentroId.
-            return false;
+            // Equal only to itself; duplicate detection relies on CanAdd comparing CentroId.
+            return ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()

@@ -86,11 +86,11 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
         #region Métodos de Negocio Base
 
         /// <summary>
-        /// Always false; duplicate detection relies on CanAdd comparing number and organization.
+        /// Equal only to itself; duplicate detection relies on CanAdd comparing number and organization.
         /// </summary>
         public override bool Equals(ProgramaAcademicoResolucion other)
         {
-            return false;
+            return ReferenceEquals(this, other);
         }
         public override int GetHashCode()
         {

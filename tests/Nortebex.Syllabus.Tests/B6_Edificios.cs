@@ -71,6 +71,11 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal(2, leido.VersionRegistro);
             Assert.Equal(2, Edificio.GetEdificio(edificio.Id).Aulas.Count);
 
+            // A saved classroom is found in its building's list and removed with the next save.
+            Assert.True(leido.Aulas.Remove(leido.Aulas.Single(a => a.Nombre == "AULA DOS")));
+            leido = leido.Save();
+            Assert.Equal("AULA UNO", Assert.Single(Edificio.GetEdificio(edificio.Id).Aulas).Nombre);
+
             var criterio = EdificioCriteria.New();
             criterio.Nombre = nombre + " NORTE";
             criterio.TipoSede = modelo.TipoSedeId;
