@@ -41,12 +41,12 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #endregion
 
         /// <summary>
-        /// Only a new item can equal another, and only when the gender matches, so two unsaved
-        /// entries for one gender count as duplicates while saved rows never match each other.
+        /// Any item equals itself; otherwise only new items compare equal, and only when the gender
+        /// matches, so two unsaved entries for one gender count as duplicates.
         /// </summary>
         public override bool Equals(RequisitoGenero other)
         {
-            return this.IsNew && GeneroId == other.GeneroId;
+            return ReferenceEquals(this, other) || (this.IsNew && other.IsNew && GeneroId == other.GeneroId);
         }
 
         /// <summary>
