@@ -88,9 +88,10 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
     }
 
     /// <summary>
-    /// Not marked Serializable while ActividadCriterio is and holds a list of these, so serializing
-    /// a criterion that contains entries would require this type to be serializable as well.
+    /// Marked Serializable because ActividadCriterio is and holds a list of these, so serializing
+    /// a criterion that contains entries requires this type to be serializable as well.
     /// </summary>
+    [Serializable]
     public class ContextoCriteria
     {
         #region Atributos
