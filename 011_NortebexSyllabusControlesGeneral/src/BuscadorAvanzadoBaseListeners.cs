@@ -44,7 +44,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         [NotifyParentProperty(true)]
         [TypeConverterAttribute(typeof(ExpandableObjectConverter)), PersistenceMode(PersistenceMode.InnerProperty)]
-        [ConfigOption("AfterAccept", typeof(ListenerJsonConverter))]
+        [ConfigOption("NuevoClick", typeof(ListenerJsonConverter))]
         [ListenerArgument(0, "records", typeof(wccBuscadorAvanzadoBase), "this")]
         [Description("Se ejecuta luego de haber hecho clic en el boton nuevo")]
         public virtual ComponentListener NuevoClick
