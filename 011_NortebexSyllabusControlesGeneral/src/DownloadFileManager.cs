@@ -64,9 +64,10 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 resultado.esValido = (i >= blockBound);
                 resultado.Mensaje = resultado.esValido ? string.Empty : Mensajes.NoTransferCompletoBloques;
 
-                // End stops the rest of the request, so code placed after it in a caller may never
-                // run.
-                response.End(); // Finalizar transmisión de archivo.
+                // Completing the request skips the rest of the pipeline without aborting the thread,
+                // so the result still reaches the caller; further output is suppressed.
+                response.SuppressContent = true;
+                HttpContext.Current.ApplicationInstance.CompleteRequest(); // Finalizar transmisión de archivo.
 
                 return resultado;
             }
