@@ -243,17 +243,17 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             txfCodigo.HideLabel = true;
             txfCodigo.EmptyText = Nortebex.Syllabus.Recursos.Web.Textos.Codigo;
             txfCodigo.Width = 100;
-            // PropiedadObjeto ties the field to ComponenteEducativoCriteria.Codigo. The
+            // PropiedadObjeto ties the field to ComponenteEducativoCriteriaV2.Codigo. The
             // validations generated from the criteria type in ClienteConfiguracionInicial can then
             // be linked to this field.
-            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Codigo", ParameterMode.Value));
+            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteriaV2.Codigo", ParameterMode.Value));
 
             txfNombre.HideLabel = true;
             txfNombre.EmptyText = Nortebex.Syllabus.Recursos.Web.Textos.Nombre;
             // A 100 px code box plus a 305 px name box sit together in one composite row that
             // spans the full width.
             txfNombre.Width = 305;
-            txfNombre.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Nombre", ParameterMode.Value));
+            txfNombre.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteriaV2.Nombre", ParameterMode.Value));
 
 
             cfdCodigoNombre.Items.Add(txfCodigo);
@@ -405,7 +405,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteConfiguracionInicial(Nortebex.Syllabus.Framework.Web.UI.ManejadorValidaciones manejadorValidaciones)
         {
-            GenerarValidaciones.GenerarValidaciones(typeof(ComponenteEducativoCriteriaV2));
+            manejadorValidaciones.GenerarValidaciones(typeof(ComponenteEducativoCriteriaV2));
             // A title set from markup is kept. The resource title is used only when none is given.
             this.Title = String.IsNullOrEmpty(Title) ? Nortebex.Syllabus.Recursos.Web.Titulos.ComponentesEducativos : Title;
             this.TitleGridResultados = String.IsNullOrEmpty(TitleGridResultados) ? Nortebex.Syllabus.Recursos.Web.Titulos.ResultadosBusqueda : TitleGridResultados;

@@ -532,7 +532,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteConfiguracionInicial(ManejadorValidaciones manejadorValidaciones)
         {
-            this.GenerarValidaciones.GenerarValidaciones(typeof(ComponenteEducativoCriteria));
+            manejadorValidaciones.GenerarValidaciones(typeof(ComponenteEducativoCriteria));
             this.Title = string.IsNullOrEmpty(this.Title) ? Nortebex.Syllabus.Recursos.Web.Titulos.ComponentesEducativos : this.Title;
             this.TitleGridResultados = string.IsNullOrEmpty(this.TitleGridResultados) ? Recursos.Web.Titulos.ResultadosBusqueda : this.TitleGridResultados;
             // A Title assigned by the page is always kept. The configuration-specific title

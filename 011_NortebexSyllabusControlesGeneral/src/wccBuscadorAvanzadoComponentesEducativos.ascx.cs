@@ -486,7 +486,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             
             // Rules are built from CoeReconocimientoCriteria, the same type whose IsValid decides
             // whether a search runs.
-            GenerarValidaciones.GenerarValidaciones(typeof(CoeReconocimientoCriteria));
+            manejadorValidaciones.GenerarValidaciones(typeof(CoeReconocimientoCriteria));
 
             // A title set by the page is kept; only an empty title gets a default.
             Title = string.IsNullOrEmpty(Title) ? Titulos.ComponentesEducativos : Title;

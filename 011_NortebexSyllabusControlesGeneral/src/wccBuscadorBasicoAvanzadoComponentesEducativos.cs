@@ -471,7 +471,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         public override void ClienteConfiguracionInicial(ManejadorValidaciones manejadorValidaciones)
         {
             #region VALIDACIONES
-            GenerarValidaciones.GenerarValidaciones(typeof(ModuloComponenteEducativo.BL.CoeReconocimientoCriteria));
+            manejadorValidaciones.GenerarValidaciones(typeof(ModuloComponenteEducativo.BL.CoeReconocimientoCriteria));
             #endregion
 
             // A title set from markup is kept; the default applies only when Title is null or
