@@ -586,6 +586,16 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 scripts.Append(string.Format("\n     if (esInvalido == false) #{{{0}}}.setActiveTab(1);", tbpDireccionesTelefonosCorreos.ID));
                 scripts.Append(string.Format("\n     esInvalido = true;", new object[0]));
                 scripts.Append(string.Format("\n }}", new object[0]));
+                // The e-mail grid's own isValid also asks for a principal type, which the server
+                // gives on saving; only an empty grid is refused here, when e-mails are required.
+                if (this.CorreosObligatorio)
+                {
+                    scripts.Append(string.Format("\n if ({0}.getStore().getCount()==0){{", this.gdpCorreos.ClientID));
+                    scripts.Append(string.Format("\n     mensajeValidacion += Sy.Recursos.Mensajes.Nohaingresadouncorreoelectronicoprincipal + '<br />';", new object[0]));
+                    scripts.Append(string.Format("\n     if (esInvalido == false) #{{{0}}}.setActiveTab(2);", tbpDireccionesTelefonosCorreos.ID));
+                    scripts.Append(string.Format("\n     esInvalido = true;", new object[0]));
+                    scripts.Append(string.Format("\n }}", new object[0]));
+                }
                 scripts.Append(string.Format("\n if (esInvalido){{", new object[0]));
                 scripts.Append(string.Format("\n     Sy.showMsgAlerta(mensajeValidacion);", new object[0]));
                 scripts.Append(string.Format("\n     return false;", new object[0]));
