@@ -505,6 +505,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             ///
             this.ColumnModel.Columns.Add(new Ext.Net.Column
             {
+                ColumnID = cntEmpresaoInstitucion,
                 DataIndex = cntEmpresaoInstitucion,
                 Sortable = false,
                 Header = Recursos.Web.Textos.EmpresaoInstitucion

@@ -271,6 +271,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             };
             Column clmCorreo = new Column()
             {
+                ColumnID = this.GetNameProperty(UtilidadesGenerales.GetName(() => this.instancePersonaCorreo.CorreoElectronico)),
                 DataIndex = this.GetNameProperty(UtilidadesGenerales.GetName(() => this.instancePersonaCorreo.CorreoElectronico)),
                 Hidden = false,
                 Sortable = false,

@@ -677,6 +677,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
          
             Ext.Net.Column colPais = new Ext.Net.Column()
             {
+                ColumnID = cntPaisId,
                 DataIndex = cntPaisId,
                 Sortable = false,
                 Header = Textos.Localidad,
