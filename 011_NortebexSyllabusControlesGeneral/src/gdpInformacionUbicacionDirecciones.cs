@@ -1024,7 +1024,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 // GridPanelsIDS is a comma-separated list of client grid ids. Each entry is
                 // trimmed, so "grd1, grd2" gives two calls. Every listed id must name a client
                 // grid that exposes getRowEditor().
-                string[] gridIDS = GridPanelsIDS.Split(',');
+                string[] gridIDS = GridPanelsIDS == null ? new string[0] : GridPanelsIDS.Split(',');
 
                 foreach (string gridid in gridIDS)
                 {
