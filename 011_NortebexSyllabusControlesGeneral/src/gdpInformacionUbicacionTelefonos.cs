@@ -493,7 +493,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
                 strScripts.Append(string.Format("\n{0}.filtrarTipoTelefono1 = function(item){{", this.ClientID));
                 strScripts.Append(string.Format("\n  {0}.getStore().filterBy(function(record,id)", this.cbbOperadora.ClientID));
-                strScripts.Append(string.Format("\n  {{return record.get('PadreId') == {0}.getValue();}});", this.cbbTipoTelefono.ClientID));
+                strScripts.Append(string.Format("\n  {{return !{0}.getValue() || record.get('PadreId') == {0}.getValue();}});", this.cbbTipoTelefono.ClientID));
                 strScripts.Append(string.Format("\n}};"));
 
                 //Para el Combo Tipo de Telefono que el Codigo de Area y validado
