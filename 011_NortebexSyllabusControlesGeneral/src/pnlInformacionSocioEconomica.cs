@@ -217,8 +217,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 this.cbbNumPersonas.Mode = DataLoadMode.Local;
                 this.cbbNumPersonas.SelectOnFocus = true;
                 this.cbbNumPersonas.TypeAhead = true;
-                // The link is by StoreID, so the store's ID must be fixed before this line; here
-                // it is whatever the Store has by default.
+                // The link is by StoreID, so the store's ID must be fixed before this line.
+                this.stoNumPersonas.ID = string.Format("{0}_{1}", this.ID, "stoNumPersonas");
                 this.cbbNumPersonas.StoreID = this.stoNumPersonas.ID;
             }
 
@@ -266,6 +266,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 this.cbbRangoIngresos.Mode = DataLoadMode.Local;
                 this.cbbRangoIngresos.SelectOnFocus = true;
                 this.cbbRangoIngresos.TypeAhead = true;
+                this.stoRangoIngresos.ID = string.Format("{0}_{1}", this.ID, "stoRangoIngresos");
                 this.cbbRangoIngresos.StoreID = this.stoRangoIngresos.ID;
             }
 
