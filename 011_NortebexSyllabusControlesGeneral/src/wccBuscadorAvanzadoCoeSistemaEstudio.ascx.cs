@@ -321,7 +321,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// </summary>
         public override void ClienteConfiguracionInicial(ManejadorValidaciones manejadorValidaciones)
         {
-            GenerarValidaciones.GenerarValidaciones(typeof(CoeSistemaEstudioCriteria));
+            manejadorValidaciones.GenerarValidaciones(typeof(CoeSistemaEstudioCriteria));
 
             Title = string.IsNullOrEmpty(Title) ? Recursos.Titulos.ComponentesEducativos : Title;
             TitleGridResultados = string.IsNullOrEmpty(TitleGridResultados) ? Recursos.Titulos.ResultadosBusqueda : TitleGridResultados;
