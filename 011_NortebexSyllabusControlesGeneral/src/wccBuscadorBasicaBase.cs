@@ -681,7 +681,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// <summary>
         /// Builds a client expression that is true when any plain criteria field is invalid. For
         /// example, two fields a and b give " a.isValid()==false  ||  b.isValid()==false ". With no
-        /// such fields it returns an empty string.
+        /// such fields it returns "false".
         /// </summary>
         private string getJsValidControl()
         {
@@ -696,7 +696,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                     sep = " || ";
                 }
             }
-            return resultScript;
+            return resultScript == "" ? "false" : resultScript;
         }
 
         /// <summary>
