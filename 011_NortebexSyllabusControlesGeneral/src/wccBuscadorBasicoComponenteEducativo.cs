@@ -158,7 +158,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.FieldLabel = string.IsNullOrEmpty(this.FieldLabel) ? Textos.ComponenteEducativo : this.FieldLabel;
 
             //inicializando validaciones
-            this.ClassNameValidacion = typeof(CoeReconocimientoCriteria).Name;
+            this.ClassNameValidacion = typeof(ComponenteEducativoCriteria).Name;
             // This uses the handler passed in as a parameter, which hides the field of the same
             // name declared above.
             manejadorValidaciones.GenerarValidaciones(typeof(ComponenteEducativoCriteria));
