@@ -136,8 +136,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             manejadorValidaciones.GenerarValidaciones(typeof(Nortebex.Syllabus.ModuloComponenteEducativo.BL.CoeReconocimientoCriteria));
         }
         /// <summary>
-        /// Ignores the id and searches again by the code in data. A missing "Codigo" key throws,
-        /// and when several components share a code only the first is taken.
+        /// Searches again by the code in data and takes the component with the given id. A missing
+        /// "Codigo" key throws, and when no listed component has that id the first is taken.
         /// </summary>
         public override void setDataAvanzado(int id, Dictionary<string, string> data)
         {
@@ -145,6 +145,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             ComponenteEducativoList cel = ComponenteEducativoList.Get(codigo);
 
             ComponenteEducativoInfo componenteEducativo = cel.Count > 0 ? cel[0] : null;
+            for (int i = 0; i < cel.Count; i++)
+            {
+                if (cel[i].Id == id)
+                {
+                    componenteEducativo = cel[i];
+                    break;
+                }
+            }
             this.setValue(componenteEducativo);
 
         }
