@@ -233,9 +233,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
         public override void BotonBuscar_Click(object sender, DirectEventArgs e, BusquedaBasicaBaseArgs eBasica)
         {
-            // Convert.ToInt32 returns 0 for a null parameter but throws on non-numeric text. A
-            // value of 0 is left to the criterio rules to reject.
-            int tipoIdentificacionEstudiante = Convert.ToInt32(e.ExtraParams["TipoIdentificacionId"]);
+            // A null or empty parameter is read as 0, which the criterio rules reject; non-numeric
+            // text throws.
+            int tipoIdentificacionEstudiante = string.IsNullOrEmpty(e.ExtraParams["TipoIdentificacionId"]) ? 0 : Convert.ToInt32(e.ExtraParams["TipoIdentificacionId"]);
             string identificacionEstudiante = e.ExtraParams["Identificacion"];
             PersonaCriterioBasico criterio = PersonaCriterioBasico.Nuevo();
             criterio.TipoIdentificacionId = tipoIdentificacionEstudiante;

@@ -350,9 +350,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             Stopwatch stopWatchBusquedaCompuesta = Stopwatch.StartNew();
 
 
-            // Convert.ToInt32 returns 0 for a null value and throws on an empty or non-numeric
-            // one.
-            int tipoIdentifiacionPersonaId =  Convert.ToInt32(e.ExtraParams["TipoIdentificacionId"]);
+            // A null or empty value is read as 0 so the validation rules report it; a non-numeric
+            // one throws.
+            int tipoIdentifiacionPersonaId =  string.IsNullOrEmpty(e.ExtraParams["TipoIdentificacionId"]) ? 0 : Convert.ToInt32(e.ExtraParams["TipoIdentificacionId"]);
             string identificacion = e.ExtraParams["Identificacion"];
 
             PersonaCriterioBasico criterioBasico = PersonaCriterioBasico.Nuevo();

@@ -3,6 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using Csla;
 using Csla.Serialization;
 using Csla.Validation;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Csla.Base;
 using Nortebex.Syllabus.Framework.Validations;
@@ -33,6 +34,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
         }
 
         [Requerido]
+        [IdentificadorEnteroValido]
         public int TipoIdentificacionId
         {
             get { return GetProperty(TipoIdentificacionIdProperty); }

@@ -18,12 +18,12 @@ namespace Nortebex.Syllabus.Tests
             return Regex.Match(lista, "<option value=\"(\\d+)\">" + texto + "</option>").Groups[1].Value;
         }
 
-        private static JObject Buscar(Navegador navegador, string pagina, string identificacion)
+        private static JObject Buscar(Navegador navegador, string pagina, string identificacion, string tipo = "C&#233;dula")
         {
             return JObject.Parse(navegador.Post("Personas.aspx", pagina, new NameValueCollection
             {
                 { "__ExtNetEvent", "bpePersona_btnBuscar:Click" },
-                { "TipoIdentificacionId", Opcion(pagina, "bpePersona_cbbIdentificacionTipos", "C&#233;dula") },
+                { "TipoIdentificacionId", tipo == "" ? "" : Opcion(pagina, "bpePersona_cbbIdentificacionTipos", tipo) },
                 { "Identificacion", identificacion }
             }));
         }
@@ -42,6 +42,11 @@ namespace Nortebex.Syllabus.Tests
 
             JObject desconocido = Buscar(navegador, pagina, "1790012345");
             Assert.Contains("La identificación no corresponde a una persona registrada en el sistema.", (string)desconocido["script"]);
+
+            // Without a type the search answers the criterio's rule and finds no one.
+            JObject sinTipo = Buscar(navegador, pagina, "1710034065", "");
+            Assert.Null(sinTipo["values"]["bpePersona_txfNombresPersona"]);
+            Assert.Contains("no válido", sinTipo.ToString());
         }
     }
 }
