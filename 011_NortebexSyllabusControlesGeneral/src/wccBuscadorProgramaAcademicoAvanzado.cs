@@ -66,6 +66,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbUnidadAcademica.EmptyText = Recursos.Web.Textos.EmptyText;
             cbbUnidadAcademica.DisplayField = "Nombre";
             cbbUnidadAcademica.ValueField = "Id";
+            cbbUnidadAcademica.ForceSelection = true;
             cbbUnidadAcademica.TriggerAction = TriggerAction.All;
             // Local mode filters the bound list in the browser, so typing sends no further server
             // requests.
