@@ -84,14 +84,14 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
 
         /// <summary>
-        /// Raw mode emits the value unquoted into the client config. For example, with the default
-        /// class name, the Tipo field gets PropiedadObjeto: PersonaDireccion.Tipo.
+        /// Value mode emits the value as a quoted string into the client config. For example, with
+        /// the default class name, the Tipo field gets PropiedadObjeto: "PersonaDireccion.Tipo".
         /// </summary>
         protected void setCustomConfigValidacion(Ext.Net.Component componente, string value)
         {
             componente.CustomConfig.Add(new ConfigItem("PropiedadObjeto",
                 String.Format("{0}.{1}", ClassNameValidacion,value),
-                ParameterMode.Raw));
+                ParameterMode.Value));
         }
 
         /// <summary>

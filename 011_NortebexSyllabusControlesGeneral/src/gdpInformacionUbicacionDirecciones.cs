@@ -174,10 +174,10 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbTipoDireccion.SelectOnFocus = true;
             this.cbbTipoDireccion.TypeAhead = true;
             this.cbbTipoDireccion.StoreID = this.stoTipoDireccion.ID;
-            // PropiedadObjeto is emitted raw as "ClassName.Property". With the default class this
+            // PropiedadObjeto is emitted as the string "ClassName.Property". With the default class this
             // gives "PersonaDireccion.Tipo". It follows ClassNameValidacion, so that property must
             // be set before OnInit.
-            this.cbbTipoDireccion.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntTipoDireccionId), ParameterMode.Raw));
+            this.cbbTipoDireccion.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntTipoDireccionId), ParameterMode.Value));
 
             #endregion
 
@@ -232,7 +232,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbPais.SelectOnFocus = true;
             this.cbbPais.TypeAhead = true;
             this.cbbPais.StoreID = this.stoPais.ID;
-            this.cbbPais.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntPaisId), ParameterMode.Raw));
+            this.cbbPais.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntPaisId), ParameterMode.Value));
             // Choosing a country posts the chosen value to the server. The server clears and
             // reloads the lower levels. The mask blocks input until the response arrives.
             this.cbbPais.DirectEvents.Select.Event += new ComponentDirectEvent.DirectEventHandler(this.Pais_Select_Event);
@@ -274,7 +274,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbCanton.SelectOnFocus = true;
             this.cbbCanton.TypeAhead = true;
             this.cbbCanton.StoreID = this.stoCanton.ID;
-            this.cbbCanton.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCantonId), ParameterMode.Raw));
+            this.cbbCanton.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCantonId), ParameterMode.Value));
             this.cbbCanton.DirectEvents.Select.ExtraParams.Add(new Parameter()
             {
                 Name = cntId,
@@ -312,7 +312,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbZonaResidencia.SelectOnFocus = true;
             this.cbbZonaResidencia.TypeAhead = true;
             this.cbbZonaResidencia.StoreID = this.stoZonaResidencia.ID;
-            this.cbbZonaResidencia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntZonaResidenciaId), ParameterMode.Raw));
+            this.cbbZonaResidencia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntZonaResidenciaId), ParameterMode.Value));
 
             #endregion
 
@@ -341,7 +341,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbProvincia.SelectOnFocus = true;
             this.cbbProvincia.TypeAhead = true;
             this.cbbProvincia.StoreID = this.stoProvincia.ID;
-            this.cbbProvincia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntProvinciaId), ParameterMode.Raw));
+            this.cbbProvincia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntProvinciaId), ParameterMode.Value));
             this.cbbProvincia.DirectEvents.Select.ExtraParams.Add(new Parameter()
             {
                 Name = cntId,
@@ -378,7 +378,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.cbbParroquia.SelectOnFocus = true;
             this.cbbParroquia.TypeAhead = true;
             this.cbbParroquia.StoreID = this.stoParroquia.ID;
-            this.cbbParroquia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntParroquiaId), ParameterMode.Raw));
+            this.cbbParroquia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntParroquiaId), ParameterMode.Value));
             #endregion
             #region Panel principal
             this.pnlContenedor_Primera.ColumnWidth = 0.50;
@@ -397,23 +397,23 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.txfBarrio.FieldLabel = Textos.Barrio;
             this.txfBarrio.AnchorHorizontal = "100%";
             this.txfBarrio.AllowBlank = false;
-            this.txfBarrio.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntBarrio), ParameterMode.Raw));
+            this.txfBarrio.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntBarrio), ParameterMode.Value));
 
             this.txfNumero.FieldLabel = Textos.Nro;
             this.txfNumero.AnchorHorizontal = "100%";
-            this.txfNumero.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntNumero), ParameterMode.Raw));
+            this.txfNumero.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntNumero), ParameterMode.Value));
 
             this.txaReferencia.FieldLabel = Textos.Referencia;
             this.txaReferencia.AnchorHorizontal = "100%";
-            this.txaReferencia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntReferencia), ParameterMode.Raw));
+            this.txaReferencia.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntReferencia), ParameterMode.Value));
 
             this.txfCallePrincipal.FieldLabel = Textos.CallePrincipal;
             this.txfCallePrincipal.AnchorHorizontal = "100%";
-            this.txfCallePrincipal.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCallePrincipal), ParameterMode.Raw));
+            this.txfCallePrincipal.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCallePrincipal), ParameterMode.Value));
 
             this.txfCalleTransversal.FieldLabel = Textos.CalleTransversal;
             this.txfCalleTransversal.AnchorHorizontal = "100%";
-            this.txfCalleTransversal.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCalleTransversal), ParameterMode.Raw));
+            this.txfCalleTransversal.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", this.ClassNameValidacion, cntCalleTransversal), ParameterMode.Value));
 
 
             this.pnlContenedor_Segunda.ColumnWidth = 0.50;

@@ -300,15 +300,15 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.txfCodigo.EmptyText = Recursos.Web.Textos.Codigo;
             this.txfCodigo.Width = 100;
             // PropiedadObjeto links this field to the ComponenteEducativoCriteria property by
-            // name. It is sent raw, so the value is emitted as is, without quoting.
-            this.txfCodigo.CustomConfig.Add(new Ext.Net.ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Codigo", Ext.Net.ParameterMode.Raw));
+            // name. It is sent as a value, so it is emitted as a quoted string.
+            this.txfCodigo.CustomConfig.Add(new Ext.Net.ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Codigo", Ext.Net.ParameterMode.Value));
 
             this.txfNombre.HideLabel = true;
             this.txfNombre.EmptyText = Recursos.Web.Textos.Nombre;
             // The code (100) and name (305) fields sit side by side inside one composite field
             // under a single label.
             this.txfNombre.Width = 305;
-            this.txfNombre.CustomConfig.Add(new Ext.Net.ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Nombre", Ext.Net.ParameterMode.Raw));
+            this.txfNombre.CustomConfig.Add(new Ext.Net.ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Nombre", Ext.Net.ParameterMode.Value));
 
             this.cfdCodigoNombre.Items.Add(this.txfCodigo);
             this.cfdCodigoNombre.Items.Add(this.txfNombre);

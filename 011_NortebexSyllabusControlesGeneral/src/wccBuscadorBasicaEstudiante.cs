@@ -115,7 +115,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             // PropiedadObjeto ties the field to a property of the validation class, named as
             // "Class.Property". It must match the class given to GenerarValidaciones in
             // ClienteConfiguracionInicial.
-            cbbIdentificacionTipos.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", ClassNameValidacion, "TipoIdentificacionId"), ParameterMode.Raw));
+            cbbIdentificacionTipos.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", ClassNameValidacion, "TipoIdentificacionId"), ParameterMode.Value));
 
             // The store is bound and attached only on the first full page load. Ajax requests skip
             // this, so the document types are not queried again.
@@ -128,7 +128,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             txfIdentificacion.ID = setID("txfIdentificacion");
             txfIdentificacion.EmptyText = Textos.Identificacion;
             txfIdentificacion.HideLabel = true;
-            txfIdentificacion.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", ClassNameValidacion, "Identificacion"), ParameterMode.Raw));
+            txfIdentificacion.CustomConfig.Add(new ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", ClassNameValidacion, "Identificacion"), ParameterMode.Value));
 
             // Changing the document type re-checks the number, because a number can be valid for
             // one document type and not for another.

@@ -58,16 +58,16 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             txfCodigo.HideLabel = true; //Useful for when it is not desirable to show a label even in the presence of fieldLabel. 
             txfCodigo.AllowBlank = false; //Set false to validate that the value length > 0. (defaults to true)
             txfCodigo.AnchorHorizontal = "95%";
-            // PropiedadObjeto ties this field to the criteria property it fills, given as a raw
+            // PropiedadObjeto ties this field to the criteria property it fills, given as a quoted
             // string.
-            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Codigo", ParameterMode.Raw));
+            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Codigo", ParameterMode.Value));
 
             //se define el nombre de componente educativo
             txfNombre.Disabled = true;
             txfNombre.EmptyText = Textos.Nombre;
             txfNombre.HideLabel = true;
             txfNombre.AnchorHorizontal = "95%";
-            txfNombre.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Nombre", ParameterMode.Raw));
+            txfNombre.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ComponenteEducativoCriteria.Nombre", ParameterMode.Value));
 
             //PANEL
             pnlCodigo.Layout = "Form";

@@ -92,7 +92,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             // The PropiedadObjeto value names a property of
             // ProgramaAcademicoOfertadoMatOnlineCriteria, the type validations are generated from.
             // Keep this string in step if the property is renamed.
-            cbbUnidadAcademica.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.UnidadAcademicaId", ParameterMode.Raw));
+            cbbUnidadAcademica.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.UnidadAcademicaId", ParameterMode.Value));
 
             Controls.Add(stoNivelAcademico);
             JsonReader jrNivelAcademico = new JsonReader();
@@ -120,7 +120,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbNivelAcademico.Listeners.Select.Handler = string.Format("Syllabus.Js.Controles.ComboBox.ComboSelect(item,record,index);");
             cbbNivelAcademico.Listeners.BeforeQuery.Handler = string.Format("Syllabus.Js.Controles.ComboBox.BeforeQuery(queryEvent)");
             cbbNivelAcademico.Listeners.TriggerClick.Fn = "Syllabus.Js.Controles.ComboBox.TriggerClick";
-            cbbNivelAcademico.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.NivelAcademicoId", ParameterMode.Raw));
+            cbbNivelAcademico.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.NivelAcademicoId", ParameterMode.Value));
 
             Controls.Add(stoModalidad);
             JsonReader jrModalidad = new JsonReader();
@@ -146,7 +146,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbModalidad.Listeners.Select.Handler = string.Format("Syllabus.Js.Controles.ComboBox.ComboSelect(item,record,index);");
             cbbModalidad.Listeners.BeforeQuery.Handler = string.Format("Syllabus.Js.Controles.ComboBox.BeforeQuery(queryEvent)");
             cbbModalidad.Listeners.TriggerClick.Fn = "Sy.Controles.ComboBox.TriggerClick";
-            cbbModalidad.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ModalidadId", ParameterMode.Raw));
+            cbbModalidad.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ModalidadId", ParameterMode.Value));
 
             Controls.Add(stoCentro);
             JsonReader jrCentro = new JsonReader();
@@ -172,7 +172,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbCentro.Listeners.Select.Handler = string.Format("Syllabus.Js.Controles.ComboBox.ComboSelect(item,record,index);");
             cbbCentro.Listeners.BeforeQuery.Handler = string.Format("Syllabus.Js.Controles.ComboBox.BeforeQuery(queryEvent)");
             cbbCentro.Listeners.TriggerClick.Fn = "Sy.Controles.ComboBox.TriggerClick";
-            cbbCentro.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.CentroId", ParameterMode.Raw));
+            cbbCentro.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.CentroId", ParameterMode.Value));
 
             Controls.Add(stoPeriodoAcademico);
             JsonReader jrPeriodoAcademico = new JsonReader();
@@ -198,7 +198,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbPeriodoAcademico.Listeners.Select.Handler = string.Format("Syllabus.Js.Controles.ComboBox.ComboSelect(item,record,index);");
             cbbPeriodoAcademico.Listeners.BeforeQuery.Handler = string.Format("Syllabus.Js.Controles.ComboBox.BeforeQuery(queryEvent)");
             cbbPeriodoAcademico.Listeners.TriggerClick.Fn = "Sy.Controles.ComboBox.TriggerClick";
-            cbbPeriodoAcademico.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.PeriodoAcademicoId", ParameterMode.Raw));
+            cbbPeriodoAcademico.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.PeriodoAcademicoId", ParameterMode.Value));
 
             //Codigo y Nombre
             cfdCodigoNombre.AnchorHorizontal = "100%";
@@ -207,12 +207,12 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             txfCodigo.HideLabel = true;
             txfCodigo.EmptyText = Textos.Codigo;
             txfCodigo.Width = 100;
-            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ProgramaAcademicoCodigo", ParameterMode.Raw));
+            txfCodigo.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ProgramaAcademicoCodigo", ParameterMode.Value));
 
             txfNombe.HideLabel = true;
             txfNombe.EmptyText = Textos.Nombre;
             txfNombe.Width = 300;
-            txfNombe.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ProgramaAcademicoNombre", ParameterMode.Raw));
+            txfNombe.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoOfertadoMatOnlineCriteria.ProgramaAcademicoNombre", ParameterMode.Value));
 
             cfdCodigoNombre.Items.Add(txfCodigo);
             cfdCodigoNombre.Items.Add(txfNombe);

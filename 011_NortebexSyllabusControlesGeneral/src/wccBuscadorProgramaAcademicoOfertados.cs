@@ -51,9 +51,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             cbbPeriodosAcademicos.ItemSelector = ComboItemSelector;
             cbbPeriodosAcademicos.Template.Html = ComboTemplateHtml;
             cbbPeriodosAcademicos.StoreID = stoPeriodosAcademicos.ID;
-            // Raw mode emits the property path unquoted; it links the combo to
+            // Value mode emits the property path as a quoted string; it links the combo to
             // ProgramaAcademicoVigenteCriteria.PeriodoAcademicoId.
-            cbbPeriodosAcademicos.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoVigenteCriteria.PeriodoAcademicoId", ParameterMode.Raw));
+            cbbPeriodosAcademicos.CustomConfig.Add(new ConfigItem("PropiedadObjeto", "ProgramaAcademicoVigenteCriteria.PeriodoAcademicoId", ParameterMode.Value));
 
 
             //Contenedor
