@@ -124,12 +124,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         /// <param name="extraParams">Parámetros</param>
         public override void ClienteCriteriaParametros(List<BusquedaParametros> extraParams)
         {
-            // Both parameters depend only on the EnteId function. If that is set and the programme
-            // function is not, the "ProgramaAcademicoId" entry renders as
-            // "ProgramaAcademicoId:()".
+            // Each parameter is added only when its own client function is set.
             if (!String.IsNullOrEmpty(this.ExtraParamFunctionJavaScriptClientEnteId))
             {
                 extraParams.Add(new BusquedaParametrosPersonalizado { Parametro = "EnteId", FuncionJavaScript = this.ExtraParamFunctionJavaScriptClientEnteId });
+            }
+            if (!String.IsNullOrEmpty(this.ExtraParamFunctionJavaScriptClientProgramaAcademicoId))
+            {
                 extraParams.Add(new BusquedaParametrosPersonalizado { Parametro = "ProgramaAcademicoId", FuncionJavaScript = this.ExtraParamFunctionJavaScriptClientProgramaAcademicoId });
             }
         }
@@ -199,11 +200,11 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
             List<IRegistroAcademicoInfo> lisRegistroAcademicoInfo;
             RegistroAcademicoCriteria registroAcademicoCriteria = RegistroAcademicoCriteria.New();
-            // When the client function is configured, both IDs come from the request parameters
-            // sent by Buscar. Otherwise they come from the hidden fields. The same EnteId function
-            // decides both values.
+            // When a client function is configured, its ID comes from the request parameters
+            // sent by Buscar. Otherwise it comes from the hidden field. Each ID is decided by its
+            // own function.
             registroAcademicoCriteria.EnteId = string.IsNullOrEmpty(this.ExtraParamFunctionJavaScriptClientEnteId) ? EnteId : Convert.ToInt32(e.Parameters["EnteId"]);
-            registroAcademicoCriteria.ProgramaAcademicoId = string.IsNullOrEmpty(this.ExtraParamFunctionJavaScriptClientEnteId) ? ProgramaAcademicoId : Convert.ToInt32(e.Parameters["ProgramaAcademicoId"]);
+            registroAcademicoCriteria.ProgramaAcademicoId = string.IsNullOrEmpty(this.ExtraParamFunctionJavaScriptClientProgramaAcademicoId) ? ProgramaAcademicoId : Convert.ToInt32(e.Parameters["ProgramaAcademicoId"]);
             string EstadosRegisto = "APROBADA" + ',' + "A";
             registroAcademicoCriteria.EstadoRegistroAcademicoCodigo = EstadosRegisto;
             registroAcademicoCriteria.TipoOrigenCodigo = "ORN002";
