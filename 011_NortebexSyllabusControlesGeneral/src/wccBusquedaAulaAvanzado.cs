@@ -457,9 +457,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                     // entry without CentroId throws.
                     resultados.AddRange(resultado.SelectMany(aulaResultado => listaCentros, (aulaResultado, centro) => new { aulaResultado, centro }).Where(ks => ks.aulaResultado.CentroUniversitarioId == ks.centro["CentroId"].Value<int>()).Select(kt => kt.aulaResultado));
                 }
-                // When the centre filter keeps nothing, or no Centros were sent, the grid shows
-                // the whole page returned by the query rather than an empty list.
-                if (resultados.Count > 0)
+                // When no Centros were sent, the grid shows
+                // the whole page returned by the query.
+                if (!string.IsNullOrEmpty(centros))
                 {
                     DataSource = resultados;
                 }else
