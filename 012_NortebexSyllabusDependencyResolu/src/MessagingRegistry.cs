@@ -20,7 +20,11 @@ namespace Nortebex.Syllabus.DependencyResolution
 
             //recupera los cambios de la cpnfiguración si es habilitado o no el log4net
             Boolean.TryParse(ConfigurationManager.AppSettings[ConstantesBL.NSERVICE_BUS_LOG4_ENABLED],out log4NetEnabled);
-            Boolean.TryParse(ConfigurationManager.AppSettings[ConstantesBL.NSERVICE_BUS_TRANSACTION_ENABLED], out transactionEnabled);
+            Boolean parsedTransactionEnabled;
+            if (Boolean.TryParse(ConfigurationManager.AppSettings[ConstantesBL.NSERVICE_BUS_TRANSACTION_ENABLED], out parsedTransactionEnabled))
+            {
+                transactionEnabled = parsedTransactionEnabled;
+            }
             ////verifica si es una sola aplicación web
             if (HttpContext.Current != null)
             {
