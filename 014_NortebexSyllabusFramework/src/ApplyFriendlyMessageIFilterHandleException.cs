@@ -70,6 +70,13 @@ namespace Nortebex.Syllabus.Framework
 
                         // The loop stops before testing the innermost exception, so that one is
                         // tested here.
+                        if (innerException.GetType() == typeof(SyDataBaseConcurrencia))
+                        {
+                            var daoException = innerException as SyDataBaseConcurrencia;
+                            result.TypeResult = TypeResult.Warning;
+                            result.Message = daoException.MessageFriend;
+                            return result;
+                        }
                         if (innerException.GetType() == typeof(ConcurrenciaException))
                         {
                             result.TypeResult = TypeResult.Warning;
