@@ -25,13 +25,13 @@ namespace Nortebex.Syllabus.Framework.Validations
 		}
 
 		/// <summary>
-		/// The comparison is strict, so the list needs more than Minimo items: with Minimo 2, three
+		/// The list needs at least Minimo items: with Minimo 2, two
 		/// items are required. Null or any other type fails.
 		/// </summary>
 		public override bool IsValid(object value)
 		{
 			var lista = value as IExtendedBindingList;
-		    return (lista != null && lista.Count > Minimo);
+		    return (lista != null && lista.Count >= Minimo);
 		}
 
 	}
