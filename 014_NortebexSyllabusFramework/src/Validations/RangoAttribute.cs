@@ -53,12 +53,11 @@ namespace Nortebex.Syllabus.Framework.Validations
 				//Comparaciones para fechas
 				if (Type == typeof (DateTime))
 				{
-					var maximo = (Maximun as DateTime?);
-					var minimo = (Minimum as DateTime?);
+					var maximo = Maximun == null ? (DateTime?)null : Convert.ToDateTime(Maximun);
+					var minimo = Minimum == null ? (DateTime?)null : Convert.ToDateTime(Minimum);
 					var valorFecha = Convert.ToDateTime(value);
-					// Lifted comparison with a null bound yields false, so with either DateTime
-					// bound missing every date fails.
-					return (valorFecha >= minimo && valorFecha <= maximo);
+					// A missing DateTime bound leaves that side of the range open.
+					return ((minimo == null || valorFecha >= minimo) && (maximo == null || valorFecha <= maximo));
 				}
 
 				//Comparaciones para enteros
@@ -66,22 +65,21 @@ namespace Nortebex.Syllabus.Framework.Validations
 				{
 					var max = 0;
 					var min = 0;
-					// A bound that fails to parse becomes 0, and a null bound throws
-					// NullReferenceException, which is not caught here.
-					Int32.TryParse(Maximun.ToString(), out max);
-					Int32.TryParse(Minimum.ToString(), out min);
+					// A bound that fails to parse becomes 0, and a null bound is not checked.
+					if (Maximun != null) Int32.TryParse(Maximun.ToString(), out max);
+					if (Minimum != null) Int32.TryParse(Minimum.ToString(), out min);
 					var valor = Convert.ToInt32(value);
-					return (valor >= min && valor <= max);
+					return ((Minimum == null || valor >= min) && (Maximun == null || valor <= max));
 				}
 
                 //Comparaciones para decimal
                 if (Type == typeof(decimal))
                 {
                     decimal max = 0, min = 0;
-                    decimal.TryParse(Maximun.ToString(), out max);
-                    decimal.TryParse(Minimum.ToString(), out min);
+                    if (Maximun != null) decimal.TryParse(Maximun.ToString(), out max);
+                    if (Minimum != null) decimal.TryParse(Minimum.ToString(), out min);
                     var valor = Convert.ToDecimal(value);
-                    return (valor >= min && valor <= max);
+                    return ((Minimum == null || valor >= min) && (Maximun == null || valor <= max));
                 }
 				throw new NotSupportedException(Type.ToString());
 			}
@@ -125,7 +123,7 @@ namespace Nortebex.Syllabus.Framework.Validations
 			}
 			else
 			{
-                var parametrosXVal = new { type = MakeTypeDescription(Type), max = Maximun.ToString(), min = Minimum.ToString(), parametrosConfiguracion };
+                var parametrosXVal = new { type = MakeTypeDescription(Type), max = Maximun == null ? null : Maximun.ToString(), min = Minimum == null ? null : Minimum.ToString(), parametrosConfiguracion };
 				customRule = new CustomRule("Range", parametrosXVal, ObtenerMensajeError());
 			}
 			return customRule;
@@ -139,8 +137,8 @@ namespace Nortebex.Syllabus.Framework.Validations
 		{
 			if (Maximun != null && Minimum != null)
 			{
-				var max = (DateTime)Maximun;
-				var min = (DateTime) Minimum;
+				var max = Convert.ToDateTime(Maximun);
+				var min = Convert.ToDateTime(Minimum);
 					var parametrosXVal = new
 					{
 						type = MakeTypeDescription(Type),						
@@ -163,7 +161,7 @@ namespace Nortebex.Syllabus.Framework.Validations
 			
 			if ( Minimum != null )
 			{
-				var min = ( DateTime )Minimum;
+				var min = Convert.ToDateTime( Minimum );
 				var parametrosXVal = new
 				{
 					type = MakeTypeDescription( Type ),					
@@ -180,7 +178,7 @@ namespace Nortebex.Syllabus.Framework.Validations
 			
 			if ( Maximun != null )
 			{
-				var max = ( DateTime )Maximun;
+				var max = Convert.ToDateTime( Maximun );
 				var parametrosXVal = new
 				{
 					type = MakeTypeDescription( Type ),

@@ -14,7 +14,8 @@ xVal.Rules = xVal.Rules || {};
     r.EnteroValorMinimo = function (v, p) { return vacio(v) || (entero(v) && parseInt(v, 10) >= p.Minimo); };
     r.Range = function (v, p) {
         var n = parseFloat(v);
-        return vacio(v) || vacio(p.min) || (!isNaN(n) && n >= parseFloat(p.min) && n <= parseFloat(p.max));
+        if (vacio(v) || (vacio(p.min) && vacio(p.max))) { return true; }
+        return !isNaN(n) && (vacio(p.min) || n >= parseFloat(p.min)) && (vacio(p.max) || n <= parseFloat(p.max));
     };
     // Cédula ecuatoriana: diez dígitos y el último, dígito verificador del módulo 10.
     r.ValidacionCedula = function (v) {
