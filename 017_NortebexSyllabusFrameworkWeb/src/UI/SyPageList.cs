@@ -73,16 +73,16 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             log.InfoFormat("Ejecutando OnLoad {0}", typeof(TLista));
             SessionGuard.AgainstNullSession("sesioncreada");
             Sesion.ActualizarTiempoSesion((int)HttpContext.Current.Session["sesionid"], HttpContext.Current.Session.Timeout);
+            // Se valida que el usuario tenga permisos de lectura al listado
+            if (!ServiceLocator.Current.GetInstance<IAuthorization>().Authorize(ActionRead.Instance, typeof(TLista)))
+            {
+                SecurityHelper.ThrowNotAuthorized();
+            }
+
             try
             {
                 // base.OnLoad is inside the try, so its failures also reach the exception handler.
                 base.OnLoad(e);
-
-                // Se valida que el usuario tenga permisos de lectura al listado
-                if (!ServiceLocator.Current.GetInstance<IAuthorization>().Authorize(ActionRead.Instance, typeof(TLista)))
-                {
-                    SecurityHelper.ThrowNotAuthorized();
-                }
 
                 ConfigurarControles();
 

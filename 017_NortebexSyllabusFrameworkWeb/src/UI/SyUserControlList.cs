@@ -86,18 +86,18 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             // Throws if "sesionid" is missing or not an int; it runs outside the try.
             Nortebex.Syllabus.Framework.Core.Sesion.ActualizarTiempoSesion((int)HttpContext.Current.Session["sesionid"], HttpContext.Current.Session.Timeout);
             
-            try
-            {            
-                // Se valida que el usuario tenga permisos de lectura al listado
-                IAuthorization authorization = ServiceLocator.Current.GetInstance<IAuthorization>();         
-                // Read permission is checked against the list type, not against the page file
-                // name.
-                if (!authorization.Authorize(ActionRead.Instance, typeof(TLista)))
-                {
-                    log.Info("NoAutorizado");
-                    SecurityHelper.ThrowNotAuthorized();
-                }
+            // Se valida que el usuario tenga permisos de lectura al listado
+            IAuthorization authorization = ServiceLocator.Current.GetInstance<IAuthorization>();
+            // Read permission is checked against the list type, not against the page file
+            // name.
+            if (!authorization.Authorize(ActionRead.Instance, typeof(TLista)))
+            {
+                log.Info("NoAutorizado");
+                SecurityHelper.ThrowNotAuthorized();
+            }
 
+            try
+            {
                 // Controls are configured on every request, including postbacks and Ajax calls.
                 ConfigurarControles();
 
@@ -116,6 +116,8 @@ namespace Nortebex.Syllabus.Framework.Web.UI
             {
                 ManejadorExcepciones.HandleException(exception);
             }
+
+            base.OnLoad(e);
         }
 
         /// <summary>
