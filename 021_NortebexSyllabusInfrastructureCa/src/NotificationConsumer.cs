@@ -136,6 +136,10 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
 
         public void Dispose()
         {
+            if (connection == null)
+            {
+                return;
+            }
             connection.Close();
             connection.Dispose();
             connection = null;
