@@ -61,7 +61,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
             {
                 // Replacing the entry with one that has already expired before removing it evicts
                 // it even if the remove alone misses.
-                cache.Set(key, new object(), DateTime.MinValue);
+                cache.Set(key, new object(), DateTimeOffset.MinValue);
                 cache.Remove(key);
             }
 
@@ -78,7 +78,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
         {
             foreach (var key in keys)
             {
-                cache.Set(key, new object(), DateTime.MinValue);
+                cache.Set(key, new object(), DateTimeOffset.MinValue);
                 cache.Remove(key);
             }
         }
@@ -94,7 +94,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.LocalNotifier
 
             foreach (var key in keys)
             {
-                cache.Set(key, new object(), DateTime.MinValue);
+                cache.Set(key, new object(), DateTimeOffset.MinValue);
                 cache.Remove(key);
             }
 
