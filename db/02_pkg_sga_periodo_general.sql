@@ -1,5 +1,5 @@
 -- PKG_SGA_PERIODO_GENERAL: consultas de períodos académicos (PeriodoAcademicoDao,
--- PeriodosAcademicoDao; 026 lee pac_id y pac_nombre de PRC_0BT_PERIODOS, escrito con cero).
+-- PeriodosAcademicoDao; 026 lee pac_id y pac_nombre de PRC_OBT_PERIODOS).
 CREATE SCHEMA pkg_sga_periodo_general;
 
 -- Períodos académicos con su estado; ec_vigente ('S'/'N') nulo no filtra.
@@ -17,13 +17,6 @@ BEGIN
         WHERE ec_vigente IS NULL OR pac.pac_vigente = ec_vigente
         ORDER BY pac.pac_fecha_inicio DESC, pac.pac_id;
 END
-$$;
-
--- Los mismos períodos para los convertidores de reglas (026).
-CREATE FUNCTION pkg_sga_periodo_general.prc_0bt_periodos(
-    OUT sq_resultados refcursor)
-LANGUAGE sql AS $$
-    SELECT pkg_sga_periodo_general.prc_obt_periodos();
 $$;
 
 -- Los períodos vigentes (ec_vigente 'S') o no vigentes ('N') (PeriodoAcademicoList.GetPeriodosAcademicosActivos).
