@@ -386,6 +386,13 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             string containerPath = string.Empty;
             if (CheckContainerExists(containerName, out containerPath))
             {
+                if (string.Equals(
+                    Path.GetFullPath(containerPath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar),
+                    Path.GetFullPath(_storagePath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar),
+                    StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new ArgumentException("containerName must be inside the storage base", "containerName");
+                }
                 // Recursive delete removes every file and subfolder as well.
                 Directory.Delete(containerPath, true);
                 return true;
