@@ -406,6 +406,7 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             FileStream dd = File.OpenRead(fullPath);
             MemoryStream memStream = GetMemoryStream(dd);
             dd.Close();
+            memStream.Position = 0;
             return memStream;
         }
 
@@ -473,6 +474,7 @@ namespace Nortebex.Syllabus.Infrastructure.Services
             string containerPath;
             if (CheckContainerExists(containerName, out containerPath))
             {
+                EnsurePathInside(_storagePath, containerPath, false);
                 if (Directory.Exists(containerPath))
                 {
                     // Recursive: every file and subfolder in the container is removed.

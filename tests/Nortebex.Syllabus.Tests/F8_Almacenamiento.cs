@@ -167,6 +167,11 @@ namespace Nortebex.Syllabus.Tests
             Assert.Throws<StoredFileNotFoundException>(() => local.GetFile("c1", "nota.pdf"));
             Assert.True(local.DeleteContainer("c1"));
             Assert.Throws<ContainerNotFoundException>(() => local.DeleteContainer("c1"));
+            // An empty name is the root itself, which is not deleted as a container, here or in
+            // the NAS.
+            Assert.Throws<ArgumentException>(() => local.DeleteContainer(""));
+            Assert.Throws<ArgumentException>(() => new NasService(raiz).DeleteContainer(""));
+            Assert.True(Directory.Exists(raiz));
             Directory.Delete(raiz);
         }
     }
