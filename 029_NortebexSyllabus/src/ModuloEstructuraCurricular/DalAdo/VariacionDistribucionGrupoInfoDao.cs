@@ -22,8 +22,8 @@ namespace Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo
             : base(db)
         {
             this.SetParameterPrefix("gpv_");
-            // Registered for the editable type even though this DAO only loads the Info type.
-            this.RegisterQuery<VariacionDistribucionGrupo>("PKG_SGA_GSE_VARIACION2.PRC_OBT_GSE_VARIACIONS");
+            // Registered for the Info type that this DAO loads.
+            this.RegisterQuery<VariacionDistribucionGrupoInfo>("PKG_SGA_GSE_VARIACION2.PRC_OBT_GSE_VARIACIONS");
         }
 
         #region private methods
