@@ -33,8 +33,8 @@ namespace Nortebex.Syllabus.ModuloSistemaEstudios.BL
         public List<CondicionComponenteEducativoInfo> ObtenerComponentes(SistemaEstudioGrupoInfo grupo,
             ProgramaAcademicoInfo programaAcademico, int? start, int? limit, out int total)
         {
-            // Start and limit go to every condition query, so each query returns at most one page
-            // (20 rows by default). The merged list is therefore built from these pages only.
+            // Every condition query returns all of its rows. Start and limit page the merged list
+            // (20 rows by default).
             GrupoFormaSeleccionList grupoFormaSeleccionList;
             bool rc;
             List<CondicionComponenteEducativoInfo> listaComponentesEducativos;
@@ -58,13 +58,9 @@ namespace Nortebex.Syllabus.ModuloSistemaEstudios.BL
                 foreach (GrupoFormaSeleccionCondicionInfo condicion in grupoFormaSeleccion.CondicionList)
                 {
                     condicionComponentesEducativos.Condicion = ReemplazarVariables(condicion.DetalleCondicion, programaAcademico);
-                    // A missing start becomes 0 and a missing limit becomes 20. For example,
-                    // start=null and limit=null query rows 0 to 19 of each condition.
-                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, start.HasValue ? start.Value : 0, limit.HasValue ? limit.Value : 20);
-                    // The total adds up the full result count of every condition query. It is not
-                    // the size of the intersected list, so it can be larger than the number of
-                    // rows returned.
-                    total += infoComponenteEducativoList.TotalResultSetCount;
+                    // The first query reads the full result count, the second one reads every row.
+                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, 0, 1);
+                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, 0, Math.Max(1, infoComponenteEducativoList.TotalResultSetCount));
                     // Comparar la lista devuelta por la condición con las lista dde componentes que ya lleva, por orquestación debe realizarse la unión 
                     listaComponentesEducativos = UnirComponentes(listaComponentesEducativos, infoComponenteEducativoList.ToList(), rc);
                     // Only the first call may seed the list. If that first result is empty, the
@@ -77,7 +73,11 @@ namespace Nortebex.Syllabus.ModuloSistemaEstudios.BL
 
             // The result is sorted by name after merging, so the order of the conditions does not
             // change the output order.
-            List<CondicionComponenteEducativoInfo> result = listaComponentesEducativos.OrderBy(x => x.Nombre).ToList();
+            // The total is the size of the merged list. A missing start becomes 0 and a missing
+            // limit becomes 20.
+            total = listaComponentesEducativos.Count;
+            List<CondicionComponenteEducativoInfo> result = listaComponentesEducativos.OrderBy(x => x.Nombre)
+                .Skip(start.HasValue ? start.Value : 0).Take(limit.HasValue ? limit.Value : 20).ToList();
 
             return result;
         }
