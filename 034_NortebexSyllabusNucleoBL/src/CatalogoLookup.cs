@@ -18,8 +18,8 @@ namespace Nortebex.Syllabus.Nucleo.BL
     {
 
         /// <summary>
-        /// Holds the row count reported through IReportTotalRowCount; no fetch in this class ever
-        /// assigns it, so it stays 0 whatever the list contains.
+        /// Holds the row count reported through IReportTotalRowCount; only the paged criteria fetch
+        /// assigns it, so it stays 0 for the other fetches.
         /// </summary>
         private int _totalRowCount = 0;
 
@@ -140,12 +140,15 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 db.AddParameterWithValue(cmd, "ec_cat_codigo", criteria.Codigo);                
                 db.AddParameterWithValue(cmd, "en_desde", criteria.Desde);
                 db.AddParameterWithValue(cmd, "en_hasta", criteria.Hasta);
-                // The total-records output parameter is declared but never read back, so
-                // TotalRecordCount is not filled by this paged fetch.
+                // The total-records output parameter is read back after execution to fill
+                // TotalRecordCount.
                 db.AddParameter(cmd, "sn_total_registros", DbType.Int32, ParameterDirection.Output);
                 db.AddParameter(cmd, "sq_resultado", DbType.Object, ParameterDirection.Output);
 
                 db.ExecuteNonQuery(cmd);                
+                object total = ((IDataParameter)cmd.Parameters["sn_total_registros"]).Value;
+                if (total != null && total != DBNull.Value)
+                    _totalRowCount = Convert.ToInt32(total);
                 using (SafeDataReader dr = db.ExecuteSafeDataReader(cmd))
                 {
                     while (dr != null && dr.Read())
