@@ -77,7 +77,9 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 new CryptoStream(ms, cryptoProvider.CreateDecryptor(key, iv), CryptoStreamMode.Read);
 
             // Now will will decrypt.  
-            int read = decStream.Read(results, 0, results.Length);
+            int read = 0;
+            int n;
+            while ((n = decStream.Read(results, read, results.Length - read)) > 0) { read += n; }
 
             // Close everything
             ms.Close();
