@@ -154,6 +154,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             // not validated until a property is set or the rules are re-checked.
             LoadProperty(TipoIdentificacionIDProperty, tipoIdentificacionID);
             LoadProperty(IdentificacionProperty, identificacion);
+            MarkAsChild();
         }
 
         /// <summary>
@@ -222,7 +223,6 @@ namespace Nortebex.Syllabus.Nucleo.BL
                         string principal = ReadProperty(PrincipalProperty) ? "S" : "N";
                         context.AddParameterWithValue(cmd, "ec_principalide", principal);
                         context.ExecuteNonQuery(cmd);
-                        ApplicationContext.LocalContext["Database"] = context;
                     }
                 }
             }

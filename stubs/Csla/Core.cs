@@ -337,6 +337,11 @@ namespace Csla.Core
             _isDirty = true;
         }
 
+        protected void MarkAsChild()
+        {
+            _isChild = true;
+        }
+
         void IChild.MarkAsChild()
         {
             _isChild = true;
