@@ -80,11 +80,11 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
             return this.RecursoTipoId == other.RecursoTipoId;
         }
         /// <summary>
-        /// Hash uses Id while Equals uses RecursoTipoId, so equal items can hash differently.
+        /// Hash uses RecursoTipoId, as Equals does, so equal items hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.Id;
+            return this.RecursoTipoId.GetHashCode();
         }
 
 

@@ -159,11 +159,11 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         }
 
         /// <summary>
-        /// The hash uses Id, while equality uses Numero.
+        /// The hash uses Numero, as equality does.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.ReadProperty(IdProperty).GetHashCode();
+            return (this.ReadProperty(NumeroProperty) ?? string.Empty).GetHashCode();
         }
         #region Métodos y funciones de la Clase
         #endregion

@@ -165,11 +165,11 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         }
 
         /// <summary>
-        /// Hash is the Id itself, which can change when a temporary Id is set.
+        /// Hash is the number, which Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.Id;
+            return this.ReadProperty(NumeroProperty).GetHashCode();
         }
         #region Métodos y funciones de la Clase
         #endregion

@@ -137,7 +137,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 
         public override int GetHashCode()
         {
-            return this.ReadProperty(IdProperty).GetHashCode();
+            return this.ReadProperty(NumeroProperty).GetHashCode();
         }
         #region Métodos y funciones de la Clase
         #endregion

@@ -77,11 +77,11 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         }
 
         /// <summary>
-        /// Hash uses Id, while equality uses the classification.
+        /// Hash uses the classification, as equality does.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.ReadProperty(IdProperty).GetHashCode();
+            return this.ReadProperty(ClasificacionIdProperty).GetHashCode();
         }
         #region Métodos y funciones de la Clase
         #endregion

@@ -53,7 +53,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
         public override int GetHashCode()
         {  
-            return Id;
+            return FormaFinanciamientoId.GetHashCode();
         }
 
         #region Factory Methods

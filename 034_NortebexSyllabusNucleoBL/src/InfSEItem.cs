@@ -39,7 +39,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
         public override int GetHashCode()
         {
-            return this.Id;
+            return this.SubtipoId.GetHashCode();
         }
 
         #region ctr

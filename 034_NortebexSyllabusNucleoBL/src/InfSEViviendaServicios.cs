@@ -99,9 +99,8 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
         public override int GetHashCode()
         {
-            // The hash uses Id while equality uses ServicioId, so equal items can hash
-            // differently.
-            return Id;
+            // The hash uses ServicioId, as equality does, so equal items hash alike.
+            return ServicioId.GetHashCode();
         }
 
         #endregion
