@@ -77,6 +77,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
     /// <summary>
     /// Este es el resultado de la obtención de codigo y nombre
     /// </summary>
+    [Serializable()]
     public class ItemCatalogoInfo
     {
         /// <summary>
