@@ -128,6 +128,10 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
         #region Constructores
 
+        public ParametroCriterio()
+        {
+        }
+
 
 
         /// <summary>
