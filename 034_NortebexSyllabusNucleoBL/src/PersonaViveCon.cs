@@ -69,14 +69,13 @@ namespace Nortebex.Syllabus.Nucleo.BL
         #endregion
 
         /// <summary>
-        /// A new object is never equal to anything, itself included, because it has no stored Id
-        /// yet.
+        /// A new object is equal only to itself, because it has no stored Id yet.
         /// </summary>
         public override bool Equals(PersonaViveCon other)
         {
             if (base.IsNew)
             {
-                return false;
+                return ReferenceEquals(this, other);
             }
             else
             {
