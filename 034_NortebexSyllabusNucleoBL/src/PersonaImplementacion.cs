@@ -640,7 +640,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
                         db.AddParameterWithValue(command, "en_canton_nacimiento", ReadProperty(CantonNacimientoIdProperty));
                     }
 
-                    db.AddParameterWithValue(command, "ec_residente", "S");
+                    db.AddParameterWithValue(command, "ec_residente", string.IsNullOrEmpty(ReadProperty(ResidenteProperty)) ? "S" : ReadProperty(ResidenteProperty));
 
 
                     if (ReadProperty(ViveConIdProperty) == 0)
