@@ -87,8 +87,8 @@ namespace Nortebex.Syllabus.Nucleo.BL
         {
             int? id = target.ReadProperty(IdProperty);
            
-            // Only null counts as missing for Codigo, so an empty string passes this rule.
-            if (!id.HasValue && target.ReadProperty(CodigoProperty) == null)
+            // Null or an empty string counts as missing for Codigo.
+            if (!id.HasValue && string.IsNullOrEmpty(target.ReadProperty(CodigoProperty)))
             {
                 e.Description = Mensajes.CriteriaInvalida;
                 return false;
