@@ -235,9 +235,10 @@ namespace Nortebex.Syllabus.Nucleo.BL
         protected override void AddBusinessRules()
         {
             base.AddBusinessRules();
-            // This is the only rule registered here. It is attached to Activo, so it runs when
+            // The next rule is attached to Activo, so it runs when
             // Activo changes.
             ValidationRules.AddRule<Rol>(VerificarEstadoActivo<Rol>, ActivoProperty);
+            ValidationRules.AddRule<Rol>(VerificarCodigo<Rol>, CodigoProperty);
         }
 
         private static bool VerificarCodigo<T>(T target, RuleArgs e) where T : Rol
