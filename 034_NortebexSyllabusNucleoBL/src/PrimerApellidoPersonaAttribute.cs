@@ -31,7 +31,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
             // The pattern matches an empty string, so this rule alone does not make the surname
             // required.
-            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]|[a-zA-ZÑñÁÉÍÓÚáéíóú][a-zA-ZÑñÁÉÍÓÚáéíóú\\s]*[a-zA-ZÑñÁÉÍÓÚáéíóú])*$"));
+            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
         }
     }
 }

@@ -27,9 +27,9 @@ namespace Nortebex.Syllabus.Nucleo.BL
            // inner spaces only.
            ListadoValidacionesInternas.Add(new MayusculasAttribute());
            ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
-           // Letters include Ñ and accented vowels; the outer star also accepts an empty value,
+           // Letters include Ñ and accented vowels; the optional outer group also accepts an empty value,
            // and a leading or trailing space fails, e.g. "ANA MARIA" passes but "ANA " fails.
-           ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]|[a-zA-ZÑñÁÉÍÓÚáéíóú][a-zA-ZÑñÁÉÍÓÚáéíóú\\s]*[a-zA-ZÑñÁÉÍÓÚáéíóú])*$"));
+           ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
         }
     }
 }

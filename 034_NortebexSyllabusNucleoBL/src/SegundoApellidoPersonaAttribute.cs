@@ -30,7 +30,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
             // An empty second surname passes; "DE LA CRUZ" passes and " CRUZ" fails on the leading
             // space.
-            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]|[a-zA-ZÑñÁÉÍÓÚáéíóú][a-zA-ZÑñÁÉÍÓÚáéíóú\\s]*[a-zA-ZÑñÁÉÍÓÚáéíóú])*$"));
+            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
             // An empty value matches, so the field can be left blank; a trailing or leading space
             // is rejected.
-            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]|[a-zA-ZÑñÁÉÍÓÚáéíóú][a-zA-ZÑñÁÉÍÓÚáéíóú\\s]*[a-zA-ZÑñÁÉÍÓÚáéíóú])*$"));
+            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
         }
     }
 }

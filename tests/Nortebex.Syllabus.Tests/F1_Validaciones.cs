@@ -1,7 +1,9 @@
+using System.Diagnostics;
 using System.Linq;
 using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Framework.Validations;
+using Nortebex.Syllabus.Nucleo.BL;
 using Xunit;
 
 namespace Nortebex.Syllabus.Tests
@@ -34,6 +36,20 @@ namespace Nortebex.Syllabus.Tests
             Assert.True(cedula.IsValid("1710034065"));
             Assert.False(cedula.IsValid("1710034066"));
             Assert.False(cedula.IsValid("171003406"));
+        }
+
+        [Fact]
+        public void UnNombreConUnCaracterNoPermitidoSeRechazaSinDemora()
+        {
+            string nombre = new string('A', 24) + "1";
+            Stopwatch reloj = Stopwatch.StartNew();
+
+            Assert.False(new PrimerNombrePersonaAttribute().IsValid(nombre));
+            Assert.False(new SegundoNombrePersonaAttribute().IsValid(nombre));
+            Assert.False(new PrimerApellidoPersonaAttribute().IsValid(nombre));
+            Assert.False(new SegundoApellidoPersonaAttribute().IsValid(nombre));
+            Assert.True(reloj.ElapsedMilliseconds < 2000);
+            Assert.True(new SegundoApellidoPersonaAttribute().IsValid("DE LA CRUZ"));
         }
 
         [Fact]
