@@ -101,8 +101,15 @@ namespace Nortebex.Syllabus.Nucleo.BL
 
                 Csla.ApplicationContext.User = syPrincipal;
                 // SetThreadPrincipal throws a PolicyException once a default principal is already
-                // set for the AppDomain, so this succeeds at most once per AppDomain.
-                System.AppDomain.CurrentDomain.SetThreadPrincipal(syPrincipal);
+                // set for the AppDomain, so later calls set only the current thread's principal.
+                try
+                {
+                    System.AppDomain.CurrentDomain.SetThreadPrincipal(syPrincipal);
+                }
+                catch (System.Security.Policy.PolicyException)
+                {
+                    Thread.CurrentPrincipal = syPrincipal;
+                }
 
 
                 return syPrincipal;
