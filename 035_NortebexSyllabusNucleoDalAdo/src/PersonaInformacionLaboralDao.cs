@@ -47,7 +47,7 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             obj.Cargo = sdr.GetString("inl_cargo");
             obj.PersonaReferencia = sdr.GetString("inl_persona_referencia");
             // The phone is read with ToString, so a numeric column still becomes a string.
-            obj.TelefonoPersona = (sdr.GetValue("inl_telefono")).ToString();
+            obj.TelefonoPersona = Convert.ToString(sdr.GetValue("inl_telefono"));
             // The extension is read twice. A zero value leaves ExtensionTelefonoPersona unset, so
             // zero means no extension.
             int extension = Convert.ToInt32(sdr.GetValue("inl_extension"));
