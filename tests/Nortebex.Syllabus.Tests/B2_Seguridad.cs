@@ -83,7 +83,10 @@ namespace Nortebex.Syllabus.Tests
         public void UnRechazoMuestraSuMensajeYNoEmiteLaCookie()
         {
             var navegador = new Navegador();
-            Assert.Contains("Nombre usuario contraseña incorrectos", Ingresar(navegador, "otra"));
+            string rechazo = Ingresar(navegador, "otra");
+            Assert.Contains("Nombre usuario contraseña incorrectos", rechazo);
+            // The page shown again keeps the theme's style sheet.
+            Assert.Contains("<link rel=\"stylesheet\"", rechazo);
             Assert.False(TieneCookie(navegador));
 
             new Navegador().IniciarSesion();

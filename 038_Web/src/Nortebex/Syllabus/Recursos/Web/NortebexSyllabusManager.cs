@@ -36,8 +36,8 @@ namespace Nortebex.Syllabus.Recursos.Web
         [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
         protected override void CreateChildControls()
         {
-            // Resources are registered only on the first request of a page, never on postbacks.
-            if (!Page.IsPostBack)
+            // Resources are registered on every full page request, never on Ext.Net ajax requests.
+            if (!X.IsAjaxRequest)
             {
                 AgregarRecursos();                    
             }
