@@ -87,7 +87,7 @@ CREATE TABLE tsga_tipo_contenido (
     tca_tipo text NOT NULL UNIQUE
 );
 
--- Personas, estudiantes, empleados y organizaciones (issue 12)
+-- Personas, estudiantes, empleados y organizaciones
 -- Cada persona u organización es un ente (identificación, tipo, nacionalidad, guid: columnas ent_*
 -- de su tabla); los ids de los entes salen de SSGA_ENTE, así direcciones, teléfonos y correos de
 -- personas y organizaciones no se confunden.
@@ -317,7 +317,7 @@ CREATE TABLE tsga_expediente (
     exp_guid     text NOT NULL DEFAULT upper(replace(gen_random_uuid()::text, '-', ''))
 );
 
--- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
+-- Catálogos, jerarquías y listas de consulta sin otro dueño
 -- Columnas que leen los DAO de catálogos: el catálogo padre y el ítem padre forman las jerarquías
 -- (país -> provincia -> cantón -> parroquia; la ciudad, bajo el cantón).
 ALTER TABLE tadm_catalogo
@@ -511,7 +511,7 @@ CREATE TABLE tsga_oferta_variacion (
     ofv_version_registro integer NOT NULL DEFAULT 1
 );
 
--- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- Seguridad, sesiones, sistemas y parámetros
 -- Sistemas (PKG_SGA_SISTEMA), canales de acceso (PKG_SEG_CANAL).
 CREATE TABLE tsga_sistema (
     sis_id               serial PRIMARY KEY,
@@ -743,7 +743,7 @@ CREATE TABLE tsga_registro_academico (
     rea_version_registro integer NOT NULL DEFAULT 1
 );
 
--- Ejes de formación, requisitos, servicios y configuración del sistema (issue 15).
+-- Ejes de formación, requisitos, servicios y configuración del sistema.
 CREATE SEQUENCE ssga_eje_formacion;
 CREATE TABLE tsga_eje_formacion (
     eje_id               integer PRIMARY KEY DEFAULT nextval('ssga_eje_formacion'),
@@ -1077,7 +1077,7 @@ CREATE TABLE tsga_tre_subtipo (
     str_nombre text NOT NULL
 );
 
--- Propiedades dinámicas de las entidades (issue 12)
+-- Propiedades dinámicas de las entidades
 -- Plantillas de las propiedades de una entidad (plp_codigo_entidad, p. ej. TSGA_ESTUDIANTE; el tipo
 -- de dato es un ítem de ATRTIPODAT) y sus valores para cada registro (prd_id_registro) de la entidad.
 CREATE TABLE tadm_plantilla_propiedad (

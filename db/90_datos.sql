@@ -79,7 +79,7 @@ INSERT INTO tsga_tipo_contenido (tca_tipo) VALUES
     ('jpg'),
     ('png');
 
--- Catálogos, jerarquías y listas de consulta sin otro dueño (issue 11)
+-- Catálogos, jerarquías y listas de consulta sin otro dueño
 -- Un catálogo por cada código que nombra el código, con unos ítems y los que se buscan por código;
 -- la jerarquía geográfica país -> provincia -> cantón -> ciudad -> parroquia con lugares reales.
 INSERT INTO tadm_catalogo (cat_codigo, cat_nombre) VALUES
@@ -353,7 +353,7 @@ INSERT INTO tsga_tac_estado (tae_codigo, tae_nombre, tae_descripcion) VALUES
     ('AUTORIZADA', 'Autorizada', 'Solicitud autorizada'),
     ('RECHAZADA', 'Rechazada', 'Solicitud rechazada');
 
--- Personas, estudiantes, empleados y organizaciones (issue 12)
+-- Personas, estudiantes, empleados y organizaciones
 -- El estudiante Juan Carlos Pérez López (cédula 1710034065) con dirección ubicada, teléfono, correo,
 -- formación y empleo; la empleada Ana Lucía Torres Ríos; la organización educativa UCE, donde él
 -- estudió, y un banco. pg_temp.item da el id del ítem de un catálogo por sus códigos.
@@ -458,7 +458,7 @@ SELECT ent_id, pg_temp.item('TIPOEMPLEO', 'PRIVADO'), 'LIBRERÍA EL ESTUDIANTE',
        'S', timestamp '2022-03-01', NULL, 'MEDIO TIEMPO', 2, 450
 FROM tsga_persona WHERE ent_identificacion = '1710034065';
 
--- Servicios, requisitos y ámbitos (issue 15): el servicio MATRICULA con sus actividades, los ámbitos
+-- Servicios, requisitos y ámbitos: el servicio MATRICULA con sus actividades, los ámbitos
 -- de la validación automática (sedes y créditos) y un requisito de matrícula.
 INSERT INTO tsga_servicio (ser_codigo, ser_nombre, ser_descripcion) VALUES
     ('MATRICULA', 'Matrícula', 'Matrícula de estudiantes');
@@ -650,7 +650,7 @@ JOIN tsga_centro_stu_ejecucion cee ON cee.cee_pra_id = pra.pra_id
 JOIN tsga_oferta_etiqueta oet ON oet.oet_nombre = 'Oferta regular'
 WHERE pra.pra_codigo = 'PROG001';
 
--- Seguridad, sesiones, sistemas y parámetros (issue 10)
+-- Seguridad, sesiones, sistemas y parámetros
 -- El sistema (Syllabus.Sistema.Code) y el canal (Syllabus.Sistema.Channel) de la aplicación web.
 INSERT INTO tsga_sistema (sis_codigo, sis_nombre, sis_descripcion, sis_version_software) VALUES
     ('SYLLABUS', 'Nortebex Syllabus', 'Gestión académica', '1.0');
