@@ -1023,7 +1023,7 @@ CREATE TABLE tsga_parte_horario (
     pho_vigente      text NOT NULL DEFAULT 'S'
 );
 
--- ILOG: publicaciones de reglas (base de datos "ilog" de 020, aquí el esquema ilog; su cadena de
+-- ILOG: publicaciones de reglas (base de datos "ilog" de Infrastructure.BusinessRules.Ilog, aquí el esquema ilog; su cadena de
 -- conexión "ilog" lo pone en el search_path). creation_date guarda DateTime.ToBinary (bigint).
 CREATE SCHEMA ilog;
 CREATE TABLE ilog.ruleset (
@@ -1053,7 +1053,7 @@ CREATE TABLE ilog.publicacion (
     pub_fecha_vigencia  timestamp NOT NULL
 );
 
--- Vocabulario de las reglas de reconocimiento (convertidores de 026): tipos de estudio, áreas de
+-- Vocabulario de las reglas de reconocimiento (convertidores de Infrastructure.RuleConverters): tipos de estudio, áreas de
 -- formación, tipos de reconocimiento de estudios y sus subtipos.
 CREATE TABLE tsga_tipo_estudio (
     tes_id     serial PRIMARY KEY,

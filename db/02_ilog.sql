@@ -1,5 +1,5 @@
 -- ILOG: publicaciones de los conjuntos de reglas (PublicacionList, PublicacionInfo, RuleSet,
--- RuleSetProperties de 020). Sin cursor: las funciones devuelven sus filas.
+-- RuleSetProperties de Infrastructure.BusinessRules.Ilog). Sin cursor: las funciones devuelven sus filas.
 
 -- Las publicaciones de un flujo.
 CREATE FUNCTION ilog.prc_obt_publicaciones(

@@ -1,5 +1,5 @@
 -- PKG_ADM_CATALOGO: catálogos y sus ítems (CatalogoLookupDao, CatalogoDao, CatalogoItemDao,
--- GetIdItemDao, GetItemCodigoDao, SyLookupJerarquicoDao y las listas de consulta de 034).
+-- GetIdItemDao, GetItemCodigoDao, SyLookupJerarquicoDao y las listas de consulta de Nucleo.BL).
 CREATE SCHEMA pkg_adm_catalogo;
 
 -- Ítems del catálogo ec_cat_codigo, incluido el ítem "no definido".

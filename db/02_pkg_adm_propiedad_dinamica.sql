@@ -1,6 +1,6 @@
 -- PKG_ADM_PROPIEDAD_DINAMICA: plantillas de propiedades dinámicas y sus valores
--- (PlantillaPropiedadDinamica(s), PropiedadDinamica(s) de 034; PlantillaPropiedadDinamicaDao,
--- PropiedadDinamicaDao de 035). Los objetos de negocio y los DAO envían nombres distintos: cada
+-- (PlantillaPropiedadDinamica(s), PropiedadDinamica(s) de Nucleo.BL; PlantillaPropiedadDinamicaDao,
+-- PropiedadDinamicaDao de Nucleo.DalAdo). Los objetos de negocio y los DAO envían nombres distintos: cada
 -- función toma ambos.
 CREATE SCHEMA pkg_adm_propiedad_dinamica;
 

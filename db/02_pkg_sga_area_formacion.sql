@@ -1,4 +1,4 @@
--- PKG_SGA_AREA_FORMACION: áreas de formación (vocabulario de las reglas de 026).
+-- PKG_SGA_AREA_FORMACION: áreas de formación (vocabulario de las reglas de Infrastructure.RuleConverters).
 CREATE SCHEMA pkg_sga_area_formacion;
 
 -- Todas las áreas de formación.

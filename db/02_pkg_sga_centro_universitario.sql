@@ -1,5 +1,5 @@
 -- PKG_SGA_CENTRO_UNIVERSITARIO: centros universitarios (sedes) (CentroUniversitarioDao, los
--- convertidores de 026).
+-- convertidores de Infrastructure.RuleConverters).
 CREATE SCHEMA pkg_sga_centro_universitario;
 
 -- Uso interno: el centro con los nombres y guid de su tipo de centro y de sede.

@@ -1,4 +1,4 @@
--- PKG_SGA_MODALIDAD: modalidades de estudio (ModalidadEstudioDao; 026 lee mod_id y mod_nombre).
+-- PKG_SGA_MODALIDAD: modalidades de estudio (ModalidadEstudioDao; Infrastructure.RuleConverters lee mod_id y mod_nombre).
 CREATE SCHEMA pkg_sga_modalidad;
 
 -- Todas las modalidades (ModalidadEstudioLookup, ModalidadEstudioList, ParametrizacionServicio).

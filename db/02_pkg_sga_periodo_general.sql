@@ -1,5 +1,5 @@
 -- PKG_SGA_PERIODO_GENERAL: consultas de períodos académicos (PeriodoAcademicoDao,
--- PeriodosAcademicoDao; 026 lee pac_id y pac_nombre de PRC_OBT_PERIODOS).
+-- PeriodosAcademicoDao; Infrastructure.RuleConverters lee pac_id y pac_nombre de PRC_OBT_PERIODOS).
 CREATE SCHEMA pkg_sga_periodo_general;
 
 -- Períodos académicos con su estado; ec_vigente ('S'/'N') nulo no filtra.

@@ -1,5 +1,5 @@
 -- PKG_SGA_PROGRAMA_ACADEMICO: programas académicos (ProgramaAcademicoDao y las consultas de
--- programas de 035; 026 lee pra_id y pra_nombre de PRC_OBT_TODOS_PROG_ACAD).
+-- programas de Nucleo.DalAdo; Infrastructure.RuleConverters lee pra_id y pra_nombre de PRC_OBT_TODOS_PROG_ACAD).
 CREATE SCHEMA pkg_sga_programa_academico;
 
 -- Todos los programas académicos (convertidores de reglas).

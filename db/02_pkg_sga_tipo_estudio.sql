@@ -1,4 +1,4 @@
--- PKG_SGA_TIPO_ESTUDIO: tipos de estudio (NivelAcademicoConverter de 026 lee nac_id y nac_nombre).
+-- PKG_SGA_TIPO_ESTUDIO: tipos de estudio (NivelAcademicoConverter de Infrastructure.RuleConverters lee nac_id y nac_nombre).
 CREATE SCHEMA pkg_sga_tipo_estudio;
 
 -- Todos los tipos de estudio.

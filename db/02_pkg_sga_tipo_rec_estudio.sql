@@ -1,5 +1,5 @@
 -- PKG_SGA_TIPO_REC_ESTUDIO: tipos de reconocimiento de estudios (TipoReconocimientoConverter de
--- 026 lee tre_id y tre_nombre).
+-- Infrastructure.RuleConverters lee tre_id y tre_nombre).
 CREATE SCHEMA pkg_sga_tipo_rec_estudio;
 
 -- Todos los tipos de reconocimiento.

@@ -1,5 +1,5 @@
 -- PKG_SGA_TRE_SUBTIPO: subtipos de reconocimiento de estudios (SubtipoReconocimientoConverter de
--- 026 lee str_id y str_nombre).
+-- Infrastructure.RuleConverters lee str_id y str_nombre).
 CREATE SCHEMA pkg_sga_tre_subtipo;
 
 -- Todos los subtipos, con su tipo.

@@ -1,4 +1,4 @@
--- PKG_SGA_UNIDAD_OPERATIVA: unidades operativas o académicas (UnidadAcademicaDao; 026 lee uop_id
+-- PKG_SGA_UNIDAD_OPERATIVA: unidades operativas o académicas (UnidadAcademicaDao; Infrastructure.RuleConverters lee uop_id
 -- y uop_nombre).
 CREATE SCHEMA pkg_sga_unidad_operativa;
 

@@ -8,7 +8,7 @@ namespace Nortebex.Syllabus.ServicioConvertidores
 {
     /// <summary>
     /// Publica el servicio en la dirección del ajuste Syllabus.Convertidores.Servicio (extremo
-    /// "Servicio", como lo llama 026) hasta que el proceso termina.
+    /// "Servicio", como lo llama Infrastructure.RuleConverters) hasta que el proceso termina.
     /// </summary>
     public static class Program
     {

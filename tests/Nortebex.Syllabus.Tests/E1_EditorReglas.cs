@@ -43,7 +43,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void ElManejadorRechazaUnaPalabraAjenaYGuardarEscribeElDocumento()
         {
-            string documento = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "Reglas", "reconocimiento.xml");
+            string documento = Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "Reglas", "reconocimiento.xml");
             byte[] original = File.ReadAllBytes(documento);
             try
             {

@@ -30,7 +30,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void UnValorCambiadoYGuardadoQuedaEnElDocumento()
         {
-            string documento = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "Reglas", "tabla.xml");
+            string documento = Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "Reglas", "tabla.xml");
             byte[] original = File.ReadAllBytes(documento);
             try
             {

@@ -14,7 +14,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void LaReglaDelDocumentoOfficeSeMuestraYSeGuarda()
         {
-            string documento = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "Reglas", "reconocimiento.docx");
+            string documento = Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "Reglas", "reconocimiento.docx");
             byte[] original = File.ReadAllBytes(documento);
             try
             {

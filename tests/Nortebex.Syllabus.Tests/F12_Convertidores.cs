@@ -29,7 +29,7 @@ namespace Nortebex.Syllabus.Tests
             Assert.Null(System.Transactions.Transaction.Current);
 
             // The site's rule editor knows the name through the same converter, and its log goes on.
-            string bitacora = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "logs", "syllabus.log");
+            string bitacora = Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "logs", "syllabus.log");
             var navegador = new Navegador();
             navegador.IniciarSesion();
             navegador.Get("Reglas.aspx");

@@ -37,7 +37,7 @@ namespace Nortebex.Syllabus.Tests
             string respuesta = Encoding.UTF8.GetString(cliente.UploadValues(direccion, formulario));
             Assert.Contains("getAbsolutePath(\"/Default.aspx?paso=2\")", (string)Newtonsoft.Json.Linq.JObject.Parse(respuesta)["script"]);
 
-            string bitacora = File.ReadAllText(Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "logs", "syllabus.log"));
+            string bitacora = File.ReadAllText(Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "logs", "syllabus.log"));
             Assert.Contains("Tiempo del Request " + direccion, bitacora);
         }
     }

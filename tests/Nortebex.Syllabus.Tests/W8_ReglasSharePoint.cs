@@ -15,7 +15,7 @@ namespace Nortebex.Syllabus.Tests
         [Fact]
         public void LaReglaSeLeeDeLaBibliotecaYVuelveAElla()
         {
-            string documento = Path.Combine(Sitio.Raiz(), "011_NortebexSyllabusControlesGeneral", "App_Data", "SharePoint", "syllabus", "Reglas", "reconocimiento.docx");
+            string documento = Path.Combine(Sitio.Raiz(), "Nortebex.Syllabus.ControlesGenerales.Web", "App_Data", "SharePoint", "syllabus", "Reglas", "reconocimiento.docx");
             byte[] original = File.ReadAllBytes(documento);
             try
             {
