@@ -602,10 +602,6 @@ namespace ILOG.Rules.Web.UI
                         }
 
                     }
-                    catch (Exception)
-                    {
-                        throw;
-                    }
                     finally
                     {
                         CloseDocument(stream);

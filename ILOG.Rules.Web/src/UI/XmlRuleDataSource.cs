@@ -597,10 +597,6 @@ namespace ILOG.Rules.Web.UI
                         document.Save(stream);
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     CloseDocument(stream);
