@@ -19,7 +19,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     [System.Web.UI.ToolboxData("<{0}:wccBuscadorAvanzadoComponenteEducativoV2 runat=server></{0}:wccBuscadorAvanzadoComponenteEducativoV2>")]
     public class wccBuscadorAvanzadoComponenteEducativoV2 : wccBuscadorAvanzadoBase
     {
-        ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
 
         #region Controles
         TextField txfCodigo = new TextField();

@@ -21,7 +21,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     {
         #region Variables
 
-        private ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
 
         TextField txfCodigo = new TextField();
         TextField txfNombre = new TextField();

@@ -17,7 +17,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     public class wccBuscadorAvanzadoCoeSistemaEstudio : wccBuscadorAvanzadoBase
     {
         #region Atributos Privados Renderizados
-        private ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
 
         private ComboBox cbbUnidadAcademica = new ComboBox();
         private ComboBox cbbNivelAcademico = new ComboBox();

@@ -21,7 +21,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     {
 
         #region Variables
-        private ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
         Ext.Net.TextField txfCodigo = new Ext.Net.TextField();
         Ext.Net.TextField txfNombre = new Ext.Net.TextField();
         Ext.Net.ComboBox cbbUnidadAcademica = new Ext.Net.ComboBox();

@@ -18,7 +18,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     public class wccBuscadorAvanzadoComponentesEducativos : wccBuscadorAvanzadoBase
     {
         #region Campos        
-        private ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
         private TextField txfCodigo = new TextField();
         private TextField txfNombre = new TextField();
         private CompositeField cfdCodigoNombre = new CompositeField();

@@ -22,10 +22,6 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
     public class wccBuscadorBasicoAvanzadoComponentesEducativos : wccBuscadorAvanzadoBase
     {
 
-        /// <summary>
-        /// Manejador para las validaciones respecto a cada campo.
-        /// </summary>
-        private ManejadorValidaciones GenerarValidaciones = new ManejadorValidaciones();
 
         #region Dependency Input Fields - Combos
 
