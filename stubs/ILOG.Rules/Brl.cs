@@ -1072,6 +1072,13 @@ namespace ILOG.Rules.Parser.Caching
     /// </summary>
     public class KeyGenerator
     {
+        // Each model instance is numbered once: Mono takes an object's identity hash from the
+        // address it had when first asked, and gives it again to a later object allocated there,
+        // so the hash would let two models share a key (and a parser that another request holds).
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<BomModel, object> InstanceNumbers =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<BomModel, object>();
+        private static int _lastInstanceNumber;
+
         private readonly BomModel _bom;
         private readonly CultureInfo _culture;
 
@@ -1083,7 +1090,8 @@ namespace ILOG.Rules.Parser.Caching
 
         public string GetUniqueID(string definition)
         {
-            return string.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2}", _bom == null ? 0 : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(_bom),
+            return string.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2}", _bom == null ? 0
+                : InstanceNumbers.GetValue(_bom, model => System.Threading.Interlocked.Increment(ref _lastInstanceNumber)),
                 _culture == null ? string.Empty : _culture.Name, definition);
         }
     }
