@@ -147,12 +147,13 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #region inicio
 
         /// <summary>
-        /// Only new objects can be equal to another instance, and they match on the same number or
-        /// the same name. Any object is equal to itself.
+        /// Only new objects can be equal, and they match on the same number or the same name. Two
+        /// saved objects never match here; the base class's Equals(object) finds any object equal
+        /// to itself.
         /// </summary>
         public override bool Equals(EdificioAula other)
         {
-            return ReferenceEquals(this, other) || IsNew && 
+            return IsNew && 
                 (this.AulaNumero == other.AulaNumero || this.Nombre == other.Nombre);
         }
 

@@ -64,7 +64,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #region Metodos
         public override bool Equals(OrganizacionApoyoContacto other)
         {
-            return ReferenceEquals(this, other);
+            return false;
         }
 
         public override int GetHashCode()

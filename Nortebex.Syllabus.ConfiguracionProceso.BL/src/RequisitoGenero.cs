@@ -41,12 +41,12 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #endregion
 
         /// <summary>
-        /// Any item equals itself; otherwise only new items compare equal, and only when the gender
-        /// matches, so two unsaved entries for one gender count as duplicates.
+        /// Only two new items compare equal, and only when the gender matches, so two unsaved
+        /// entries for one gender count as duplicates.
         /// </summary>
         public override bool Equals(RequisitoGenero other)
         {
-            return ReferenceEquals(this, other) || (this.IsNew && other.IsNew && GeneroId == other.GeneroId);
+            return this.IsNew && other.IsNew && GeneroId == other.GeneroId;
         }
 
         /// <summary>

@@ -41,12 +41,12 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
         #endregion
 
         /// <summary>
-        /// Any item equals itself; otherwise only new items compare equal, and only on the same
-        /// student type, so duplicates are caught before saving.
+        /// Only two new items compare equal, and only on the same student type, so duplicates are
+        /// caught before saving.
         /// </summary>
         public override bool Equals(RequisitoTipoEstudiante other)
         {
-            return ReferenceEquals(this, other) || (this.IsNew && other.IsNew && TipoEstudianteId == other.TipoEstudianteId);
+            return this.IsNew && other.IsNew && TipoEstudianteId == other.TipoEstudianteId;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace Nortebex.Syllabus.ConfiguracionProceso.BL
 		//GetHashCode method is used to obtain the Hashcode and then evaluate it looking for the same element.
 		public override bool Equals(ServicioActividad other)
 		{
-			return ReferenceEquals(this, other) || !this.IsNew && this.Id == other.Id;
+			return !this.IsNew && this.Id == other.Id;
 		}
 
 		public override int GetHashCode()

@@ -61,8 +61,8 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 
         public override bool Equals(ProgramaAcademicoCentro other)
         {
-            // Equal only to itself; duplicate detection relies on CanAdd comparing CentroId.
-            return ReferenceEquals(this, other);
+            // Always false; duplicate detection relies on CanAdd comparing CentroId.
+            return false;
         }
 
         public override int GetHashCode()

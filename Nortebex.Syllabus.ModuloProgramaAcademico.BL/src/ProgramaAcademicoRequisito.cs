@@ -89,9 +89,9 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
 
         public override bool Equals(ProgramaAcademicoRequisito other)
         {
-            // Equal only to itself, so no two requirements ever compare equal here; duplicate
-            // detection relies on CanAdd comparing RequisitoId instead.
-            return ReferenceEquals(this, other);
+            // Always false, so no two requirements ever compare equal here; duplicate detection
+            // relies on CanAdd comparing RequisitoId instead.
+            return false;
         }
         public override int GetHashCode()
         {

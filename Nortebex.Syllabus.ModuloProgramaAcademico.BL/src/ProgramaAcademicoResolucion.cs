@@ -86,11 +86,11 @@ namespace Nortebex.Syllabus.ModuloProgramaAcademico.BL
         #region Métodos de Negocio Base
 
         /// <summary>
-        /// Equal only to itself; duplicate detection relies on CanAdd comparing number and organization.
+        /// Always false; duplicate detection relies on CanAdd comparing number and organization.
         /// </summary>
         public override bool Equals(ProgramaAcademicoResolucion other)
         {
-            return ReferenceEquals(this, other);
+            return false;
         }
         public override int GetHashCode()
         {

@@ -237,11 +237,11 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		#region Equality
 
 		/// <summary>
-		/// A new object equals only itself, even when the ids match; other must not be null.
+		/// A new object never equals another one, even when the ids match; other must not be null.
 		/// </summary>
 		public override bool Equals( PersonaDireccion other )
 		{
-			return ReferenceEquals(this, other) || !IsNew && Id == other.Id;
+			return !IsNew && Id == other.Id;
 		}
 
 		/// <summary>

@@ -127,7 +127,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
         {
             // A new record never equals another, so unsaved rows with the default id stay distinct
             // in the list.
-            return ReferenceEquals(this, other) || (other != null && !IsNew && Id == other.Id);
+            return other != null && !IsNew && Id == other.Id;
         }
 
 //Determina el hash local del objeto.

@@ -144,12 +144,12 @@ namespace Nortebex.Syllabus.Nucleo.BL
         }
 
         /// <summary>
-        /// A new object equals only itself. When this object is new, other is not read; otherwise a
-        /// null other throws.
+        /// A new object never equals any object, itself included. When this object is new, other is
+        /// not read; otherwise a null other throws.
         /// </summary>
         public override bool Equals(PersonaInformacionLaboral other)
         {
-            return ReferenceEquals(this, other) || !this.IsNew && this.Id == other.Id;
+            return !this.IsNew && this.Id == other.Id;
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
 		public override bool Equals(PersonaTelefono other)
 		{
 			//Las listas siempre tendran el id en cero, otra comprobacion a nivel de lista es (2)
-			return ReferenceEquals(this, other) || !this.IsNew && this.Id == other.Id;
+			return !this.IsNew && this.Id == other.Id;
 		}
 
 		public override int GetHashCode()

@@ -69,13 +69,14 @@ namespace Nortebex.Syllabus.Nucleo.BL
         #endregion
 
         /// <summary>
-        /// A new object is equal only to itself, because it has no stored Id yet.
+        /// A new object is never equal to anything, itself included, because it has no stored Id
+        /// yet.
         /// </summary>
         public override bool Equals(PersonaViveCon other)
         {
             if (base.IsNew)
             {
-                return ReferenceEquals(this, other);
+                return false;
             }
             else
             {

@@ -8,7 +8,7 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
 {
     /// <summary>
     /// Child object identified by an integer Id. Subclasses define Equals(T) and GetHashCode; both
-    /// == and Equals(object) delegate to Equals(T).
+    /// == and Equals(object) treat an object as equal to itself and otherwise delegate to Equals(T).
     /// </summary>
     [Serializable()]
     public abstract class SyEditableChildBase<T> : SyBusinessBase<T>, IEditableChild, IEntity, IInternalEntity where T : SyBusinessBase<T>, IEntity
@@ -32,7 +32,9 @@ namespace Nortebex.Syllabus.Framework.Csla.Base
 
         public override bool Equals(object obj)
         {
-            // Objects that are not a T, including null, are never equal.
+            // An object equals itself, so lists find and remove it whatever Equals(T) says;
+            // objects that are not a T, including null, are never equal.
+            if (ReferenceEquals(this, obj)) return true;
             T other = obj as T;
             return other != null && Equals(other);
         }
