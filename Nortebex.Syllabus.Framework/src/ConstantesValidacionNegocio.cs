@@ -3,7 +3,7 @@ namespace Nortebex.Syllabus.Framework
     public sealed class ConstantesValidacionNegocio
     {
         //En letras debe contener mayúsculas y minúsculas incluyendo acentos; además caracteres de espacio y "Ñ" o "ñ"
-        public const string ExpresionRegularNombrePersona = @"^([a-zA-ZÑñÁÉÍÓÚáéíóú]|[a-zA-ZÑñÁÉÍÓÚáéíóú][a-zA-ZÑñÁÉÍÓÚáéíóú\s]*[a-zA-ZÑñÁÉÍÓÚáéíóú])*$";
+        public const string ExpresionRegularNombrePersona = @"^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$";
 
         //Longitud Min 8, Max 15 y contener tanto letras como números.
         public const string ExpresionRegularPassword = @"^(?!^[0-9]*$)(?!^[a-zA-Z]*$)^([a-zA-Z0-9]{8,15})$";

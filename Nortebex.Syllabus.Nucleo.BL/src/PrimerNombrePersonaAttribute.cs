@@ -1,4 +1,5 @@
 using System;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Recursos.BL;
 
@@ -27,9 +28,9 @@ namespace Nortebex.Syllabus.Nucleo.BL
            // inner spaces only.
            ListadoValidacionesInternas.Add(new MayusculasAttribute());
            ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
-           // Letters include Ñ and accented vowels; the optional outer group also accepts an empty value,
-           // and a leading or trailing space fails, e.g. "ANA MARIA" passes but "ANA " fails.
-           ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
+           // Letters include Ñ and accented vowels; the optional outer group also accepts an empty
+           // value, and a leading or trailing space fails, e.g. "ANA MARIA" passes but "ANA " fails.
+           ListadoValidacionesInternas.Add(new ExpresionRegularAttribute(ConstantesValidacionNegocio.ExpresionRegularNombrePersona));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Recursos.BL;
@@ -30,7 +31,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
             // An empty second surname passes; "DE LA CRUZ" passes and " CRUZ" fails on the leading
             // space.
-            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
+            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute(ConstantesValidacionNegocio.ExpresionRegularNombrePersona));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Nortebex.Syllabus.Framework;
 using Nortebex.Syllabus.Framework.Validations;
 using Nortebex.Syllabus.Framework.Core;
 using Nortebex.Syllabus.Recursos.BL;
@@ -31,7 +32,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             ListadoValidacionesInternas.Add(new MaximaLongitudCadenaAttribute(80));
             // An empty value matches, so the field can be left blank; a trailing or leading space
             // is rejected.
-            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute("^([a-zA-ZÑñÁÉÍÓÚáéíóú]+(\\s+[a-zA-ZÑñÁÉÍÓÚáéíóú]+)*)?$"));
+            ListadoValidacionesInternas.Add(new ExpresionRegularAttribute(ConstantesValidacionNegocio.ExpresionRegularNombrePersona));
         }
     }
 }
