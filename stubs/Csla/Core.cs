@@ -344,7 +344,7 @@ namespace Csla.Core
 
         void IChild.MarkAsChild()
         {
-            _isChild = true;
+            MarkAsChild();
         }
 
         void IChild.SetParent(IParent parent)
