@@ -58,9 +58,8 @@ namespace Nortebex.Syllabus.ModuloSistemaEstudios.BL
                 foreach (GrupoFormaSeleccionCondicionInfo condicion in grupoFormaSeleccion.CondicionList)
                 {
                     condicionComponentesEducativos.Condicion = ReemplazarVariables(condicion.DetalleCondicion, programaAcademico);
-                    // The first query reads the full result count, the second one reads every row.
-                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, 0, 1);
-                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, 0, Math.Max(1, infoComponenteEducativoList.TotalResultSetCount));
+                    // One page as large as the rows can be reads every row of the condition.
+                    infoComponenteEducativoList = CondicionComponenteEducativoList.GetCondicionComponentesEducativos(condicionComponentesEducativos, 0, int.MaxValue);
                     // Comparar la lista devuelta por la condición con las lista dde componentes que ya lleva, por orquestación debe realizarse la unión 
                     listaComponentesEducativos = UnirComponentes(listaComponentesEducativos, infoComponenteEducativoList.ToList(), rc);
                     // Only the first call may seed the list. If that first result is empty, the
