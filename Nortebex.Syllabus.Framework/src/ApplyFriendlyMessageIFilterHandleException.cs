@@ -48,7 +48,7 @@ namespace Nortebex.Syllabus.Framework
                         var innerException = portException.BusinessException;
                         // Walks the inner chain looking for concurrency errors, which take
                         // priority over every other mapping.
-                        while (innerException.InnerException != null)
+                        while (innerException != null)
                         {
                             if (innerException.GetType() == typeof(SyDataBaseConcurrencia))
                             {
@@ -67,22 +67,6 @@ namespace Nortebex.Syllabus.Framework
                             }
                             innerException = innerException.InnerException;
                         }
-
-                        // The loop stops before testing the innermost exception, so that one is
-                        // tested here.
-                        if (innerException.GetType() == typeof(SyDataBaseConcurrencia))
-                        {
-                            var daoException = innerException as SyDataBaseConcurrencia;
-                            result.TypeResult = TypeResult.Warning;
-                            result.Message = daoException.MessageFriend;
-                            return result;
-                        }
-                        if (innerException.GetType() == typeof(ConcurrenciaException))
-                        {
-                            result.TypeResult = TypeResult.Warning;
-                            result.Message = Recursos.ErrorDeConcurrencia;
-                            return result;
-                        } 
 
                         // Duplicate key, missing parent key and referential integrity errors are
                         // all reported as concurrency warnings.
