@@ -1832,9 +1832,7 @@ namespace ILOG.Rules.Web.UI.WebControls
 					{
 						ruleBody.ReplaceChild(ruleDocument.CreateCDataSection(callbackRequestSaveRule.RuleText),
 							ruleBody.ChildNodes[0]);
-						this._saveRuleElementSucceeded = false;
-						this.SaveRuleElement(documentElement);
-						if (!this._saveRuleElementSucceeded)
+						if (!this.SaveRuleElement(documentElement))
 						{
 							throw new Exception("rule element could not be updated");
 						}
@@ -1995,10 +1993,12 @@ namespace ILOG.Rules.Web.UI.WebControls
         /// <summary>
         /// Persists the element only when the request's bound guid parses to a non-empty Guid; a
         /// malformed string makes the Guid constructor throw. The update is keyed by the data
-        /// source's selected rule id, not by the posted guid.
+        /// source's selected rule id, not by the posted guid. Returns whether one rule element was
+        /// updated.
         /// </summary>
-        private void SaveRuleElement(XmlElement element) 
+        private bool SaveRuleElement(XmlElement element) 
 		{
+			bool actualizado = false;
 			object customArgument = null;
 			// retrieve custom object initialized in the custom element tag rendering		      
 			if (this._callbackRequest != null
@@ -2030,17 +2030,15 @@ namespace ILOG.Rules.Web.UI.WebControls
 				rdsView.Update(identificationValues,
 							   updateData,
 							   null,
-							   SaveRuleElementUpdate);
+							   (affectedRecords, ex) => actualizado = SaveRuleElementUpdate(affectedRecords, ex));
 			}
+			return actualizado;
 		}
-
-		private bool _saveRuleElementSucceeded;
 
 		private bool SaveRuleElementUpdate(int affectedRecords, Exception ex)
 		{
 			// The update counts as successful only when exactly one record was affected.
 			bool retVal = affectedRecords == 1;
-			this._saveRuleElementSucceeded = retVal;
 			return retVal;
 		}
 		#endregion
