@@ -82,13 +82,15 @@ namespace Nortebex.Syllabus.DependencyResolution
                 For<IManejadorExcepciones>().Use<ManejadorExcepciones>();
             }
 
-            // The local cache (Infrastructure.Caching.LocalNotifier): its removals are published through RabbitMQ to the other
-            // instances and the LocalNotifier service, whose registry gives the notifier and the
-            // group repository from the same settings; its keys are kept by group there.
+            // The local cache (Infrastructure.Caching.LocalNotifier): its removals are published
+            // through RabbitMQ to the other instances and the LocalNotifier service, whose registry
+            // gives the notifier and the group repository from the same settings; its keys are
+            // kept by group there.
             For<ICacheManager>().Singleton().Use<SyLocalNotifierCacheManager>();
 
-            // The attachments' storage (Infrastructure.Services), permanent and temporary, each under its own root
-            // folder; a new one on every request, since each user sets its own upload rules on it.
+            // The attachments' storage (Infrastructure.Services), permanent and temporary, each
+            // under its own root folder; a new one on every request, since each user sets its own
+            // upload rules on it.
             For<IStorageService>().Use(() => new NasService(RutaAlmacenamiento("Nortebex.Syllabus.Almacenamiento.ContenedorGlobal")));
             For<ITemporalNasService>().Use(() => new TemporalNasService(RutaAlmacenamiento("Nortebex.Syllabus.Almacenamiento.ContenedorTemporal")));
         }

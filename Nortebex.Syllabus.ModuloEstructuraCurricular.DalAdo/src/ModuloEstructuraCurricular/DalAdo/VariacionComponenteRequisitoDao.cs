@@ -71,8 +71,8 @@ namespace Nortebex.Syllabus.ModuloEstructuraCurricular.DalAdo
         /// <param name="item">Parámetro del tipo VariacionComponenteRequisito</param>
         private void LoadFields(SafeDataReader sdr, VariacionComponenteRequisito item)
         {
-            // The editable object stores the owning detail id in VariacionDetalle, and that same property
-            // is later sent as en_vad_id on save.
+            // The editable object stores the owning detail id in VariacionDetalle, and that same
+            // property is later sent as en_vad_id on save.
             item.VariacionDetalle = Convert.ToInt32(sdr.GetValue("vad_id"));
             item.ComponenteEducativoIdRequisito = Convert.ToInt32(sdr.GetValue("coe_id"));
             item.Codigo = sdr.GetString("coe_codigo");
