@@ -333,8 +333,8 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
             LoadProperty(GrupoDatosIDProperty, Convert.ToInt32(sfd.GetValue("gfu_id")));
             LoadProperty(ReglaAsociadaIdProperty, Convert.ToInt32(sfd.GetValue("reg_id")));
             LoadProperty(EtiquetaAtributoProperty, sfd.GetString("cae_etiqueta"));
-            // The loaded order is kept apart from Orden so an update can move the other
-            // ubicaciones from the old position to the new one.
+            // The loaded order, and after each save the saved one, is kept apart from Orden so an
+            // update can move the other ubicaciones from the old position to the new one.
             ordenAnterior = Convert.ToInt32(sfd.GetValue("cae_orden"));
             LoadProperty(OrdenProperty, ordenAnterior);
             LoadProperty(ReglaNombreProperty, sfd.GetString("reg_nombre"));
@@ -374,6 +374,7 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
                     // The generated id comes back through the output parameter and is loaded so
                     // later updates and deletes address the new row.
                     LoadProperty(IdProperty, int.Parse((session.GetOutputParameterValue(spCommand, "sn_cae_id")).ToString()));
+                    ordenAnterior = ReadProperty(OrdenProperty);
                 }
             }
         }
@@ -403,6 +404,7 @@ namespace Nortebex.Syllabus.ConfiguracionSistema.BL
                     session.AddParameterWithValue(spCommand, "en_sesion_id", SyllabusApplication.Instance().GetCurrentSessionId());
                 
                     session.ExecuteNonQuery(spCommand);                    
+                    ordenAnterior = ReadProperty(OrdenProperty);
                 }
             }
         }

@@ -72,11 +72,18 @@ namespace Nortebex.Syllabus.Tests
             segundo.GrupoDatosID = 7;
             segundo.Orden = 1;
             segundo.EtiquetaAtributo = "Atributo dos";
-            segundo.Save();
+            segundo = segundo.Save();
 
             AtributoConfiguracion leido = AtributoConfiguracion.GetAtributoConfiguracion("TSGA_ESTUDIANTE", "EST_ATRIBUTO_1");
             Assert.Equal("Atributo uno", leido.EtiquetaAtributo);
             Assert.Equal(2, leido.Orden);
+
+            // Each reorder starts from the order the attribute was last saved at.
+            segundo.Orden = 2;
+            segundo = segundo.Save();
+            segundo.Orden = 1;
+            segundo.Save();
+            Assert.Equal(2, AtributoConfiguracion.GetAtributoConfiguracion("TSGA_ESTUDIANTE", "EST_ATRIBUTO_1").Orden);
 
             AtributoConfiguracion.DeleteAtributoConfiguracion("TSGA_ESTUDIANTE", "EST_ATRIBUTO_1");
             Assert.Equal(0, AtributoConfiguracion.GetAtributoConfiguracion("TSGA_ESTUDIANTE", "EST_ATRIBUTO_1").Id);
