@@ -383,6 +383,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
             LoadProperty(IdProperty, Convert.ToInt32(sfd.GetValue("ent_id")));
             LoadProperty(IdNacionalidadProperty, Convert.ToInt32(sfd.GetValue("ent_nacionalidad_id")));
             LoadProperty(IdTipoIdentificacionProperty, Convert.ToInt32(sfd.GetValue("ent_identificacion_tipo_id")));
+            LoadProperty(IdEnteTipoProperty, Convert.ToInt32(sfd.GetValue("ent_tipo_ente_id")));
             LoadProperty(ExtensionSecundarioTelefonoProperty, sfd.GetString("ent_telefono_secu_extension"));
             LoadProperty(IdOperadoraSecundarioTelefonoProperty, Convert.ToInt32(sfd.GetValue("ent_telefono_secu_operadora_id")));
             LoadProperty(TelefonoSecundarioProperty, sfd.GetString("ent_telefono_secu"));

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using System.Data;
 using Csla;
@@ -42,10 +43,14 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             //Entidad inl
             obj.Dependencia = sdr.GetString("inl_nombre_empresa");
             obj.Cargo = sdr.GetString("inl_cargo");
-            // Years of service is the difference in calendar years only. A 2019-12-01 to
-            // 2020-01-31 span gives "1", and the same-year case gives "0". Both dates must be
-            // non-null.
-            obj.AnosServicio = (sdr.GetDateTime("inl_fecha_fin").Year - sdr.GetDateTime("inl_fecha_inicio").Year).ToString();
+            // Years of service counts whole years: a 2019-12-01 to 2020-01-31 span gives "0". A
+            // job still held has no end date, which reads as DateTime.MinValue, and counts up to
+            // today.
+            DateTime fechaFin = sdr.GetDateTime("inl_fecha_fin");
+            if (fechaFin == DateTime.MinValue) fechaFin = DateTime.Today;
+            int anosServicio = fechaFin.Year - sdr.GetDateTime("inl_fecha_inicio").Year;
+            if (fechaFin < sdr.GetDateTime("inl_fecha_inicio").AddYears(anosServicio)) anosServicio--;
+            obj.AnosServicio = anosServicio.ToString();
             obj.JornadaLaboral = sdr.GetString("inl_jornada_laboral");
             
 

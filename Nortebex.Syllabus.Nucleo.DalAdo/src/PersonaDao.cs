@@ -61,6 +61,7 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             obj.ProvinciaNacimientoId = Convert.ToInt32(sdr.GetValue("per_provincia_nacimiento_id"));
             obj.CantonNacimientoId = Convert.ToInt32(sdr.GetValue("per_canton_nacimiento_id"));
             obj.ParroquiaNacimientoId = Convert.ToInt32(sdr.GetValue("per_parroquia_nacimiento_id"));
+            obj.ViveConId = Convert.ToInt32(sdr.GetValue("per_con_quien_vive"));
             // Only the exact value "S" counts as resident; "s", "N" or null all give false.
             obj.Residente = (sdr.GetString("per_residente") == "S" ? 1 : 0) == 1;
             obj.DiscapacidadId = Convert.ToInt32(sdr.GetValue("per_discapacidad_id"));

@@ -89,6 +89,7 @@ namespace Nortebex.Syllabus.Tests
         {
             string cedula = CedulaNueva();
             Persona persona = NuevaPersona(cedula, "ALBÁN");
+            persona.ViveConId = Item("PADRES", "VIVECON");
             Assert.True(persona.IsValid, persona.BrokenRulesCollection.ToString());
             persona = persona.Save();
 
@@ -103,6 +104,11 @@ namespace Nortebex.Syllabus.Tests
             Assert.False(repetida.IsValid);
             Assert.True(NombresExisteCmd.Execute("ROSA", "ELENA", "ALBÁN", "MENA"));
             Assert.False(NombresExisteCmd.Execute("ROSA", "ELENA", "NADIE", "MENA"));
+
+            // An update of another field keeps whom the person lives with.
+            leida.SegundoNombre = "ELVIRA";
+            leida.Save();
+            Assert.Equal(Item("PADRES", "VIVECON"), Persona.GetPersona(persona.Id).ViveConId);
         }
 
         [Fact]
@@ -139,6 +145,22 @@ namespace Nortebex.Syllabus.Tests
             EstudianteList pagina = EstudianteList.GetEstudianteList(avanzado, 0, 10);
             Assert.Equal(1, pagina.TotalResultSetCount);
             Assert.Equal("1710034065", Assert.Single(pagina).Identificacion);
+        }
+
+        [Fact]
+        public void ElEmpleadoSeLeeConSuTipoDeEnteYSusAnosDeServicio()
+        {
+            PersonaCriterioBasico basico = PersonaCriterioBasico.Nuevo();
+            basico.TipoIdentificacionId = Item("CED", "IDENTPRINC");
+            basico.Identificacion = "1712345675";
+            basico.CodigoRolPersona = "EMPLEADO";
+            Assert.Equal(Item("PERSONA", "TIPOENTE"), EmpleadoInfo.GetDatosBasicos(basico).IdEnteTipo);
+
+            // The seeded student's job began on 2022-03-01 and is still held.
+            DateTime hoy = DateTime.Today;
+            int anos = hoy.Year - 2022 - (hoy < new DateTime(hoy.Year, 3, 1) ? 1 : 0);
+            EmpleadoInformacionLaboralInfo empleo = Assert.Single(EmpleadoInformacionLaboralList.GetEmpleadoInformacionLaboralList(EstudianteSembrado().Id));
+            Assert.Equal(anos.ToString(), empleo.AnosServicio);
         }
 
         [Fact]
