@@ -76,8 +76,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web {
             // This assigns a function to the container's client object. The function evals each
             // _idControl as a global name and skips any control it can't resolve or that has no
             // getValue. Multi-value entries become integer ids, each with its Id/Codigo/Nombre
-            // record from the store. A single ComboBox value is parsed to an integer, and other
-            // controls pass their raw value through.
+            // record from the store, or null when the store no longer holds it. A single ComboBox
+            // value is parsed to an integer, and other controls pass their raw value through.
             codeJsToAdd = string.Format(@"
                 {0}.{1} = function(){{
                     var dataToClient = {2};
@@ -95,7 +95,11 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web {
                             return null;
                         }}
 
-                        var dataRecord = combo.getStore().getById(idCombo).data;
+                        var record = combo.getStore().getById(idCombo);
+                        if(!record){{
+                            return null;
+                        }}
+                        var dataRecord = record.data;
                         return {{
                             Id: dataRecord.Id,
                             Codigo: dataRecord.Codigo,
@@ -249,8 +253,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web {
                     
                     foreach (var item in amb) {
                         // ItemHTML, the combo's display field, holds markup that shows the name in
-                        // bold followed by the code in parentheses.
-                        dataToCmb.Add(new { Id = item.Id, Codigo = item.Codigo, Nombre = item.Nombre, ItemHTML = "<div class='x-wrap'><b>"+item.Nombre+"</b> ("+item.Codigo+")</div>" });
+                        // bold followed by the code in parentheses; both are encoded as text.
+                        dataToCmb.Add(new { Id = item.Id, Codigo = item.Codigo, Nombre = item.Nombre, ItemHTML = "<div class='x-wrap'><b>"+HttpUtility.HtmlEncode(item.Nombre)+"</b> ("+HttpUtility.HtmlEncode(item.Codigo)+")</div>" });
                     }
                     stm.DataSource = dataToCmb;
                     stm.DataBind();

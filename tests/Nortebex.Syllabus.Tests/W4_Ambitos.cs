@@ -80,6 +80,18 @@ namespace Nortebex.Syllabus.Tests
 
             Assert.Contains("Actividades: 1", Enviar(navegador, pagina, "btnCalendario", tareas));
             Assert.Contains(Mensajes.ConfiguracionExistente, Enviar(navegador, pagina, "btnCalendario", tareas));
+
+            // A campus name is shown as text: its "&" comes encoded inside the option's markup.
+            string renombrar = "UPDATE tsga_centro_universitario SET cen_nombre = @p WHERE cen_codigo = 'CUENCA'";
+            W3_FichaPersona.Consultar(renombrar, "Sede Cuenca & Cañar");
+            try
+            {
+                Assert.Contains("&lt;b&gt;Sede Cuenca &amp;amp; Ca&amp;#241;ar&lt;/b&gt;", navegador.Get("Ambitos.aspx"));
+            }
+            finally
+            {
+                W3_FichaPersona.Consultar(renombrar, "Sede Cuenca");
+            }
         }
     }
 }
