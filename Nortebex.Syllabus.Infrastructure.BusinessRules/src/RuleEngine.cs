@@ -83,10 +83,9 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules
 
         private static IEnumerable<IRuleSet> GetRuleSetFromAssembly(Assembly assembly)
         {
-            // Each exported IRuleSet type needs a public parameterless constructor. An abstract
-            // type such as RuleSet is also matched, and CreateInstance throws for it when the
-            // sequence is enumerated.
-            var ruleSets = assembly.GetExportedTypes().Where(x => x.GetInterfaces().Contains(typeof(IRuleSet)))
+            // Each exported IRuleSet type that is not abstract needs a public parameterless
+            // constructor; an abstract base such as RuleSet is skipped.
+            var ruleSets = assembly.GetExportedTypes().Where(x => !x.IsAbstract && x.GetInterfaces().Contains(typeof(IRuleSet)))
                                                       .Select(x => (IRuleSet)Activator.CreateInstance(x));
 
             return ruleSets;
@@ -176,6 +175,18 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules
         }
 
         /// <summary>
+        /// Whether the rule set has the given version; one without a version attribute is 1.0, as
+        /// GetRulesByContainer reports it.
+        /// </summary>
+        private bool EsVersion(IRuleSet ruleSet, int majorVersion, int minorVersion)
+        {
+            var versionAttribute = GetAttributeValue<RuleSetVersionAttribute>(ruleSet);
+            return (versionAttribute != null)
+                       ? versionAttribute.MajorVersion == majorVersion && versionAttribute.MinorVersion == minorVersion
+                       : majorVersion == 1 && minorVersion == 0;
+        }
+
+        /// <summary>
         /// Permite ejecutar un conjunto de reglas.
         /// </summary>
         /// <param name="ruleSetName">Nombre del conjunto de reglas a ejecutar.</param>
@@ -198,9 +209,10 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules
             foreach (var ruleSetAssembly in _ruleSets)
             {
                 var ruleSet = ruleSetAssembly.Value;
-                // Names are unique within an assembly only; SingleOrDefault throws if two types
-                // there share a simple name. The first matching assembly in dictionary order wins.
-                var rs = ruleSet.SingleOrDefault(x => x.GetType().Name == ruleSetName);
+                // A rule set matches by simple name and version; SingleOrDefault throws if two
+                // types of one assembly share both. The first matching assembly in dictionary order
+                // wins.
+                var rs = ruleSet.SingleOrDefault(x => x.GetType().Name == ruleSetName && EsVersion(x, majorVersion, minorVersion));
 
                 if (rs != null)
                 {
@@ -209,8 +221,8 @@ namespace Nortebex.Syllabus.Infrastructure.BusinessRules
                 }
             }
 
-            // An unknown name does nothing: no exception is thrown and outputArguments is left
-            // unchanged. majorVersion and minorVersion take no part in the lookup.
+            // An unknown name or version does nothing: no exception is thrown and outputArguments
+            // is left unchanged.
             if (ruleSetResult != null)
             {
                 ruleSetResult.InputArguments = inputArguments;

@@ -11,7 +11,7 @@ namespace Nortebex.Syllabus.Tests
     /// </summary>
     [RuleSetFriendlyName("Beca por rendimiento")]
     [RuleSetVersion(2, 1)]
-    public class ReglaBeca : RuleSet
+    public class ReglaBeca : ReglaBase
     {
         public override void SetRules()
         {
@@ -19,6 +19,13 @@ namespace Nortebex.Syllabus.Tests
                 .WithThisConditions(() => InputArguments["promedio"].GetValue<decimal>() >= 9m)
                 .ApplyThis(() => OutputArguments.Add("descuento", 0.10m));
         }
+    }
+
+    /// <summary>
+    /// An abstract base that a rules library exports beside its rule sets.
+    /// </summary>
+    public abstract class ReglaBase : RuleSet
+    {
     }
 
     public class F10_ReglasCSharp
@@ -40,12 +47,17 @@ namespace Nortebex.Syllabus.Tests
             Assert.Equal("2.1", regla.Version);
 
             var salida = new RuleArguments();
-            motor.Execute("ReglaBeca", new RuleArguments().Add("promedio", 9.5m), ref salida, new RuleArguments());
+            motor.Execute("ReglaBeca", new RuleArguments().Add("promedio", 9.5m), ref salida, new RuleArguments(), 2, 1);
             Assert.Equal(0.10m, salida["descuento"].GetValue<decimal>());
 
             var sinBeca = new RuleArguments();
-            motor.Execute("ReglaBeca", new RuleArguments().Add("promedio", 7m), ref sinBeca, new RuleArguments());
+            motor.Execute("ReglaBeca", new RuleArguments().Add("promedio", 7m), ref sinBeca, new RuleArguments(), 2, 1);
             Assert.Empty(sinBeca);
+
+            // No version 1.0 of the rule set is loaded, so nothing runs.
+            var otraVersion = new RuleArguments();
+            motor.Execute("ReglaBeca", new RuleArguments().Add("promedio", 9.5m), ref otraVersion, new RuleArguments());
+            Assert.Empty(otraVersion);
 
             Assert.Throws<RuleDirectoryNotFoundException>(() => new RuleEngine(Path.Combine(carpeta, "no-existe")));
         }
