@@ -525,12 +525,13 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 sb.Append(String.Format("\n}};"));
 
                 sb.Append(String.Format("\n{0}.btnNuevoClick = function(cmd, record, Index){{",ClientID));
-                // The flag marks the row being edited as one that was just inserted. CancelEdit
-                // uses it to drop that row instead of leaving a blank record in the store.
-                sb.Append(String.Format("\n     {0}.IsNewRecord = true;",ClientID));
                 // An open editor is closed first so that opening the editor on row 0 starts from a
                 // clean state.
                 sb.Append(String.Format("\n     {0}.getRowEditor().stopEditing(); ", ClientID));
+                // The flag marks the row being edited as one that was just inserted. CancelEdit
+                // uses it to drop that row instead of leaving a blank record in the store; it is
+                // raised after the open editor is closed, so an existing row cancelled there stays.
+                sb.Append(String.Format("\n     {0}.IsNewRecord = true;",ClientID));
                 // New rows go at index 0. The view is refreshed, then row 0 is selected and
                 // opened, so the editor always lands on the row just inserted.
                 sb.Append(String.Format("\n     {0}.insertRecord(0, {{ ",ClientID));

@@ -415,12 +415,12 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 src.Append(string.Format("\n}};"));
 
                 src.Append(string.Format("\n{0}.btnNuevoClick = function(cmd, record, Index){{", this.ClientID));
-                // The flag is raised before stopEditing so that CancelEdit, if the editor fires it
-                // while closing another row, knows a new row is in progress. The blank row goes in
-                // at index 0, and the editor opens there. Principal and Abrebiatura are not set,
-                // so BeforeEdit keeps the check locked until an abbreviation is chosen.
-                src.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
+                // The flag is raised after stopEditing, so that CancelEdit, if the editor fires it
+                // while closing an existing row, keeps that row. The blank row goes in at index 0,
+                // and the editor opens there. Principal and Abrebiatura are not set, so BeforeEdit
+                // keeps the check locked until an abbreviation is chosen.
                 src.Append(string.Format("\n     {0}.getRowEditor().stopEditing(); ", this.ClientID));
+                src.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
                 src.Append(string.Format("\n     {0}.insertRecord(0, {{ ", this.ClientID));
                 src.Append(string.Format("\n     {0}:null,", cntGradoAcademicoId));
                 src.Append(string.Format("\n     {0}:null,", cntInstitucionEducativaId));

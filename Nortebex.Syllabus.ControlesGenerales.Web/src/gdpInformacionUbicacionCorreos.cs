@@ -118,9 +118,10 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
                 sbJS.Append(string.Format("\n{0}.btnNuevoClick = function(cmd, record, Index){{", this.ClientID));
                 // Marks the row as new so CancelEdit can drop it again if the user cancels the
-                // first edit.
-                sbJS.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
+                // first edit; the open editor is closed first, so an existing row cancelled there
+                // stays.
                 sbJS.Append(string.Format("\n     {0}.getRowEditor().stopEditing(); ", this.ClientID));
+                sbJS.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
                 // Inserts at index 0 with an empty address and no type, then selects and edits row
                 // 0.
                 sbJS.Append(string.Format("\n     {0}.insertRecord(0, {{ ", this.ClientID));

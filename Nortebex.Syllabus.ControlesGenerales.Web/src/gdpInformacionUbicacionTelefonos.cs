@@ -452,10 +452,11 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
                 strScripts.Append(string.Format("\n}};"));
 
                 strScripts.Append(string.Format("\n{0}.btnNuevoClick = function(cmd, record, Index){{", this.ClientID));
-                // The flag is set before the row is inserted so that CancelEdit knows to discard
+                // The flag is set after the open editor is closed, so an existing row cancelled
+                // there stays, and before the row is inserted so that CancelEdit knows to discard
                 // this row if the user cancels.
-                strScripts.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
                 strScripts.Append(string.Format("\n     {0}.getRowEditor().stopEditing(); ", this.ClientID));
+                strScripts.Append(string.Format("\n     {0}.IsNewRecord = true;", this.ClientID));
                 // The new row goes to position 0, and the selection and editor are opened on index
                 // 0 to match it.
                 strScripts.Append(string.Format("\n     {0}.insertRecord(0, {{ ", this.ClientID));
