@@ -118,9 +118,9 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
 
             this.Items.Add(this.pnlFinaciamientoVivienda);
 
-            // Both the yes and no radios get the same "No" text and share the group label used for
-            // residency, so the two choices cannot be told apart on screen.
-            this.radSiVehiculo.BoxLabel = Recursos.Web.Textos.No;
+            // The yes and no radios read "Sí" and "No"; the group shares the label used for
+            // residency.
+            this.radSiVehiculo.BoxLabel = Recursos.Web.Textos.Si;
             this.radSiVehiculo.HideLabel = true;
             this.radNoVehiculo.BoxLabel = Recursos.Web.Textos.No; ;
             this.radNoVehiculo.HideLabel = true;
@@ -128,7 +128,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             this.rdgVehiculo.Items.Add(this.radSiVehiculo);
             this.rdgVehiculo.Items.Add(this.radNoVehiculo);
 
-            this.radSiTarjeta.BoxLabel = Recursos.Web.Textos.No;
+            this.radSiTarjeta.BoxLabel = Recursos.Web.Textos.Si;
             this.radSiTarjeta.HideLabel = true;
             this.radNoTarjeta.BoxLabel = Recursos.Web.Textos.No; ;
             this.radNoTarjeta.HideLabel = true;

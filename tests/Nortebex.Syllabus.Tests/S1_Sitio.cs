@@ -24,6 +24,8 @@ namespace Nortebex.Syllabus.Tests
             string pagina = cliente.DownloadString(direccion);
 
             Assert.Contains("Financiamiento de los estudios actuales", pagina);
+            // The vehicle and credit-card questions each offer a yes and a no.
+            Assert.Equal(2, Regex.Matches(pagina, ">S&#237;</label>").Count);
             Assert.Contains(">Aceptar</button>", pagina);
             string hoja = Regex.Match(pagina, "<link rel=\"stylesheet\"[^>]*href=\"([^\"]+)\"").Groups[1].Value;
             Assert.StartsWith("/* Tema general", cliente.DownloadString("http://127.0.0.1:" + Sitio.Puerto + WebUtility.HtmlDecode(hoja)));
