@@ -33,7 +33,7 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
         private Ext.Net.TextField txfEmpresaoInstitucion = new Ext.Net.TextField();
         private Ext.Net.TextField txfCargo = new Ext.Net.TextField();
         private Ext.Net.TextField txfPersonaReferencia = new Ext.Net.TextField();
-        private Ext.Net.NumberField nfdTelefono = new Ext.Net.NumberField();
+        private Ext.Net.TextField nfdTelefono = new Ext.Net.TextField();
         private Ext.Net.NumberField nfdExtension = new Ext.Net.NumberField();
         private Ext.Net.DateField dtfInicioLabores = new Ext.Net.DateField();
         private Ext.Net.DateField dtfFinLabores = new Ext.Net.DateField();
@@ -290,10 +290,8 @@ namespace Nortebex.Syllabus.ControlesGenerales.Web
             //Campo de texto que muestra el numero de teléfono de la empresa
             //---------------------------------------------------
             nfdTelefono.HideLabel = true;
-            // Whole, non-negative numbers only, at most 16 characters. The store holds the value
-            // as a string.
-            nfdTelefono.AllowDecimals = false;
-            nfdTelefono.AllowNegative = false;
+            // At most 16 characters, kept as typed, leading zeros included. The store holds the
+            // value as a string.
             nfdTelefono.MaxLength = 16;
             nfdTelefono.AnchorHorizontal = "100%";
             nfdTelefono.CustomConfig.Add(new Ext.Net.ConfigItem("PropiedadObjeto", string.Format("{0}.{1}", ClassNameValidacion, cntTelefonoPersona), Ext.Net.ParameterMode.Value));
