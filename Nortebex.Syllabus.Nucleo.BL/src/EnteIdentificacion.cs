@@ -214,8 +214,7 @@ namespace Nortebex.Syllabus.Nucleo.BL
                 // in LocalContext.
                 using (Database context = DatabaseFactory.CreateDatabase())
                 {
-                    // Calls the same insert procedure as Child_Insert, with fewer parameters.
-                    using (var cmd = context.CreateSPCommand("PKG_SGA_IDENTIFICACION.PRC_INS_IDENTIFICACION"))
+                    using (var cmd = context.CreateSPCommand("PKG_SGA_IDENTIFICACION.PRC_ACT_IDENTIFICACION"))
                     {
                         context.AddParameterWithValue(cmd, "en_ident", ente.Id);
                         context.AddParameterWithValue(cmd, "en_idtipoidentificacionide", ReadProperty(TipoIdentificacionIDProperty));
