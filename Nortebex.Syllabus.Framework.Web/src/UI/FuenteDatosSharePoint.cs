@@ -186,11 +186,10 @@ namespace Nortebex.Syllabus.Framework.Web.UI
                 string nombreArchivoTemp;
                 Guid guid = Guid.NewGuid();
                 string sessionId = System.Web.HttpContext.Current.Session.SessionID;
-                // Expects the name to end in "." followed by 4 characters. For example,
-                // "plan.docx" gives "plan" and "docx". Names shorter than 5 characters throw.
-                int iPuntoDocumento = NombreDocumento.Length - 4;
-                string sDatosDocumento = NombreDocumento.Substring(0, iPuntoDocumento-1);
-                string sExtensionDocumento = NombreDocumento.Substring(iPuntoDocumento,4);
+                // The name is split at its last dot. For example, "plan.docx" gives "plan" and
+                // "docx", and "plan.doc" gives "plan" and "doc".
+                string sDatosDocumento = Path.GetFileNameWithoutExtension(NombreDocumento);
+                string sExtensionDocumento = Path.GetExtension(NombreDocumento).TrimStart('.');
                 string sNombreConvertido = string.Format("{0}_{1}.{2}", sDatosDocumento, sessionId, sExtensionDocumento);
                 // The trailing separator makes the StartsWith check below match only paths inside
                 // the folder, and not a sibling folder whose name starts with the same text.
