@@ -411,14 +411,13 @@ namespace Nortebex.Syllabus.Nucleo.BL
         }
 
         /// <summary>
-        /// The description is set before the check so it is ready if the rule breaks. Every run
-        /// queries the database. This includes an unchanged number on an existing person, since the
-        /// current Id is not passed.
+        /// The description is set before the check so it is ready if the rule breaks. Only a new
+        /// person is checked, as in Persona and Estudiante: a stored one would find its own number.
         /// </summary>
         private static bool ExisteIdentificacion<T>(T target, RuleArgs e) where T : PersonaImplementacion
         {
             e.Description = Textos.IdentificacionYaExiste;
-            return !IdentificacionExisteCmd.Execute(target.ReadProperty(IdentificacionProperty));
+            return !target.IsNew || !IdentificacionExisteCmd.Execute(target.ReadProperty(IdentificacionProperty));
         }
 
         /// <summary>
