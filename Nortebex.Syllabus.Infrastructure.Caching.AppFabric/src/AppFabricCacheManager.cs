@@ -39,7 +39,10 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.AppFabric
         {
             if (group == null)
             {
-                _cache.Put(key, data);
+                if (expirationTime == 0)
+                    _cache.Put(key, data);
+                else
+                    _cache.Put(key, data, TimeSpan.FromSeconds(expirationTime));
                 return;
             }
 
@@ -51,7 +54,7 @@ namespace Nortebex.Syllabus.Infrastructure.Caching.AppFabric
             }
             else
             {
-                _cache.Put(key, data, group);
+                _cache.Put(key, data, TimeSpan.FromSeconds(expirationTime), group);
             }
         }
 
