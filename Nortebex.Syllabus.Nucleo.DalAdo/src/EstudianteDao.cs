@@ -67,6 +67,7 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             obj.ProvinciaNacimientoId = Convert.ToInt32(sdr.GetValue("per_provincia_nacimiento_id"));
             obj.CantonNacimientoId = Convert.ToInt32(sdr.GetValue("per_canton_nacimiento_id"));
             obj.ParroquiaNacimientoId = Convert.ToInt32(sdr.GetValue("per_parroquia_nacimiento_id"));
+            obj.ViveConId = Convert.ToInt32(sdr.GetValue("per_con_quien_vive"));
             // Only "S" counts as resident. Any other value, including empty, gives false.
             obj.Residente = (sdr.GetString("per_residente") == "S")? true:false;
             obj.DiscapacidadId=Convert.ToInt32(sdr.GetValue("per_discapacidad_id"));

@@ -145,6 +145,11 @@ namespace Nortebex.Syllabus.Tests
             EstudianteList pagina = EstudianteList.GetEstudianteList(avanzado, 0, 10);
             Assert.Equal(1, pagina.TotalResultSetCount);
             Assert.Equal("1710034065", Assert.Single(pagina).Identificacion);
+
+            // Whom the student lives with is read, so that an update sends it back.
+            W3_FichaPersona.Consultar("UPDATE tsga_persona SET per_con_quien_vive = @p::integer WHERE ent_identificacion = '1710034065'",
+                Item("SOLO", "VIVECON").ToString());
+            Assert.Equal(Item("SOLO", "VIVECON"), Estudiante.GetEstudiante(estudiante.Id).ViveConId);
         }
 
         [Fact]
