@@ -46,10 +46,11 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             // Years of service counts whole years: a 2019-12-01 to 2020-01-31 span gives "0". A
             // job still held has no end date, which reads as DateTime.MinValue, and counts up to
             // today.
+            DateTime fechaInicio = sdr.GetDateTime("inl_fecha_inicio");
             DateTime fechaFin = sdr.GetDateTime("inl_fecha_fin");
             if (fechaFin == DateTime.MinValue) fechaFin = DateTime.Today;
-            int anosServicio = fechaFin.Year - sdr.GetDateTime("inl_fecha_inicio").Year;
-            if (fechaFin < sdr.GetDateTime("inl_fecha_inicio").AddYears(anosServicio)) anosServicio--;
+            int anosServicio = fechaFin.Year - fechaInicio.Year;
+            if (fechaFin < fechaInicio.AddYears(anosServicio)) anosServicio--;
             obj.AnosServicio = anosServicio.ToString();
             obj.JornadaLaboral = sdr.GetString("inl_jornada_laboral");
             
