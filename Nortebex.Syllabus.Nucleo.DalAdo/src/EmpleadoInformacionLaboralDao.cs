@@ -4,6 +4,7 @@ using System.Data;
 using Csla;
 using Csla.Data;
 using Nortebex.Syllabus.Infraestructure.DalAdo;
+using Nortebex.Syllabus.Framework.Common.Util;
 using Nortebex.Syllabus.Framework.Dal;
 using Nortebex.Syllabus.Nucleo.BL;
 
@@ -46,12 +47,9 @@ namespace Nortebex.Syllabus.Nucleo.DalAdo
             // Years of service counts whole years: a 2019-12-01 to 2020-01-31 span gives "0". A
             // job still held has no end date, which reads as DateTime.MinValue, and counts up to
             // today.
-            DateTime fechaInicio = sdr.GetDateTime("inl_fecha_inicio");
             DateTime fechaFin = sdr.GetDateTime("inl_fecha_fin");
             if (fechaFin == DateTime.MinValue) fechaFin = DateTime.Today;
-            int anosServicio = fechaFin.Year - fechaInicio.Year;
-            if (fechaFin < fechaInicio.AddYears(anosServicio)) anosServicio--;
-            obj.AnosServicio = anosServicio.ToString();
+            obj.AnosServicio = new DiferenciaFechas(sdr.GetDateTime("inl_fecha_inicio"), fechaFin).Years.ToString();
             obj.JornadaLaboral = sdr.GetString("inl_jornada_laboral");
             
 
